@@ -1,0 +1,10 @@
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.SysUtils;
+using RtGDI;
+using RtUndoStack;
+using RtSpline;
+using RtPersistence;
+namespace RtLocalize
+{
+}
