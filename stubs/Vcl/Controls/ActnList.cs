@@ -1,0 +1,54 @@
+// Stands in for the ActnList unit: TBasicAction, TAction and TActionList.
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Borland.Vcl
+{
+	public class TBasicAction : Component
+	{
+		public TBasicAction(Component AOwner) { PendingControls.Own(AOwner, this); }
+
+		public string Name { get; set; } = "";
+		public int Tag { get; set; }
+		public TNotifyEvent OnExecute { get; set; }
+		public TNotifyEvent OnUpdate { get; set; }
+
+		public virtual bool Execute()
+		{
+			if (OnExecute == null)
+				return false;
+			OnExecute(this);
+			return true;
+		}
+		public virtual bool Update()
+		{
+			if (OnUpdate == null)
+				return false;
+			OnUpdate(this);
+			return true;
+		}
+	}
+
+	public class TAction : TBasicAction
+	{
+		public TAction(Component AOwner) : base(AOwner) { }
+
+		public string Caption { get; set; } = "";
+		public string Hint { get; set; } = "";
+		public bool Enabled { get; set; } = true;
+		public bool Visible { get; set; } = true;
+		public bool Checked { get; set; }
+		public int ImageIndex { get; set; } = -1;
+		public TShortCut ShortCut { get; set; }
+		public TActionList ActionList { get; set; }
+	}
+
+	public enum TShortCut : ushort { }
+
+	public class TActionList : Component
+	{
+		public TActionList(Component AOwner) { PendingControls.Own(AOwner, this); }
+
+		public string Name { get; set; } = "";
+	}
+}

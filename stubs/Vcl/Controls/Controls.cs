@@ -1,0 +1,969 @@
+// Stands in for the Controls unit: TControl, TWinControl (wrapping a Windows Forms control), TCustomControl, TGraphicControl.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using WF = System.Windows.Forms;
+
+[assembly: InternalsVisibleTo("Runtime")]
+[assembly: InternalsVisibleTo("Design")]
+
+namespace Borland.Vcl
+{
+	[Flags]
+	public enum TShiftState { ssShift = 1, ssAlt = 2, ssCtrl = 4, ssLeft = 8, ssRight = 16, ssMiddle = 32, ssDouble = 64 }
+	public enum TMouseButton { mbLeft, mbRight, mbMiddle }
+	public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient, alCustom }
+	public enum TAnchorKind { akLeft, akTop, akRight, akBottom }
+	[Flags]
+	public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
+	public enum TCursor : short
+	{
+		crDefault = 0, crNone = -1, crArrow = -2, crCross = -3, crIBeam = -4, crSizeNESW = -6, crSizeNS = -7, crSizeNWSE = -8, crSizeWE = -9,
+		crUpArrow = -10, crHourGlass = -11, crDrag = -12, crNoDrop = -13, crHSplit = -14, crVSplit = -15, crMultiDrag = -16, crSQLWait = -17,
+		crNo = -18, crAppStart = -19, crHelp = -20, crHandPoint = -21, crSizeAll = -22
+	}
+	[Flags]
+	public enum TControlStyle
+	{
+		csAcceptsControls = 1, csCaptureMouse = 2, csDesignInteractive = 4, csClickEvents = 8, csFramed = 16, csSetCaption = 32, csOpaque = 64,
+		csDoubleClicks = 128, csFixedWidth = 256, csFixedHeight = 512, csNoDesignVisible = 1024, csReplicatable = 2048, csNoStdEvents = 4096,
+		csDisplayDragImage = 8192, csReflector = 16384, csActionClient = 32768, csMenuEvents = 65536, csNeedsBorderPaint = 131072, csParentBackground = 262144
+	}
+	[Flags]
+	public enum TControlState
+	{
+		csLButtonDown = 1, csClicked = 2, csPalette = 4, csReadingState = 8, csAlignmentNeeded = 16, csFocusing = 32, csCreating = 64,
+		csPaintCopy = 128, csCustomPaint = 256, csDestroyingHandle = 512, csDocking = 1024
+	}
+	public enum TModalResult { mrNone, mrOk, mrCancel, mrAbort, mrRetry, mrIgnore, mrYes, mrNo, mrAll, mrNoToAll, mrYesToAll }
+	public enum TDragMode { dmManual, dmAutomatic }
+	public enum TDragKind { dkDrag, dkDock }
+	public enum TDragState { dsDragEnter, dsDragLeave, dsDragMove }
+	public enum TBevelCut { bvNone, bvLowered, bvRaised, bvSpace }
+	public enum TBevelKind { bkNone, bkTile, bkSoft, bkFlat }
+	public enum TBevelEdge { beLeft, beTop, beRight, beBottom }
+	[Flags]
+	public enum TBevelEdges { beLeft = 1, beTop = 2, beRight = 4, beBottom = 8 }
+	public enum TBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
+	public enum TImeMode { imDisable, imClose, imOpen, imDontCare, imSAlpha, imAlpha, imHira, imSKata, imKata, imChinese, imSHanguel, imHanguel }
+
+	public delegate void TMouseEvent(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y);
+	public delegate void TMouseMoveEvent(object Sender, TShiftState Shift, int X, int Y);
+	public delegate void TKeyEvent(object Sender, ref ushort Key, TShiftState Shift);
+	public delegate void TKeyPressEvent(object Sender, ref char Key);
+	public delegate void TDragOverEvent(object Sender, object Source, int X, int Y, TDragState State, ref bool Accept);
+	public delegate void TDragDropEvent(object Sender, object Source, int X, int Y);
+	public delegate void TStartDragEvent(object Sender, ref TDragObject DragObject);
+	public delegate void TEndDragEvent(object Sender, object Target, int X, int Y);
+	public delegate void TStartDockEvent(object Sender, ref TDragDockObject DragObject);
+	public delegate void TContextPopupEvent(object Sender, TPoint MousePos, ref bool Handled);
+	public delegate void TMouseWheelEvent(object Sender, TShiftState Shift, int WheelDelta, TPoint MousePos, ref bool Handled);
+
+	public class TDragObject { }
+	public class TDragDockObject : TDragObject { }
+
+	public struct TCreateParams
+	{
+		public string Caption;
+		public int Style, ExStyle, X, Y, Width, Height;
+		public IntPtr WndParent;
+	}
+
+	public class TSizeConstraints
+	{
+		public int MaxHeight, MaxWidth, MinHeight, MinWidth;
+	}
+
+	public class TControl : Component
+	{
+		internal TWinControl FParent;
+		internal int FLeft, FTop, FWidth, FHeight;
+		internal bool FVisible = true, FEnabled = true;
+		TAlign FAlign;
+		TAnchors FAnchors = TAnchors.akLeft | TAnchors.akTop;
+		internal TColor FColor = TColor.clBtnFace;
+		internal TFont FFont;
+		internal string FCaption = "";
+		internal TCursor FCursor;
+		internal TControlStyle FControlStyle = TControlStyle.csCaptureMouse | TControlStyle.csClickEvents | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks;
+		internal TControlState FControlState;
+		TSizeConstraints FConstraints = new TSizeConstraints();
+
+		public TControl(Component AOwner)
+		{
+			FFont = new TFont();
+			FFont.OnChange += FontChanged;
+			PendingControls.Own(AOwner, this);
+		}
+
+		public string Name { get; set; } = "";
+		public int Tag { get; set; }
+		public string Hint { get; set; } = "";
+		public bool ShowHint { get; set; }
+		public bool ParentShowHint { get; set; } = true;
+		public bool ParentColor { get; set; }
+		public bool ParentFont { get; set; } = true;
+		public bool ParentBiDiMode { get; set; } = true;
+		public bool IsControl { get; set; }
+		public TPopupMenu PopupMenu { get; set; }
+		public TDragMode DragMode { get; set; }
+		public TDragKind DragKind { get; set; }
+		public TCursor DragCursor { get; set; } = TCursor.crDrag;
+		public TSizeConstraints Constraints { get { return FConstraints; } set { } }
+		public TControlStyle ControlStyle { get { return FControlStyle; } set { FControlStyle = value; } }
+		public TControlState ControlState { get { return FControlState; } set { FControlState = value; } }
+		public TAction Action { get; set; }
+
+		public TNotifyEvent OnClick { get; set; }
+		public TNotifyEvent OnDblClick { get; set; }
+		public TNotifyEvent OnResize { get; set; }
+		public TNotifyEvent OnCanResize { get; set; }
+		public TMouseEvent OnMouseDown { get; set; }
+		public TMouseMoveEvent OnMouseMove { get; set; }
+		public TMouseEvent OnMouseUp { get; set; }
+		public TNotifyEvent OnMouseEnter { get; set; }
+		public TNotifyEvent OnMouseLeave { get; set; }
+		public TMouseWheelEvent OnMouseWheel { get; set; }
+		public TDragOverEvent OnDragOver { get; set; }
+		public TDragDropEvent OnDragDrop { get; set; }
+		public TStartDragEvent OnStartDrag { get; set; }
+		public TEndDragEvent OnEndDrag { get; set; }
+		public TStartDockEvent OnStartDock { get; set; }
+		public TEndDragEvent OnEndDock { get; set; }
+		public TContextPopupEvent OnContextPopup { get; set; }
+
+		public TWinControl Parent { get { return FParent; } set { if (FParent != value) SetParent(value); } }
+
+		protected internal virtual void SetParent(TWinControl AParent)
+		{
+			if (FParent != null)
+				FParent.RemoveControl(this);
+			if (AParent != null)
+				AParent.InsertControl(this);
+		}
+
+		public virtual int Left { get { return FLeft; } set { SetBounds(value, Top, Width, Height); } }
+		public virtual int Top { get { return FTop; } set { SetBounds(Left, value, Width, Height); } }
+		public virtual int Width { get { return FWidth; } set { SetBounds(Left, Top, value, Height); } }
+		public virtual int Height { get { return FHeight; } set { SetBounds(Left, Top, Width, value); } }
+		public TRect BoundsRect { get { return new TRect(Left, Top, Left + Width, Top + Height); } set { SetBounds(value.Left, value.Top, value.Right - value.Left, value.Bottom - value.Top); } }
+		public virtual int ClientWidth { get { return Width; } set { Width = value; } }
+		public virtual int ClientHeight { get { return Height; } set { Height = value; } }
+		public TRect ClientRect { get { return new TRect(0, 0, ClientWidth, ClientHeight); } }
+
+		public virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
+		{
+			bool sized = AWidth != FWidth || AHeight != FHeight;
+			if (ALeft == FLeft && ATop == FTop && !sized)
+				return;
+			Invalidate();
+			FLeft = ALeft; FTop = ATop; FWidth = AWidth; FHeight = AHeight;
+			Invalidate();
+			if (sized)
+				Resize();
+		}
+
+		public bool Visible { get { return FVisible; } set { if (FVisible != value) { VisibleChanging(); SetVisible(value); } } }
+		internal virtual void SetVisible(bool Value)
+		{
+			if (!Value)
+				Invalidate();
+			FVisible = Value;
+			if (Value)
+				Invalidate();
+		}
+		protected internal virtual void VisibleChanging() { }
+
+		public bool Enabled { get { return FEnabled; } set { if (FEnabled != value) SetEnabled(value); } }
+		protected internal virtual void SetEnabled(bool Value)
+		{
+			FEnabled = Value;
+			Invalidate();
+		}
+
+		public TAlign Align { get { return FAlign; } set { if (FAlign != value) { FAlign = value; AlignChanged(); } } }
+		public TAnchors Anchors { get { return FAnchors; } set { FAnchors = value; AlignChanged(); } }
+		internal virtual void AlignChanged()
+		{
+			if (FParent != null)
+				FParent.Realign();
+		}
+
+		public TColor Color { get { return FColor; } set { FColor = value; ParentColor = false; ColorChanged(); } }
+		internal virtual void ColorChanged() { Invalidate(); }
+
+		public TFont Font { get { return FFont; } set { if (value != null && value != FFont) FFont.Assign(value); } }
+		void FontChanged(object Sender) { ParentFont = false; FontChanged(); }
+		internal virtual void FontChanged() { Invalidate(); }
+
+		public TCursor Cursor { get { return FCursor; } set { FCursor = value; CursorChanged(); } }
+		internal virtual void CursorChanged() { }
+
+		public string Caption { get { return GetText(); } set { SetText(value); } }
+		public string Text { get { return GetText(); } set { SetText(value); } }
+		internal virtual string GetText() { return FCaption; }
+		internal virtual void SetText(string Value)
+		{
+			FCaption = Value ?? "";
+			Invalidate();
+		}
+
+		public virtual void Invalidate()
+		{
+			if (FParent != null && FVisible)
+				FParent.InvalidateRect(BoundsRect);
+		}
+		public virtual void Repaint()
+		{
+			Invalidate();
+			Update();
+		}
+		public void Refresh() { Repaint(); }
+		public virtual void Update()
+		{
+			if (FParent != null)
+				FParent.Update();
+		}
+		public void Show() { Visible = true; }
+		public void Hide() { Visible = false; }
+		public virtual void BringToFront()
+		{
+			if (FParent != null)
+				FParent.ChangeOrder(this, true);
+		}
+		public virtual void SendToBack()
+		{
+			if (FParent != null)
+				FParent.ChangeOrder(this, false);
+		}
+
+		public virtual TPoint ClientOrigin
+		{
+			get
+			{
+				if (FParent == null)
+					return new TPoint(Left, Top);
+				TPoint p = FParent.ClientOrigin;
+				return new TPoint(p.X + Left, p.Y + Top);
+			}
+		}
+		public TPoint ClientToScreen(TPoint Point)
+		{
+			TPoint o = ClientOrigin;
+			return new TPoint(Point.X + o.X, Point.Y + o.Y);
+		}
+		public TPoint ScreenToClient(TPoint Point)
+		{
+			TPoint o = ClientOrigin;
+			return new TPoint(Point.X - o.X, Point.Y - o.Y);
+		}
+
+		public bool MouseCapture
+		{
+			get { TWinControl w = WindowParent(); return w != null && w.FCaptureControl == this; }
+			set { TWinControl w = WindowParent(); if (w != null) w.SetCapture(value ? this : null); }
+		}
+		internal virtual TWinControl WindowParent() { return FParent; }
+
+		public int Perform(int Msg, int WParam, int LParam)
+		{
+			TMessage m = new TMessage();
+			m.Msg = Msg;
+			WndProc(ref m);
+			return m.Result;
+		}
+		protected internal virtual void WndProc(ref TMessage Message)
+		{
+			Dispatch(ref Message);
+		}
+		public virtual void Dispatch(ref TMessage Message) { }
+
+		public virtual bool HasParent() { return FParent != null; }
+		public bool IsRightToLeft() { return false; }
+
+		protected internal virtual void Loaded() { }
+		protected internal virtual void Notification(Component AComponent, TOperation Operation) { }
+		protected internal virtual void DefineProperties(TFiler Filer) { }
+		protected internal virtual void SetAutoSize(bool Value) { FAutoSize = Value; }
+		bool FAutoSize;
+		public bool AutoSize { get { return FAutoSize; } set { if (FAutoSize != value) SetAutoSize(value); } }
+		public virtual void AdjustBounds() { }
+
+		protected internal virtual void Resize()
+		{
+			if (OnResize != null)
+				OnResize(this);
+		}
+		protected internal virtual void Click()
+		{
+			if (OnClick != null)
+				OnClick(this);
+		}
+		protected internal virtual void DblClick()
+		{
+			if (OnDblClick != null)
+				OnDblClick(this);
+		}
+		protected internal virtual void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+		{
+			if (OnMouseDown != null)
+				OnMouseDown(this, Button, Shift, X, Y);
+		}
+		protected internal virtual void MouseMove(TShiftState Shift, int X, int Y)
+		{
+			if (OnMouseMove != null)
+				OnMouseMove(this, Shift, X, Y);
+		}
+		protected internal virtual void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
+		{
+			if (OnMouseUp != null)
+				OnMouseUp(this, Button, Shift, X, Y);
+		}
+		internal virtual void DoClick() { Click(); }
+		internal virtual void DoDblClick() { DblClick(); }
+		internal virtual void DoMouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) { MouseDown(Button, Shift, X, Y); }
+		internal virtual void DoMouseMove(TShiftState Shift, int X, int Y) { MouseMove(Shift, X, Y); }
+		internal virtual void DoMouseUp(TMouseButton Button, TShiftState Shift, int X, int Y) { MouseUp(Button, Shift, X, Y); }
+
+		internal void ContextPopup(int X, int Y)
+		{
+			bool handled = false;
+			if (OnContextPopup != null)
+				OnContextPopup(this, new TPoint(X, Y), ref handled);
+			if (!handled && PopupMenu != null)
+			{
+				TPoint p = ClientToScreen(new TPoint(X, Y));
+				PopupMenu.PopupComponent = this;
+				PopupMenu.Popup(p.X, p.Y);
+			}
+		}
+
+		public void BeginDrag(bool Immediate, int Threshold = -1) { }
+		public void EndDrag(bool Drop) { }
+		public bool Dragging() { return false; }
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && FParent != null)
+				FParent.RemoveControl(this);
+			base.Dispose(disposing);
+		}
+	}
+
+	public class TWinControl : TControl
+	{
+		internal WF.Control FWindow;
+		internal List<TControl> FControls = new List<TControl>();
+		internal List<TControl> FWinControls = new List<TControl>();
+		internal TControl FCaptureControl, FMouseControl;
+		internal bool FPainting;
+		bool FTabStop;
+
+		public TWinControl(Component AOwner) : base(AOwner)
+		{
+			FWindow = MakeWindow();
+			FWidth = FWindow.Width;
+			FHeight = FWindow.Height;
+			FWindow.Tag = this;
+			FWindow.HandleCreated += delegate { CreateWnd(); };
+			FWindow.Paint += WindowPaint;
+			FWindow.MouseDown += WindowMouseDown;
+			FWindow.MouseMove += WindowMouseMove;
+			FWindow.MouseUp += WindowMouseUp;
+			FWindow.MouseLeave += delegate { SetMouseControl(null); };
+			FWindow.KeyDown += WindowKeyDown;
+			FWindow.KeyUp += WindowKeyUp;
+			FWindow.KeyPress += WindowKeyPress;
+			FWindow.Enter += delegate { DoEnter(); };
+			FWindow.Leave += delegate { DoExit(); };
+			FWindow.Resize += WindowResize;
+			FWindow.Move += delegate { FLeft = FWindow.Left; FTop = FWindow.Top; };
+			FWindow.Layout += delegate { AlignControls(); };
+		}
+
+		public WF.Control Window { get { return FWindow; } }
+
+		protected internal virtual WF.Control MakeWindow() { return new TControlWindow(); }
+
+		public uint Handle { get { return (uint)(long)FWindow.Handle; } }
+		public bool HandleAllocated() { return FWindow.IsHandleCreated; }
+		public void HandleNeeded() { IntPtr h = FWindow.Handle; }
+		protected internal virtual void CreateWnd() { }
+		protected internal virtual void CreateParams(ref TCreateParams Params) { }
+		public void RecreateWnd() { }
+
+		public TNotifyEvent OnEnter { get; set; }
+		public TNotifyEvent OnExit { get; set; }
+		public TKeyEvent OnKeyDown { get; set; }
+		public TKeyEvent OnKeyUp { get; set; }
+		public TKeyPressEvent OnKeyPress { get; set; }
+
+		public bool TabStop { get { return FTabStop; } set { FTabStop = value; FWindow.TabStop = value; } }
+		public TTabOrder TabOrder { get { return (TTabOrder)FWindow.TabIndex; } set { FWindow.TabIndex = (int)value; } }
+		public bool Ctl3D { get; set; } = true;
+		public bool ParentCtl3D { get; set; } = true;
+		public bool DoubleBuffered { get; set; }
+		public bool ParentBackground { get; set; }
+		public TBevelCut BevelInner { get; set; }
+		public TBevelCut BevelOuter { get; set; } = TBevelCut.bvLowered;
+		public TBevelKind BevelKind { get; set; }
+		public TBevelEdges BevelEdges { get; set; } = TBevelEdges.beLeft | TBevelEdges.beTop | TBevelEdges.beRight | TBevelEdges.beBottom;
+		public int BevelWidth { get; set; } = 1;
+		public int BorderWidth { get; set; }
+		public TImeMode ImeMode { get; set; } = TImeMode.imDontCare;
+		public string ImeName { get; set; } = "";
+		public bool UseDockManager { get; set; }
+		public bool DockSite { get; set; }
+
+		public int ControlCount { get { return FControls.Count + FWinControls.Count; } }
+		public TControl get_Controls(int Index)
+		{
+			return Index < FControls.Count ? FControls[Index] : FWinControls[Index - FControls.Count];
+		}
+
+		internal void InsertControl(TControl AControl)
+		{
+			AControl.FParent = this;
+			TWinControl w = AControl as TWinControl;
+			if (w != null)
+			{
+				FWinControls.Add(w);
+				w.FWindow.Parent = FWindow;
+				w.FWindow.BringToFront();
+			}
+			else
+			{
+				FControls.Add(AControl);
+				AControl.Invalidate();
+			}
+			if (AControl.Align != TAlign.alNone)
+				Realign();
+		}
+
+		internal void RemoveControl(TControl AControl)
+		{
+			if (FCaptureControl == AControl)
+				FCaptureControl = null;
+			if (FMouseControl == AControl)
+				FMouseControl = null;
+			TWinControl w = AControl as TWinControl;
+			if (w != null)
+			{
+				FWinControls.Remove(w);
+				w.FWindow.Parent = null;
+			}
+			else
+			{
+				AControl.Invalidate();
+				FControls.Remove(AControl);
+			}
+			AControl.FParent = null;
+		}
+
+		internal void ChangeOrder(TControl AControl, bool Front)
+		{
+			TWinControl w = AControl as TWinControl;
+			if (w != null)
+			{
+				if (Front)
+					w.FWindow.BringToFront();
+				else
+					w.FWindow.SendToBack();
+				return;
+			}
+			FControls.Remove(AControl);
+			if (Front)
+				FControls.Add(AControl);
+			else
+				FControls.Insert(0, AControl);
+			AControl.Invalidate();
+		}
+
+		public TControl ControlAtPos(TPoint Pos, bool AllowDisabled, bool AllowWinControls = false)
+		{
+			for (int i = FControls.Count - 1; i >= 0; i--)
+			{
+				TControl c = FControls[i];
+				if (c.Visible && (AllowDisabled || c.Enabled) && Pos.X >= c.Left && Pos.Y >= c.Top && Pos.X < c.Left + c.Width && Pos.Y < c.Top + c.Height)
+					return c;
+			}
+			return null;
+		}
+
+		public TControl FindChildControl(string ControlName)
+		{
+			foreach (TControl c in FWinControls)
+				if (string.Equals(c.Name, ControlName, StringComparison.OrdinalIgnoreCase))
+					return c;
+			foreach (TControl c in FControls)
+				if (string.Equals(c.Name, ControlName, StringComparison.OrdinalIgnoreCase))
+					return c;
+			return null;
+		}
+
+		public bool ContainsControl(TControl Control)
+		{
+			while (Control != null && Control != this)
+				Control = Control.Parent;
+			return Control == this;
+		}
+
+		public override int Left { get { return FWindow.Left; } set { FWindow.Left = value; } }
+		public override int Top { get { return FWindow.Top; } set { FWindow.Top = value; } }
+		public override int Width { get { return FWindow.Width; } set { SetBounds(Left, Top, value, Height); } }
+		public override int Height { get { return FWindow.Height; } set { SetBounds(Left, Top, Width, value); } }
+		public override int ClientWidth { get { return FWindow.ClientSize.Width; } set { FWindow.ClientSize = new Size(value, FWindow.ClientSize.Height); } }
+		public override int ClientHeight { get { return FWindow.ClientSize.Height; } set { FWindow.ClientSize = new Size(FWindow.ClientSize.Width, value); } }
+
+		public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
+		{
+			FWindow.SetBounds(ALeft, ATop, AWidth, AHeight);
+		}
+
+		void WindowResize(object sender, EventArgs e)
+		{
+			FLeft = FWindow.Left;
+			FTop = FWindow.Top;
+			if (FWidth == FWindow.Width && FHeight == FWindow.Height)
+				return;
+			FWidth = FWindow.Width;
+			FHeight = FWindow.Height;
+			Resize();
+		}
+
+		internal override void SetVisible(bool Value)
+		{
+			FVisible = Value;
+			FWindow.Visible = Value;
+		}
+
+		protected internal override void SetEnabled(bool Value)
+		{
+			FEnabled = Value;
+			FWindow.Enabled = Value;
+		}
+
+		internal override void AlignChanged()
+		{
+			base.AlignChanged();
+			switch (Align)
+			{
+				case TAlign.alTop: FWindow.Dock = WF.DockStyle.Top; break;
+				case TAlign.alBottom: FWindow.Dock = WF.DockStyle.Bottom; break;
+				case TAlign.alLeft: FWindow.Dock = WF.DockStyle.Left; break;
+				case TAlign.alRight: FWindow.Dock = WF.DockStyle.Right; break;
+				case TAlign.alClient: FWindow.Dock = WF.DockStyle.Fill; break;
+				default:
+					FWindow.Dock = WF.DockStyle.None;
+					WF.AnchorStyles a = WF.AnchorStyles.None;
+					if ((Anchors & TAnchors.akLeft) != 0) a |= WF.AnchorStyles.Left;
+					if ((Anchors & TAnchors.akTop) != 0) a |= WF.AnchorStyles.Top;
+					if ((Anchors & TAnchors.akRight) != 0) a |= WF.AnchorStyles.Right;
+					if ((Anchors & TAnchors.akBottom) != 0) a |= WF.AnchorStyles.Bottom;
+					FWindow.Anchor = a;
+					break;
+			}
+		}
+
+		internal void Realign()
+		{
+			FWindow.PerformLayout();
+		}
+
+		internal void AlignControls()
+		{
+			Rectangle r = FWindow.DisplayRectangle;
+			foreach (TControl c in FControls.ToArray())
+			{
+				switch (c.Align)
+				{
+					case TAlign.alTop: c.SetBounds(r.Left, r.Top, r.Width, c.Height); r.Y += c.Height; r.Height -= c.Height; break;
+					case TAlign.alBottom: c.SetBounds(r.Left, r.Bottom - c.Height, r.Width, c.Height); r.Height -= c.Height; break;
+					case TAlign.alLeft: c.SetBounds(r.Left, r.Top, c.Width, r.Height); r.X += c.Width; r.Width -= c.Width; break;
+					case TAlign.alRight: c.SetBounds(r.Right - c.Width, r.Top, c.Width, r.Height); r.Width -= c.Width; break;
+					case TAlign.alClient: c.SetBounds(r.Left, r.Top, r.Width, r.Height); break;
+				}
+			}
+		}
+
+		internal override void ColorChanged()
+		{
+			FWindow.BackColor = PendingControls.ToColor(Color);
+		}
+
+		internal override void FontChanged()
+		{
+			FWindow.Font = PendingControls.ToFont(Font);
+		}
+
+		internal override void CursorChanged()
+		{
+			FWindow.Cursor = ToCursor(Cursor);
+		}
+
+		internal static WF.Cursor ToCursor(TCursor c)
+		{
+			switch (c)
+			{
+				case TCursor.crNone: return WF.Cursors.Default;
+				case TCursor.crCross: return WF.Cursors.Cross;
+				case TCursor.crIBeam: return WF.Cursors.IBeam;
+				case TCursor.crSizeNESW: return WF.Cursors.SizeNESW;
+				case TCursor.crSizeNS: return WF.Cursors.SizeNS;
+				case TCursor.crSizeNWSE: return WF.Cursors.SizeNWSE;
+				case TCursor.crSizeWE: return WF.Cursors.SizeWE;
+				case TCursor.crUpArrow: return WF.Cursors.UpArrow;
+				case TCursor.crHourGlass: case TCursor.crSQLWait: return WF.Cursors.WaitCursor;
+				case TCursor.crNoDrop: case TCursor.crNo: return WF.Cursors.No;
+				case TCursor.crHSplit: return WF.Cursors.HSplit;
+				case TCursor.crVSplit: return WF.Cursors.VSplit;
+				case TCursor.crAppStart: return WF.Cursors.AppStarting;
+				case TCursor.crHelp: return WF.Cursors.Help;
+				case TCursor.crHandPoint: return WF.Cursors.Hand;
+				case TCursor.crSizeAll: return WF.Cursors.SizeAll;
+				default: return WF.Cursors.Default;
+			}
+		}
+
+		internal override string GetText() { return FWindow.Text; }
+		internal override void SetText(string Value) { FWindow.Text = Value ?? ""; }
+
+		public override void Invalidate() { FWindow.Invalidate(true); }
+		internal void InvalidateRect(TRect R) { FWindow.Invalidate(new Rectangle(R.Left, R.Top, R.Right - R.Left, R.Bottom - R.Top)); }
+		public override void Update() { FWindow.Update(); }
+		public override void BringToFront() { FWindow.BringToFront(); }
+		public override void SendToBack() { FWindow.SendToBack(); }
+
+		public override TPoint ClientOrigin
+		{
+			get { Point p = FWindow.PointToScreen(Point.Empty); return new TPoint(p.X, p.Y); }
+		}
+
+		public bool Focused() { return FWindow.Focused; }
+		public virtual bool CanFocus() { return FWindow.CanFocus; }
+		public virtual void SetFocus() { FWindow.Focus(); }
+
+		internal override TWinControl WindowParent() { return this; }
+
+		internal void SetCapture(TControl AControl)
+		{
+			FCaptureControl = AControl;
+			FWindow.Capture = AControl != null;
+		}
+
+		protected internal virtual void DoEnter()
+		{
+			if (OnEnter != null)
+				OnEnter(this);
+		}
+		protected internal virtual void DoExit()
+		{
+			if (OnExit != null)
+				OnExit(this);
+		}
+		protected internal virtual void KeyDown(ref ushort Key, TShiftState Shift)
+		{
+			if (OnKeyDown != null)
+				OnKeyDown(this, ref Key, Shift);
+		}
+		protected internal virtual void KeyUp(ref ushort Key, TShiftState Shift)
+		{
+			if (OnKeyUp != null)
+				OnKeyUp(this, ref Key, Shift);
+		}
+		protected internal virtual void KeyPress(ref char Key)
+		{
+			if (OnKeyPress != null)
+				OnKeyPress(this, ref Key);
+		}
+
+		internal static TShiftState KeyShift(WF.Keys k)
+		{
+			TShiftState s = 0;
+			if ((k & WF.Keys.Shift) != 0) s |= TShiftState.ssShift;
+			if ((k & WF.Keys.Control) != 0) s |= TShiftState.ssCtrl;
+			if ((k & WF.Keys.Alt) != 0) s |= TShiftState.ssAlt;
+			return s;
+		}
+
+		internal static TShiftState MouseShift(WF.MouseButtons b)
+		{
+			TShiftState s = KeyShift(WF.Control.ModifierKeys);
+			if ((b & WF.MouseButtons.Left) != 0) s |= TShiftState.ssLeft;
+			if ((b & WF.MouseButtons.Right) != 0) s |= TShiftState.ssRight;
+			if ((b & WF.MouseButtons.Middle) != 0) s |= TShiftState.ssMiddle;
+			return s;
+		}
+
+		static TMouseButton Button(WF.MouseButtons b)
+		{
+			return b == WF.MouseButtons.Right ? TMouseButton.mbRight : b == WF.MouseButtons.Middle ? TMouseButton.mbMiddle : TMouseButton.mbLeft;
+		}
+
+		void WindowKeyDown(object sender, WF.KeyEventArgs e)
+		{
+			ushort key = (ushort)e.KeyCode;
+			KeyDown(ref key, KeyShift(e.Modifiers));
+			if (key == 0)
+				e.Handled = true;
+		}
+
+		void WindowKeyUp(object sender, WF.KeyEventArgs e)
+		{
+			ushort key = (ushort)e.KeyCode;
+			KeyUp(ref key, KeyShift(e.Modifiers));
+			if (key == 0)
+				e.Handled = true;
+		}
+
+		void WindowKeyPress(object sender, WF.KeyPressEventArgs e)
+		{
+			char key = e.KeyChar;
+			KeyPress(ref key);
+			if (key == '\0')
+				e.Handled = true;
+			else
+				e.KeyChar = key;
+		}
+
+		internal virtual bool OwnMouseClicks { get { return FWindow is TControlWindow; } }
+
+		TControl MouseTarget(int X, int Y)
+		{
+			if (FCaptureControl != null)
+				return FCaptureControl;
+			return ControlAtPos(new TPoint(X, Y), false) ?? this;
+		}
+
+		void SetMouseControl(TControl c)
+		{
+			if (FMouseControl == c)
+				return;
+			TControl old = FMouseControl;
+			FMouseControl = c;
+			if (old != null && old.OnMouseLeave != null)
+				old.OnMouseLeave(old);
+			if (c != null && c != this)
+			{
+				if (c.OnMouseEnter != null)
+					c.OnMouseEnter(c);
+			}
+			FWindow.Cursor = ToCursor(c != null ? c.Cursor : Cursor);
+		}
+
+		void WindowMouseDown(object sender, WF.MouseEventArgs e)
+		{
+			TControl c = MouseTarget(e.X, e.Y);
+			int x = e.X, y = e.Y;
+			if (c != this)
+			{
+				x -= c.Left;
+				y -= c.Top;
+			}
+			TShiftState shift = MouseShift(e.Button);
+			bool dbl = e.Clicks >= 2 && (c.ControlStyle & TControlStyle.csDoubleClicks) != 0;
+			if ((c.ControlStyle & TControlStyle.csCaptureMouse) != 0 && c != this)
+				SetCapture(c);
+			if (e.Button == WF.MouseButtons.Left && (c.ControlStyle & TControlStyle.csClickEvents) != 0)
+				c.FControlState |= TControlState.csClicked;
+			if (dbl)
+			{
+				shift |= TShiftState.ssDouble;
+				if ((c.ControlStyle & TControlStyle.csClickEvents) != 0 && (c != this || OwnMouseClicks))
+					c.DoDblClick();
+			}
+			c.DoMouseDown(Button(e.Button), shift, x, y);
+		}
+
+		void WindowMouseMove(object sender, WF.MouseEventArgs e)
+		{
+			TControl c = MouseTarget(e.X, e.Y);
+			if (FCaptureControl == null)
+				SetMouseControl(c);
+			int x = e.X, y = e.Y;
+			if (c != this)
+			{
+				x -= c.Left;
+				y -= c.Top;
+			}
+			c.DoMouseMove(MouseShift(e.Button), x, y);
+		}
+
+		void WindowMouseUp(object sender, WF.MouseEventArgs e)
+		{
+			TControl c = MouseTarget(e.X, e.Y);
+			if (FCaptureControl != null)
+				SetCapture(null);
+			int x = e.X, y = e.Y;
+			if (c != this)
+			{
+				x -= c.Left;
+				y -= c.Top;
+			}
+			if ((c.FControlState & TControlState.csClicked) != 0)
+			{
+				c.FControlState &= ~TControlState.csClicked;
+				if (e.Button == WF.MouseButtons.Left && x >= 0 && y >= 0 && x < c.Width && y < c.Height && (c != this || OwnMouseClicks))
+					c.DoClick();
+			}
+			c.DoMouseUp(Button(e.Button), MouseShift(WF.Control.MouseButtons), x, y);
+			if (e.Button == WF.MouseButtons.Right)
+				c.ContextPopup(x, y);
+		}
+
+		internal virtual void PaintWindow(Graphics g) { }
+
+		void WindowPaint(object sender, WF.PaintEventArgs e)
+		{
+			FPainting = true;
+			try
+			{
+				PaintWindow(e.Graphics);
+			}
+			finally
+			{
+				FPainting = false;
+			}
+			PaintControls(e.Graphics, e.ClipRectangle);
+		}
+
+		internal void PaintControls(Graphics g, Rectangle Clip)
+		{
+			foreach (TControl c in FControls.ToArray())
+			{
+				TGraphicControl gc = c as TGraphicControl;
+				if (gc == null || !gc.Visible || gc.Width <= 0 || gc.Height <= 0)
+					continue;
+				Rectangle r = new Rectangle(gc.Left, gc.Top, gc.Width, gc.Height);
+				if (!r.IntersectsWith(Clip))
+					continue;
+				using (Bitmap bmp = new Bitmap(gc.Width, gc.Height))
+				{
+					using (Graphics bg = Graphics.FromImage(bmp))
+						gc.PaintOn(bg);
+					g.DrawImage(bmp, gc.Left, gc.Top);
+				}
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				foreach (TControl c in FControls.ToArray())
+					c.FParent = null;
+				FControls.Clear();
+				FWindow.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+
+	class TControlWindow : WF.Control
+	{
+		public TControlWindow()
+		{
+			SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw | WF.ControlStyles.Selectable, true);
+		}
+	}
+
+	public class TCustomControl : TWinControl
+	{
+		TCanvas FCanvas;
+		internal Graphics FPaintGraphics;
+
+		public TCustomControl(Component AOwner) : base(AOwner)
+		{
+			FCanvas = new TCanvas();
+		}
+
+		public TCanvas Canvas
+		{
+			get
+			{
+				if (!FPainting)
+					PendingControls.Bind(FCanvas, FWindow.CreateGraphics());
+				return FCanvas;
+			}
+		}
+
+		internal override void PaintWindow(Graphics g)
+		{
+			FPaintGraphics = g;
+			PendingControls.Bind(FCanvas, g);
+			Paint();
+		}
+
+		protected internal virtual void Paint() { }
+	}
+
+	public class TGraphicControl : TControl
+	{
+		TCanvas FCanvas;
+		bool FPaintingSelf;
+
+		public TGraphicControl(Component AOwner) : base(AOwner)
+		{
+			FCanvas = new TCanvas();
+		}
+
+		public TCanvas Canvas
+		{
+			get
+			{
+				if (!FPaintingSelf && FParent != null)
+				{
+					Graphics g = FParent.FWindow.CreateGraphics();
+					g.TranslateTransform(Left, Top);
+					PendingControls.Bind(FCanvas, g);
+				}
+				return FCanvas;
+			}
+		}
+
+		internal void PaintOn(Graphics g)
+		{
+			PendingControls.Bind(FCanvas, g);
+			FPaintingSelf = true;
+			try
+			{
+				Paint();
+			}
+			finally
+			{
+				FPaintingSelf = false;
+			}
+		}
+
+		protected internal virtual void Paint() { }
+	}
+
+	public enum TTabOrder : short { }
+
+	public class TMouse
+	{
+		public TPoint CursorPos
+		{
+			get { Point p = WF.Cursor.Position; return new TPoint(p.X, p.Y); }
+			set { WF.Cursor.Position = new Point(value.X, value.Y); }
+		}
+	}
+}
+
+namespace Borland.Vcl.Units
+{
+	public static class Controls
+	{
+		public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10;
+		public const TCursor crDefault = TCursor.crDefault, crArrow = TCursor.crArrow, crCross = TCursor.crCross, crIBeam = TCursor.crIBeam,
+			crSizeNS = TCursor.crSizeNS, crSizeWE = TCursor.crSizeWE, crHSplit = TCursor.crHSplit, crVSplit = TCursor.crVSplit,
+			crHourGlass = TCursor.crHourGlass, crNo = TCursor.crNo, crHandPoint = TCursor.crHandPoint, crSizeAll = TCursor.crSizeAll, crDrag = TCursor.crDrag;
+		public static bool NewStyleControls = true;
+		public static readonly TMouse Mouse = new TMouse();
+
+		public static void PerformEraseBackground(TControl Control, uint DC) { }
+	}
+
+}
