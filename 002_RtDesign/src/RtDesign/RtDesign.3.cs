@@ -505,6 +505,10 @@ namespace Borland.Vcl.Units
 		[return: HDC()]
 		internal static extern uint GetDC([HWND()] uint hWnd);
 
+		[DllImport("user32.dll", EntryPoint = "ReleaseDC", SetLastError = true, CharSet = CharSet.Ansi)]
+		[System.Security.SuppressUnmanagedCodeSecurity()]
+		internal static extern int ReleaseDC([HWND()] uint hWnd, [HDC()] uint hDC);
+
 		[DllImport("user32.dll", EntryPoint = "SendMessage", SetLastError = true, CharSet = CharSet.Auto)]
 		[System.Security.SuppressUnmanagedCodeSecurity()]
 		internal static extern int SendMessage([HWND()] uint hWnd, uint Msg, int wParam, int lParam);

@@ -52,6 +52,8 @@ namespace Borland.Vcl.Units
             private IntPtr HDEVNOTIFY;
         }
         
+        internal const int DT_CENTER = 1, DT_VCENTER = 4, DT_CALCRECT = 0x400, DFC_BUTTON = 4, DFCS_BUTTONPUSH = 0x10, DFCS_PUSHED = 0x200, DFCS_ADJUSTRECT = 0x2000, BF_RECT = 0xF;
+        
         [SuppressUnmanagedCodeSecurity()]
         [DllImport("kernel32.dll", SetLastError=true, CharSet=CharSet.Ansi, EntryPoint="CloseHandle")]
         internal static extern Borland.Delphi.LongBool CloseHandle(int hObject);
