@@ -1,0 +1,14 @@
+namespace RtGraphFrame.Units
+{
+	public sealed class RtGraphFrame
+	{
+		static RtGraphFrame()
+		{
+			InitializeRtGraphFrame();
+		}
+
+		public static void InitializeRtGraphFrame()
+		{
+		}
+	}
+}

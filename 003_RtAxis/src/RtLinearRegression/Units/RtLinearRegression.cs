@@ -1,0 +1,14 @@
+namespace RtLinearRegression.Units
+{
+	public sealed class RtLinearRegression
+	{
+		static RtLinearRegression()
+		{
+			InitializeRtLinearRegression();
+		}
+
+		public static void InitializeRtLinearRegression()
+		{
+		}
+	}
+}
