@@ -10,7 +10,6 @@ using RtRichLabel.Units;
 using RtUndoStack.Units;
 using RtPropertyLink.Units;
 using RtParseFkt.Units;
-using RtUtils.Units;
 using RtGDI.Units;
 using RtStringFunctions.Units;
 using RtLocalize.Units;

@@ -8,7 +8,6 @@ using Borland.Vcl.Units;
 using RtGDI.Units;
 using RtStyles.Units;
 using RtPropertyLink.Units;
-using RtUtils.Units;
 
 namespace RtDashStylesCombo
 {

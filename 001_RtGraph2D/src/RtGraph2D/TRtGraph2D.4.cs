@@ -7,7 +7,6 @@ using RtStyles;
 using RtVectors;
 using RtSeries;
 using RtMarkers;
-using RtGridLinesSeries;
 using RtIO;
 using RtStringFunctions;
 using RtGDI;

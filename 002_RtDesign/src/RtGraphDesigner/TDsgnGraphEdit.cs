@@ -10,20 +10,13 @@ using RtAxis;
 using RtBars;
 using RtBubbles;
 using RtRichLabel;
-using RtErrors;
-using RtText;
 using RtArrows;
-using RtCursor;
 using RtVectors;
 using RtSeries;
 using RtOHLC;
 using RtPolynomial;
 using RtLinearRegression;
-using RtFrequency;
-using RtCoordinate;
-using RtColor;
 using RtFitting;
-using RtScatter;
 using RtMovingAverage;
 using RtInterpolation;
 using RtDifferential;
@@ -31,11 +24,7 @@ using RtIntegral;
 using RtGraphFrame;
 using RtIO;
 using RtGraphEdit;
-using RtRichLabelEditor;
-using RtValueEditor;
 using RtLocalize;
-using RtLog;
-using RtUndo;
 
 namespace RtGraphDesigner
 {

@@ -7,7 +7,6 @@ using Borland.Delphi.Classes;
 using Borland.Vcl;
 using RtMath.Units;
 using RtGDI;
-using RtFunctions;
 using RtDateTime.Units;
 
 namespace RtAxis

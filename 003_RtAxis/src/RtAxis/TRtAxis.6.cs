@@ -5,11 +5,9 @@ using Borland.Vcl;
 using Borland.Vcl.Classes;
 using Borland.Vcl.SysUtils;
 using Borland.Vcl.Types;
-using RtFunc;
 using RtGDI;
 using RtIO;
 using RtStringFunctions;
-using RtConst;
 
 namespace RtAxis
 {

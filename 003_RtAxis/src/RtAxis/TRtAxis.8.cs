@@ -7,17 +7,10 @@ using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Delphi.System;
 using Borland.Vcl;
-using RtTypes;
-using RtSysUtils;
 using RtStringFunctions;
-using RtColorFunctions;
-using RtConstants;
-using RtConst;
 using RtVectors;
 using RtIO;
-using RtPlotter;
 using RtGDI;
-using RtLitDialog;
 using RtStyles;
 using RtRichLabel;
 

@@ -1,5 +1,4 @@
 using RtSeries;
-using RtXML;
 using RtGDI;
 using RtIO;
 using RtDrawing;
@@ -8,9 +7,6 @@ using RtAxis;
 using RtLegend;
 using RtVectors;
 using RtStyles;
-using RtClasses;
-using RtRichAuxDlg;
-using RtUndo;
 using RtStringFunctions;
 using RtLocalize;
 using Borland.Delphi;

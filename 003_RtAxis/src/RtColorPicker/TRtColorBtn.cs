@@ -6,10 +6,7 @@ using Borland.Vcl.Units;
 using RtColorPicker.Units;
 using RtGDI;
 using RtGDI.Units;
-using RtStrUtils.Units;
 using RtPropertyLink;
-using RtReflection.Units;
-using RtParser.Units;
 
 namespace RtColorPicker
 {

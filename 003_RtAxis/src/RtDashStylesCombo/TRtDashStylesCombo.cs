@@ -8,7 +8,6 @@ using Borland.Vcl.Units;
 using RtDashStylesCombo.Units;
 using RtGDI;
 using RtGDI.Units;
-using RtStrUtils.Units;
 using RtPropertyLink;
 using RtStyles;
 

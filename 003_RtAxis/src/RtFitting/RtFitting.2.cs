@@ -5,7 +5,6 @@ using Borland.Vcl.Units;
 using RtGraph2D.Units;
 using RtMath.Units;
 using RtParseFkt.Units;
-using RtRect.Units;
 using RtSeries.Units;
 using System.Drawing.Drawing2D;
 

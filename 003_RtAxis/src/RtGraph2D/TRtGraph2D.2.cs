@@ -8,18 +8,10 @@ using RtStyles;
 using RtSeries;
 using RtAxis;
 using RtMarkers;
-using RtLabels;
 using RtVectors;
 using RtStringFunctions;
-using RtComplexFunctions;
-using RtMatrix;
 using RtLegend;
-using RtObjectFifoStack;
 using RtUndoStack;
-using RtUNURANSettings;
-using RtUNURANObjectList;
-using RtObjectList;
-using RtDataSettings;
 
 namespace RtGraph2D
 {

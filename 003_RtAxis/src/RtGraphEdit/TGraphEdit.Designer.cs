@@ -1,9 +1,7 @@
 using Borland.Vcl.Types;
 using Borland.Delphi.System;
 using Borland.Vcl;
-using RtBarScale;
 using RtBars;
-using RtGeneral;
 using RtOHLC;
 using RtStyles;
 

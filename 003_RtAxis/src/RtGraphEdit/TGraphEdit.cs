@@ -5,24 +5,12 @@ using Borland.Delphi;
 using Borland.Vcl;
 using RtGDI.Units;
 using RtGraph2D;
-using RtGraphDefs;
 using RtLegend;
 using RtRichLabel;
 using RtSeries;
-using TmirRuntime2D;
 using RtMarkers;
 using RtAxis;
 using RtDashStylesCombo;
-using RtGraph2DPrinting;
-using RtDrawingTools;
-using RtQSort;
-using RtCaptionHeightNotifier;
-using RtGraph2DAdvPrintForm;
-using RtGraph2DExport;
-using RtTimeResize;
-using RtMoveGraph;
-using RtSelectGraphFrame;
-using RtRoutines;
 
 namespace RtGraphEdit
 {

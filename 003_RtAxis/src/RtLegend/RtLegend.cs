@@ -4,11 +4,9 @@ using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using RtAxis;
 using RtCaptionEdit.Units;
-using RtDashStyles.Units;
 using RtDrawing.Units;
 using RtLegend;
 using RtSeries.Units;
-using RtTitle;
 
 namespace RtLegend
 {

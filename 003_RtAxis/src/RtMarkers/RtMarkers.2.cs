@@ -2,24 +2,16 @@ using System;
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
-using RtAbout;
 using RtAxis;
 using RtCaptionEdit.Units;
-using RtDashStyles.Units;
 using RtDrawing.Units;
 using RtGDI.Units;
 using RtGraph2D.Units;
-using RtLangStrings;
 using RtLocalize.Units;
 using RtMarkers;
-using RtPointerTool.Units;
-using RtRubberband.Units;
 using RtSeries.Units;
 using RtStyles.Units;
-using RtTitle;
-using RtTransform.Units;
 using RtVectors.Units;
-using RtXMLToString.Units;
 using System.Windows.Forms;
 
 namespace RtMarkers

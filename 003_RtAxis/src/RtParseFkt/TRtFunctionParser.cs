@@ -5,7 +5,6 @@ using Borland.Delphi.System;
 namespace RtParseFkt
 {
 	using RtLocalize.Units;
-	using RtGeneral;
 	[Borland.Delphi.TUnitNameAttribute("RtParseFkt")]
 	public partial class TRtFunctionParser : System.IDisposable
 	{

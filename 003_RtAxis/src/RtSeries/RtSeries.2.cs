@@ -8,7 +8,6 @@ using RtParseFkt.Units;
 using RtMath.Units;
 using RtRichLabel.Units;
 using RtGradientFrame.Units;
-using RtCommon.Units;
 using RtLocalize.Units;
 using RtVectors.Units;
 using System.Drawing;

@@ -10,13 +10,7 @@ using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
 using RtUndoStack;
-using RtErrors;
-using LargeFileSupport;
-using RtTextStyles;
 using RtLocalize;
-using RtParsing;
-using ISO_639_LanguageNames;
-using RtCharUnicode;
 
 
 namespace RtStyles

@@ -17,10 +17,6 @@ using RtVectors.Units;
 using RtVectors;
 using RtIO.Units;
 using RtStringFunctions.Units;
-using RtDataStructures.Units;
-using RtDataStructures;
-using RtMathUnit.Units;
-using RtSplineUnit.Units;
 
 namespace RtVectors
 {

@@ -5,7 +5,6 @@ using Borland.Delphi.System;
 namespace RtVectors
 {
 	using RtLocalize.Units;
-	using RtGeneral;
 	[Borland.Delphi.TUnitNameAttribute("RtVectors")]
 	public partial class TRtIntegerVector
 	{

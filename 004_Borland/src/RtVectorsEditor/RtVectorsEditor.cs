@@ -6,7 +6,6 @@ using Borland.Vcl.Units;
 using RtBaseGraphDesigner;
 using RtCaptionEdit;
 using RtCaptionEditor.Units;
-using RtComboBoxes.Units;
 using RtFloatEdit.Units;
 using RtGraph2D;
 using RtStringListEditor.Units;

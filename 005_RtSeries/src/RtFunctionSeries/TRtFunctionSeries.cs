@@ -16,7 +16,6 @@ using RtParseFkt;
 using RtParseFkt.Units;
 using RtIO.Units;
 using RtVectors;
-using RtFunctions;
 using RtSeries;
 
 namespace RtFunctionSeries

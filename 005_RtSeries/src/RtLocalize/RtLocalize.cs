@@ -3,8 +3,6 @@ using Borland.Vcl;
 using Borland.Vcl.SysUtils;
 using RtGDI;
 using RtUndoStack;
-using RtSpline;
-using RtPersistence;
 namespace RtLocalize
 {
 }

@@ -11,17 +11,10 @@ using ExtCtrls = Borland.Vcl.ExtCtrls;
 
 using RtLocalize.Units;
 using RtIO.Units;
-using RtStateEvents.Units;
 using RtRichLabel;
-using RtTypeEditors.Units;
 using RtStringFunctions.Units;
 using RtStyles;
-using RtSavePaint.Units;
 using RtAxis;
-using RtLabels;
-using RtPens;
-using RtVector;
-using RtLabelsEditor;
 using static RtIO.Units.RtIO;
 using static RtStringFunctions.Units.RtStringFunctions;
 

@@ -1,8 +1,6 @@
 using System;
 
- using RtCanvas;
  using RtDrawing;
-using RtRichText;
 namespace RtRichLabel
 {
 /// <summary>

@@ -1,12 +1,8 @@
 using System.Runtime.InteropServices;
-using RtCanvas;
-using RtVclHelpers;
 using RtMath;
 using RtDrawing;
-using RtPersistence;
 using RtRichLabel;
 using RtStyles;
-using RtSpline;
 namespace RtSeries
 {
 public enum LegendItemStyle: byte { Filled, HalfHorizontal, AscendingDiagonal, DescendingDiagonal }

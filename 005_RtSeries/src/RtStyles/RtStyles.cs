@@ -1,6 +1,5 @@
 using System;
 using RtGDI;
-using RtPersistence;
 using RtDrawing;
 using RtMath;
 using System.Drawing.Drawing2D;

@@ -5,7 +5,6 @@ namespace RtStyles {
 	using Borland.Delphi;
 	using RtLocalize.Units;
 	using RtMath.Units;
-	using RtSystem.Units;
 	using RtStyles.Units;
 
 	[TUnitName("RtStyles")]

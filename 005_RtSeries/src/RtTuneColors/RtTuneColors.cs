@@ -1,4 +1,3 @@
-using RtPersistence;
 using RtGDI;
 using RtDrawing;
 using RtMath;

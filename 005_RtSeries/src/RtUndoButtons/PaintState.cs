@@ -1,7 +1,4 @@
-using RtCanvas;
-using RtActions;
 using RtUndoStack;
-using RtPersistence;
 using System.Runtime.InteropServices;
 namespace RtUndoButtons
 {

@@ -1,4 +1,3 @@
-using RtPersistence;
 using Borland.Vcl;
 using Borland.Vcl.SysUtils;
 namespace RtUndoStack

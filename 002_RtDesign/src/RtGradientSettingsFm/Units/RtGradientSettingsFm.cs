@@ -13,7 +13,6 @@ namespace RtGradientSettingsFm.Units
 {
     using Borland.Delphi;
     using Borland.Vcl.Units;
-    using RtTools2D_Studio2006_net_Runtime_Demo;
     /// <summary>
     /// Holds the one shared gradient settings dialog and, on first use of this class, brings up the
     /// units it depends on.

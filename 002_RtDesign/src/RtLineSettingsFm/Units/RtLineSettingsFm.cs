@@ -13,7 +13,6 @@ namespace RtLineSettingsFm.Units
 {
     using Borland.Delphi;
     using Borland.Vcl.Units;
-    using RtTools2D_Studio2006_net_Runtime_Demo;
     /// <summary>
     /// Holds the one shared line settings dialog and brings up its dependencies the first time this
     /// class is used.

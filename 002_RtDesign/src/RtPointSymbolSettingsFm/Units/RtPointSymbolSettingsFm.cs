@@ -13,7 +13,6 @@ namespace RtPointSymbolSettingsFm.Units
 {
     using Borland.Delphi;
     using Borland.Vcl.Units;
-    using RtTools2D_Studio2006_net_Runtime_Demo;
     /// <summary>
     /// Holds the one shared point symbol settings dialog and brings up its dependencies the first
     /// time this class is used.

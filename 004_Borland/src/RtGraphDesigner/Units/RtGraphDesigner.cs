@@ -5,7 +5,6 @@ using Borland.Vcl.Design;
 using Borland.Vcl.Units;
 using RtBaseGraphDesigner;
 using RtCaptionEdit;
-using RtComboBoxes.Units;
 using RtFloatEdit;
 using RtGraph2D;
 using RtIntegerEdit;
