@@ -175,15 +175,15 @@ namespace RtAreaSettingsFm
                         break;
 
                     case 1:
-                        FAreaSettings.Gradient.Style = TRtGradientStyle.gsLinear;
+                        FAreaSettings.Gradient.Style = TRtGradientStyle.Linear;
                         break;
 
                     case 2:
-                        FAreaSettings.Gradient.Style = TRtGradientStyle.gsRadial;
+                        FAreaSettings.Gradient.Style = TRtGradientStyle.Radial;
                         break;
 
                     case 3:
-                        FAreaSettings.Gradient.Style = TRtGradientStyle.gsElliptical;
+                        FAreaSettings.Gradient.Style = TRtGradientStyle.Elliptical;
                         break;
                 }
 
@@ -331,15 +331,15 @@ namespace RtAreaSettingsFm
                 {
                     switch (FAreaSettings.Gradient.Style)
                     {
-                        case TRtGradientStyle.gsLinear:
+                        case TRtGradientStyle.Linear:
                             FillStylesRadios.ItemIndex = 1;
                             break;
 
-                        case TRtGradientStyle.gsRadial:
+                        case TRtGradientStyle.Radial:
                             FillStylesRadios.ItemIndex = 2;
                             break;
 
-                        case TRtGradientStyle.gsElliptical:
+                        case TRtGradientStyle.Elliptical:
                             FillStylesRadios.ItemIndex = 3;
                             break;
                     }
@@ -372,9 +372,9 @@ namespace RtAreaSettingsFm
             NormalGroup.Visible = !FAreaSettings.Gradient.Visible;
             // Only one of the three groups is visible at a time: solid pattern, linear, or
             // radial/elliptical, which share one group and only differ in caption.
-            LinearGradientGroup.Visible = FAreaSettings.Gradient.Visible & FAreaSettings.Gradient.Style == TRtGradientStyle.gsLinear;
+            LinearGradientGroup.Visible = FAreaSettings.Gradient.Visible & FAreaSettings.Gradient.Style == TRtGradientStyle.Linear;
 
-            RadialGradientGroup.Visible = FAreaSettings.Gradient.Visible && (FAreaSettings.Gradient.Style == TRtGradientStyle.gsRadial || FAreaSettings.Gradient.Style == TRtGradientStyle.gsElliptical);
+            RadialGradientGroup.Visible = FAreaSettings.Gradient.Visible && (FAreaSettings.Gradient.Style == TRtGradientStyle.Radial || FAreaSettings.Gradient.Style == TRtGradientStyle.Elliptical);
 
             // Caption follows the radio index, not the gradient style, so it stays as it was while
             // index 0 or 1 is selected.

@@ -174,7 +174,7 @@ namespace RtDesign
 			if (GetComponent(0) is TRtAxis)
 			{
 				TRtAxis a = (TRtAxis)(GetComponent(0));
-				if (a.Scaling == TRtAxisScaling.asDateTime)
+				if (a.Scaling == TRtAxisScaling.DateTime)
 					First = true;
 			}
 
@@ -184,7 +184,7 @@ namespace RtDesign
 				{
 					// A series is shown as a date only through its X axis; a series with no X axis
 					// stays a plain real.
-					if ((s.XAxis != null) && (s.XAxis.Scaling == TRtAxisScaling.asDateTime))
+					if ((s.XAxis != null) && (s.XAxis.Scaling == TRtAxisScaling.DateTime))
 						First = true;
 				}
 			}
@@ -268,7 +268,7 @@ namespace RtDesign
 			if (GetComponent(0) is TRtAxis)
 			{
 				TRtAxis a = (TRtAxis)(GetComponent(0));
-				if (a.Scaling == TRtAxisScaling.asDateTime)
+				if (a.Scaling == TRtAxisScaling.DateTime)
 					First = true;
 			}
 

@@ -273,12 +273,12 @@ namespace RtVectorsEditor
 						// while it is null.
 						if (Object.Equals(TComponentHelper.get_Components(TComponentHelper.get_Owner(AComponent), j), FDataArray[SelCol - 1]))
 						    FParent = (RtGraph2D.TRtGraph2D)Series.XAxis.Parent;
-						if (Series.XAxis.Scaling == RtAxis.TRtAxisScaling.asDateTime)
+						if (Series.XAxis.Scaling == RtAxis.TRtAxisScaling.DateTime)
 						{
 							System.Array.Resize(ref d.DateTimeCols, (d.DateTimeCols != null ? d.DateTimeCols.Length : 0) + 1);
 							d.DateTimeCols[d.DateTimeCols.Length - 1] = Series.XData;
 						}
-						if (Series.YAxis.Scaling == RtAxis.TRtAxisScaling.asDateTime)
+						if (Series.YAxis.Scaling == RtAxis.TRtAxisScaling.DateTime)
 						{
 							System.Array.Resize(ref d.DateTimeCols, (d.DateTimeCols != null ? d.DateTimeCols.Length : 0) + 1);
 							d.DateTimeCols[d.DateTimeCols.Length - 1] = Series.YData;

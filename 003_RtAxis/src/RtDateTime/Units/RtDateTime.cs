@@ -88,14 +88,14 @@ namespace RtDateTime.Units
 		{
 			// Formats finer than whole seconds are first rounded to milliseconds, e.g. 1.23456
 			// becomes 1.235; the checked cast throws on values too large for a long.
-			if (Format > TRtSecondsFormatRange.sfSec)
+			if (Format > TRtSecondsFormatRange.Second)
 			{
 				double rounded = CheckFinite((double)checked((long)System.Math.Round(Value * 1000.0)));
 				Value = CheckFinite(rounded / 1000.0);
 			}
 			double rest = Value;
 			string text = "";
-			if (Format >= TRtSecondsFormatRange.sfDays)
+			if (Format >= TRtSecondsFormatRange.Day)
 			{
 				// Truncation means negative input produces negative parts, and the day count is
 				// only written when positive.
@@ -106,7 +106,7 @@ namespace RtDateTime.Units
 					text = SysUtils.IntToStr(toDays) + ".";
 				}
 			}
-			if (Format >= TRtSecondsFormatRange.sfHours)
+			if (Format >= TRtSecondsFormatRange.Hour)
 			{
 				int toHours = (int)unchecked((long)System.Math.Truncate(rest / 3600.0));
 				rest = CheckFinite(rest - toHours * 3600);
@@ -116,7 +116,7 @@ namespace RtDateTime.Units
 				}
 				text = text + SysUtils.IntToStr(toHours) + ":";
 			}
-			if (Format >= TRtSecondsFormatRange.sfMins)
+			if (Format >= TRtSecondsFormatRange.Minute)
 			{
 				int toMinutes = (int)unchecked((long)System.Math.Truncate(rest / 60.0));
 				rest = CheckFinite(rest - toMinutes * 60);
