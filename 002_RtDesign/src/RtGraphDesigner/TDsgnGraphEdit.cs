@@ -55,7 +55,7 @@ namespace RtGraphDesigner
           // Owned by the graph's owner rather than by the graph, so it is named and streamed with
           // the other components of that owner.
           Inst = new TRtLegend(TComponentHelper.get_Owner(Graph));
-          Inst.Position = TRtLegendPosition.lpRight_Center;
+          Inst.Position = TRtLegendPosition.RightCenterOfGraph;
           // UniqueName keeps the name free within the owner, since VCL rejects duplicate component
           // names.
           Inst.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"Legend");

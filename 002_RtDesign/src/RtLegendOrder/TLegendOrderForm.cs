@@ -210,7 +210,7 @@ namespace RtLegendOrder
               TRtRichCaptionRec Caption = new TRtRichCaptionRec();
               
               Caption.Angle = 0;
-              Caption.Align = TRtContentAlignment.eaLeftCenter;
+              Caption.Align = TRtContentAlignment.MiddleLeft;
               Caption.Font.Assign(SeriesListBox.Font);
               Caption.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(fontcolor);
               Caption.Caption = (SeriesListBox.Items.get_Objects(Index) as TRtSeries).ToString();

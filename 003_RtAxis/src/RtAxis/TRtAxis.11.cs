@@ -50,8 +50,8 @@ namespace RtAxis
 							legend.PreparePaint();
 							switch (legend.Position)
 							{
-								case TRtLegendPosition.BottomLeft:
-								case TRtLegendPosition.BottomRight:
+								case TRtLegendPosition.BottomCenterOfGraph:
+								case TRtLegendPosition.BottomCenterOfAxis:
 									if (bottomSpace < legend.Height)
 									{
 										bottomSpace = legend.Height;
@@ -62,9 +62,9 @@ namespace RtAxis
 									legend.Top = legend.Parent.Height - legend.Height - layout.dBottomBorder;
 									break;
 								
-								case TRtLegendPosition.LeftTop:
-								case TRtLegendPosition.LeftCenter:
-								case TRtLegendPosition.LeftBottom:
+								case TRtLegendPosition.LeftCenterOfGraph:
+								case TRtLegendPosition.LeftCenterOfAxis:
+								case TRtLegendPosition.LeftTopOfAxis:
 									if (leftSpace < legend.Width)
 									{
 										leftSpace = legend.Width;
@@ -72,8 +72,8 @@ namespace RtAxis
 									legend.Left = layout.dLeftBorder;
 									break;
 								
-								case TRtLegendPosition.TopLeft:
-								case TRtLegendPosition.TopRight:
+								case TRtLegendPosition.TopCenterOfGraph:
+								case TRtLegendPosition.TopCenterOfAxis:
 									if (topSpace < legend.Height)
 									{
 										topSpace = legend.Height;
@@ -81,9 +81,9 @@ namespace RtAxis
 									legend.Top = layout.dTopBorder;
 									break;
 								
-								case TRtLegendPosition.RightTop:
-								case TRtLegendPosition.RightCenter:
-								case TRtLegendPosition.RightBottom:
+								case TRtLegendPosition.RightCenterOfGraph:
+								case TRtLegendPosition.RightCenterOfAxis:
+								case TRtLegendPosition.RightTopOfAxis:
 									if (rightSpace < legend.Width)
 									{
 										rightSpace = legend.Width;
