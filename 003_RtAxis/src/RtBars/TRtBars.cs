@@ -2090,7 +2090,7 @@ namespace RtBars
 
         public override void DrawListItem(TRtLegendItemDrawArgs e)
         {
-            DrawListItem(e, RtSeries.LegendItemStyle.Line);
+            DrawListItem(e, RtSeries.LegendItemStyle.Filled);
         }
 
         /// <summary>

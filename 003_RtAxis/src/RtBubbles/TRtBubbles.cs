@@ -740,7 +740,7 @@ namespace RtBubbles
 
 		public override void DrawListItem(TRtLegendItemDrawArgs e)
 		{
-			DrawListItem(e, LegendItemStyle.Legend);
+			DrawListItem(e, LegendItemStyle.Filled);
 		}
 
 		/// <summary>

@@ -180,7 +180,7 @@ public class TRtCandleSticks : TRtCustomOHLC
 #xmldoc#*/
   public override void DrawListItem(RtLegend.TRtLegendItemDrawArgs e)
   {
-    DrawListItem(e, RtSeries.LegendItemStyle.Default);
+    DrawListItem(e, RtSeries.LegendItemStyle.Filled);
   }
 
   /*#xmldoc#

@@ -166,7 +166,7 @@ namespace RtOHLC
 
 		public override void DrawListItem(TRtLegendItemDrawArgs e)
 		{
-			DrawListItem(e, RtSeries.LegendItemStyle.lisDefault);
+			DrawListItem(e, RtSeries.LegendItemStyle.Filled);
 		}
 
 		public override void DrawListItem(TRtLegendItemDrawArgs e, LegendItemStyle Style)

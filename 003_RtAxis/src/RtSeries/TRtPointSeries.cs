@@ -389,7 +389,7 @@ namespace RtSeries
 			}
 
 			// Default legend style becomes HalfHorizontal for this series.
-			if (Style == LegendItemStyle.Default)
+			if (Style == LegendItemStyle.Filled)
 			{
 				Style = LegendItemStyle.HalfHorizontal;
 			}

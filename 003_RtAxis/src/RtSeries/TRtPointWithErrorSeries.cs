@@ -800,7 +800,7 @@ FOriginalClip = Gr.Clip.Clone();
 
 		public override void DrawListItem(RtLegend.TRtLegendItemDrawArgs e)
 		{
-			this.DrawListItem(e, LegendItemStyle.Default);
+			this.DrawListItem(e, LegendItemStyle.Filled);
 		}
 
 
@@ -828,7 +828,7 @@ float Cap = ((float) (((this.FPointSymbolSettings.Size - 1) / 2.0)));
 					System.Drawing.PointF ctr = new System.Drawing.PointF();
 					ctr.X = ((float) (e.Rect.X + (e.Rect.Width / 2.0)));
 					ctr.Y = ((float) (e.Rect.Y + (e.Rect.Height / 2.0)));
-					if (Style == LegendItemStyle.Default)
+					if (Style == LegendItemStyle.Filled)
 					{
 
 						// With horizontal errors, the default legend style switches to the

@@ -226,7 +226,7 @@ namespace RtRichLabel
 			// Outlined, embossed and inverse effects all need the glyphs as one GraphicsPath. This
 			// block builds that path with the same parsing rules as DrawRuns and ParseForSize, and
 			// the three loops must stay in step.
-			if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.fdOutlined) != 0 | ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.fdEmbossed) != 0 | ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.fdInverse) != 0)
+			if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Outline) != 0 | ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Raised) != 0 | ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Lowered) != 0)
 			{
 				frame.LineIdx = 0;
 				frame.dY = 0f;
@@ -472,13 +472,13 @@ namespace RtRichLabel
 				// Effect offsets are applied to a copy, so matrix stays the base transform for the
 				// final restore.
 				effectMatrix = (Matrix)(matrix.Clone());
-				if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.fdOutlined) != 0)
+				if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Outline) != 0)
 				{
 					pen = new Pen(frame.dBrush, 1f);
 					frame.Gr.DrawPath(pen, path);
 					TObjectHelper.Free(pen);
 				}
-				else if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.fdInverse) != 0)
+				else if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Lowered) != 0)
 				{
 					widePath = (GraphicsPath)(path.Clone());
 					// Clipping to a widened copy of the outline keeps the dark and light fills
@@ -511,7 +511,7 @@ namespace RtRichLabel
 					TObjectHelper.Free(pen);
 					TObjectHelper.Free(widePath);
 				}
-				else if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.fdEmbossed) != 0)
+				else if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Raised) != 0)
 				{
 					widePath = (GraphicsPath)(path.Clone());
 					oldClip = (Region)(frame.Gr.Clip.Clone());
@@ -543,9 +543,9 @@ namespace RtRichLabel
 			}
 			// Plain text is drawn only for normal or shadowed captions. Outlined, embossed and
 			// inverse captions end with the path drawing above, unless shadowing is also set.
-			if ((byte)Font.DrawEffects == (byte)TRtCharDrawEffects.fdNormal || ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.fdShadowed) != 0)
+			if ((byte)Font.DrawEffects == 0 || ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Shadow) != 0)
 			{
-				if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.fdShadowed) != 0)
+				if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Shadow) != 0)
 				{
 					effectMatrix = (Matrix)(matrix.Clone());
 					UpdateBrush(ref this, ref frame, Color.FromArgb(50, 0, 0, 0).ToArgb());
