@@ -423,9 +423,9 @@ public partial class TRtArrows : RtSeries.TRtSeries {
                } 
             }
             else  { 
-               // An angular gradient needs a per-arrow pen whose brush is fitted to the arrow's
+               // A linear gradient needs a per-arrow pen whose brush is fitted to the arrow's
                // bounding box and rotated along its direction.
-               if (Line.Gradient.Visible && Line.Gradient.Style==RtGradient.TRtGradientStyle.gsAngular) { 
+               if (Line.Gradient.Visible && Line.Gradient.Style==RtStyles.TRtGradientStyle.Linear) { 
                   for(int indexTo = FPoints.Count-1, index = 0, boundary = indexTo + 1; index != boundary; index += 1) {
                      i = index;
                      p = FPoints[i];

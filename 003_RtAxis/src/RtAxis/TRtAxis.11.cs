@@ -173,7 +173,7 @@ namespace RtAxis
 						{
 							result = space;
 						}
-						if (series is TRtBars && ((TRtBars)series).BarStyle != TRtBarStyle.Standard)
+						if (series is TRtBars && ((TRtBars)series).BarStyle != TRtBarStyle.Flat)
 						{
 							TRtBars bars = (TRtBars)series;
 							// Bar depth only claims room when the data area differs from the
@@ -431,7 +431,7 @@ namespace RtAxis
 						{
 							result = space;
 						}
-						if (series is TRtBars && ((TRtBars)series).BarStyle != TRtBarStyle.Standard)
+						if (series is TRtBars && ((TRtBars)series).BarStyle != TRtBarStyle.Flat)
 						{
 							TRtBars bars = (TRtBars)series;
 							if (layout.dGraph.BackColor != layout.dGraph.DataAreaColor || layout.dGraph.MajorGridHorizontal.Visible || layout.dGraph.MajorGridVertical.Visible || layout.dGraph.MinorGridHorizontal.Visible || layout.dGraph.MinorGridVertical.Visible)

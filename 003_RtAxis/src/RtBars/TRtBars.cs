@@ -1452,7 +1452,7 @@ namespace RtBars
             float AxisStart;
             Result = 0;
 
-            if (FCount > 0 && FGraph != null && FLabels != null && Border != TRtAxisPosition.None && Border != TRtAxisPosition.Left)
+            if (FCount > 0 && FGraph != null && FLabels != null && Border != TRtAxisPosition.Left)
             {
                 if (FBarsHorizontal)
                 {
