@@ -29,11 +29,11 @@ namespace RtMarkers.Units
     public sealed class RtMarkers
     {
         /// <summary>
-        /// Union of all four dragging flags. A flag later added to ArrowMarkerDraggingFlags stays
+        /// Union of all four dragging flags. A flag later added to ArrowMarkerDragMask stays
         /// out of this set until it is also ORed in here.
         /// </summary>
-        public const ArrowMarkerDraggingFlags AllDraggingOptions =
-            ArrowMarkerDraggingFlags.Hotspot | ArrowMarkerDraggingFlags.ArrowEnd | ArrowMarkerDraggingFlags.BentGrip | ArrowMarkerDraggingFlags.CaptionGrip;
+        public const ArrowMarkerDragMask AllDraggingOptions =
+            ArrowMarkerDragMask.Hotspot | ArrowMarkerDragMask.ArrowEnd | ArrowMarkerDragMask.BentGrip | ArrowMarkerDragMask.CaptionGrip;
 
         static RtMarkers()
         {
@@ -108,19 +108,19 @@ namespace RtMarkers.Units
         /// </summary>
         private class MarkerTypes
         {
-            private global::RtMarkers.Units.TRtXHairCaptionPosition TRtXHairCaptionPosition;
-            private global::RtMarkers.Units.TRtArrowMarkerDraggingOption TRtArrowMarkerDraggingOption;
-            private global::RtMarkers.Units.TRtArrowMarkerDraggingOptions TRtArrowMarkerDraggingOptions;
-            private global::RtMarkers.Units.TRtMovable TRtMovable;
-            private global::RtMarkers.Units.TRtHorizontalMarker TRtHorizontalMarker;
-            private global::RtMarkers.Units.TRtVerticalMarker TRtVerticalMarker;
-            private global::RtMarkers.Units.TRtHHelper TRtHHelper;
-            private global::RtMarkers.Units.TRtVHelper TRtVHelper;
-            private global::RtMarkers.Units.TRtCrossHair TRtCrossHair;
-            private global::RtMarkers.Units.TRtArrowGrip TRtArrowGrip;
-            private global::RtMarkers.Units.TRtBentLengthGrip TRtBentLengthGrip;
-            private global::RtMarkers.Units.TRtCaptionGrip TRtCaptionGrip;
-            private global::RtMarkers.Units.TRtLabelWithArrowMarker TRtLabelWithArrowMarker;
+            private global::RtMarkers.TRtXHairCaptionPosition TRtXHairCaptionPosition;
+            private global::RtMarkers.TRtArrowMarkerDraggingOption TRtArrowMarkerDraggingOption;
+            private global::RtMarkers.TRtArrowMarkerDraggingOptions TRtArrowMarkerDraggingOptions;
+            private global::RtMarkers.TRtMovable TRtMovable;
+            private global::RtMarkers.TRtHorizontalMarker TRtHorizontalMarker;
+            private global::RtMarkers.TRtVerticalMarker TRtVerticalMarker;
+            private global::RtMarkers.TRtHHelper TRtHHelper;
+            private global::RtMarkers.TRtVHelper TRtVHelper;
+            private global::RtMarkers.TRtCrossHair TRtCrossHair;
+            private global::RtMarkers.TRtArrowGrip TRtArrowGrip;
+            private global::RtMarkers.TRtBentLengthGrip TRtBentLengthGrip;
+            private global::RtMarkers.TRtCaptionGrip TRtCaptionGrip;
+            private global::RtMarkers.TRtLabelWithArrowMarker TRtLabelWithArrowMarker;
         }
     }
 }
