@@ -1,0 +1,99 @@
+// Stands in for the VCL Graphics unit: TColor, the colour constants and the unit's routines.
+using System.Drawing;
+
+namespace Borland.Vcl
+{
+	public enum TColor
+	{
+		clBlack = 0x000000,
+		clRed = 0x0000FF,
+		clGray = 0x808080,
+		clWhite = 0xFFFFFF,
+		clWindow = unchecked((int)0xFF000005),
+		clWindowText = unchecked((int)0xFF000008),
+		clHighlight = unchecked((int)0xFF00000D),
+		clHighlightText = unchecked((int)0xFF00000E),
+		clBtnFace = unchecked((int)0xFF00000F),
+		clBtnShadow = unchecked((int)0xFF000010),
+		clGrayText = unchecked((int)0xFF000011),
+		clBtnText = unchecked((int)0xFF000012),
+		clBtnHighlight = unchecked((int)0xFF000014),
+		clNone = 0x1FFFFFFF,
+		clDefault = 0x20000000
+	}
+
+	public static class Colors
+	{
+		public const TColor clWhite = TColor.clWhite;
+	}
+
+	public enum TPenStyle
+	{
+		psSolid, psDash, psDot, psDashDot, psDashDotDot, psClear, psInsideFrame
+	}
+
+	public enum TBrushStyle
+	{
+		bsSolid, bsClear, bsHorizontal, bsVertical, bsFDiagonal, bsBDiagonal, bsCross, bsDiagCross
+	}
+
+	public enum TFontStyle
+	{
+		fsBold, fsItalic, fsUnderline, fsStrikeOut
+	}
+
+	[System.Flags]
+	public enum TFontStyles : byte
+	{
+		fsBold = 1, fsItalic = 2, fsUnderline = 4, fsStrikeOut = 8,
+		Bold = 1, Italic = 2, Underline = 4, Strikeout = 8
+	}
+
+	public enum TFontCharset : byte { }
+
+	[System.AttributeUsage(System.AttributeTargets.All)]
+	public sealed class TFontNameAttribute : System.Attribute { }
+}
+
+namespace Borland.Vcl.Units
+{
+	public static class Graphics
+	{
+		public const TColor clBlack = TColor.clBlack;
+		public const TColor clWhite = TColor.clWhite;
+		public const TColor clGray = TColor.clGray;
+		public const TColor clHighlightText = TColor.clHighlightText;
+		public const TColor clBtnFace = TColor.clBtnFace;
+		public const TColor clBtnShadow = TColor.clBtnShadow;
+		public const TColor clBtnHighlight = TColor.clBtnHighlight;
+		public const TColor clGrayText = TColor.clGrayText;
+		public const int cmSrcInvert = 0x00660046;
+
+		static readonly KnownColor[] SysColors = {
+			KnownColor.ScrollBar, KnownColor.Desktop, KnownColor.ActiveCaption, KnownColor.InactiveCaption,
+			KnownColor.Menu, KnownColor.Window, KnownColor.WindowFrame, KnownColor.MenuText,
+			KnownColor.WindowText, KnownColor.ActiveCaptionText, KnownColor.ActiveBorder, KnownColor.InactiveBorder,
+			KnownColor.AppWorkspace, KnownColor.Highlight, KnownColor.HighlightText, KnownColor.Control,
+			KnownColor.ControlDark, KnownColor.GrayText, KnownColor.ControlText, KnownColor.InactiveCaptionText,
+			KnownColor.ControlLightLight, KnownColor.ControlDarkDark, KnownColor.ControlLight, KnownColor.InfoText,
+			KnownColor.Info, KnownColor.ControlText, KnownColor.HotTrack, KnownColor.GradientActiveCaption,
+			KnownColor.GradientInactiveCaption, KnownColor.MenuHighlight, KnownColor.MenuBar
+		};
+
+		public static int ColorToRGB(TColor Color)
+		{
+			if ((int)Color < 0)
+			{
+				System.Drawing.Color c = System.Drawing.Color.FromKnownColor(SysColors[(int)Color & 0xFF]);
+				return c.R | c.G << 8 | c.B << 16;
+			}
+			return (int)Color;
+		}
+
+		public static System.Drawing.Color ToColor(TColor Color)
+		{
+			int rgb = ColorToRGB(Color);
+			return System.Drawing.Color.FromArgb(rgb & 0xFF, rgb >> 8 & 0xFF, rgb >> 16 & 0xFF);
+		}
+	}
+}

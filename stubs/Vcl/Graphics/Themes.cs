@@ -1,0 +1,41 @@
+// Stands in for the VCL Themes unit: theme services that report themes as off.
+namespace Borland.Vcl
+{
+	public enum TThemedToolBar
+	{
+		ttbSplitButtonNormal, ttbSplitButtonHot, ttbSplitButtonPressed, ttbSplitButtonDisabled,
+		ttbSplitButtonDropDownNormal, ttbSplitButtonDropDownHot, ttbSplitButtonDropDownPressed, ttbSplitButtonDropDownDisabled
+	}
+
+	public struct TThemedElementDetails
+	{
+		public int Part;
+		public int State;
+	}
+
+	public class TThemeServices
+	{
+		public bool ThemesEnabled { get { return false; } }
+
+		public TThemedElementDetails GetElementDetails(TThemedToolBar Detail)
+		{
+			TThemedElementDetails Result;
+			Result.Part = Detail < TThemedToolBar.ttbSplitButtonDropDownNormal ? 1 : 2;
+			Result.State = (int)Detail % 4 + 1;
+			return Result;
+		}
+	}
+}
+
+namespace Borland.Vcl.Units
+{
+	public static class Themes
+	{
+		static TThemeServices FThemeServices = new TThemeServices();
+
+		public static TThemeServices ThemeServices()
+		{
+			return FThemeServices;
+		}
+	}
+}
