@@ -2,19 +2,12 @@ using System;
 using System.Drawing;
 using Borland.Delphi;
 using Borland.Vcl;
-using RtComponents.Units;
 using RtIO.Units;
-using RtPoints.Units;
-using RtResources.Units;
-using RtGraph.Units;
 using RtGDI.Units;
 using RtVectors.Units;
-using RtAxes.Units;
 using RtSeries.Units;
 using RtUndoStack.Units;
-using RtHints.Units;
 using RtStyles.Units;
-using RtGraphic.Units;
 using RtMath.Units;
 using RtLocalize.Units;
 using System.Runtime.InteropServices;
@@ -807,7 +800,7 @@ FOriginalClip = Gr.Clip.Clone();
 
 		public override void DrawListItem(RtLegend.TRtLegendItemDrawArgs e)
 		{
-			this.DrawListItem(e, LegendItemStyle.Default);
+			this.DrawListItem(e, LegendItemStyle.Filled);
 		}
 
 
@@ -835,7 +828,7 @@ float Cap = ((float) (((this.FPointSymbolSettings.Size - 1) / 2.0)));
 					System.Drawing.PointF ctr = new System.Drawing.PointF();
 					ctr.X = ((float) (e.Rect.X + (e.Rect.Width / 2.0)));
 					ctr.Y = ((float) (e.Rect.Y + (e.Rect.Height / 2.0)));
-					if (Style == LegendItemStyle.Default)
+					if (Style == LegendItemStyle.Filled)
 					{
 
 						// With horizontal errors, the default legend style switches to the
