@@ -10,20 +10,13 @@ using RtAxis;
 using RtBars;
 using RtBubbles;
 using RtRichLabel;
-using RtErrors;
-using RtText;
 using RtArrows;
-using RtCursor;
 using RtVectors;
 using RtSeries;
 using RtOHLC;
 using RtPolynomial;
 using RtLinearRegression;
-using RtFrequency;
-using RtCoordinate;
-using RtColor;
 using RtFitting;
-using RtScatter;
 using RtMovingAverage;
 using RtInterpolation;
 using RtDifferential;
@@ -31,11 +24,7 @@ using RtIntegral;
 using RtGraphFrame;
 using RtIO;
 using RtGraphEdit;
-using RtRichLabelEditor;
-using RtValueEditor;
 using RtLocalize;
-using RtLog;
-using RtUndo;
 
 namespace RtGraphDesigner
 {
@@ -66,7 +55,7 @@ namespace RtGraphDesigner
           // Owned by the graph's owner rather than by the graph, so it is named and streamed with
           // the other components of that owner.
           Inst = new TRtLegend(TComponentHelper.get_Owner(Graph));
-          Inst.Position = TRtLegendPosition.lpRight_Center;
+          Inst.Position = TRtLegendPosition.RightCenterOfGraph;
           // UniqueName keeps the name free within the owner, since VCL rejects duplicate component
           // names.
           Inst.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"Legend");
