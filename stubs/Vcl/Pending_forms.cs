@@ -6,16 +6,6 @@ namespace Borland.Vcl
 {
 	public delegate void TNotifyEvent(object Sender);
 
-	public class TControl : Component
-	{
-		public TControl(Component AOwner) { }
-	}
-
-	public class TWinControl : TControl
-	{
-		public TWinControl(Component AOwner) : base(AOwner) { }
-	}
-
 	public class TComponentClassPending
 	{
 		protected RuntimeTypeHandle FInstanceTypeHandle;

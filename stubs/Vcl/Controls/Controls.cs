@@ -37,7 +37,6 @@ namespace Borland.Vcl
 		csLButtonDown = 1, csClicked = 2, csPalette = 4, csReadingState = 8, csAlignmentNeeded = 16, csFocusing = 32, csCreating = 64,
 		csPaintCopy = 128, csCustomPaint = 256, csDestroyingHandle = 512, csDocking = 1024
 	}
-	public enum TModalResult { mrNone, mrOk, mrCancel, mrAbort, mrRetry, mrIgnore, mrYes, mrNo, mrAll, mrNoToAll, mrYesToAll }
 	public enum TDragMode { dmManual, dmAutomatic }
 	public enum TDragKind { dkDrag, dkDock }
 	public enum TDragState { dsDragEnter, dsDragLeave, dsDragMove }
@@ -94,7 +93,6 @@ namespace Borland.Vcl
 		public TControl(Component AOwner)
 		{
 			FFont = new TFont();
-			FFont.OnChange += FontChanged;
 			PendingControls.Own(AOwner, this);
 		}
 
@@ -194,8 +192,7 @@ namespace Borland.Vcl
 		public TColor Color { get { return FColor; } set { FColor = value; ParentColor = false; ColorChanged(); } }
 		internal virtual void ColorChanged() { Invalidate(); }
 
-		public TFont Font { get { return FFont; } set { if (value != null && value != FFont) FFont.Assign(value); } }
-		void FontChanged(object Sender) { ParentFont = false; FontChanged(); }
+		public TFont Font { get { return FFont; } set { if (value != null && value != FFont) { FFont.Assign(value); ParentFont = false; FontChanged(); } } }
 		internal virtual void FontChanged() { Invalidate(); }
 
 		public TCursor Cursor { get { return FCursor; } set { FCursor = value; CursorChanged(); } }
@@ -590,12 +587,12 @@ namespace Borland.Vcl
 
 		internal override void ColorChanged()
 		{
-			FWindow.BackColor = PendingControls.ToColor(Color);
+			FWindow.BackColor = Borland.Vcl.Units.Graphics.ToColor(Color);
 		}
 
 		internal override void FontChanged()
 		{
-			FWindow.Font = PendingControls.ToFont(Font);
+			FWindow.Font = Font.ToFont();
 		}
 
 		internal override void CursorChanged()
@@ -884,7 +881,7 @@ namespace Borland.Vcl
 			get
 			{
 				if (!FPainting)
-					PendingControls.Bind(FCanvas, FWindow.CreateGraphics());
+					FCanvas.Graphics = FWindow.CreateGraphics();
 				return FCanvas;
 			}
 		}
@@ -892,7 +889,7 @@ namespace Borland.Vcl
 		internal override void PaintWindow(Graphics g)
 		{
 			FPaintGraphics = g;
-			PendingControls.Bind(FCanvas, g);
+			FCanvas.Graphics = g;
 			Paint();
 		}
 
@@ -917,7 +914,7 @@ namespace Borland.Vcl
 				{
 					Graphics g = FParent.FWindow.CreateGraphics();
 					g.TranslateTransform(Left, Top);
-					PendingControls.Bind(FCanvas, g);
+					FCanvas.Graphics = g;
 				}
 				return FCanvas;
 			}
@@ -925,7 +922,7 @@ namespace Borland.Vcl
 
 		internal void PaintOn(Graphics g)
 		{
-			PendingControls.Bind(FCanvas, g);
+			FCanvas.Graphics = g;
 			FPaintingSelf = true;
 			try
 			{

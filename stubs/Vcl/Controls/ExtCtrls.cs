@@ -38,7 +38,7 @@ namespace Borland.Vcl
 		{
 			Graphics g = FPaintGraphics;
 			Rectangle r = new Rectangle(0, 0, Width, Height);
-			using (SolidBrush b = new SolidBrush(PendingControls.ToColor(Color)))
+			using (SolidBrush b = new SolidBrush(Borland.Vcl.Units.Graphics.ToColor(Color)))
 				g.FillRectangle(b, r);
 			if (BevelOuter != TBevelCut.bvNone)
 			{
