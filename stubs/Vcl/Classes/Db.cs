@@ -1,0 +1,394 @@
+// Stands in for the Db unit (TDataSet, TField, TDataSource, TDataLink, TFieldDataLink): a small data set over a System.Data.DataTable.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+
+namespace Borland.Vcl
+{
+	public enum TDataEvent { deFieldChange, deRecordChange, deDataSetChange, deDataSetScroll, deLayoutChange, deUpdateRecord, deUpdateState, deCheckBrowseMode, dePropertyChange, deFieldListChange, deFocusControl, deParentScroll, deConnectChange, deReconcileError, deDisabledStateChange }
+
+	public class TField : Component
+	{
+		internal TDataSet FDataSet;
+		internal DataColumn FColumn;
+
+		internal TField(TDataSet ADataSet, DataColumn AColumn)
+		{
+			FDataSet = ADataSet;
+			FColumn = AColumn;
+		}
+
+		public TDataSet DataSet { get { return FDataSet; } }
+		public string FieldName { get { return FColumn.ColumnName; } }
+		public Type DataType { get { return FColumn.DataType; } }
+
+		public object Value
+		{
+			get
+			{
+				DataRow r = FDataSet.CurrentRow;
+				return r == null || r.IsNull(FColumn) ? null : r[FColumn];
+			}
+			set
+			{
+				DataRow r = FDataSet.CurrentRow;
+				if (r == null)
+					throw new InvalidOperationException(FieldName);
+				r[FColumn] = value ?? DBNull.Value;
+			}
+		}
+
+		public bool IsNull { get { return Value == null; } }
+		public double AsFloat { get { object v = Value; return v == null ? 0.0 : Convert.ToDouble(v); } set { Value = value; } }
+		public int AsInteger { get { object v = Value; return v == null ? 0 : Convert.ToInt32(v); } set { Value = value; } }
+		public string AsString { get { object v = Value; return v == null ? "" : Convert.ToString(v); } set { Value = value; } }
+		public bool AsBoolean { get { object v = Value; return v != null && Convert.ToBoolean(v); } set { Value = value; } }
+		public DateTime AsDateTime { get { object v = Value; return v == null ? DateTime.MinValue : Convert.ToDateTime(v); } set { Value = value; } }
+	}
+
+	public class TDataSet : Component
+	{
+		DataTable FTable = new DataTable();
+		List<TField> FFields = new List<TField>();
+		List<TDataSource> FDataSources = new List<TDataSource>();
+		bool FActive;
+		int FRecNo;
+		bool FEof, FBof;
+		int FDisableCount;
+
+		public TDataSet() { }
+
+		public TDataSet(Component AOwner)
+		{
+			if (AOwner != null)
+				TComponentHelper.InsertComponent(AOwner, this);
+		}
+
+		public DataTable Table
+		{
+			get { return FTable; }
+			set { Close(); FTable = value ?? new DataTable(); }
+		}
+
+		internal DataRow CurrentRow { get { return FActive && FRecNo >= 0 && FRecNo < FTable.Rows.Count ? FTable.Rows[FRecNo] : null; } }
+
+		public bool Active { get { return FActive; } set { if (value) Open(); else Close(); } }
+
+		public void Open()
+		{
+			if (FActive)
+				return;
+			FFields.Clear();
+			foreach (DataColumn c in FTable.Columns)
+				FFields.Add(new TField(this, c));
+			FTable.RowChanged += TableChanged;
+			FTable.ColumnChanged += ColumnChanged;
+			FTable.RowDeleted += TableChanged;
+			FTable.TableCleared += TableCleared;
+			FActive = true;
+			First();
+			DataEvent(TDataEvent.deUpdateState);
+		}
+
+		public void Close()
+		{
+			if (!FActive)
+				return;
+			FTable.RowChanged -= TableChanged;
+			FTable.ColumnChanged -= ColumnChanged;
+			FTable.RowDeleted -= TableChanged;
+			FTable.TableCleared -= TableCleared;
+			FActive = false;
+			FFields.Clear();
+			DataEvent(TDataEvent.deUpdateState);
+		}
+
+		void TableChanged(object Sender, DataRowChangeEventArgs e)
+		{
+			if (FRecNo >= FTable.Rows.Count)
+				FRecNo = FTable.Rows.Count - 1;
+			if (FRecNo < 0 && FTable.Rows.Count > 0)
+				FRecNo = 0;
+			DataEvent(TDataEvent.deDataSetChange);
+		}
+
+		void ColumnChanged(object Sender, DataColumnChangeEventArgs e)
+		{
+			DataEvent(TDataEvent.deFieldChange, FindField(e.Column.ColumnName));
+		}
+
+		void TableCleared(object Sender, DataTableClearEventArgs e)
+		{
+			FRecNo = 0;
+			DataEvent(TDataEvent.deDataSetChange);
+		}
+
+		internal void AddDataSource(TDataSource ASource) { FDataSources.Add(ASource); }
+		internal void RemoveDataSource(TDataSource ASource) { FDataSources.Remove(ASource); }
+
+		internal void DataEvent(TDataEvent Event, object Info = null)
+		{
+			if (FDisableCount > 0)
+				return;
+			foreach (TDataSource s in FDataSources.ToArray())
+				s.DataEvent(Event, Info);
+		}
+
+		public int RecordCount { get { return FActive ? FTable.Rows.Count : 0; } }
+		public int RecNo { get { return FRecNo + 1; } set { MoveTo(value - 1); } }
+		public bool Eof { get { return FEof; } }
+		public bool Bof { get { return FBof; } }
+		public bool IsEmpty { get { return RecordCount == 0; } }
+
+		void MoveTo(int Index)
+		{
+			int n = RecordCount;
+			FBof = Index < 0 || n == 0;
+			FEof = Index >= n || n == 0;
+			FRecNo = Math.Max(0, Math.Min(Index, n - 1));
+			DataEvent(TDataEvent.deDataSetScroll);
+		}
+
+		public void First() { MoveTo(0); }
+		public void Last() { MoveTo(RecordCount - 1); FEof = true; }
+		public void Next() { if (FRecNo + 1 >= RecordCount) FEof = true; else MoveTo(FRecNo + 1); }
+		public void Prior() { if (FRecNo <= 0) FBof = true; else MoveTo(FRecNo - 1); }
+		public int MoveBy(int Distance) { int old = FRecNo; MoveTo(FRecNo + Distance); return FRecNo - old; }
+
+		public IntPtr GetBookmark() { return RecordCount == 0 ? IntPtr.Zero : (IntPtr)(FRecNo + 1); }
+		public void GotoBookmark(IntPtr Bookmark) { if (Bookmark != IntPtr.Zero) MoveTo((int)Bookmark - 1); }
+		public void FreeBookmark(ref IntPtr Bookmark) { Bookmark = IntPtr.Zero; }
+		public bool BookmarkValid(IntPtr Bookmark) { return Bookmark != IntPtr.Zero && (int)Bookmark <= RecordCount; }
+
+		public void DisableControls() { FDisableCount++; }
+		public void EnableControls() { if (FDisableCount > 0 && --FDisableCount == 0) DataEvent(TDataEvent.deDataSetChange); }
+		public bool ControlsDisabled() { return FDisableCount > 0; }
+
+		public TField FindField(string FieldName)
+		{
+			foreach (TField f in FFields)
+				if (string.Equals(f.FieldName, FieldName, StringComparison.OrdinalIgnoreCase))
+					return f;
+			return null;
+		}
+
+		public TField FieldByName(string FieldName)
+		{
+			TField f = FindField(FieldName);
+			if (f == null)
+				throw new ArgumentException(FieldName);
+			return f;
+		}
+
+		public TField[] Fields { get { return FFields.ToArray(); } }
+		public int FieldCount { get { return FFields.Count; } }
+
+		public void GetFieldNames(TStrings List)
+		{
+			List.Clear();
+			foreach (DataColumn c in FTable.Columns)
+				List.Add(c.ColumnName);
+		}
+
+		public void AppendRecord(params object[] Values)
+		{
+			FTable.Rows.Add(Values);
+			Last();
+		}
+
+		public void Delete()
+		{
+			DataRow r = CurrentRow;
+			if (r != null)
+				FTable.Rows.Remove(r);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				Close();
+				foreach (TDataSource s in FDataSources.ToArray())
+					s.DataSet = null;
+			}
+			base.Dispose(disposing);
+		}
+	}
+
+	public class TDataSource : Component
+	{
+		TDataSet FDataSet;
+		List<TDataLink> FLinks = new List<TDataLink>();
+		bool FEnabled = true;
+
+		public TDataSource() { }
+
+		public TDataSource(Component AOwner)
+		{
+			if (AOwner != null)
+				TComponentHelper.InsertComponent(AOwner, this);
+		}
+
+		public TDataSet DataSet
+		{
+			get { return FDataSet; }
+			set
+			{
+				if (FDataSet == value)
+					return;
+				if (FDataSet != null)
+					FDataSet.RemoveDataSource(this);
+				FDataSet = value;
+				if (FDataSet != null)
+					FDataSet.AddDataSource(this);
+				DataEvent(TDataEvent.deUpdateState, null);
+			}
+		}
+
+		public bool Enabled { get { return FEnabled; } set { FEnabled = value; DataEvent(TDataEvent.deUpdateState, null); } }
+
+		public TNotifyEvent OnDataChange { get; set; }
+
+		internal void AddDataLink(TDataLink ALink) { FLinks.Add(ALink); }
+		internal void RemoveDataLink(TDataLink ALink) { FLinks.Remove(ALink); }
+
+		internal void DataEvent(TDataEvent Event, object Info)
+		{
+			if (Event == TDataEvent.deDataSetChange && OnDataChange != null)
+				OnDataChange(this);
+			foreach (TDataLink l in FLinks.ToArray())
+				l.DataEvent(Event, Info);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				DataSet = null;
+				foreach (TDataLink l in FLinks.ToArray())
+					l.DataSource = null;
+			}
+			base.Dispose(disposing);
+		}
+	}
+
+	public class TDataLink : TPersistent
+	{
+		TDataSource FDataSource;
+		bool FDataSourceFixed;
+
+		public TDataSource DataSource
+		{
+			get { return FDataSource; }
+			set
+			{
+				if (FDataSource == value)
+					return;
+				if (FDataSource != null)
+					FDataSource.RemoveDataLink(this);
+				FDataSource = value;
+				if (FDataSource != null)
+					FDataSource.AddDataLink(this);
+				DataEvent(TDataEvent.deUpdateState, null);
+			}
+		}
+
+		public bool DataSourceFixed { get { return FDataSourceFixed; } set { FDataSourceFixed = value; } }
+		public TDataSet DataSet { get { return FDataSource == null ? null : FDataSource.DataSet; } }
+		public bool Active { get { return DataSet != null && DataSet.Active && FDataSource.Enabled; } }
+
+		protected internal virtual void ActiveChanged() { }
+		protected internal virtual void DataSetChanged() { RecordChanged(null); }
+		protected internal virtual void RecordChanged(TField Field) { }
+		protected internal virtual void UpdateData() { }
+
+		protected internal virtual void DataEvent(TDataEvent Event, object Info)
+		{
+			switch (Event)
+			{
+				case TDataEvent.deUpdateState:
+					ActiveChanged();
+					break;
+				case TDataEvent.deDataSetChange:
+				case TDataEvent.deDataSetScroll:
+				case TDataEvent.deLayoutChange:
+					DataSetChanged();
+					break;
+				case TDataEvent.deFieldChange:
+				case TDataEvent.deRecordChange:
+					RecordChanged(Info as TField);
+					break;
+				case TDataEvent.deUpdateRecord:
+					UpdateData();
+					break;
+			}
+		}
+
+		public void Free()
+		{
+			DataSource = null;
+		}
+	}
+
+	public class TFieldDataLink : TDataLink
+	{
+		string FFieldName = "";
+		TField FField;
+
+		public Component Control;
+		public TNotifyEvent OnDataChange { get; set; }
+		public TNotifyEvent OnUpdateData { get; set; }
+		public TNotifyEvent OnActiveChange { get; set; }
+
+		public string FieldName
+		{
+			get { return FFieldName; }
+			set { FFieldName = value ?? ""; UpdateField(); }
+		}
+
+		public TField Field { get { return FField; } }
+
+		void UpdateField()
+		{
+			FField = Active && FFieldName.Length > 0 ? DataSet.FindField(FFieldName) : null;
+		}
+
+		protected internal override void ActiveChanged()
+		{
+			UpdateField();
+			if (OnActiveChange != null)
+				OnActiveChange(this);
+		}
+
+		protected internal override void RecordChanged(TField Field)
+		{
+			if ((Field == null || Field == FField) && OnDataChange != null)
+				OnDataChange(this);
+		}
+
+		protected internal override void DataEvent(TDataEvent Event, object Info)
+		{
+			if (FField == null && Event != TDataEvent.deUpdateState)
+				UpdateField();
+			base.DataEvent(Event, Info);
+		}
+	}
+}
+
+namespace Borland.Vcl.Db
+{
+	static class DbNamespace { }
+}
+
+namespace Borland.VclDb
+{
+	static class DbNamespace { }
+}
+
+namespace Borland.Vcl.Units
+{
+	public static class Db
+	{
+	}
+}

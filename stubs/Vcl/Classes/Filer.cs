@@ -1,0 +1,681 @@
+// Stands in for the Classes unit's component streaming (TFiler, TReader, TWriter) and its stream exceptions.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Text;
+
+namespace Borland.Vcl
+{
+	public delegate void TReaderProc(TReader Reader);
+	public delegate void TWriterProc(TWriter Writer);
+
+	public enum TValueType : byte { vaNull, vaList, vaInt8, vaInt16, vaInt32, vaExtended, vaString, vaIdent, vaFalse, vaTrue, vaBinary, vaSet, vaLString, vaNil, vaCollection, vaSingle, vaCurrency, vaDate, vaWString, vaInt64, vaUTF8String, vaDouble }
+
+	public class EStreamError : Exception
+	{
+		public EStreamError(string Msg) : base(Msg) { }
+	}
+
+	public class EFilerError : EStreamError
+	{
+		public EFilerError(string Msg) : base(Msg) { }
+	}
+
+	public class EReadError : EFilerError
+	{
+		public EReadError(string Msg) : base(Msg) { }
+	}
+
+	public class EPropertyError : Exception
+	{
+		public EPropertyError(string Msg) : base(Msg) { }
+	}
+
+	public abstract class TFiler
+	{
+		protected TStream FStream;
+		Component FRoot;
+
+		protected TFiler(TStream Stream, int BufSize)
+		{
+			FStream = Stream;
+		}
+
+		public Component Root { get { return FRoot; } set { FRoot = value; } }
+		public Component LookupRoot { get { return FRoot; } }
+
+		public long Position { get { return FStream.Position; } set { FStream.Position = value; } }
+
+		public void FlushBuffer() { }
+
+		public abstract void DefineProperty(string Name, TReaderProc ReadData, TWriterProc WriteData, bool HasData);
+
+		internal static bool Streamable(PropertyInfo P)
+		{
+			if (!Units.TypInfo.IsPublished(P))
+				return false;
+			DesignerSerializationVisibilityAttribute d = (DesignerSerializationVisibilityAttribute)Attribute.GetCustomAttribute(P, typeof(DesignerSerializationVisibilityAttribute));
+			if (d != null && d.Visibility == DesignerSerializationVisibility.Hidden)
+				return false;
+			Type t = P.PropertyType;
+			if (typeof(Delegate).IsAssignableFrom(t) || t.IsPointer || t == typeof(IntPtr))
+				return false;
+			if (t.IsClass && t != typeof(string) && !t.IsArray)
+				return P.GetSetMethod() != null || !typeof(Component).IsAssignableFrom(t);
+			return P.GetSetMethod() != null;
+		}
+
+		internal static IEnumerable<PropertyInfo> Properties(object Instance)
+		{
+			foreach (MemberInfo m in Units.TypInfo.GetPropList(Instance.GetType()))
+				if (Streamable((PropertyInfo)m))
+					yield return (PropertyInfo)m;
+		}
+
+		internal static string NameOf(Component C)
+		{
+			return TComponentHelper.get_Name(C);
+		}
+	}
+
+	public class TWriter : TFiler
+	{
+		string FPropPath = "";
+
+		public TWriter(TStream Stream, int BufSize) : base(Stream, BufSize) { }
+
+		void WriteValue(TValueType Value) { FStream.Write((byte)Value, 1); }
+
+		void WriteStr(string S)
+		{
+			byte[] b = Encoding.UTF8.GetBytes(S ?? "");
+			FStream.Write(b.Length, 4);
+			FStream.Write(b, b.Length);
+		}
+
+		public void WriteInteger(int Value)
+		{
+			if (Value >= sbyte.MinValue && Value <= sbyte.MaxValue)
+			{
+				WriteValue(TValueType.vaInt8);
+				FStream.Write((sbyte)Value, 1);
+			}
+			else if (Value >= short.MinValue && Value <= short.MaxValue)
+			{
+				WriteValue(TValueType.vaInt16);
+				FStream.Write((short)Value, 2);
+			}
+			else
+			{
+				WriteValue(TValueType.vaInt32);
+				FStream.Write(Value, 4);
+			}
+		}
+
+		public void WriteInteger(long Value)
+		{
+			if (Value >= int.MinValue && Value <= int.MaxValue)
+				WriteInteger((int)Value);
+			else
+			{
+				WriteValue(TValueType.vaInt64);
+				FStream.Write(Value, 8);
+			}
+		}
+
+		public void WriteBoolean(bool Value) { WriteValue(Value ? TValueType.vaTrue : TValueType.vaFalse); }
+
+		public void WriteFloat(double Value)
+		{
+			WriteValue(TValueType.vaDouble);
+			FStream.Write(Value, 8);
+		}
+
+		public void WriteSingle(float Value)
+		{
+			WriteValue(TValueType.vaSingle);
+			FStream.Write(Value, 4);
+		}
+
+		public void WriteDate(DateTime Value)
+		{
+			WriteValue(TValueType.vaDate);
+			FStream.Write(Value.ToOADate(), 8);
+		}
+
+		public void WriteString(string Value)
+		{
+			WriteValue(TValueType.vaUTF8String);
+			WriteStr(Value);
+		}
+
+		public void WriteWideString(string Value) { WriteString(Value); }
+
+		public void WriteIdent(string Ident)
+		{
+			if (Ident == "False")
+				WriteValue(TValueType.vaFalse);
+			else if (Ident == "True")
+				WriteValue(TValueType.vaTrue);
+			else if (Ident == "nil" || Ident == "null")
+				WriteValue(TValueType.vaNil);
+			else
+			{
+				WriteValue(TValueType.vaIdent);
+				WriteStr(Ident);
+			}
+		}
+
+		public void WriteBinary(byte[] Data)
+		{
+			WriteValue(TValueType.vaBinary);
+			FStream.Write(Data.Length, 4);
+			FStream.Write(Data, Data.Length);
+		}
+
+		public void WriteListBegin() { WriteValue(TValueType.vaList); }
+		public void WriteListEnd() { WriteValue(TValueType.vaNull); }
+
+		public void WriteVariant(object Value)
+		{
+			if (Value == null || Value is DBNull)
+				WriteValue(TValueType.vaNil);
+			else if (Value is bool)
+				WriteBoolean((bool)Value);
+			else if (Value is string || Value is char)
+				WriteString(Value.ToString());
+			else if (Value is DateTime)
+				WriteDate((DateTime)Value);
+			else if (Value is float)
+				WriteSingle((float)Value);
+			else if (Value is double || Value is decimal)
+				WriteFloat(Convert.ToDouble(Value));
+			else if (Value is long || Value is ulong || Value is uint)
+				WriteInteger(Convert.ToInt64(Value));
+			else if (Value is Enum)
+				WriteIdent(Value.ToString());
+			else if (Value is IConvertible)
+				WriteInteger(Convert.ToInt32(Value));
+			else if (Value is Array)
+			{
+				WriteListBegin();
+				foreach (object o in (Array)Value)
+					WriteVariant(o);
+				WriteListEnd();
+			}
+			else
+				WriteString(Value.ToString());
+		}
+
+		public void WritePropName(string PropName) { WriteStr(FPropPath + PropName); }
+
+		public override void DefineProperty(string Name, TReaderProc ReadData, TWriterProc WriteData, bool HasData)
+		{
+			if (HasData && WriteData != null)
+			{
+				WritePropName(Name);
+				WriteData(this);
+			}
+		}
+
+		void WriteProperties(object Instance)
+		{
+			foreach (PropertyInfo p in Properties(Instance))
+				WriteProperty(Instance, p);
+			if (Instance is IPersistent)
+				((IPersistent)Instance).DefineProperties(this);
+		}
+
+		void WriteProperty(object Instance, PropertyInfo P)
+		{
+			object v = P.GetValue(Instance, null);
+			DefaultValueAttribute d = (DefaultValueAttribute)Attribute.GetCustomAttribute(P, typeof(DefaultValueAttribute));
+			if (d != null && object.Equals(d.Value, v))
+				return;
+			Type t = P.PropertyType;
+			if (v is Component || (v == null && typeof(Component).IsAssignableFrom(t)))
+			{
+				WritePropName(P.Name);
+				if (v == null)
+					WriteValue(TValueType.vaNil);
+				else
+					WriteIdent(ReferenceName((Component)v));
+			}
+			else if (v is TStrings)
+			{
+				WritePropName(P.Name);
+				TStrings s = (TStrings)v;
+				WriteListBegin();
+				for (int i = 0; i < s.Count; i++)
+					WriteString(s.get_Strings(i));
+				WriteListEnd();
+			}
+			else if (v != null && t.IsClass && t != typeof(string) && !t.IsArray)
+			{
+				string old = FPropPath;
+				FPropPath = FPropPath + P.Name + ".";
+				WriteProperties(v);
+				FPropPath = old;
+			}
+			else if (v != null)
+			{
+				WritePropName(P.Name);
+				WriteVariant(v);
+			}
+		}
+
+		string ReferenceName(Component C)
+		{
+			Component o = TComponentHelper.get_Owner(C);
+			if (o == null || o == Root || C == Root)
+				return NameOf(C);
+			return NameOf(o) + "." + NameOf(C);
+		}
+
+		public void WriteComponent(Component Instance)
+		{
+			WriteStr(Instance.GetType().Name);
+			WriteStr(NameOf(Instance));
+			string old = FPropPath;
+			FPropPath = "";
+			WriteProperties(Instance);
+			WriteStr("");
+			FPropPath = old;
+			if (Instance is IVclComponent)
+				((IVclComponent)Instance).GetChildren(delegate(Component Child) { WriteValue(TValueType.vaList); WriteComponent(Child); }, Root);
+			WriteListEnd();
+		}
+
+		public void WriteDescendent(Component Root, Component AAncestor)
+		{
+			WriteComponent(Root);
+		}
+	}
+
+	public class TReader : TFiler
+	{
+		List<KeyValuePair<object, KeyValuePair<PropertyInfo, string>>> FFixups;
+		string FPropName;
+		bool FCanHandleExcepts;
+		public Component Owner;
+		public Component Parent;
+
+		public TReader(TStream Stream, int BufSize) : base(Stream, BufSize) { }
+
+		TValueType ReadValue()
+		{
+			byte b = 0;
+			if (FStream.Read(ref b, 1) != 1)
+				throw new EReadError("Stream read error");
+			return (TValueType)b;
+		}
+
+		public TValueType NextValue()
+		{
+			TValueType v = ReadValue();
+			FStream.Position--;
+			return v;
+		}
+
+		void CheckValue(TValueType Value)
+		{
+			if (ReadValue() != Value)
+				throw new EReadError("Invalid property value");
+		}
+
+		string ReadStr()
+		{
+			int n = 0;
+			FStream.Read(ref n, 4);
+			byte[] b = new byte[n];
+			FStream.Read(b, 0, n);
+			return Encoding.UTF8.GetString(b);
+		}
+
+		public bool EndOfList()
+		{
+			return NextValue() == TValueType.vaNull;
+		}
+
+		public void ReadListBegin() { CheckValue(TValueType.vaList); }
+		public void ReadListEnd() { CheckValue(TValueType.vaNull); }
+
+		public int ReadInteger()
+		{
+			return (int)ReadInt64();
+		}
+
+		public long ReadInt64()
+		{
+			switch (ReadValue())
+			{
+				case TValueType.vaInt8: { sbyte v = 0; FStream.Read(ref v, 1); return v; }
+				case TValueType.vaInt16: { short v = 0; FStream.Read(ref v, 2); return v; }
+				case TValueType.vaInt32: { int v = 0; FStream.Read(ref v, 4); return v; }
+				case TValueType.vaInt64: { long v = 0; FStream.Read(ref v, 8); return v; }
+			}
+			throw new EReadError("Invalid property value");
+		}
+
+		public bool ReadBoolean()
+		{
+			return ReadValue() == TValueType.vaTrue;
+		}
+
+		public double ReadFloat()
+		{
+			switch (NextValue())
+			{
+				case TValueType.vaDouble:
+				case TValueType.vaDate:
+					{
+						ReadValue();
+						double v = 0;
+						FStream.Read(ref v, 8);
+						return v;
+					}
+				case TValueType.vaSingle:
+					{
+						ReadValue();
+						float v = 0;
+						FStream.Read(ref v, 4);
+						return v;
+					}
+			}
+			return ReadInt64();
+		}
+
+		public float ReadSingle() { return (float)ReadFloat(); }
+		public DateTime ReadDate() { return DateTime.FromOADate(ReadFloat()); }
+
+		public string ReadString()
+		{
+			TValueType t = ReadValue();
+			if (t != TValueType.vaUTF8String && t != TValueType.vaString && t != TValueType.vaWString && t != TValueType.vaLString)
+				throw new EReadError("Invalid property value");
+			return ReadStr();
+		}
+
+		public string ReadWideString() { return ReadString(); }
+
+		public string ReadIdent()
+		{
+			switch (ReadValue())
+			{
+				case TValueType.vaIdent: return ReadStr();
+				case TValueType.vaFalse: return "False";
+				case TValueType.vaTrue: return "True";
+				case TValueType.vaNil: return "nil";
+			}
+			throw new EReadError("Invalid property value");
+		}
+
+		public byte[] ReadBinary()
+		{
+			CheckValue(TValueType.vaBinary);
+			int n = 0;
+			FStream.Read(ref n, 4);
+			byte[] b = new byte[n];
+			FStream.Read(b, 0, n);
+			return b;
+		}
+
+		public object ReadVariant()
+		{
+			switch (NextValue())
+			{
+				case TValueType.vaNil:
+				case TValueType.vaNull:
+					ReadValue();
+					return null;
+				case TValueType.vaFalse:
+				case TValueType.vaTrue:
+					return ReadBoolean();
+				case TValueType.vaUTF8String:
+				case TValueType.vaString:
+				case TValueType.vaWString:
+				case TValueType.vaLString:
+					return ReadString();
+				case TValueType.vaIdent:
+					return ReadIdent();
+				case TValueType.vaDate:
+					return ReadDate();
+				case TValueType.vaSingle:
+					return ReadSingle();
+				case TValueType.vaDouble:
+				case TValueType.vaExtended:
+					return ReadFloat();
+				case TValueType.vaInt64:
+					return ReadInt64();
+				case TValueType.vaBinary:
+					return ReadBinary();
+				case TValueType.vaList:
+					{
+						List<object> l = new List<object>();
+						ReadListBegin();
+						while (!EndOfList())
+							l.Add(ReadVariant());
+						ReadListEnd();
+						return l.ToArray();
+					}
+			}
+			return ReadInteger();
+		}
+
+		public override void DefineProperty(string Name, TReaderProc ReadData, TWriterProc WriteData, bool HasData)
+		{
+			if (FPropName != null && string.Equals(Name, FPropName, StringComparison.OrdinalIgnoreCase) && ReadData != null)
+			{
+				ReadData(this);
+				FPropName = null;
+			}
+		}
+
+		public void BeginReferences()
+		{
+			FFixups = new List<KeyValuePair<object, KeyValuePair<PropertyInfo, string>>>();
+		}
+
+		public void FixupReferences()
+		{
+			if (FFixups == null)
+				return;
+			foreach (var f in FFixups)
+			{
+				Component c = FindReference(f.Value.Value);
+				if (c != null)
+					f.Value.Key.SetValue(f.Key, c, null);
+			}
+			FFixups.Clear();
+		}
+
+		public void EndReferences()
+		{
+			FFixups = null;
+		}
+
+		Component FindReference(string Name)
+		{
+			Component c = null;
+			string[] parts = Name.Split('.');
+			if (Root != null)
+				c = parts.Length == 1 ? TComponentHelper.FindComponent(Root, parts[0]) ?? (NameOf(Root) == parts[0] ? Root : null) : FindIn(Root, parts);
+			return c;
+		}
+
+		static Component FindIn(Component Start, string[] Parts)
+		{
+			Component c = Start;
+			foreach (string p in Parts)
+			{
+				Component n = TComponentHelper.FindComponent(c, p);
+				if (n == null && c == Start)
+					n = FindDeep(Start, p);
+				if (n == null)
+					return null;
+				c = n;
+			}
+			return c;
+		}
+
+		static Component FindDeep(Component Start, string Name)
+		{
+			for (int i = 0; i < TComponentHelper.get_ComponentCount(Start); i++)
+			{
+				Component c = TComponentHelper.get_Components(Start, i);
+				if (NameOf(c) == Name)
+					return c;
+				c = FindDeep(c, Name);
+				if (c != null)
+					return c;
+			}
+			return null;
+		}
+
+		static Type FindComponentClass(string ClassName)
+		{
+			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				Type[] types;
+				try
+				{
+					types = a.GetTypes();
+				}
+				catch (ReflectionTypeLoadException e)
+				{
+					types = e.Types;
+				}
+				foreach (Type t in types)
+					if (t != null && t.Name == ClassName && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
+						return t;
+			}
+			throw new EClassNotFound(ClassName);
+		}
+
+		static Component CreateComponent(Type T, Component AOwner)
+		{
+			ConstructorInfo c = T.GetConstructor(new Type[] { typeof(Component) });
+			if (c != null)
+				return (Component)c.Invoke(new object[] { AOwner });
+			Component r = (Component)Activator.CreateInstance(T);
+			if (AOwner != null)
+				TComponentHelper.InsertComponent(AOwner, r);
+			return r;
+		}
+
+		void ReadProperty(object Instance, string Path)
+		{
+			object target = Instance;
+			string[] parts = Path.Split('.');
+			for (int i = 0; i < parts.Length - 1 && target != null; i++)
+			{
+				PropertyInfo sub = (PropertyInfo)Units.TypInfo.GetPropInfo(target.GetType(), parts[i]);
+				target = sub == null ? null : sub.GetValue(target, null);
+			}
+			string name = parts[parts.Length - 1];
+			PropertyInfo p = target == null ? null : (PropertyInfo)Units.TypInfo.GetPropInfo(target.GetType(), name);
+			if (p == null || !Streamable(p))
+			{
+				FPropName = name;
+				if (target is IPersistent)
+					((IPersistent)target).DefineProperties(this);
+				if (FPropName != null)
+				{
+					FPropName = null;
+					ReadVariant();
+				}
+				return;
+			}
+			Type t = p.PropertyType;
+			if (typeof(TStrings).IsAssignableFrom(t) && NextValue() == TValueType.vaList)
+			{
+				TStrings s = (TStrings)p.GetValue(target, null);
+				ReadListBegin();
+				s.Clear();
+				while (!EndOfList())
+					s.Add(ReadString());
+				ReadListEnd();
+				return;
+			}
+			object v = ReadVariant();
+			if (typeof(Component).IsAssignableFrom(t))
+			{
+				if (v == null || (string)v == "nil")
+					p.SetValue(target, null, null);
+				else if (FFixups != null)
+					FFixups.Add(new KeyValuePair<object, KeyValuePair<PropertyInfo, string>>(target, new KeyValuePair<PropertyInfo, string>(p, (string)v)));
+				else
+					p.SetValue(target, FindReference((string)v), null);
+				return;
+			}
+			if (t.IsEnum && v is string)
+				v = Enum.Parse(t, (string)v, true);
+			else if (t.IsArray && v is object[])
+			{
+				object[] src = (object[])v;
+				Array a = Array.CreateInstance(t.GetElementType(), src.Length);
+				for (int i = 0; i < src.Length; i++)
+					a.SetValue(Convert.ChangeType(src[i], t.GetElementType()), i);
+				v = a;
+			}
+			else if (t.IsEnum)
+				v = Enum.ToObject(t, v);
+			else if (v != null && !t.IsInstanceOfType(v) && v is IConvertible)
+				v = Convert.ChangeType(v, Nullable.GetUnderlyingType(t) ?? t);
+			p.SetValue(target, v, null);
+		}
+
+		public Component ReadComponent(Component Component)
+		{
+			string className = ReadStr();
+			string name = ReadStr();
+			bool created = false;
+			bool ownFixups = FFixups == null;
+			if (ownFixups)
+				BeginReferences();
+			try
+			{
+				if (Component == null)
+				{
+					if (Root != null && !string.IsNullOrEmpty(name))
+						Component = TComponentHelper.FindComponent(Root, name);
+					if (Component == null)
+					{
+						Component = CreateComponent(FindComponentClass(className), Owner);
+						created = true;
+					}
+				}
+				if (created && !string.IsNullOrEmpty(name) && (Root == null || TComponentHelper.FindComponent(Root, name) == null))
+					TComponentHelper.set_Name(Component, name);
+				for (string prop = ReadStr(); prop.Length > 0; prop = ReadStr())
+					ReadProperty(Component, prop);
+				Component oldOwner = Owner;
+				Owner = Component;
+				while (NextValue() == TValueType.vaList)
+				{
+					ReadValue();
+					ReadComponent(null);
+				}
+				Owner = oldOwner;
+				ReadListEnd();
+				if (ownFixups)
+					FixupReferences();
+			}
+			finally
+			{
+				if (ownFixups)
+					EndReferences();
+			}
+			return Component;
+		}
+
+		public bool CanHandleExceptions { get { return FCanHandleExcepts; } }
+	}
+
+	public class EClassNotFound : EFilerError
+	{
+		public EClassNotFound(string Msg) : base(Msg) { }
+	}
+}
