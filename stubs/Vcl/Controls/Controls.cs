@@ -3,7 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Runtime.CompilerServices;
+using Borland.Delphi;
 using WF = System.Windows.Forms;
 
 [assembly: InternalsVisibleTo("Runtime")]
@@ -96,7 +98,7 @@ namespace Borland.Vcl
 			PendingControls.Own(AOwner, this);
 		}
 
-		public string Name { get; set; } = "";
+		public string Name { get { return PendingControls.GetName(this); } set { PendingControls.SetName(this, value); } }
 		public int Tag { get; set; }
 		public string Hint { get; set; } = "";
 		public bool ShowHint { get; set; }
@@ -160,10 +162,10 @@ namespace Borland.Vcl
 			FLeft = ALeft; FTop = ATop; FWidth = AWidth; FHeight = AHeight;
 			Invalidate();
 			if (sized)
-				Resize();
+				DoResize();
 		}
 
-		public bool Visible { get { return FVisible; } set { if (FVisible != value) { VisibleChanging(); SetVisible(value); } } }
+		public bool Visible { get { return FVisible; } set { if (FVisible != value) { VisibleChanging(); SetVisible(value); Notify(CM_VISIBLECHANGED); } } }
 		internal virtual void SetVisible(bool Value)
 		{
 			if (!Value)
@@ -192,14 +194,14 @@ namespace Borland.Vcl
 		public TColor Color { get { return FColor; } set { FColor = value; ParentColor = false; ColorChanged(); } }
 		internal virtual void ColorChanged() { Invalidate(); }
 
-		public TFont Font { get { return FFont; } set { if (value != null && value != FFont) { FFont.Assign(value); ParentFont = false; FontChanged(); } } }
+		public TFont Font { get { return FFont; } set { if (value != null && value != FFont) { FFont.Assign(value); ParentFont = false; FontChanged(); Notify(CM_FONTCHANGED); } } }
 		internal virtual void FontChanged() { Invalidate(); }
 
 		public TCursor Cursor { get { return FCursor; } set { FCursor = value; CursorChanged(); } }
 		internal virtual void CursorChanged() { }
 
-		public string Caption { get { return GetText(); } set { SetText(value); } }
-		public string Text { get { return GetText(); } set { SetText(value); } }
+		public string Caption { get { return GetText(); } set { if (GetText() != (value ?? "")) { SetText(value); Notify(CM_TEXTCHANGED); } } }
+		public string Text { get { return Caption; } set { Caption = value; } }
 		internal virtual string GetText() { return FCaption; }
 		internal virtual void SetText(string Value)
 		{
@@ -268,14 +270,110 @@ namespace Borland.Vcl
 		{
 			TMessage m = new TMessage();
 			m.Msg = Msg;
-			WndProc(ref m);
+			m.WParam = WParam;
+			m.LParam = LParam;
+			Send(Msg, ref m);
 			return m.Result;
 		}
+
+		static Dictionary<Type, Dictionary<int, MethodInfo>> FHandlers = new Dictionary<Type, Dictionary<int, MethodInfo>>();
+
+		static MethodInfo Handler(Type T, int Msg)
+		{
+			Dictionary<int, MethodInfo> map;
+			lock (FHandlers)
+			{
+				if (!FHandlers.TryGetValue(T, out map))
+				{
+					map = new Dictionary<int, MethodInfo>();
+					for (Type t = T; t != null && t != typeof(Component); t = t.BaseType)
+						foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+							foreach (MessageMethodAttribute a in m.GetCustomAttributes(typeof(MessageMethodAttribute), false))
+								if (!map.ContainsKey(a.Msg) && m.GetParameters().Length == 1)
+									map[a.Msg] = m;
+					FHandlers[T] = map;
+				}
+			}
+			MethodInfo h;
+			map.TryGetValue(Msg, out h);
+			return h;
+		}
+
+		// Calls the handler marked with the message's number, the most derived one; the record is converted by field names when the handler takes another.
+		internal bool Send<T>(int Msg, ref T Message) where T : struct
+		{
+			MethodInfo h = Handler(GetType(), Msg);
+			if (h == null)
+				return false;
+			Type p = h.GetParameters()[0].ParameterType.GetElementType();
+			object[] a = { p == typeof(T) ? (object)Message : Convert(Message, p) };
+			h.Invoke(this, a);
+			Message = p == typeof(T) ? (T)a[0] : (T)Convert(a[0], typeof(T));
+			return true;
+		}
+
+		static object Convert(object Source, Type To)
+		{
+			object r = Activator.CreateInstance(To);
+			foreach (FieldInfo f in Source.GetType().GetFields())
+			{
+				FieldInfo t = To.GetField(f.Name);
+				if (t != null && t.FieldType == f.FieldType)
+					t.SetValue(r, f.GetValue(Source));
+			}
+			return r;
+		}
+
+		internal void Notify(int Msg)
+		{
+			TMessage m = new TMessage();
+			m.Msg = Msg;
+			Send(Msg, ref m);
+		}
+
 		protected internal virtual void WndProc(ref TMessage Message)
 		{
 			Dispatch(ref Message);
 		}
-		public virtual void Dispatch(ref TMessage Message) { }
+		public virtual void Dispatch(ref TMessage Message)
+		{
+			Send(Message.Msg, ref Message);
+		}
+
+		[MessageMethod(CM_HITTEST)]
+		public virtual void CMHitTest(ref TWMPosition Message) { Message.Result = 1; }
+		[MessageMethod(CM_VISIBLECHANGED)]
+		public virtual void CMVisibleChanged(ref TMessage Message) { }
+		[MessageMethod(CM_TEXTCHANGED)]
+		public virtual void CMTextChanged(ref TMessage Message) { }
+		[MessageMethod(CM_FONTCHANGED)]
+		public virtual void CMFontChanged(ref TMessage Message) { }
+		[MessageMethod(CM_MOUSEENTER)]
+		public virtual void CMMouseEnter(ref TMessage Message)
+		{
+			if (OnMouseEnter != null)
+				OnMouseEnter(this);
+		}
+		[MessageMethod(CM_MOUSELEAVE)]
+		public virtual void CMMouseLeave(ref TMessage Message)
+		{
+			if (OnMouseLeave != null)
+				OnMouseLeave(this);
+		}
+
+		internal const int CM_HITTEST = 0xB00A, CM_VISIBLECHANGED = 0xB00B, CM_FONTCHANGED = 0xB011, CM_TEXTCHANGED = 0xB012, CM_MOUSEENTER = 0xB013, CM_MOUSELEAVE = 0xB014,
+			CM_ENTER = 0xB01A, CM_EXIT = 0xB01B, CN_DRAWITEM = 0xBC2B, WM_SIZE = 5, WM_CHAR = 0x102, WM_ERASEBKGND = 0x14;
+
+		internal bool HitTest(int X, int Y)
+		{
+			TWMPosition m = new TWMPosition();
+			m.Msg = CM_HITTEST;
+			m.XPos = (short)X;
+			m.YPos = (short)Y;
+			if (!Send(CM_HITTEST, ref m))
+				return true;
+			return m.Result != 0;
+		}
 
 		public virtual bool HasParent() { return FParent != null; }
 		public bool IsRightToLeft() { return false; }
@@ -318,6 +416,7 @@ namespace Borland.Vcl
 			if (OnMouseUp != null)
 				OnMouseUp(this, Button, Shift, X, Y);
 		}
+		internal virtual void DoResize() { Resize(); }
 		internal virtual void DoClick() { Click(); }
 		internal virtual void DoDblClick() { DblClick(); }
 		internal virtual void DoMouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) { MouseDown(Button, Shift, X, Y); }
@@ -337,14 +436,36 @@ namespace Borland.Vcl
 			}
 		}
 
+		public bool stored_Name() { return true; }
+		public bool stored_Caption() { return true; }
+		public bool stored_Hint() { return Hint.Length > 0; }
+		public bool stored_Visible() { return true; }
+		public bool stored_Enabled() { return true; }
+		public bool stored_ShowHint() { return !ParentShowHint; }
+		public bool stored_Color() { return !ParentColor; }
+		public bool stored_Font() { return !ParentFont; }
+		public bool stored_OnClick() { return true; }
+		public bool stored_Anchors() { return FAnchors != (TAnchors.akLeft | TAnchors.akTop); }
+		public bool stored_Ctl3D() { return true; }
+
 		public void BeginDrag(bool Immediate, int Threshold = -1) { }
 		public void EndDrag(bool Drop) { }
 		public bool Dragging() { return false; }
 
+		public virtual void Destroy()
+		{
+			if (FParent != null)
+				FParent.RemoveControl(this);
+		}
+
+		bool FDestroyed;
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && FParent != null)
-				FParent.RemoveControl(this);
+			if (disposing && !FDestroyed)
+			{
+				FDestroyed = true;
+				Destroy();
+			}
 			base.Dispose(disposing);
 		}
 	}
@@ -373,8 +494,8 @@ namespace Borland.Vcl
 			FWindow.KeyDown += WindowKeyDown;
 			FWindow.KeyUp += WindowKeyUp;
 			FWindow.KeyPress += WindowKeyPress;
-			FWindow.Enter += delegate { DoEnter(); };
-			FWindow.Leave += delegate { DoExit(); };
+			FWindow.Enter += delegate { TWMNoParams m = new TWMNoParams(); m.Msg = CM_ENTER; Send(CM_ENTER, ref m); };
+			FWindow.Leave += delegate { TWMNoParams m = new TWMNoParams(); m.Msg = CM_EXIT; Send(CM_EXIT, ref m); };
 			FWindow.Resize += WindowResize;
 			FWindow.Move += delegate { FLeft = FWindow.Left; FTop = FWindow.Top; };
 			FWindow.Layout += delegate { AlignControls(); };
@@ -483,7 +604,7 @@ namespace Borland.Vcl
 			for (int i = FControls.Count - 1; i >= 0; i--)
 			{
 				TControl c = FControls[i];
-				if (c.Visible && (AllowDisabled || c.Enabled) && Pos.X >= c.Left && Pos.Y >= c.Top && Pos.X < c.Left + c.Width && Pos.Y < c.Top + c.Height)
+				if (c.Visible && (AllowDisabled || c.Enabled) && Pos.X >= c.Left && Pos.Y >= c.Top && Pos.X < c.Left + c.Width && Pos.Y < c.Top + c.Height && c.HitTest(Pos.X - c.Left, Pos.Y - c.Top))
 					return c;
 			}
 			return null;
@@ -527,7 +648,11 @@ namespace Borland.Vcl
 				return;
 			FWidth = FWindow.Width;
 			FHeight = FWindow.Height;
-			Resize();
+			TWMSize m = new TWMSize();
+			m.Msg = WM_SIZE;
+			m.Width = (short)FWidth;
+			m.Height = (short)FHeight;
+			Send(WM_SIZE, ref m);
 		}
 
 		internal override void SetVisible(bool Value)
@@ -650,6 +775,22 @@ namespace Borland.Vcl
 			FWindow.Capture = AControl != null;
 		}
 
+		[MessageMethod(CM_ENTER)]
+		public virtual void CMEnter(ref TWMNoParams Message) { DoEnter(); }
+		[MessageMethod(CM_EXIT)]
+		public virtual void CMExit(ref TWMNoParams Message) { DoExit(); }
+		[MessageMethod(WM_SIZE)]
+		public virtual void WMSize(ref TWMSize Message) { DoResize(); }
+		[MessageMethod(WM_CHAR)]
+		public virtual void WMChar(ref TWMKey Message)
+		{
+			char k = (char)Message.CharCode;
+			KeyPress(ref k);
+			Message.CharCode = (short)k;
+			FCharAccepted = k != '\0';
+		}
+		bool FCharAccepted;
+
 		protected internal virtual void DoEnter()
 		{
 			if (OnEnter != null)
@@ -717,12 +858,15 @@ namespace Borland.Vcl
 
 		void WindowKeyPress(object sender, WF.KeyPressEventArgs e)
 		{
-			char key = e.KeyChar;
-			KeyPress(ref key);
-			if (key == '\0')
+			TWMKey m = new TWMKey();
+			m.Msg = WM_CHAR;
+			m.CharCode = (short)e.KeyChar;
+			FCharAccepted = false;
+			Send(WM_CHAR, ref m);
+			if (!FCharAccepted)
 				e.Handled = true;
 			else
-				e.KeyChar = key;
+				e.KeyChar = (char)m.CharCode;
 		}
 
 		internal virtual bool OwnMouseClicks { get { return FWindow is TControlWindow; } }
@@ -740,13 +884,10 @@ namespace Borland.Vcl
 				return;
 			TControl old = FMouseControl;
 			FMouseControl = c;
-			if (old != null && old.OnMouseLeave != null)
-				old.OnMouseLeave(old);
-			if (c != null && c != this)
-			{
-				if (c.OnMouseEnter != null)
-					c.OnMouseEnter(c);
-			}
+			if (old != null)
+				old.Notify(CM_MOUSELEAVE);
+			if (c != null)
+				c.Notify(CM_MOUSEENTER);
 			FWindow.Cursor = ToCursor(c != null ? c.Cursor : Cursor);
 		}
 
@@ -926,7 +1067,7 @@ namespace Borland.Vcl
 			FPaintingSelf = true;
 			try
 			{
-				Paint();
+				DoPaint();
 			}
 			finally
 			{
@@ -934,6 +1075,7 @@ namespace Borland.Vcl
 			}
 		}
 
+		internal virtual void DoPaint() { Paint(); }
 		protected internal virtual void Paint() { }
 	}
 
