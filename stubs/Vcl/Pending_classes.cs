@@ -7,15 +7,9 @@ namespace Borland.Vcl
 {
 	public interface IPersistent
 	{
+		void AssignTo(MarshalByRefObject Dest);
 		void DefineProperties(TFiler Filer);
-	}
-
-	public class TPersistent : MarshalByRefObject, IPersistent
-	{
-		public virtual void Assign(MarshalByRefObject Source) { }
-		protected internal virtual void AssignTo(MarshalByRefObject Dest) { }
-		protected internal virtual void DefineProperties(TFiler Filer) { }
-		void IPersistent.DefineProperties(TFiler Filer) { DefineProperties(Filer); }
+		MarshalByRefObject GetOwner();
 	}
 }
 
@@ -81,6 +75,25 @@ namespace Borland.Vcl
 				if (string.Equals(get_Name(c), AName, StringComparison.OrdinalIgnoreCase))
 					return c;
 			return null;
+		}
+	}
+}
+
+namespace Borland.Vcl
+{
+	public static class TPersistentHelper
+	{
+		public static void Assign(MarshalByRefObject Self, MarshalByRefObject Source)
+		{
+			if (Source is IPersistent)
+				((IPersistent)Source).AssignTo(Self);
+			else
+				throw new InvalidCastException();
+		}
+
+		public static void AssignTo(MarshalByRefObject Self, MarshalByRefObject Dest)
+		{
+			throw new InvalidCastException();
 		}
 	}
 }

@@ -273,7 +273,7 @@ namespace Borland.Vcl
 		}
 	}
 
-	public class TDataLink : TPersistent
+	public class TDataLink : MarshalByRefObject
 	{
 		TDataSource FDataSource;
 		bool FDataSourceFixed;

@@ -57,15 +57,16 @@ namespace Borland.Vcl
 		}
 	}
 
-	public abstract class TStrings : TPersistent
+	public abstract class TStrings : MarshalByRefObject, IPersistent
 	{
 		int FUpdateCount;
 
-		public abstract int Count { get; }
-		public abstract string Get(int Index);
-		public abstract void Put(int Index, string S);
-		public abstract object GetObject(int Index);
-		public abstract void PutObject(int Index, object AObject);
+		public int Count { get { return GetCount(); } }
+		protected internal abstract int GetCount();
+		protected internal abstract string Get(int Index);
+		protected internal virtual void Put(int Index, string S) { object o = GetObject(Index); Delete(Index); InsertObject(Index, S, o); }
+		protected internal virtual object GetObject(int Index) { return null; }
+		protected internal virtual void PutObject(int Index, object AObject) { }
 		public abstract void Insert(int Index, string S);
 		public abstract void Delete(int Index);
 		public abstract void Clear();
@@ -172,7 +173,7 @@ namespace Borland.Vcl
 			}
 		}
 
-		public override void Assign(MarshalByRefObject Source)
+		public virtual void Assign(MarshalByRefObject Source)
 		{
 			if (Source is TStrings)
 			{
@@ -182,8 +183,15 @@ namespace Borland.Vcl
 				EndUpdate();
 			}
 			else
-				base.Assign(Source);
+				TPersistentHelper.Assign(this, Source);
 		}
+
+		protected internal virtual void AssignTo(MarshalByRefObject Dest) { TPersistentHelper.AssignTo(this, Dest); }
+		protected internal virtual void DefineProperties(TFiler Filer) { }
+		protected internal virtual MarshalByRefObject GetOwner() { return null; }
+		void IPersistent.AssignTo(MarshalByRefObject Dest) { AssignTo(Dest); }
+		void IPersistent.DefineProperties(TFiler Filer) { DefineProperties(Filer); }
+		MarshalByRefObject IPersistent.GetOwner() { return GetOwner(); }
 
 		public void SaveToStream(TStream Stream) { byte[] b = Encoding.Default.GetBytes(Text); Stream.Write(b, 0, b.Length); }
 		public void LoadFromStream(TStream Stream) { byte[] b = new byte[Stream.Size - Stream.Position]; Stream.Read(b, 0, b.Length); Text = Encoding.Default.GetString(b); }
@@ -201,14 +209,13 @@ namespace Borland.Vcl
 		public TDuplicates Duplicates;
 		public bool CaseSensitive;
 		public TNotifyEvent OnChange;
-		public event TNotifyEvent OnChanging;
 
-		public override int Count { get { return FStrings.Count; } }
+		protected internal override int GetCount() { return FStrings.Count; }
 		public override int Capacity { get { return FStrings.Capacity; } set { if (value >= FStrings.Count) { FStrings.Capacity = value; FObjects.Capacity = value; } } }
-		public override string Get(int Index) { return FStrings[Index]; }
-		public override void Put(int Index, string S) { FStrings[Index] = S; Changed(); }
-		public override object GetObject(int Index) { return FObjects[Index]; }
-		public override void PutObject(int Index, object AObject) { FObjects[Index] = AObject; Changed(); }
+		protected internal override string Get(int Index) { return FStrings[Index]; }
+		protected internal override void Put(int Index, string S) { FStrings[Index] = S; Changed(); }
+		protected internal override object GetObject(int Index) { return FObjects[Index]; }
+		protected internal override void PutObject(int Index, object AObject) { FObjects[Index] = AObject; Changed(); }
 		public override void Insert(int Index, string S) { FStrings.Insert(Index, S); FObjects.Insert(Index, null); Changed(); }
 		public override void Delete(int Index) { FStrings.RemoveAt(Index); FObjects.RemoveAt(Index); Changed(); }
 		public override void Clear() { FStrings.Clear(); FObjects.Clear(); Changed(); }
