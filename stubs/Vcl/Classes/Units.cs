@@ -1,4 +1,4 @@
-// Stands in for the Classes, Contnrs, Registry and WinUtils units' routines and constants.
+// Stands in for the Classes, Contnrs and WinUtils units' routines and constants.
 using System;
 
 namespace Borland.Vcl.Units
@@ -11,4 +11,17 @@ namespace Borland.Vcl.Units
 	public static class Contnrs
 	{
 	}
+
+	public static class WinUtils
+	{
+		public static uint HInstance()
+		{
+			return (uint)System.Runtime.InteropServices.Marshal.GetHINSTANCE(typeof(WinUtils).Module).ToInt64();
+		}
+	}
+}
+
+namespace Borland.Vcl.Classes
+{
+	static class ClassesNamespace { }
 }
