@@ -639,15 +639,15 @@ namespace Borland.Vcl
 			{
 				if (Component == null)
 				{
-					if (Root != null && !string.IsNullOrEmpty(name))
-						Component = TComponentHelper.FindComponent(Root, name);
+					if (!string.IsNullOrEmpty(name) && (Owner ?? Root) != null)
+						Component = TComponentHelper.FindComponent(Owner ?? Root, name);
 					if (Component == null)
 					{
 						Component = CreateComponent(FindComponentClass(className), Owner);
 						created = true;
 					}
 				}
-				if (created && !string.IsNullOrEmpty(name) && (Root == null || TComponentHelper.FindComponent(Root, name) == null))
+				if (created && !string.IsNullOrEmpty(name) && ((Owner ?? Root) == null || TComponentHelper.FindComponent(Owner ?? Root, name) == null))
 					TComponentHelper.set_Name(Component, name);
 				for (string prop = ReadStr(); prop.Length > 0; prop = ReadStr())
 					ReadProperty(Component, prop);
