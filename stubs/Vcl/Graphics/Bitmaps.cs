@@ -2,10 +2,22 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
 
 namespace Borland.Vcl
 {
-	public class TGraphic : TGraphicsObject
+	public enum TBitmapHandleType
+	{
+		bmDIB, bmDDB
+	}
+
+	public enum TTransparentMode
+	{
+		tmAuto, tmFixed
+	}
+
+	public class TGraphic : TGraphicsObject, IDisposable
 	{
 		public virtual int Width { get { return 0; } set { } }
 		public virtual int Height { get { return 0; } set { } }
@@ -16,31 +28,108 @@ namespace Borland.Vcl
 		{
 			return null;
 		}
+
+		internal virtual void SetImage(Image Value)
+		{
+		}
+
+		public void LoadFromStream(TStream Stream)
+		{
+			SetImage(Image.FromStream(Stream.FStream));
+		}
+
+		public void SaveToStream(TStream Stream)
+		{
+			ToImage().Save(Stream.FStream, ToImage() is Metafile ? ImageFormat.Emf : ImageFormat.Bmp);
+		}
+
+		public void LoadFromFile(string FileName)
+		{
+			SetImage(Image.FromFile(FileName));
+		}
+
+		public void SaveToFile(string FileName)
+		{
+			ToImage().Save(FileName, ToImage() is Metafile ? ImageFormat.Emf : ImageFormat.Bmp);
+		}
+
+		public override void Assign(MarshalByRefObject Source)
+		{
+			TGraphic G = Source as TGraphic;
+			if (G == null)
+			{
+				base.Assign(Source);
+				return;
+			}
+			Transparent = G.Transparent;
+			SetImage(G.ToImage() == null ? null : (Image)G.ToImage().Clone());
+		}
+
+		public virtual void Dispose()
+		{
+			SetImage(null);
+		}
 	}
 
 	public class TBitmap : TGraphic
 	{
 		Bitmap FBitmap;
 		TCanvas FCanvas;
+		TColor FTransparentColor;
 
-		public TColor TransparentColor;
+		public TBitmapHandleType HandleType = TBitmapHandleType.bmDIB;
+		public TTransparentMode TransparentMode;
+		public uint Palette;
+		public bool Monochrome;
 
-		public override int Width { get { return FBitmap == null ? 0 : FBitmap.Width; } set { SetSize(value, Height); } }
-		public override int Height { get { return FBitmap == null ? 0 : FBitmap.Height; } set { SetSize(Width, value); } }
+		int FWidth, FHeight;
+
+		public override int Width { get { return FWidth; } set { SetSize(value, FHeight); } }
+		public override int Height { get { return FHeight; } set { SetSize(FWidth, value); } }
+
+		public TColor TransparentColor
+		{
+			get
+			{
+				if (TransparentMode == TTransparentMode.tmFixed || FBitmap == null)
+					return FTransparentColor;
+				return Borland.Vcl.Units.Graphics.ToTColor(FBitmap.GetPixel(0, FBitmap.Height - 1));
+			}
+			set
+			{
+				FTransparentColor = value;
+				TransparentMode = TTransparentMode.tmFixed;
+			}
+		}
 
 		void SetSize(int W, int H)
 		{
-			if (W == Width && H == Height)
+			if (W == FWidth && H == FHeight)
 				return;
-			Bitmap Old = FBitmap;
-			FBitmap = W > 0 && H > 0 ? new Bitmap(W, H) : null;
-			if (FBitmap != null)
-				using (System.Drawing.Graphics G = System.Drawing.Graphics.FromImage(FBitmap))
+			FWidth = W;
+			FHeight = H;
+			Bitmap B = W > 0 && H > 0 ? new Bitmap(W, H) : null;
+			if (B != null)
+				using (System.Drawing.Graphics G = System.Drawing.Graphics.FromImage(B))
 				{
 					G.Clear(System.Drawing.Color.White);
-					if (Old != null)
-						G.DrawImageUnscaled(Old, 0, 0);
+					if (FBitmap != null)
+						G.DrawImageUnscaled(FBitmap, 0, 0);
 				}
+			SetImage(B);
+		}
+
+		internal override void SetImage(Image Value)
+		{
+			Bitmap Old = FBitmap;
+			FBitmap = Value == null || Value is Bitmap ? (Bitmap)Value : new Bitmap(Value);
+			if (FBitmap != Value)
+				Value.Dispose();
+			if (FBitmap != null)
+			{
+				FWidth = FBitmap.Width;
+				FHeight = FBitmap.Height;
+			}
 			SetCanvasImage();
 			if (Old != null)
 				Old.Dispose();
@@ -51,8 +140,11 @@ namespace Borland.Vcl
 		{
 			if (FCanvas == null)
 				return;
+			System.Drawing.Graphics Old = FCanvas.Graphics;
 			FCanvas.Graphics = FBitmap == null ? null : System.Drawing.Graphics.FromImage(FBitmap);
 			FCanvas.FImage = FBitmap;
+			if (Old != null)
+				Old.Dispose();
 		}
 
 		public TCanvas Canvas
@@ -72,6 +164,42 @@ namespace Borland.Vcl
 		{
 			return FBitmap;
 		}
+
+		public override void Assign(MarshalByRefObject Source)
+		{
+			base.Assign(Source);
+			TBitmap B = Source as TBitmap;
+			if (B != null)
+			{
+				FTransparentColor = B.FTransparentColor;
+				TransparentMode = B.TransparentMode;
+			}
+		}
+
+		// Bitmaps are looked up among the embedded resources of the loaded assemblies by name, with or
+		// without a .bmp extension; when none is there the bitmap stays empty.
+		public void LoadFromResourceName(uint Instance, string ResName)
+		{
+			foreach (Assembly A in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				if (A.IsDynamic)
+					continue;
+				foreach (string N in A.GetManifestResourceNames())
+					if (string.Equals(N, ResName, StringComparison.OrdinalIgnoreCase) || N.EndsWith("." + ResName + ".bmp", StringComparison.OrdinalIgnoreCase) || string.Equals(N, ResName + ".bmp", StringComparison.OrdinalIgnoreCase))
+					{
+						using (Stream S = A.GetManifestResourceStream(N))
+							SetImage(new Bitmap(S));
+						return;
+					}
+			}
+		}
+
+		public override void Dispose()
+		{
+			base.Dispose();
+			if (FCanvas != null)
+				FCanvas.Dispose();
+		}
 	}
 
 	public class TMetafile : TGraphic
@@ -84,6 +212,14 @@ namespace Borland.Vcl
 		internal override Image ToImage()
 		{
 			return FMetafile;
+		}
+
+		internal override void SetImage(Image Value)
+		{
+			if (FMetafile != null)
+				FMetafile.Dispose();
+			FMetafile = (Metafile)Value;
+			Changed();
 		}
 	}
 

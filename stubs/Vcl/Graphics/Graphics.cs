@@ -90,7 +90,29 @@ namespace Borland.Vcl.Units
 			return (int)Color;
 		}
 
-		public static System.Drawing.Color ToColor(TColor Color)
+		public static uint CopyPalette(uint Palette)
+		{
+			return Palette;
+		}
+
+		public static TBitmap AllocPatternBitmap(TColor BkColor, TColor FgColor)
+		{
+			TBitmap Result = new TBitmap();
+			Result.Width = 8;
+			Result.Height = 8;
+			Bitmap B = (Bitmap)Result.ToImage();
+			for (int X = 0; X < 8; X++)
+				for (int Y = 0; Y < 8; Y++)
+					B.SetPixel(X, Y, ToColor((X + Y) % 2 == 0 ? BkColor : FgColor));
+			return Result;
+		}
+
+		internal static TColor ToTColor(System.Drawing.Color Color)
+		{
+			return (TColor)(Color.R | Color.G << 8 | Color.B << 16);
+		}
+
+		internal static System.Drawing.Color ToColor(TColor Color)
 		{
 			int rgb = ColorToRGB(Color);
 			return System.Drawing.Color.FromArgb(rgb & 0xFF, rgb >> 8 & 0xFF, rgb >> 16 & 0xFF);

@@ -61,10 +61,19 @@ namespace Borland.Vcl
 			Changed();
 		}
 
+		Font FFont;
+
+		protected override void Changed()
+		{
+			FFont = null;
+			base.Changed();
+		}
+
 		internal Font ToFont()
 		{
-			FontStyle S = (FontStyle)(int)FStyle;
-			return new Font(FName, FSize, S, GraphicsUnit.Point);
+			if (FFont == null)
+				FFont = new Font(FName, FSize, (FontStyle)(int)FStyle, GraphicsUnit.Point);
+			return FFont;
 		}
 	}
 

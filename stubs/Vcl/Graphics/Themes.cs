@@ -1,4 +1,6 @@
 // Stands in for the VCL Themes unit: theme services that report themes as off.
+using System;
+
 namespace Borland.Vcl
 {
 	public enum TThemedToolBar
@@ -23,6 +25,20 @@ namespace Borland.Vcl
 			Result.Part = Detail < TThemedToolBar.ttbSplitButtonDropDownNormal ? 1 : 2;
 			Result.State = (int)Detail % 4 + 1;
 			return Result;
+		}
+
+		public void DrawElement(uint DC, TThemedElementDetails Details, TRect R)
+		{
+		}
+
+		public TRect ContentRect(uint DC, TThemedElementDetails Details, TRect BoundingRect)
+		{
+			return BoundingRect;
+		}
+
+		public bool DrawParentBackground(uint Window, uint Target, IntPtr Details, bool OnlyIfTransparent)
+		{
+			return false;
 		}
 	}
 }
