@@ -37,7 +37,11 @@ namespace Borland.Vcl
 		public TFormBorderStyle BorderStyle = TFormBorderStyle.bsSizeable;
 		public bool KeyPreview;
 
-		public TCustomForm(Component AOwner) : base(AOwner) { }
+		public TCustomForm(Component AOwner) : base(AOwner)
+		{
+			TViewReader.ReadView(this);
+			if (OnCreate != null) OnCreate(this);
+		}
 		public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__n42ae3995bb5a27f8201ec102))] __n42ae3995bb5a27f8201ec102 a) : base(AOwner) { }
 		public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__n0be0df517a220723ab663310))] __n0be0df517a220723ab663310 a) : base(AOwner) { }
 
@@ -71,7 +75,10 @@ namespace Borland.Vcl
 
 	public class TFrame : TCustomFrame
 	{
-		public TFrame(Component AOwner) : base(AOwner) { }
+		public TFrame(Component AOwner) : base(AOwner)
+		{
+			TViewReader.ReadView(this);
+		}
 	}
 
 	public class TApplication : Component
