@@ -1452,7 +1452,7 @@ namespace RtBars
             float AxisStart;
             Result = 0;
 
-            if (FCount > 0 && FGraph != null && FLabels != null && Border != TRtAxisPosition.None && Border != TRtAxisPosition.Left)
+            if (FCount > 0 && FGraph != null && FLabels != null && Border != TRtAxisPosition.Left)
             {
                 if (FBarsHorizontal)
                 {
@@ -2090,7 +2090,7 @@ namespace RtBars
 
         public override void DrawListItem(TRtLegendItemDrawArgs e)
         {
-            DrawListItem(e, RtSeries.LegendItemStyle.Line);
+            DrawListItem(e, RtSeries.LegendItemStyle.Filled);
         }
 
         /// <summary>
