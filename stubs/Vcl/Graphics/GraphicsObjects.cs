@@ -5,14 +5,14 @@ using System.Drawing.Drawing2D;
 
 namespace Borland.Vcl
 {
-	public class TGraphicsObject : MarshalByRefObject
+	public class TGraphicsObject : TPersistent
 	{
-		public virtual void Assign(MarshalByRefObject Source)
-		{
-		}
+		public TNotifyEvent OnChange;
 
 		protected virtual void Changed()
 		{
+			if (OnChange != null)
+				OnChange(this);
 		}
 	}
 
