@@ -45,6 +45,8 @@ namespace Borland.Vcl
 		{
 			get
 			{
+				if (FGraphics == null)
+					CreateHandle();
 				if (FHandle == 0 && FGraphics != null)
 				{
 					IntPtr Hdc = FGraphics.GetHdc();
@@ -74,6 +76,10 @@ namespace Borland.Vcl
 			FHandle = 0;
 		}
 
+		protected virtual void CreateHandle()
+		{
+		}
+
 		public virtual void Dispose()
 		{
 			Graphics = null;
@@ -87,7 +93,12 @@ namespace Borland.Vcl
 
 		System.Drawing.Graphics G
 		{
-			get { return FGraphics ?? Scratch; }
+			get
+			{
+				if (FGraphics == null)
+					CreateHandle();
+				return FGraphics ?? Scratch;
+			}
 		}
 
 		static System.Drawing.Rectangle R(TRect Rect)
