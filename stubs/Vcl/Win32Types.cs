@@ -1,4 +1,4 @@
-// Stands in for the Win32 handle-type attributes (HDC, HWND, HRGN, HGDIOBJ) that mark uint handles in the Windows unit's imports.
+// Stands in for the Win32 types the Windows unit names: handle-type attributes (HDC, HWND, HRGN, HGDIOBJ) marking uint handles, and DRAWITEMSTRUCT.
 namespace Borland.Vcl
 {
 	using System;
@@ -7,4 +7,6 @@ namespace Borland.Vcl
 	public sealed class HWNDAttribute : Attribute { }
 	public sealed class HRGNAttribute : Attribute { }
 	public sealed class HGDIOBJAttribute : Attribute { }
+
+	public struct tagDRAWITEMSTRUCT { }
 }
