@@ -8,6 +8,7 @@ using System.Text;
 
 namespace Borland.Vcl
 {
+	public delegate void TGetChildProc(Component Child);
 	public delegate void TReaderProc(TReader Reader);
 	public delegate void TWriterProc(TWriter Writer);
 
