@@ -25,3 +25,8 @@ namespace Borland.Vcl.Classes
 {
 	static class ClassesNamespace { }
 }
+
+namespace Borland.Delphi.Classes
+{
+	static class ClassesNamespace { }
+}
