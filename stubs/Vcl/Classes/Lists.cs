@@ -59,6 +59,16 @@ namespace Borland.Vcl
 
 	public abstract class TStrings : MarshalByRefObject, IPersistent
 	{
+		public class StringsClassRef : Borland.Delphi.ClassRef
+		{
+			public static StringsClassRef Instance = new StringsClassRef();
+
+			public StringsClassRef()
+			{
+				FInstanceTypeHandle = typeof(TStrings).TypeHandle;
+			}
+		}
+
 		int FUpdateCount;
 
 		public int Count { get { return GetCount(); } }
