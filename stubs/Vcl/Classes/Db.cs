@@ -8,6 +8,64 @@ namespace Borland.Vcl
 {
 	public enum TDataEvent { deFieldChange, deRecordChange, deDataSetChange, deDataSetScroll, deLayoutChange, deUpdateRecord, deUpdateState, deCheckBrowseMode, dePropertyChange, deFieldListChange, deFocusControl, deParentScroll, deConnectChange, deReconcileError, deDisabledStateChange }
 
+	public enum TFieldType { ftUnknown, ftString, ftSmallint, ftInteger, ftWord, ftBoolean, ftFloat, ftCurrency, ftBCD, ftDate, ftTime, ftDateTime, ftBytes, ftVarBytes, ftAutoInc, ftBlob, ftMemo, ftGraphic, ftFmtMemo, ftParadoxOle, ftDBaseOle, ftTypedBinary, ftCursor, ftFixedChar, ftWideString, ftLargeint, ftADT, ftArray, ftReference, ftDataSet, ftOraBlob, ftOraClob, ftVariant, ftInterface, ftIDispatch, ftGuid, ftTimeStamp, ftFMTBcd }
+
+	public class TFieldDef
+	{
+		internal TFieldDef(DataColumn AColumn)
+		{
+			Name = AColumn.ColumnName;
+			DataType = FieldTypeOf(AColumn.DataType);
+		}
+
+		public readonly string Name;
+		public readonly TFieldType DataType;
+
+		static TFieldType FieldTypeOf(Type T)
+		{
+			switch (Type.GetTypeCode(T))
+			{
+				case TypeCode.String: return TFieldType.ftWideString;
+				case TypeCode.Boolean: return TFieldType.ftBoolean;
+				case TypeCode.Byte:
+				case TypeCode.UInt16: return TFieldType.ftWord;
+				case TypeCode.SByte:
+				case TypeCode.Int16: return TFieldType.ftSmallint;
+				case TypeCode.Int32:
+				case TypeCode.UInt32: return TFieldType.ftInteger;
+				case TypeCode.Int64:
+				case TypeCode.UInt64: return TFieldType.ftLargeint;
+				case TypeCode.Single:
+				case TypeCode.Double: return TFieldType.ftFloat;
+				case TypeCode.Decimal: return TFieldType.ftBCD;
+				case TypeCode.DateTime: return TFieldType.ftDateTime;
+				case TypeCode.Object: return T == typeof(object) ? TFieldType.ftVariant : TFieldType.ftBytes;
+			}
+			return TFieldType.ftUnknown;
+		}
+	}
+
+	public class TFieldDefs
+	{
+		readonly TDataSet FDataSet;
+		List<TFieldDef> FItems = new List<TFieldDef>();
+
+		internal TFieldDefs(TDataSet ADataSet)
+		{
+			FDataSet = ADataSet;
+		}
+
+		public void Update()
+		{
+			FItems.Clear();
+			foreach (DataColumn c in FDataSet.Table.Columns)
+				FItems.Add(new TFieldDef(c));
+		}
+
+		public int Count { get { return FItems.Count; } }
+		public TFieldDef this[int Index] { get { return FItems[Index]; } }
+	}
+
 	public class TField : Component
 	{
 		internal TDataSet FDataSet;
@@ -57,13 +115,20 @@ namespace Borland.Vcl
 		bool FEof, FBof;
 		int FDisableCount;
 
-		public TDataSet() { }
+		TFieldDefs FFieldDefs;
 
-		public TDataSet(Component AOwner)
+		public TDataSet()
+		{
+			FFieldDefs = new TFieldDefs(this);
+		}
+
+		public TDataSet(Component AOwner) : this()
 		{
 			if (AOwner != null)
 				TComponentHelper.InsertComponent(AOwner, this);
 		}
+
+		public TFieldDefs FieldDefs { get { return FFieldDefs; } }
 
 		public DataTable Table
 		{
