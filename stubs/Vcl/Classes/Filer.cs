@@ -63,8 +63,6 @@ namespace Borland.Vcl
 			Type t = P.PropertyType;
 			if (typeof(Delegate).IsAssignableFrom(t) || t.IsPointer || t == typeof(IntPtr))
 				return false;
-			if (t.IsClass && t != typeof(string) && !t.IsArray)
-				return P.GetSetMethod() != null || !typeof(Component).IsAssignableFrom(t);
 			return P.GetSetMethod() != null;
 		}
 
@@ -255,6 +253,8 @@ namespace Borland.Vcl
 			}
 			else if (v != null && t.IsClass && t != typeof(string) && !t.IsArray)
 			{
+				if (!(v is IPersistent) || v == Instance || FPropPath.Split('.').Length > 4)
+					return;
 				string old = FPropPath;
 				FPropPath = FPropPath + P.Name + ".";
 				WriteProperties(v);
@@ -277,15 +277,35 @@ namespace Borland.Vcl
 
 		public void WriteComponent(Component Instance)
 		{
-			WriteStr(Instance.GetType().Name);
-			WriteStr(NameOf(Instance));
+			TComponentHelper.SetState(Instance, TComponentState.csWriting, true);
+			try
+			{
+				WriteStr(Instance.GetType().Name);
+				WriteStr(NameOf(Instance));
+				WriteData(Instance);
+			}
+			finally
+			{
+				TComponentHelper.SetState(Instance, TComponentState.csWriting, false);
+			}
+		}
+
+		public void WriteData(Component Instance)
+		{
 			string old = FPropPath;
 			FPropPath = "";
 			WriteProperties(Instance);
 			WriteStr("");
 			FPropPath = old;
+			TGetChildProc proc = delegate(Component Child)
+			{
+				WriteValue(TValueType.vaList);
+				WriteComponent(Child);
+			};
 			if (Instance is IVclComponent)
-				((IVclComponent)Instance).GetChildren(delegate(Component Child) { WriteValue(TValueType.vaList); WriteComponent(Child); }, Root);
+				((IVclComponent)Instance).GetChildren(proc, Root);
+			else
+				TComponentHelper.GetChildren(Instance, proc, Root);
 			WriteListEnd();
 		}
 
@@ -300,6 +320,7 @@ namespace Borland.Vcl
 		List<KeyValuePair<object, KeyValuePair<PropertyInfo, string>>> FFixups;
 		string FPropName;
 		bool FCanHandleExcepts;
+		List<Component> FLoaded;
 		public Component Owner;
 		public Component Parent;
 
@@ -632,44 +653,67 @@ namespace Borland.Vcl
 		{
 			string className = ReadStr();
 			string name = ReadStr();
-			bool created = false;
+			bool top = FLoaded == null;
 			bool ownFixups = FFixups == null;
+			if (top)
+				FLoaded = new List<Component>();
 			if (ownFixups)
 				BeginReferences();
 			try
 			{
+				Component container = Owner ?? Root;
+				if (Component == null && !string.IsNullOrEmpty(name) && container != null)
+					Component = TComponentHelper.FindComponent(container, name);
 				if (Component == null)
 				{
-					if (!string.IsNullOrEmpty(name) && (Owner ?? Root) != null)
-						Component = TComponentHelper.FindComponent(Owner ?? Root, name);
-					if (Component == null)
-					{
-						Component = CreateComponent(FindComponentClass(className), Owner);
-						created = true;
-					}
+					Component = CreateComponent(FindComponentClass(className), Owner);
+					if (!string.IsNullOrEmpty(name) && (container == null || TComponentHelper.FindComponent(container, name) == null))
+						TComponentHelper.set_Name(Component, name);
 				}
-				if (created && !string.IsNullOrEmpty(name) && ((Owner ?? Root) == null || TComponentHelper.FindComponent(Owner ?? Root, name) == null))
-					TComponentHelper.set_Name(Component, name);
-				for (string prop = ReadStr(); prop.Length > 0; prop = ReadStr())
-					ReadProperty(Component, prop);
-				Component oldOwner = Owner;
-				Owner = Component;
-				while (NextValue() == TValueType.vaList)
-				{
-					ReadValue();
-					ReadComponent(null);
-				}
-				Owner = oldOwner;
-				ReadListEnd();
+				TComponentHelper.SetState(Component, TComponentState.csLoading | TComponentState.csReading, true);
+				FLoaded.Add(Component);
+				ReadData(Component);
 				if (ownFixups)
 					FixupReferences();
+				if (top)
+					foreach (Component c in FLoaded)
+					{
+						TComponentHelper.SetState(c, TComponentState.csReading, false);
+						if (c is IVclComponent)
+							((IVclComponent)c).Loaded();
+						else
+							TComponentHelper.Loaded(c);
+					}
 			}
 			finally
 			{
 				if (ownFixups)
 					EndReferences();
+				if (top)
+					FLoaded = null;
 			}
 			return Component;
+		}
+
+		public void ReadData(Component Instance)
+		{
+			for (string prop = ReadStr(); prop.Length > 0; prop = ReadStr())
+				ReadProperty(Instance, prop);
+			Component oldOwner = Owner;
+			Owner = (Instance is IVclComponent ? ((IVclComponent)Instance).GetChildOwner() : null) ?? Root;
+			try
+			{
+				while (NextValue() == TValueType.vaList)
+				{
+					ReadValue();
+					ReadComponent(null);
+				}
+			}
+			finally
+			{
+				Owner = oldOwner;
+			}
+			ReadListEnd();
 		}
 
 		public bool CanHandleExceptions { get { return FCanHandleExcepts; } }
