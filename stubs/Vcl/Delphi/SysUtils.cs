@@ -141,13 +141,13 @@ namespace Borland.Vcl.Units
 
 		static string Exponent(int E, int Digits, bool Plus)
 		{
-			string S = Math.Abs(E).ToString(CultureInfo.InvariantCulture).PadLeft(Digits, '0');
+			string S = global::System.Math.Abs(E).ToString(CultureInfo.InvariantCulture).PadLeft(Digits, '0');
 			return "E" + (E < 0 ? "-" : Plus ? "+" : "") + S;
 		}
 
 		static string Mantissa(double Value, int Precision, out int E)
 		{
-			string S = Math.Abs(Value).ToString("E" + (Precision - 1), CultureInfo.InvariantCulture);
+			string S = global::System.Math.Abs(Value).ToString("E" + (Precision - 1), CultureInfo.InvariantCulture);
 			int P = S.IndexOf('E');
 			E = int.Parse(S.Substring(P + 1), CultureInfo.InvariantCulture);
 			return S.Substring(0, P).Replace(".", "");
@@ -171,14 +171,14 @@ namespace Borland.Vcl.Units
 			switch (Format)
 			{
 				case TFloatFormat.ffExponent:
-					return Sign + M.Substring(0, 1) + DecimalSeparator + M.Substring(1) + Exponent(E, Math.Min(Math.Max(Digits, 0), 4), true);
+					return Sign + M.Substring(0, 1) + DecimalSeparator + M.Substring(1) + Exponent(E, global::System.Math.Min(global::System.Math.Max(Digits, 0), 4), true);
 				case TFloatFormat.ffFixed:
 				case TFloatFormat.ffNumber:
 				case TFloatFormat.ffCurrency:
 					if (E >= Precision)
 						return FloatToStrF(Value, TFloatFormat.ffGeneral, Precision, Digits);
-					Digits = Math.Min(Math.Max(Digits, 0), 18);
-					double R = Math.Round(double.Parse(M.Substring(0, 1) + "." + M.Substring(1) + "E" + E, CultureInfo.InvariantCulture), Digits, MidpointRounding.AwayFromZero);
+					Digits = global::System.Math.Min(global::System.Math.Max(Digits, 0), 18);
+					double R = global::System.Math.Round(double.Parse(M.Substring(0, 1) + "." + M.Substring(1) + "E" + E, CultureInfo.InvariantCulture), Digits, MidpointRounding.AwayFromZero);
 					string F = R.ToString((Format == TFloatFormat.ffFixed ? "F" : "N") + Digits, Numbers());
 					return R == 0 ? F : Sign + F;
 				default:
@@ -186,7 +186,7 @@ namespace Borland.Vcl.Units
 					if (M == "")
 						return "0";
 					if (E >= Precision || E < -5)
-						return Sign + M.Substring(0, 1) + (M.Length > 1 ? DecimalSeparator + M.Substring(1) : "") + Exponent(E, Math.Min(Math.Max(Digits, 0), 4), false);
+						return Sign + M.Substring(0, 1) + (M.Length > 1 ? DecimalSeparator + M.Substring(1) : "") + Exponent(E, global::System.Math.Min(global::System.Math.Max(Digits, 0), 4), false);
 					string Int, Frac;
 					if (E < 0)
 					{
@@ -293,7 +293,7 @@ namespace Borland.Vcl.Units
 					case 'u':
 						{
 							long V = Convert.ToInt64(Arg);
-							string S = Math.Abs(V).ToString(CultureInfo.InvariantCulture);
+							string S = global::System.Math.Abs(V).ToString(CultureInfo.InvariantCulture);
 							if (Prec > S.Length)
 								S = S.PadLeft(Prec, '0');
 							return (V < 0 ? "-" : "") + S;
@@ -651,7 +651,7 @@ namespace Borland.Vcl.Units
 							int H = AmPm ? (D.Hour % 12 == 0 ? 12 : D.Hour % 12) : D.Hour;
 							R.Append(N == 1 ? H.ToString() : H.ToString("00"));
 							AfterHour = true;
-							I += Math.Min(N, 2);
+							I += global::System.Math.Min(N, 2);
 							continue;
 						}
 					case 'n':
