@@ -8,5 +8,16 @@ namespace Borland.Vcl
 	public sealed class HRGNAttribute : Attribute { }
 	public sealed class HGDIOBJAttribute : Attribute { }
 
-	public struct tagDRAWITEMSTRUCT { }
+	public struct tagDRAWITEMSTRUCT
+	{
+		public int CtlType;
+		public int CtlID;
+		public int itemID;
+		public int itemAction;
+		public int itemState;
+		public IntPtr hwndItem;
+		public IntPtr hDC;
+		public TRect rcItem;
+		public int itemData;
+	}
 }
