@@ -1,0 +1,27 @@
+// Stands in for the Classes, Contnrs and WinUtils units' routines and constants.
+using System;
+
+namespace Borland.Vcl.Units
+{
+	public static class Classes
+	{
+		public const int fmCreate = 0xFFFF;
+	}
+
+	public static class Contnrs
+	{
+	}
+
+	public static class WinUtils
+	{
+		public static uint HInstance()
+		{
+			return (uint)System.Runtime.InteropServices.Marshal.GetHINSTANCE(typeof(WinUtils).Module).ToInt64();
+		}
+	}
+}
+
+namespace Borland.Vcl.Classes
+{
+	static class ClassesNamespace { }
+}
