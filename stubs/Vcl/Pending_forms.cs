@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 namespace Borland.Vcl
 {
-	public delegate void TNotifyEvent(object Sender);
 
 	public class TComponentClassPending
 	{

@@ -69,11 +69,11 @@ namespace Borland.Delphi
 	[AttributeUsage(AttributeTargets.All)]
 	public class MessageMethodAttribute : Attribute
 	{
-		public int Message;
+		public int Msg;
 
-		public MessageMethodAttribute(int Message)
+		public MessageMethodAttribute(int Msg)
 		{
-			this.Message = Message;
+			this.Msg = Msg;
 		}
 	}
 

@@ -10,6 +10,8 @@ namespace Borland.Vcl
 {
 	public delegate void TNotifyEvent(object Sender);
 
+	public delegate void TGetChildProc(Component Child);
+
 	[Flags]
 	public enum TComponentState
 	{
@@ -32,6 +34,48 @@ namespace Borland.Vcl
 		void AssignTo(MarshalByRefObject Dest);
 		void DefineProperties(TFiler Filer);
 		MarshalByRefObject GetOwner();
+	}
+
+	public class TPersistent : MarshalByRefObject, IPersistent
+	{
+		public virtual void Assign(MarshalByRefObject Source)
+		{
+			TPersistentHelper.Assign(this, Source);
+		}
+
+		protected internal virtual void AssignTo(MarshalByRefObject Dest)
+		{
+			TPersistentHelper.AssignTo(this, Dest);
+		}
+
+		protected internal virtual void DefineProperties(TFiler Filer)
+		{
+		}
+
+		protected internal virtual MarshalByRefObject GetOwner()
+		{
+			return null;
+		}
+
+		public virtual string GetNamePath()
+		{
+			return TPersistentHelper.GetNamePath(this);
+		}
+
+		void IPersistent.AssignTo(MarshalByRefObject Dest)
+		{
+			AssignTo(Dest);
+		}
+
+		void IPersistent.DefineProperties(TFiler Filer)
+		{
+			DefineProperties(Filer);
+		}
+
+		MarshalByRefObject IPersistent.GetOwner()
+		{
+			return GetOwner();
+		}
 	}
 
 	public interface IVclComponent
