@@ -1,5 +1,2 @@
-// Stands in, until the delphi branch has them, for the persistent base types the classes area builds on.
+// Stands in, until the delphi branch has them, for the Types unit's TSmallPoint and the TPersistent class that other areas derive from.
 using System;
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Runtime")]
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Design")]
-
