@@ -6,10 +6,8 @@ namespace Borland.Vcl
 {
 	public class TBasicAction : Component
 	{
-		public TBasicAction(Component AOwner) { PendingControls.Own(AOwner, this); }
+		public TBasicAction(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 
-		public string Name { get; set; } = "";
-		public int Tag { get; set; }
 		public TNotifyEvent OnExecute { get; set; }
 		public TNotifyEvent OnUpdate { get; set; }
 
@@ -47,8 +45,7 @@ namespace Borland.Vcl
 
 	public class TActionList : Component
 	{
-		public TActionList(Component AOwner) { PendingControls.Own(AOwner, this); }
+		public TActionList(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 
-		public string Name { get; set; } = "";
 	}
 }

@@ -77,7 +77,7 @@ namespace Borland.Vcl
 		public int MaxHeight, MaxWidth, MinHeight, MinWidth;
 	}
 
-	public class TControl : Component
+	public class TControl : Component, IVclComponent, IPersistent
 	{
 		internal TWinControl FParent;
 		internal int FLeft, FTop, FWidth, FHeight;
@@ -95,11 +95,9 @@ namespace Borland.Vcl
 		public TControl(Component AOwner)
 		{
 			FFont = new TFont();
-			PendingControls.Own(AOwner, this);
+			TComponentHelper.Create(this, AOwner);
 		}
 
-		public string Name { get { return PendingControls.GetName(this); } set { PendingControls.SetName(this, value); } }
-		public int Tag { get; set; }
 		public string Hint { get; set; } = "";
 		public bool ShowHint { get; set; }
 		public bool ParentShowHint { get; set; } = true;
@@ -378,9 +376,47 @@ namespace Borland.Vcl
 		public virtual bool HasParent() { return FParent != null; }
 		public bool IsRightToLeft() { return false; }
 
-		protected internal virtual void Loaded() { }
-		protected internal virtual void Notification(Component AComponent, TOperation Operation) { }
+		protected internal virtual void Loaded() { TComponentHelper.Loaded(this); }
+		protected internal virtual void Notification(Component AComponent, TOperation Operation)
+		{
+			TComponentHelper.Notification(this, AComponent, Operation);
+			if (Operation == TOperation.opRemove && AComponent == PopupMenu)
+				PopupMenu = null;
+		}
 		protected internal virtual void DefineProperties(TFiler Filer) { }
+		protected internal virtual void AssignTo(MarshalByRefObject Dest) { TPersistentHelper.AssignTo(this, Dest); }
+		public virtual void Assign(MarshalByRefObject Source) { TPersistentHelper.Assign(this, Source); }
+		protected internal virtual void SetName(string NewName) { TComponentHelper.SetName(this, NewName); }
+		protected internal virtual void ValidateRename(Component AComponent, string CurName, string NewName) { TComponentHelper.ValidateRename(this, AComponent, CurName, NewName); }
+		protected internal virtual void ValidateContainer(Component AComponent) { TComponentHelper.ValidateContainer(this, AComponent); }
+		protected internal virtual void ValidateInsert(Component AComponent) { TComponentHelper.ValidateInsert(this, AComponent); }
+		protected internal virtual void SetChildOrder(Component Child, int Order) { }
+		protected internal virtual void ReadState(TReader Reader) { TComponentHelper.ReadState(this, Reader); }
+		protected internal virtual void WriteState(TWriter Writer) { TComponentHelper.WriteState(this, Writer); }
+		protected internal virtual Component GetChildOwner() { return null; }
+		protected internal virtual Component GetChildParent() { return this; }
+		public virtual Component GetParentComponent() { return FParent; }
+		public virtual void SetParentComponent(Component Value) { Parent = Value as TWinControl; }
+		void IVclComponent.Loaded() { Loaded(); }
+		void IVclComponent.SetName(string NewName) { SetName(NewName); }
+		void IVclComponent.GetChildren(TGetChildProc Proc, Component Root) { GetChildren(Proc, Root); }
+		Component IVclComponent.GetChildOwner() { return GetChildOwner(); }
+		Component IVclComponent.GetChildParent() { return GetChildParent(); }
+		void IVclComponent.Notification(Component AComponent, TOperation Operation) { Notification(AComponent, Operation); }
+		void IVclComponent.PaletteCreated() { }
+		void IVclComponent.ReadState(TReader Reader) { ReadState(Reader); }
+		void IVclComponent.SetChildOrder(Component Child, int Order) { SetChildOrder(Child, Order); }
+		void IVclComponent.Updating() { TComponentHelper.Updating(this); }
+		void IVclComponent.Updated() { TComponentHelper.Updated(this); }
+		void IVclComponent.ValidateRename(Component AComponent, string CurName, string NewName) { ValidateRename(AComponent, CurName, NewName); }
+		void IVclComponent.ValidateContainer(Component AComponent) { ValidateContainer(AComponent); }
+		void IVclComponent.ValidateInsert(Component AComponent) { ValidateInsert(AComponent); }
+		void IVclComponent.WriteState(TWriter Writer) { WriteState(Writer); }
+		void IPersistent.AssignTo(MarshalByRefObject Dest) { AssignTo(Dest); }
+		void IPersistent.DefineProperties(TFiler Filer) { DefineProperties(Filer); }
+		MarshalByRefObject IPersistent.GetOwner() { return TComponentHelper.get_Owner(this); }
+		protected internal virtual void GetChildren(TGetChildProc Proc, Component Root) { }
+		public static string ClassName(TClass AClass) { return AClass.InstanceType.Name; }
 		protected internal virtual void SetAutoSize(bool Value) { FAutoSize = Value; }
 		bool FAutoSize;
 		public bool AutoSize { get { return FAutoSize; } set { if (FAutoSize != value) SetAutoSize(value); } }
@@ -436,7 +472,6 @@ namespace Borland.Vcl
 			}
 		}
 
-		public bool stored_Name() { return true; }
 		public bool stored_Caption() { return true; }
 		public bool stored_Hint() { return Hint.Length > 0; }
 		public bool stored_Visible() { return true; }

@@ -15,13 +15,11 @@ namespace Borland.Vcl
 
 		public TMenuItem(Component AOwner)
 		{
-			PendingControls.Own(AOwner, this);
+			TComponentHelper.Create(this, AOwner);
 			FItem = new WF.ToolStripMenuItem();
 			FItem.Click += delegate { Click(); };
 		}
 
-		public string Name { get; set; } = "";
-		public int Tag { get; set; }
 		public TNotifyEvent OnClick { get; set; }
 		public int ImageIndex { get; set; } = -1;
 		public string Hint { get; set; } = "";
@@ -106,12 +104,11 @@ namespace Borland.Vcl
 
 		public TPopupMenu(Component AOwner)
 		{
-			PendingControls.Own(AOwner, this);
+			TComponentHelper.Create(this, AOwner);
 			FItems = new TRootMenuItem(FStrip);
 			FStrip.Opening += delegate { if (OnPopup != null) OnPopup(this); };
 		}
 
-		public string Name { get; set; } = "";
 		public TMenuItem Items { get { return FItems; } }
 		public TNotifyEvent OnPopup { get; set; }
 		public Component PopupComponent { get; set; }

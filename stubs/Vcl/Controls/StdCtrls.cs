@@ -104,11 +104,11 @@ namespace Borland.Vcl
 		IList FList;
 		public TItemStrings(IList List) { FList = List; }
 
-		public override int Count { get { return FList.Count; } }
-		public override string Get(int Index) { return ((Item)FList[Index]).S; }
-		public override void Put(int Index, string S) { Item i = (Item)FList[Index]; FList[Index] = new Item { S = S, O = i.O }; }
-		public override object GetObject(int Index) { return ((Item)FList[Index]).O; }
-		public override void PutObject(int Index, object AObject) { ((Item)FList[Index]).O = AObject; }
+		protected internal override int GetCount() { return FList.Count; }
+		protected internal override string Get(int Index) { return ((Item)FList[Index]).S; }
+		protected internal override void Put(int Index, string S) { Item i = (Item)FList[Index]; FList[Index] = new Item { S = S, O = i.O }; }
+		protected internal override object GetObject(int Index) { return ((Item)FList[Index]).O; }
+		protected internal override void PutObject(int Index, object AObject) { ((Item)FList[Index]).O = AObject; }
 		public override void Insert(int Index, string S) { FList.Insert(Index, new Item { S = S ?? "" }); }
 		public override void Delete(int Index) { FList.RemoveAt(Index); }
 		public override void Clear() { FList.Clear(); }
@@ -126,11 +126,9 @@ namespace Borland.Vcl
 			set { FBox.Text = string.Join("\r\n", value); }
 		}
 
-		public override int Count { get { return Lines.Length; } }
-		public override string Get(int Index) { return Lines[Index]; }
-		public override void Put(int Index, string S) { string[] l = Lines; l[Index] = S; Lines = l; }
-		public override object GetObject(int Index) { return null; }
-		public override void PutObject(int Index, object AObject) { }
+		protected internal override int GetCount() { return Lines.Length; }
+		protected internal override string Get(int Index) { return Lines[Index]; }
+		protected internal override void Put(int Index, string S) { string[] l = Lines; l[Index] = S; Lines = l; }
 		public override void Insert(int Index, string S) { System.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>(Lines); l.Insert(Index, S ?? ""); Lines = l.ToArray(); }
 		public override void Delete(int Index) { System.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>(Lines); l.RemoveAt(Index); Lines = l.ToArray(); }
 		public override void Clear() { FBox.Text = ""; }
