@@ -1,6 +1,8 @@
 // Stands in for the VCL AppEvnts unit (TApplicationEvents) and TTimer.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using WF = System.Windows.Forms;
 
 namespace Borland.Vcl
 {
@@ -8,15 +10,44 @@ namespace Borland.Vcl
 
 	public class TApplicationEvents : Component
 	{
+		internal static List<TApplicationEvents> FAll = new List<TApplicationEvents>();
+
 		public TIdleEvent OnIdle;
-		public TApplicationEvents(Component AOwner) { }
+
+		public TApplicationEvents(Component AOwner)
+		{
+			if (AOwner != null) TComponentHelper.InsertComponent(AOwner, this);
+			FAll.Add(this);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			FAll.Remove(this);
+			base.Dispose(disposing);
+		}
 	}
 
 	public class TTimer : Component
 	{
-		public bool Enabled;
-		public int Interval = 1000;
+		WF.Timer FTimer = new WF.Timer();
+
 		public TNotifyEvent OnTimer;
-		public TTimer(Component AOwner) { }
+
+		public TTimer(Component AOwner)
+		{
+			if (AOwner != null) TComponentHelper.InsertComponent(AOwner, this);
+			FTimer.Interval = 1000;
+			FTimer.Enabled = true;
+			FTimer.Tick += delegate { if (OnTimer != null) OnTimer(this); };
+		}
+
+		public bool Enabled { get { return FTimer.Enabled; } set { FTimer.Enabled = value; } }
+		public int Interval { get { return FTimer.Interval; } set { FTimer.Interval = value; } }
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) FTimer.Dispose();
+			base.Dispose(disposing);
+		}
 	}
 }

@@ -1,7 +1,10 @@
 // Stands in for the VCL Forms unit: forms, frames, scrolling controls, Application and Screen.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Runtime.InteropServices;
+using WF = System.Windows.Forms;
 
 namespace Borland.Vcl
 {
@@ -12,15 +15,89 @@ namespace Borland.Vcl
 	public enum TFormStyle { fsNormal, fsMDIChild, fsMDIForm, fsStayOnTop }
 	public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
 	public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
+	public enum TWindowState { wsNormal, wsMinimized, wsMaximized }
+
+	public class TControlScrollBar
+	{
+		WF.ScrollableControl FWindow;
+		bool FVertical;
+
+		internal TControlScrollBar(WF.ScrollableControl Window, bool Vertical)
+		{
+			FWindow = Window;
+			FVertical = Vertical;
+		}
+
+		public int Position
+		{
+			get { return FVertical ? -FWindow.AutoScrollPosition.Y : -FWindow.AutoScrollPosition.X; }
+			set { FWindow.AutoScrollPosition = FVertical ? new Point(-FWindow.AutoScrollPosition.X, value) : new Point(value, -FWindow.AutoScrollPosition.Y); }
+		}
+	}
 
 	public class TScrollingWinControl : TWinControl
 	{
-		public TScrollingWinControl(Component AOwner) : base(AOwner) { }
+		public TScrollingWinControl(Component AOwner) : base(AOwner)
+		{
+			((WF.ScrollableControl)FWindow).AutoScroll = true;
+		}
+
+		protected internal override WF.Control MakeWindow() { return new TScrollingWindow(); }
+
+		public bool AutoScroll { get { return ((WF.ScrollableControl)FWindow).AutoScroll; } set { ((WF.ScrollableControl)FWindow).AutoScroll = value; } }
+		public TControlScrollBar HorzScrollBar { get { return new TControlScrollBar((WF.ScrollableControl)FWindow, false); } }
+		public TControlScrollBar VertScrollBar { get { return new TControlScrollBar((WF.ScrollableControl)FWindow, true); } }
+
+		public void ScrollInView(TControl AControl)
+		{
+			TWinControl W = AControl as TWinControl;
+			if (W != null)
+				((WF.ScrollableControl)FWindow).ScrollControlIntoView(W.Window);
+		}
+	}
+
+	class TScrollingWindow : WF.ScrollableControl
+	{
+		public TScrollingWindow()
+		{
+			SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw | WF.ControlStyles.ContainerControl, true);
+		}
 	}
 
 	public class TScrollBox : TScrollingWinControl
 	{
-		public TScrollBox(Component AOwner) : base(AOwner) { }
+		TBorderStyle FBorderStyle;
+
+		public TScrollBox(Component AOwner) : base(AOwner)
+		{
+			SetBounds(0, 0, 185, 41);
+			BorderStyle = TBorderStyle.bsSingle;
+		}
+
+		public TBorderStyle BorderStyle
+		{
+			get { return FBorderStyle; }
+			set
+			{
+				FBorderStyle = value;
+				FWindow.Invalidate();
+			}
+		}
+
+		internal override void PaintWindow(Graphics g)
+		{
+			if (FBorderStyle == TBorderStyle.bsSingle)
+				WF.ControlPaint.DrawBorder3D(g, FWindow.ClientRectangle, WF.Border3DStyle.SunkenOuter);
+		}
+	}
+
+	class TFormWindow : WF.Form
+	{
+		public TFormWindow()
+		{
+			SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw, true);
+			StartPosition = WF.FormStartPosition.Manual;
+		}
 	}
 
 	public class TCustomForm : TScrollingWinControl
@@ -29,28 +106,220 @@ namespace Borland.Vcl
 		public enum __n0be0df517a220723ab663310 { }
 
 		TModalResult FModalResult;
-		public TNotifyEvent OnCreate, OnDestroy, OnShow, OnHide, OnActivate, OnDeactivate;
+		bool FModal;
+		TCloseAction FModalAction;
+		TFormBorderStyle FBorderStyle = TFormBorderStyle.bsSizeable;
+		TFormStyle FFormStyle;
+		TWinControl FActiveControl;
+
+		public TNotifyEvent OnCreate, OnDestroy, OnShow, OnHide, OnActivate, OnDeactivate, OnPaint;
 		public TCloseEvent OnClose;
 		public TCloseQueryEvent OnCloseQuery;
-		public TFormStyle FormStyle;
 		public TPosition Position;
-		public TFormBorderStyle BorderStyle = TFormBorderStyle.bsSizeable;
-		public bool KeyPreview;
+		public string HelpFile = "";
 
-		public TCustomForm(Component AOwner) : base(AOwner)
+		public TCustomForm(Component AOwner) : this(AOwner, 0, default(__n42ae3995bb5a27f8201ec102))
 		{
 			TViewReader.ReadView(this);
 			if (OnCreate != null) OnCreate(this);
 		}
-		public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__n42ae3995bb5a27f8201ec102))] __n42ae3995bb5a27f8201ec102 a) : base(AOwner) { }
-		public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__n0be0df517a220723ab663310))] __n0be0df517a220723ab663310 a) : base(AOwner) { }
 
-		public TModalResult ModalResult { get { return FModalResult; } set { FModalResult = value; } }
-		public virtual int ShowModal() { return (int)FModalResult; }
-		public void Show() { }
-		public void Hide() { }
-		public void Close() { }
-		public void Release() { }
+		public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__n42ae3995bb5a27f8201ec102))] __n42ae3995bb5a27f8201ec102 a) : base(AOwner)
+		{
+			FVisible = false;
+			AutoScroll = false;
+			Form.FormClosing += WindowClosing;
+			Form.VisibleChanged += delegate
+			{
+				if (Form.Visible && OnShow != null) OnShow(this);
+				if (!Form.Visible && OnHide != null) OnHide(this);
+			};
+			Form.Activated += delegate
+			{
+				if (FActiveControl != null && FActiveControl.CanFocus()) FActiveControl.SetFocus();
+				if (OnActivate != null) OnActivate(this);
+			};
+			Form.Deactivate += delegate { if (OnDeactivate != null) OnDeactivate(this); };
+			Borland.Vcl.Units.Forms.Screen.FForms.Add(this);
+		}
+
+		public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__n0be0df517a220723ab663310))] __n0be0df517a220723ab663310 a) : this(AOwner, Dummy, default(__n42ae3995bb5a27f8201ec102)) { }
+
+		protected internal override WF.Control MakeWindow() { return new TFormWindow(); }
+
+		WF.Form Form { get { return (WF.Form)FWindow; } }
+
+		protected internal override void SetParent(TWinControl AParent)
+		{
+			Form.TopLevel = AParent == null;
+			base.SetParent(AParent);
+		}
+
+		internal override void PaintWindow(Graphics g)
+		{
+			if (OnPaint != null) OnPaint(this);
+		}
+
+		public TModalResult ModalResult
+		{
+			get { return FModalResult; }
+			set
+			{
+				FModalResult = value;
+				if (FModal && value != TModalResult.mrNone)
+					Form.DialogResult = WF.DialogResult.OK;
+			}
+		}
+
+		public TFormBorderStyle BorderStyle
+		{
+			get { return FBorderStyle; }
+			set
+			{
+				FBorderStyle = value;
+				Size Client = Form.ClientSize;
+				Form.FormBorderStyle = (WF.FormBorderStyle)new[] { 0, 1, 4, 3, 5, 6 }[(int)value];
+				Form.MinimizeBox = Form.MaximizeBox = value == TFormBorderStyle.bsSingle || value == TFormBorderStyle.bsSizeable;
+				Form.ClientSize = Client;
+			}
+		}
+
+		public TFormStyle FormStyle
+		{
+			get { return FFormStyle; }
+			set
+			{
+				FFormStyle = value;
+				Form.TopMost = value == TFormStyle.fsStayOnTop;
+			}
+		}
+
+		public bool KeyPreview { get { return Form.KeyPreview; } set { Form.KeyPreview = value; } }
+		public bool Active { get { return WF.Form.ActiveForm == Form; } }
+		public TWindowState WindowState { get { return (TWindowState)(int)Form.WindowState; } set { Form.WindowState = new[] { WF.FormWindowState.Normal, WF.FormWindowState.Minimized, WF.FormWindowState.Maximized }[(int)value]; } }
+
+		public TWinControl ActiveControl
+		{
+			get { return FActiveControl; }
+			set
+			{
+				FActiveControl = value;
+				if (value != null && Form.Visible && value.CanFocus()) value.SetFocus();
+			}
+		}
+
+		void ApplyPosition()
+		{
+			Rectangle Area = WF.Screen.PrimaryScreen.WorkingArea;
+			TCustomForm Center = null;
+			if (Position == TPosition.poMainFormCenter || Position == TPosition.poOwnerFormCenter)
+				Center = Position == TPosition.poOwnerFormCenter && TComponentHelper.get_Owner(this) is TCustomForm ? (TCustomForm)TComponentHelper.get_Owner(this) : Borland.Vcl.Units.Forms.Application.MainForm;
+			if (Center != null && Center != this && Center.Form.Visible)
+				Area = Center.Form.Bounds;
+			else if (Position < TPosition.poScreenCenter)
+				return;
+			SetBounds(Area.Left + (Area.Width - Width) / 2, Area.Top + (Area.Height - Height) / 2, Width, Height);
+		}
+
+		internal override void SetVisible(bool Value)
+		{
+			if (Value && !Form.Visible && Form.TopLevel)
+				ApplyPosition();
+			base.SetVisible(Value);
+			if (Value)
+				Form.Activate();
+		}
+
+		public virtual int ShowModal()
+		{
+			if (Form.Visible)
+				throw new InvalidOperationException("Cannot make a visible window modal");
+			ApplyPosition();
+			FModalResult = TModalResult.mrNone;
+			FModalAction = TCloseAction.caHide;
+			FModal = true;
+			try
+			{
+				Form.ShowDialog();
+			}
+			finally
+			{
+				FModal = false;
+				FVisible = false;
+			}
+			if (FModalAction == TCloseAction.caFree)
+				Release();
+			return (int)FModalResult;
+		}
+
+		public virtual bool CloseQuery()
+		{
+			bool CanClose = true;
+			if (OnCloseQuery != null) OnCloseQuery(this, ref CanClose);
+			return CanClose;
+		}
+
+		TCloseAction DoClose()
+		{
+			if (!CloseQuery())
+				return TCloseAction.caNone;
+			TCloseAction Action = TCloseAction.caHide;
+			if (OnClose != null) OnClose(this, ref Action);
+			return Action;
+		}
+
+		void WindowClosing(object Sender, WF.FormClosingEventArgs E)
+		{
+			if (FModal)
+			{
+				if (FModalResult == TModalResult.mrNone)
+					FModalResult = TModalResult.mrCancel;
+				FModalAction = DoClose();
+				if (FModalAction == TCloseAction.caNone)
+				{
+					FModalResult = TModalResult.mrNone;
+					E.Cancel = true;
+				}
+				return;
+			}
+			E.Cancel = true;
+			Close();
+		}
+
+		public void Close()
+		{
+			if (FModal)
+			{
+				ModalResult = TModalResult.mrCancel;
+				return;
+			}
+			TCloseAction Action = DoClose();
+			if (Action == TCloseAction.caNone)
+				return;
+			if (this == Borland.Vcl.Units.Forms.Application.MainForm)
+				Borland.Vcl.Units.Forms.Application.Terminate();
+			else if (Action == TCloseAction.caHide)
+				Hide();
+			else if (Action == TCloseAction.caMinimize)
+				WindowState = TWindowState.wsMinimized;
+			else
+				Release();
+		}
+
+		public void Release()
+		{
+			if (Form.IsHandleCreated)
+				Form.BeginInvoke((Action)Dispose);
+			else
+				Dispose();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && Borland.Vcl.Units.Forms.Screen.FForms.Remove(this) && OnDestroy != null)
+				OnDestroy(this);
+			base.Dispose(disposing);
+		}
 	}
 
 	public class TForm : TCustomForm
@@ -70,40 +339,88 @@ namespace Borland.Vcl
 
 	public class TCustomFrame : TScrollingWinControl
 	{
-		public TCustomFrame(Component AOwner) : base(AOwner) { }
-	}
-
-	public class TFrame : TCustomFrame
-	{
-		public TFrame(Component AOwner) : base(AOwner)
+		public TCustomFrame(Component AOwner) : base(AOwner)
 		{
+			SetBounds(0, 0, 320, 240);
 			TViewReader.ReadView(this);
 		}
 	}
 
+	public class TFrame : TCustomFrame
+	{
+		public TFrame(Component AOwner) : base(AOwner) { }
+	}
+
 	public class TApplication : Component
 	{
-		public TForm MainForm;
+		bool FTerminated;
+
+		public TCustomForm MainForm;
 		public string HelpFile = "";
+		public TIdleEvent OnIdle;
+
+		public TApplication()
+		{
+			WF.Application.Idle += delegate { Idle(); };
+		}
+
 		public string ExeName { get { return System.Reflection.Assembly.GetEntryAssembly()?.Location ?? ""; } }
+		public bool Terminated { get { return FTerminated; } }
+
 		public void Initialize() { }
-		public void Run() { }
-		public void ProcessMessages() { System.Windows.Forms.Application.DoEvents(); }
-		public void Terminate() { }
+
+		public void Run()
+		{
+			if (MainForm != null)
+			{
+				MainForm.Show();
+				WF.Application.Run();
+			}
+		}
+
+		public void ProcessMessages() { WF.Application.DoEvents(); }
+
+		public void HandleMessage()
+		{
+			WF.Application.DoEvents();
+			Idle();
+		}
+
+		internal void Idle()
+		{
+			bool Done = true;
+			if (OnIdle != null) OnIdle(this, ref Done);
+			foreach (TApplicationEvents E in TApplicationEvents.FAll.ToArray())
+				if (E.OnIdle != null) E.OnIdle(E, ref Done);
+		}
+
+		public void Terminate()
+		{
+			FTerminated = true;
+			WF.Application.ExitThread();
+		}
+
+		public int MessageBox(string Text, string Caption, int Flags)
+		{
+			return (int)WF.MessageBox.Show(Text, Caption, (WF.MessageBoxButtons)(Flags & 0xF), (WF.MessageBoxIcon)(Flags & 0xF0));
+		}
+
 		public bool HelpJump(string JumpID) { return false; }
 		public bool HelpContext(int Context) { return false; }
 	}
 
 	public class TScreen : Component
 	{
-		public int Width { get { return System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width; } }
-		public int Height { get { return System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height; } }
-		public int FormCount { get { return 0; } }
-		public int CustomFormCount { get { return 0; } }
+		internal List<TCustomForm> FForms = new List<TCustomForm>();
+
+		public int Width { get { return WF.Screen.PrimaryScreen.Bounds.Width; } }
+		public int Height { get { return WF.Screen.PrimaryScreen.Bounds.Height; } }
+		public int FormCount { get { return FForms.FindAll(F => F is TForm).Count; } }
+		public TForm get_Forms(int Index) { return (TForm)FForms.FindAll(F => F is TForm)[Index]; }
+		public int CustomFormCount { get { return FForms.Count; } }
+		public TCustomForm get_CustomForms(int Index) { return FForms[Index]; }
 		public int DataModuleCount { get { return 0; } }
-		public TForm get_Forms(int Index) { return null; }
-		public TCustomForm get_CustomForms(int Index) { return null; }
-		public Component get_DataModules(int Index) { return null; }
+		public Component get_DataModules(int Index) { throw new ArgumentOutOfRangeException("Index"); }
 	}
 }
 
