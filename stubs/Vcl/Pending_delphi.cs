@@ -6,7 +6,6 @@ namespace Borland.Vcl
 	public class TFiler { }
 	public class TReader : TFiler { }
 	public class TWriter : TFiler { }
-	public class TBasicAction : Component { }
 	public delegate void TGetChildProc(Component Child);
 	public interface IDesignerNotify { }
 }

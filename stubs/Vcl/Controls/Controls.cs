@@ -287,8 +287,8 @@ namespace Borland.Vcl
 					for (Type t = T; t != null && t != typeof(Component); t = t.BaseType)
 						foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 							foreach (MessageMethodAttribute a in m.GetCustomAttributes(typeof(MessageMethodAttribute), false))
-								if (!map.ContainsKey(a.Msg) && m.GetParameters().Length == 1)
-									map[a.Msg] = m;
+								if (!map.ContainsKey(a.Message) && m.GetParameters().Length == 1)
+									map[a.Message] = m;
 					FHandlers[T] = map;
 				}
 			}
@@ -1074,6 +1074,27 @@ namespace Borland.Vcl
 
 	public class TGraphicControl : TControl
 	{
+		public class GraphicControlClassRef : __na21253d601aa31a4612b438b
+		{
+			public static GraphicControlClassRef Instance = new GraphicControlClassRef();
+			protected static GraphicControlClassRef jo;
+
+			public GraphicControlClassRef()
+			{
+				FInstanceTypeHandle = typeof(TGraphicControl).TypeHandle;
+			}
+
+			public virtual object CreateInstance(Component AOwner)
+			{
+				return Activator.CreateInstance(InstanceType, AOwner);
+			}
+
+			public override object __n44d8890f883820620ec58307(Component AOwner)
+			{
+				return CreateInstance(AOwner);
+			}
+		}
+
 		TCanvas FCanvas;
 		bool FPaintingSelf;
 
