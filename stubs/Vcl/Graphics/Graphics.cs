@@ -27,6 +27,12 @@ namespace Borland.Vcl
 		public const TColor clWhite = TColor.clWhite;
 	}
 
+	public static class TColors
+	{
+		public const TColor clBlack = TColor.clBlack;
+		public const TColor clWhite = TColor.clWhite;
+	}
+
 	public enum TPenStyle
 	{
 		psSolid, psDash, psDot, psDashDot, psDashDotDot, psClear, psInsideFrame

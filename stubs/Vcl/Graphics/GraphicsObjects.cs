@@ -2,12 +2,37 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using Borland.Delphi;
 
 namespace Borland.Vcl
 {
-	public class TGraphicsObject : TPersistent
+	public class TGraphicsObject : MarshalByRefObject, IPersistent
 	{
 		public TNotifyEvent OnChange;
+
+		public virtual void Assign(MarshalByRefObject Source)
+		{
+			TPersistentHelper.Assign(this, Source);
+		}
+
+		protected internal virtual void AssignTo(MarshalByRefObject Dest)
+		{
+			TPersistentHelper.AssignTo(this, Dest);
+		}
+
+		void IPersistent.AssignTo(MarshalByRefObject Dest)
+		{
+			AssignTo(Dest);
+		}
+
+		void IPersistent.DefineProperties(TFiler Filer)
+		{
+		}
+
+		MarshalByRefObject IPersistent.GetOwner()
+		{
+			return null;
+		}
 
 		protected virtual void Changed()
 		{
@@ -18,6 +43,16 @@ namespace Borland.Vcl
 
 	public class TFont : TGraphicsObject
 	{
+		public class FontClassRef : ClassRef
+		{
+			public static FontClassRef Instance = new FontClassRef();
+
+			public FontClassRef()
+			{
+				FInstanceTypeHandle = typeof(TFont).TypeHandle;
+			}
+		}
+
 		string FName = "Tahoma";
 		int FSize = 8;
 		TColor FColor = TColor.clWindowText;
