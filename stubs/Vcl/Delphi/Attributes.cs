@@ -69,11 +69,11 @@ namespace Borland.Delphi
 	[AttributeUsage(AttributeTargets.All)]
 	public class MessageMethodAttribute : Attribute
 	{
-		public int Msg;
+		public int Message;
 
 		public MessageMethodAttribute(int Msg)
 		{
-			this.Msg = Msg;
+			this.Message = Msg;
 		}
 	}
 

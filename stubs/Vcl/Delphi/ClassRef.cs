@@ -139,7 +139,7 @@ namespace Borland.Delphi
 				for (Type T = Self.GetType(); T != null; T = T.BaseType)
 					foreach (MethodInfo M in T.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						foreach (MessageMethodAttribute A in M.GetCustomAttributes(typeof(MessageMethodAttribute), false))
-							if (A.Msg == Id && M.GetParameters().Length == 1)
+							if (A.Message == Id && M.GetParameters().Length == 1)
 							{
 								object[] Args = new object[] { Message };
 								M.Invoke(Self, Args);

@@ -10,8 +10,6 @@ namespace Borland.Vcl
 {
 	public delegate void TNotifyEvent(object Sender);
 
-	public delegate void TGetChildProc(Component Child);
-
 	[Flags]
 	public enum TComponentState
 	{
