@@ -17,7 +17,7 @@ namespace Borland.Vcl
 		System.Drawing.Graphics FGraphics;
 		internal Image FImage;
 		uint FHandle;
-		IntPtr FLow;
+		bool FOwnsHandle;
 		bool FOwnsGraphics;
 		TFont FFont = new TFont();
 		TPen FPen = new TPen();
@@ -41,6 +41,23 @@ namespace Borland.Vcl
 
 		// A handle is a copy of the GDI+ graphics object placed below 2 GB, so that the 32-bit value
 		// callers keep and pass to Graphics.FromHdc still reaches the same surface.
+		internal static uint ToHandle(System.Drawing.Graphics Graphics)
+		{
+			IntPtr Hdc = Graphics.GetHdc();
+			int Size = (int)malloc_usable_size(Hdc);
+			byte[] Copy = new byte[Size];
+			Marshal.Copy(Hdc, Copy, 0, Size);
+			Graphics.ReleaseHdc(Hdc);
+			IntPtr Low = mmap(IntPtr.Zero, (UIntPtr)4096, 3, 0x62, -1, IntPtr.Zero);
+			Marshal.Copy(Copy, 0, Low, Size);
+			return (uint)Low;
+		}
+
+		internal static void FreeHandle(uint Handle)
+		{
+			munmap((IntPtr)Handle, (UIntPtr)4096);
+		}
+
 		public uint Handle
 		{
 			get
@@ -49,14 +66,8 @@ namespace Borland.Vcl
 					CreateHandle();
 				if (FHandle == 0 && FGraphics != null)
 				{
-					IntPtr Hdc = FGraphics.GetHdc();
-					int Size = (int)malloc_usable_size(Hdc);
-					byte[] Copy = new byte[Size];
-					Marshal.Copy(Hdc, Copy, 0, Size);
-					FGraphics.ReleaseHdc(Hdc);
-					FLow = mmap(IntPtr.Zero, (UIntPtr)4096, 3, 0x62, -1, IntPtr.Zero);
-					Marshal.Copy(Copy, 0, FLow, Size);
-					FHandle = (uint)FLow;
+					FHandle = ToHandle(FGraphics);
+					FOwnsHandle = true;
 				}
 				return FHandle;
 			}
@@ -70,9 +81,9 @@ namespace Borland.Vcl
 
 		void FreeHandle()
 		{
-			if (FLow != IntPtr.Zero)
-				munmap(FLow, (UIntPtr)4096);
-			FLow = IntPtr.Zero;
+			if (FOwnsHandle)
+				FreeHandle(FHandle);
+			FOwnsHandle = false;
 			FHandle = 0;
 		}
 
