@@ -1,5 +1,4 @@
 using RtSeries;
-using RtXML;
 using RtGDI;
 using RtIO;
 using RtDrawing;
@@ -8,9 +7,6 @@ using RtAxis;
 using RtLegend;
 using RtVectors;
 using RtStyles;
-using RtClasses;
-using RtRichAuxDlg;
-using RtUndo;
 using RtStringFunctions;
 using RtLocalize;
 using Borland.Delphi;
@@ -1456,7 +1452,7 @@ namespace RtBars
             float AxisStart;
             Result = 0;
 
-            if (FCount > 0 && FGraph != null && FLabels != null && Border != TRtAxisPosition.None && Border != TRtAxisPosition.Left)
+            if (FCount > 0 && FGraph != null && FLabels != null && Border != TRtAxisPosition.Left)
             {
                 if (FBarsHorizontal)
                 {
@@ -2094,7 +2090,7 @@ namespace RtBars
 
         public override void DrawListItem(TRtLegendItemDrawArgs e)
         {
-            DrawListItem(e, RtSeries.LegendItemStyle.Line);
+            DrawListItem(e, RtSeries.LegendItemStyle.Filled);
         }
 
         /// <summary>
