@@ -120,20 +120,16 @@ namespace RtInterpolationCalculations
 			dB = new double[n - 1];
 			dC = new double[n - 1];
 			dD = new double[n - 1];
+			if (InterpolationMethod != TRtInterpolationMethod.ApproximativeSpline && SmoothPoints && SmoothingRange > 0)
+			{
+				RtMath.Units.RtMath.Smooth(SmoothingRange, ref X, ref Y);
+			}
 			switch (InterpolationMethod)
 			{
 				case TRtInterpolationMethod.Akima:
-					if (SmoothPoints && SmoothingRange > 0)
-					{
-						RtMath.Units.RtMath.Smooth(SmoothingRange, ref X, ref Y);
-					}
 					AkimaCoefficients(Y);
 					break;
 				case TRtInterpolationMethod.CubicSpline:
-					if (SmoothPoints && SmoothingRange > 0)
-					{
-						RtMath.Units.RtMath.Smooth(SmoothingRange, ref X, ref Y);
-					}
 					SplineCoefficients(Y, W, 0);
 					break;
 				case TRtInterpolationMethod.ApproximativeSpline:
