@@ -107,7 +107,7 @@ namespace Borland.Vcl
 		internal Font ToFont()
 		{
 			if (FFont == null)
-				FFont = new Font(FName, FSize, (FontStyle)(int)FStyle, GraphicsUnit.Point);
+				FFont = new Font(FName, Math.Max(FSize, 1), (FontStyle)(int)FStyle, GraphicsUnit.Point);
 			return FFont;
 		}
 	}
