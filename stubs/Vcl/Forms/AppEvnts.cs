@@ -16,7 +16,7 @@ namespace Borland.Vcl
 
 		public TApplicationEvents(Component AOwner)
 		{
-			if (AOwner != null) TComponentHelper.InsertComponent(AOwner, this);
+			TComponentHelper.Create(this, AOwner);
 			FAll.Add(this);
 		}
 
@@ -35,7 +35,7 @@ namespace Borland.Vcl
 
 		public TTimer(Component AOwner)
 		{
-			if (AOwner != null) TComponentHelper.InsertComponent(AOwner, this);
+			TComponentHelper.Create(this, AOwner);
 			FTimer.Interval = 1000;
 			FTimer.Enabled = true;
 			FTimer.Tick += delegate { if (OnTimer != null) OnTimer(this); };

@@ -328,7 +328,7 @@ namespace Borland.Vcl
 		public TForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__n42ae3995bb5a27f8201ec102))] __n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a) { }
 		public TForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__n0be0df517a220723ab663310))] __n0be0df517a220723ab663310 a) : base(AOwner, Dummy, a) { }
 
-		public class __n5b1e0a34e8ae09a62a0eb5a3 : TComponentClassPending
+		public class __n5b1e0a34e8ae09a62a0eb5a3 : __na21253d601aa31a4612b438b
 		{
 			public static __n5b1e0a34e8ae09a62a0eb5a3 __nb235c1e93c71e7796b98d39c = new __n5b1e0a34e8ae09a62a0eb5a3();
 			public __n5b1e0a34e8ae09a62a0eb5a3() { FInstanceTypeHandle = typeof(TForm).TypeHandle; }
