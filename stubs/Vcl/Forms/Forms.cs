@@ -148,6 +148,7 @@ namespace Borland.Vcl
 		public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__n0be0df517a220723ab663310))] __n0be0df517a220723ab663310 a) : this(AOwner, Dummy, default(__n42ae3995bb5a27f8201ec102)) { }
 		public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(TCreateMode))] TCreateMode a) : this(AOwner, Dummy, default(__n42ae3995bb5a27f8201ec102)) { }
 		public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(CreateNewUnnamedParameter2))] CreateNewUnnamedParameter2 a) : this(AOwner, Dummy, default(__n42ae3995bb5a27f8201ec102)) { }
+		public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(TFormStyle.fsNormal)] TFormStyle a) : this(AOwner, Dummy, default(__n42ae3995bb5a27f8201ec102)) { }
 
 		protected internal override WF.Control MakeWindow() { return new TFormWindow(); }
 
@@ -333,6 +334,7 @@ namespace Borland.Vcl
 		public TForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__n0be0df517a220723ab663310))] __n0be0df517a220723ab663310 a) : base(AOwner, Dummy, a) { }
 		public TForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(TCreateMode))] TCreateMode a) : base(AOwner, Dummy, a) { }
 		public TForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(CreateNewUnnamedParameter2))] CreateNewUnnamedParameter2 a) : base(AOwner, Dummy, a) { }
+		public TForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(TFormStyle.fsNormal)] TFormStyle a) : base(AOwner, Dummy, a) { }
 
 		public class __n5b1e0a34e8ae09a62a0eb5a3 : __na21253d601aa31a4612b438b
 		{
