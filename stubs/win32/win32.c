@@ -61,9 +61,9 @@ intptr_t CreateMutex(void *attributes, int32_t initialOwner, const char *name)
 	return fd;
 }
 
-int32_t CloseHandle(intptr_t h)
+int32_t CloseHandle(int32_t h)
 {
-	if (h <= 0 || h >= (intptr_t)sizeof mutexes || !mutexes[h]) {
+	if (h <= 0 || h >= (int32_t)sizeof mutexes || !mutexes[h]) {
 		set_error(6);
 		return 0;
 	}
