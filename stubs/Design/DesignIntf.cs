@@ -8,11 +8,16 @@ namespace Borland.Vcl.Design
 {
 	public delegate void TGetStrProc(string S);
 
+	public enum TPropertyAttribute
+	{
+		paValueList, paSubProperties, paDialog, paMultiSelect, paAutoUpdate, paSortList, paReadOnly, paRevertable, paVolatileSubProperties
+	}
+
 	[Flags]
 	public enum TPropertyAttributes
 	{
 		paValueList = 1, paSubProperties = 2, paDialog = 4, paMultiSelect = 8, paAutoUpdate = 0x10, paSortList = 0x20,
-		paReadOnly = 0x40, paRevertable = 0x80
+		paReadOnly = 0x40, paRevertable = 0x80, paVolatileSubProperties = 0x100
 	}
 
 	public interface IDesigner
