@@ -41,6 +41,7 @@ namespace RtMarkers
         /// kept non-negative by SetBentLength, and zero means a straight arrow.
         /// </summary>
         internal Int32 FBentLength;
+        internal RtStyles.TRtArrowSettings FArrowSettings;
         [Browsable(true)]
         public TCursor ArrowEndGripCursor
         {

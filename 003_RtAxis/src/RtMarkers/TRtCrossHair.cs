@@ -13,6 +13,7 @@ public class TRtCrossHair : TRtMovable
 internal TRtHHelper FHHelper;
 internal TRtVHelper FVHelper;
 internal TRtXHairCaptionPosition FCaptionQadrant;
+internal int FThick;
 
 private const int csDestroying = 8;
 private const int csDesigning = 16;

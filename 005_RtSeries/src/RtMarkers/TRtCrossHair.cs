@@ -28,6 +28,7 @@ namespace RtMarkers {
         internal TRtVHelper   FVHelper;
 
         internal TRtXHairCaptionPosition FCaptionQadrant;
+        internal int FThick;
 
         /// <summary>
         /// The helpers are created in this class's constructor, after the base constructor has run,
