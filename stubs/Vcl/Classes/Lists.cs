@@ -1,18 +1,15 @@
-// Stands in for the Classes unit's lists (TList, TStrings, TStringList) and the Contnrs unit (TObjectList) over System.Collections.
+// Stands in for the Classes unit's lists (TList, TStrings, TStringList) over System.Collections.Generic.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Text;
 
 namespace Borland.Vcl
 {
-	public enum TDuplicates { dupIgnore, dupAccept, dupError }
-
 	public class TList
 	{
-		protected internal List<object> FList = new List<object>();
+		List<object> FList = new List<object>();
 
-		public int Count { get { return FList.Count; } set { while (FList.Count < value) FList.Add(null); if (FList.Count > value) FList.RemoveRange(value, FList.Count - value); } }
+		public int Count { get { return FList.Count; } }
 		public int Capacity { get { return FList.Capacity; } set { if (value >= FList.Count) FList.Capacity = value; } }
 
 		public object this[int Index] { get { return FList[Index]; } set { FList[Index] = value; } }
@@ -21,40 +18,12 @@ namespace Borland.Vcl
 
 		public int Add(object Item) { FList.Add(Item); return FList.Count - 1; }
 		public void Insert(int Index, object Item) { FList.Insert(Index, Item); }
-		public virtual void Delete(int Index) { FList.RemoveAt(Index); }
+		public void Delete(int Index) { FList.RemoveAt(Index); }
 		public int Remove(object Item) { int i = IndexOf(Item); if (i >= 0) Delete(i); return i; }
 		public int IndexOf(object Item) { return FList.IndexOf(Item); }
-		public virtual void Clear() { FList.Clear(); }
-		public void Exchange(int Index1, int Index2) { object o = FList[Index1]; FList[Index1] = FList[Index2]; FList[Index2] = o; }
+		public void Clear() { FList.Clear(); }
 		public void Move(int CurIndex, int NewIndex) { object o = FList[CurIndex]; FList.RemoveAt(CurIndex); FList.Insert(NewIndex, o); }
-		public object First() { return FList[0]; }
-		public object Last() { return FList[FList.Count - 1]; }
-		public object Extract(object Item) { int i = FList.IndexOf(Item); if (i < 0) return null; FList.RemoveAt(i); return Item; }
-		public void Pack() { FList.RemoveAll(o => o == null); }
-		public void Sort(Comparison<object> Compare) { FList.Sort(Compare); }
 		public void Free() { Clear(); }
-	}
-
-	public class TObjectList : TList
-	{
-		public bool OwnsObjects = true;
-
-		public TObjectList() { }
-		public TObjectList(bool AOwnsObjects) { OwnsObjects = AOwnsObjects; }
-
-		public override void Delete(int Index)
-		{
-			object o = FList[Index];
-			base.Delete(Index);
-			if (OwnsObjects && o is IDisposable)
-				((IDisposable)o).Dispose();
-		}
-
-		public override void Clear()
-		{
-			while (FList.Count > 0)
-				Delete(FList.Count - 1);
-		}
 	}
 
 	public abstract class TStrings : MarshalByRefObject, IPersistent
@@ -91,22 +60,13 @@ namespace Borland.Vcl
 		public virtual int Add(string S) { Insert(Count, S); return Count - 1; }
 		public int AddObject(string S, object AObject) { int i = Add(S); PutObject(i, AObject); return i; }
 		public void InsertObject(int Index, string S, object AObject) { Insert(Index, S); PutObject(Index, AObject); }
-		public void AddStrings(TStrings Strings) { for (int i = 0; i < Strings.Count; i++) AddObject(Strings.Get(i), Strings.GetObject(i)); }
 		public virtual int IndexOf(string S) { for (int i = 0; i < Count; i++) if (string.Compare(Get(i), S, StringComparison.OrdinalIgnoreCase) == 0) return i; return -1; }
 		public int IndexOfObject(object AObject) { for (int i = 0; i < Count; i++) if (object.Equals(GetObject(i), AObject)) return i; return -1; }
-		public int IndexOfName(string Name) { for (int i = 0; i < Count; i++) if (string.Compare(NameOf(Get(i)), Name, StringComparison.OrdinalIgnoreCase) == 0) return i; return -1; }
 		public virtual void Move(int CurIndex, int NewIndex) { if (CurIndex == NewIndex) return; string s = Get(CurIndex); object o = GetObject(CurIndex); Delete(CurIndex); InsertObject(NewIndex, s, o); }
-		public virtual void Exchange(int Index1, int Index2) { string s = Get(Index1); object o = GetObject(Index1); Put(Index1, Get(Index2)); PutObject(Index1, GetObject(Index2)); Put(Index2, s); PutObject(Index2, o); }
 		public void BeginUpdate() { FUpdateCount++; }
 		public void EndUpdate() { FUpdateCount--; if (FUpdateCount == 0) Changed(); }
 		protected internal virtual void Changed() { }
 		protected internal bool Updating { get { return FUpdateCount > 0; } }
-
-		static string NameOf(string S) { int p = S.IndexOf('='); return p < 0 ? "" : S.Substring(0, p); }
-		public string get_Names(int Index) { return NameOf(Get(Index)); }
-		public string get_Values(string Name) { int i = IndexOfName(Name); return i < 0 ? "" : Get(i).Substring(Name.Length + 1); }
-		public void set_Values(string Name, string Value) { int i = IndexOfName(Name); if (i < 0) Add(Name + "=" + Value); else Put(i, Name + "=" + Value); }
-		public string[] Names { get { string[] r = new string[Count]; for (int i = 0; i < Count; i++) r[i] = NameOf(Get(i)); return r; } }
 
 		public string Text
 		{
@@ -128,72 +88,19 @@ namespace Borland.Vcl
 			}
 		}
 
-		public string CommaText
-		{
-			get
-			{
-				StringBuilder b = new StringBuilder();
-				for (int i = 0; i < Count; i++)
-				{
-					string s = Get(i);
-					if (i > 0)
-						b.Append(',');
-					if (s.Length == 0 || s.IndexOfAny(new char[] { ' ', ',', '"' }) >= 0)
-						b.Append('"').Append(s.Replace("\"", "\"\"")).Append('"');
-					else
-						b.Append(s);
-				}
-				return b.ToString();
-			}
-			set
-			{
-				BeginUpdate();
-				Clear();
-				int i = 0;
-				string v = value ?? "";
-				while (i < v.Length)
-				{
-					while (i < v.Length && v[i] <= ' ')
-						i++;
-					if (i >= v.Length)
-						break;
-					StringBuilder b = new StringBuilder();
-					if (v[i] == '"')
-					{
-						i++;
-						while (i < v.Length && !(v[i] == '"' && (i + 1 >= v.Length || v[i + 1] != '"')))
-						{
-							if (v[i] == '"')
-								i++;
-							b.Append(v[i]);
-							i++;
-						}
-						i++;
-					}
-					else
-						while (i < v.Length && v[i] > ' ' && v[i] != ',')
-							b.Append(v[i++]);
-					Add(b.ToString());
-					while (i < v.Length && v[i] <= ' ')
-						i++;
-					if (i < v.Length && v[i] == ',')
-						i++;
-				}
-				EndUpdate();
-			}
-		}
-
 		public virtual void Assign(MarshalByRefObject Source)
 		{
-			if (Source is TStrings)
+			TStrings S = Source as TStrings;
+			if (S == null)
 			{
-				BeginUpdate();
-				Clear();
-				AddStrings((TStrings)Source);
-				EndUpdate();
-			}
-			else
 				TPersistentHelper.Assign(this, Source);
+				return;
+			}
+			BeginUpdate();
+			Clear();
+			for (int i = 0; i < S.Count; i++)
+				AddObject(S.Get(i), S.GetObject(i));
+			EndUpdate();
 		}
 
 		protected internal virtual void AssignTo(MarshalByRefObject Dest) { TPersistentHelper.AssignTo(this, Dest); }
@@ -202,22 +109,13 @@ namespace Borland.Vcl
 		void IPersistent.AssignTo(MarshalByRefObject Dest) { AssignTo(Dest); }
 		void IPersistent.DefineProperties(TFiler Filer) { DefineProperties(Filer); }
 		MarshalByRefObject IPersistent.GetOwner() { return GetOwner(); }
-
-		public void SaveToStream(TStream Stream) { byte[] b = Encoding.Default.GetBytes(Text); Stream.Write(b, 0, b.Length); }
-		public void LoadFromStream(TStream Stream) { byte[] b = new byte[Stream.Size - Stream.Position]; Stream.Read(b, 0, b.Length); Text = Encoding.Default.GetString(b); }
-		public void SaveToFile(string FileName) { File.WriteAllText(FileName, Text, Encoding.Default); }
-		public void LoadFromFile(string FileName) { Text = File.ReadAllText(FileName, Encoding.Default); }
-		public void Free() { }
 	}
 
 	public class TStringList : TStrings
 	{
 		List<string> FStrings = new List<string>();
 		List<object> FObjects = new List<object>();
-		bool FSorted;
 
-		public TDuplicates Duplicates;
-		public bool CaseSensitive;
 		public TNotifyEvent OnChange;
 
 		protected internal override int GetCount() { return FStrings.Count; }
@@ -234,73 +132,6 @@ namespace Borland.Vcl
 		{
 			if (!Updating && OnChange != null)
 				OnChange(this);
-		}
-
-		int CompareStrings(string S1, string S2) { return string.Compare(S1, S2, CaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase); }
-
-		public bool Sorted { get { return FSorted; } set { if (value && !FSorted) { FSorted = true; Sort(); } FSorted = value; } }
-
-		public bool Find(string S, out int Index)
-		{
-			int lo = 0, hi = Count - 1;
-			while (lo <= hi)
-			{
-				int m = (lo + hi) / 2;
-				int c = CompareStrings(FStrings[m], S);
-				if (c < 0)
-					lo = m + 1;
-				else
-				{
-					hi = m - 1;
-					if (c == 0)
-					{
-						Index = m;
-						return true;
-					}
-				}
-			}
-			Index = lo;
-			return false;
-		}
-
-		public override int Add(string S)
-		{
-			if (!FSorted)
-				return base.Add(S);
-			int i;
-			if (Find(S, out i))
-			{
-				if (Duplicates == TDuplicates.dupIgnore)
-					return i;
-				if (Duplicates == TDuplicates.dupError)
-					throw new InvalidOperationException(S);
-			}
-			Insert(i, S);
-			return i;
-		}
-
-		public override int IndexOf(string S)
-		{
-			int i;
-			if (!FSorted)
-				return base.IndexOf(S);
-			return Find(S, out i) ? i : -1;
-		}
-
-		public void Sort()
-		{
-			int[] idx = new int[Count];
-			for (int i = 0; i < idx.Length; i++)
-				idx[i] = i;
-			string[] s = FStrings.ToArray();
-			object[] o = FObjects.ToArray();
-			Array.Sort(idx, (a, b) => { int c = CompareStrings(s[a], s[b]); return c != 0 ? c : a - b; });
-			for (int i = 0; i < idx.Length; i++)
-			{
-				FStrings[i] = s[idx[i]];
-				FObjects[i] = o[idx[i]];
-			}
-			Changed();
 		}
 	}
 }

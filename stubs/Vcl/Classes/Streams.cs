@@ -1,32 +1,20 @@
-// Stands in for the Classes unit's streams (TStream, TMemoryStream, TFileStream, THandleStream) over System.IO.
+// Stands in for the Classes unit's streams (TStream, TMemoryStream, TFileStream) over System.IO.
 using System;
 using System.IO;
 
 namespace Borland.Vcl
 {
-	public enum TSeekOrigin { soBeginning, soCurrent, soEnd }
-
 	public abstract class TStream
 	{
 		protected internal Stream FStream;
 
+		public static implicit operator Stream(TStream S)
+		{
+			return S == null ? null : S.FStream;
+		}
+
 		public long Position { get { return FStream.Position; } set { FStream.Position = value; } }
-		public long Size { get { return FStream.Length; } set { SetSize(value); } }
-
-		public virtual void SetSize(long NewSize)
-		{
-			FStream.SetLength(NewSize);
-		}
-
-		public virtual long Seek(long Offset, TSeekOrigin Origin)
-		{
-			return FStream.Seek(Offset, (SeekOrigin)Origin);
-		}
-
-		public long Seek(long Offset, SeekOrigin Origin)
-		{
-			return FStream.Seek(Offset, Origin);
-		}
+		public long Size { get { return FStream.Length; } set { FStream.SetLength(value); } }
 
 		public int Read(byte[] Buffer, int Offset, int Count)
 		{
@@ -72,11 +60,6 @@ namespace Borland.Vcl
 			return Write(Buffer, 0, Count);
 		}
 
-		public int Write(byte[] Buffer)
-		{
-			return Write(Buffer, 0, Buffer.Length);
-		}
-
 		public unsafe int Write<T>(T Buffer, int Count) where T : unmanaged
 		{
 			byte[] b = new byte[Math.Max(Count, sizeof(T))];
@@ -86,16 +69,7 @@ namespace Borland.Vcl
 			return Write(b, 0, Count);
 		}
 
-		public void ReadBuffer(byte[] Buffer, int Count)
-		{
-			if (Read(Buffer, 0, Count) != Count)
-				throw new EndOfStreamException();
-		}
 
-		public void WriteBuffer(byte[] Buffer, int Count)
-		{
-			Write(Buffer, 0, Count);
-		}
 
 		public long CopyFrom(TStream Source, long Count)
 		{
@@ -129,52 +103,9 @@ namespace Borland.Vcl
 		{
 			FStream = new MemoryStream();
 		}
-
-		public byte[] Memory { get { return ((MemoryStream)FStream).GetBuffer(); } }
-
-		public void Clear()
-		{
-			FStream.SetLength(0);
-		}
-
-		public void SaveToStream(TStream Stream)
-		{
-			Stream.Write(((MemoryStream)FStream).ToArray());
-		}
-
-		public void LoadFromStream(TStream Stream)
-		{
-			Stream.Position = 0;
-			Clear();
-			CopyFrom(Stream, Stream.Size);
-			Position = 0;
-		}
-
-		public void SaveToFile(string FileName)
-		{
-			File.WriteAllBytes(FileName, ((MemoryStream)FStream).ToArray());
-		}
-
-		public void LoadFromFile(string FileName)
-		{
-			Clear();
-			byte[] b = File.ReadAllBytes(FileName);
-			FStream.Write(b, 0, b.Length);
-			Position = 0;
-		}
 	}
 
-	public class THandleStream : TStream
-	{
-		protected THandleStream() { }
-
-		public THandleStream(Stream AStream)
-		{
-			FStream = AStream;
-		}
-	}
-
-	public class TFileStream : THandleStream
+	public class TFileStream : TStream
 	{
 		public TFileStream(string FileName, int Mode)
 		{
