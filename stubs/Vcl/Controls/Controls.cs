@@ -1136,29 +1136,4 @@ namespace Borland.Vcl
 	}
 
 	public enum TTabOrder : short { }
-
-	public class TMouse
-	{
-		public TPoint CursorPos
-		{
-			get { Point p = WF.Cursor.Position; return new TPoint(p.X, p.Y); }
-			set { WF.Cursor.Position = new Point(value.X, value.Y); }
-		}
-	}
-}
-
-namespace Borland.Vcl.Units
-{
-	public static class Controls
-	{
-		public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10;
-		public const TCursor crDefault = TCursor.crDefault, crArrow = TCursor.crArrow, crCross = TCursor.crCross, crIBeam = TCursor.crIBeam,
-			crSizeNS = TCursor.crSizeNS, crSizeWE = TCursor.crSizeWE, crHSplit = TCursor.crHSplit, crVSplit = TCursor.crVSplit,
-			crHourGlass = TCursor.crHourGlass, crNo = TCursor.crNo, crHandPoint = TCursor.crHandPoint, crSizeAll = TCursor.crSizeAll, crDrag = TCursor.crDrag;
-		public static bool NewStyleControls = true;
-		public static readonly TMouse Mouse = new TMouse();
-
-		public static void PerformEraseBackground(TControl Control, uint DC) { }
-	}
-
 }

@@ -1,0 +1,144 @@
+// Stands in for the Grids unit: TStringGrid over a Windows Forms data grid view.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using WF = System.Windows.Forms;
+
+namespace Borland.Vcl
+{
+	public struct TGridRect
+	{
+		public int Left, Top, Right, Bottom;
+	}
+
+	public class TCustomGrid : TWinControl
+	{
+		int FFixedCols = 1, FFixedRows = 1;
+		TCanvas FCanvas = new TCanvas();
+
+		public TCustomGrid(Component AOwner) : base(AOwner)
+		{
+			FColor = TColor.clWindow;
+			SetBounds(0, 0, 320, 120);
+			TabStop = true;
+			Grid.AllowUserToAddRows = false;
+			Grid.AllowUserToDeleteRows = false;
+			Grid.AllowUserToResizeRows = false;
+			Grid.ColumnHeadersVisible = false;
+			Grid.RowHeadersVisible = false;
+			Grid.SelectionMode = WF.DataGridViewSelectionMode.CellSelect;
+			ColCount = 5;
+			RowCount = 5;
+		}
+
+		internal WF.DataGridView Grid { get { return (WF.DataGridView)FWindow; } }
+		protected internal override WF.Control MakeWindow() { return new WF.DataGridView(); }
+
+		public TCanvas Canvas
+		{
+			get
+			{
+				if (FCanvas.Graphics == null)
+					FCanvas.Graphics = FWindow.CreateGraphics();
+				return FCanvas;
+			}
+		}
+
+		public int ColCount
+		{
+			get { return Grid.ColumnCount; }
+			set
+			{
+				Grid.ColumnCount = value;
+				foreach (WF.DataGridViewColumn c in Grid.Columns)
+					c.SortMode = WF.DataGridViewColumnSortMode.NotSortable;
+				FixedCols = FFixedCols;
+			}
+		}
+		public int RowCount { get { return Grid.RowCount; } set { Grid.RowCount = value; FixedRows = FFixedRows; } }
+		public int FixedCols
+		{
+			get { return FFixedCols; }
+			set
+			{
+				FFixedCols = value;
+				for (int i = 0; i < Grid.ColumnCount; i++)
+				{
+					Grid.Columns[i].ReadOnly = i < value;
+					Grid.Columns[i].DefaultCellStyle.BackColor = i < value ? SystemColors.Control : SystemColors.Window;
+				}
+			}
+		}
+		public int FixedRows
+		{
+			get { return FFixedRows; }
+			set
+			{
+				FFixedRows = value;
+				for (int i = 0; i < Grid.RowCount; i++)
+				{
+					Grid.Rows[i].ReadOnly = i < value;
+					Grid.Rows[i].DefaultCellStyle.BackColor = i < value ? SystemColors.Control : System.Drawing.Color.Empty;
+				}
+				if (value > 0 && value <= Grid.RowCount)
+					Grid.Rows[value - 1].Frozen = true;
+			}
+		}
+		public int DefaultColWidth { get { return Grid.ColumnCount > 0 ? Grid.Columns[0].Width : 64; } set { foreach (WF.DataGridViewColumn c in Grid.Columns) c.Width = value; } }
+		public int DefaultRowHeight { get { return Grid.RowTemplate.Height; } set { Grid.RowTemplate.Height = value; foreach (WF.DataGridViewRow r in Grid.Rows) r.Height = value; } }
+		public int Col
+		{
+			get { return Grid.CurrentCell == null ? FFixedCols : Grid.CurrentCell.ColumnIndex; }
+			set { Grid.CurrentCell = Grid[value, Row]; }
+		}
+		public int Row
+		{
+			get { return Grid.CurrentCell == null ? FFixedRows : Grid.CurrentCell.RowIndex; }
+			set { Grid.CurrentCell = Grid[Col, value]; }
+		}
+		public TGridRect Selection
+		{
+			get
+			{
+				TGridRect r;
+				r.Left = r.Right = Col;
+				r.Top = r.Bottom = Row;
+				foreach (WF.DataGridViewCell c in Grid.SelectedCells)
+				{
+					r.Left = Math.Min(r.Left, c.ColumnIndex);
+					r.Right = Math.Max(r.Right, c.ColumnIndex);
+					r.Top = Math.Min(r.Top, c.RowIndex);
+					r.Bottom = Math.Max(r.Bottom, c.RowIndex);
+				}
+				return r;
+			}
+			set
+			{
+				Grid.ClearSelection();
+				Grid.CurrentCell = Grid[value.Left, value.Top];
+				for (int c = value.Left; c <= value.Right; c++)
+					for (int r = value.Top; r <= value.Bottom; r++)
+						Grid[c, r].Selected = true;
+			}
+		}
+		public int get_ColWidths(int Index) { return Grid.Columns[Index].Width; }
+		public void set_ColWidths(int Index, int Value) { Grid.Columns[Index].Width = Math.Max(Value, 2); }
+		public int get_RowHeights(int Index) { return Grid.Rows[Index].Height; }
+		public void set_RowHeights(int Index, int Value) { Grid.Rows[Index].Height = Math.Max(Value, 2); }
+	}
+
+	public class TDrawGrid : TCustomGrid
+	{
+		public TDrawGrid(Component AOwner) : base(AOwner) { }
+	}
+
+	public class TStringGrid : TDrawGrid
+	{
+		public TStringGrid(Component AOwner) : base(AOwner) { }
+
+		public string get_Cells(int ACol, int ARow) { return Convert.ToString(Grid[ACol, ARow].Value); }
+		public void set_Cells(int ACol, int ARow, string Value) { Grid[ACol, ARow].Value = Value; }
+		public object get_Objects(int ACol, int ARow) { return Grid[ACol, ARow].Tag; }
+		public void set_Objects(int ACol, int ARow, object Value) { Grid[ACol, ARow].Tag = Value; }
+	}
+}
