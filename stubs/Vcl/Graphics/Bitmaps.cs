@@ -35,7 +35,12 @@ namespace Borland.Vcl
 
 		public void LoadFromStream(TStream Stream)
 		{
-			SetImage(Image.FromStream(Stream.FStream));
+			LoadFromStream(Stream.FStream);
+		}
+
+		internal virtual void LoadFromStream(Stream Stream)
+		{
+			SetImage(Image.FromStream(Stream));
 		}
 
 		public void SaveToStream(TStream Stream)
@@ -45,7 +50,8 @@ namespace Borland.Vcl
 
 		public void LoadFromFile(string FileName)
 		{
-			SetImage(Image.FromFile(FileName));
+			using (Stream S = File.OpenRead(FileName))
+				LoadFromStream(S);
 		}
 
 		public void SaveToFile(string FileName)
@@ -119,6 +125,12 @@ namespace Borland.Vcl
 			SetImage(B);
 		}
 
+		internal override void LoadFromStream(Stream Stream)
+		{
+			using (Image I = Image.FromStream(Stream))
+				SetImage(new Bitmap(I));
+		}
+
 		internal override void SetImage(Image Value)
 		{
 			Bitmap Old = FBitmap;
@@ -188,7 +200,7 @@ namespace Borland.Vcl
 					if (string.Equals(N, ResName, StringComparison.OrdinalIgnoreCase) || N.EndsWith("." + ResName + ".bmp", StringComparison.OrdinalIgnoreCase) || string.Equals(N, ResName + ".bmp", StringComparison.OrdinalIgnoreCase))
 					{
 						using (Stream S = A.GetManifestResourceStream(N))
-							SetImage(new Bitmap(S));
+							LoadFromStream(S);
 						return;
 					}
 			}
