@@ -172,7 +172,11 @@ namespace Borland.Vcl
 			{
 				FModalResult = value;
 				if (FModal && value != TModalResult.mrNone)
-					Form.DialogResult = WF.DialogResult.OK;
+					Form.BeginInvoke((Action)delegate
+					{
+						if (FModal && FModalResult != TModalResult.mrNone)
+							Form.DialogResult = WF.DialogResult.OK;
+					});
 			}
 		}
 
