@@ -71,9 +71,9 @@ namespace Borland.Delphi
 	{
 		public int Message;
 
-		public MessageMethodAttribute(int Message)
+		public MessageMethodAttribute(int Msg)
 		{
-			this.Message = Message;
+			this.Message = Msg;
 		}
 	}
 

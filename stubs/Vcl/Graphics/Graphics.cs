@@ -6,24 +6,58 @@ namespace Borland.Vcl
 	public enum TColor
 	{
 		clBlack = 0x000000,
-		clRed = 0x0000FF,
+		clMaroon = 0x000080,
+		clGreen = 0x008000,
+		clOlive = 0x008080,
+		clNavy = 0x800000,
+		clPurple = 0x800080,
+		clTeal = 0x808000,
 		clGray = 0x808080,
+		clSilver = 0xC0C0C0,
+		clRed = 0x0000FF,
+		clLime = 0x00FF00,
+		clYellow = 0x00FFFF,
+		clBlue = 0xFF0000,
+		clFuchsia = 0xFF00FF,
+		clAqua = 0xFFFF00,
 		clWhite = 0xFFFFFF,
+		clScrollBar = unchecked((int)0xFF000000),
+		clBackground = unchecked((int)0xFF000001),
+		clActiveCaption = unchecked((int)0xFF000002),
+		clInactiveCaption = unchecked((int)0xFF000003),
+		clMenu = unchecked((int)0xFF000004),
 		clWindow = unchecked((int)0xFF000005),
+		clWindowFrame = unchecked((int)0xFF000006),
+		clMenuText = unchecked((int)0xFF000007),
 		clWindowText = unchecked((int)0xFF000008),
+		clCaptionText = unchecked((int)0xFF000009),
+		clActiveBorder = unchecked((int)0xFF00000A),
+		clInactiveBorder = unchecked((int)0xFF00000B),
+		clAppWorkSpace = unchecked((int)0xFF00000C),
 		clHighlight = unchecked((int)0xFF00000D),
 		clHighlightText = unchecked((int)0xFF00000E),
 		clBtnFace = unchecked((int)0xFF00000F),
 		clBtnShadow = unchecked((int)0xFF000010),
 		clGrayText = unchecked((int)0xFF000011),
 		clBtnText = unchecked((int)0xFF000012),
+		clInactiveCaptionText = unchecked((int)0xFF000013),
 		clBtnHighlight = unchecked((int)0xFF000014),
+		cl3DDkShadow = unchecked((int)0xFF000015),
+		cl3DLight = unchecked((int)0xFF000016),
+		clInfoText = unchecked((int)0xFF000017),
+		clInfoBk = unchecked((int)0xFF000018),
 		clNone = 0x1FFFFFFF,
 		clDefault = 0x20000000
 	}
 
 	public static class Colors
 	{
+		public const TColor clWhite = TColor.clWhite;
+	}
+
+	public static class TColors
+	{
+		public const TColor clBlack = TColor.clBlack;
 		public const TColor clWhite = TColor.clWhite;
 	}
 
