@@ -79,7 +79,6 @@ namespace Borland.Vcl
 
 		public TDataSet DataSet { get { return FDataSet; } }
 		public string FieldName { get { return FColumn.ColumnName; } }
-		public Type DataType { get { return FColumn.DataType; } }
 
 		public object Value
 		{
@@ -88,21 +87,11 @@ namespace Borland.Vcl
 				DataRow r = FDataSet.CurrentRow;
 				return r == null || r.IsNull(FColumn) ? null : r[FColumn];
 			}
-			set
-			{
-				DataRow r = FDataSet.CurrentRow;
-				if (r == null)
-					throw new InvalidOperationException(FieldName);
-				r[FColumn] = value ?? DBNull.Value;
-			}
 		}
 
 		public bool IsNull { get { return Value == null; } }
-		public double AsFloat { get { object v = Value; return v == null ? 0.0 : Convert.ToDouble(v); } set { Value = value; } }
-		public int AsInteger { get { object v = Value; return v == null ? 0 : Convert.ToInt32(v); } set { Value = value; } }
-		public string AsString { get { object v = Value; return v == null ? "" : Convert.ToString(v); } set { Value = value; } }
-		public bool AsBoolean { get { object v = Value; return v != null && Convert.ToBoolean(v); } set { Value = value; } }
-		public DateTime AsDateTime { get { object v = Value; return v == null ? DateTime.MinValue : Convert.ToDateTime(v); } set { Value = value; } }
+		public double AsFloat { get { object v = Value; return v == null ? 0.0 : Convert.ToDouble(v); } }
+		public string AsString { get { object v = Value; return v == null ? "" : Convert.ToString(v); } }
 	}
 
 	public class TDataSet : Component
@@ -112,7 +101,7 @@ namespace Borland.Vcl
 		List<TDataSource> FDataSources = new List<TDataSource>();
 		bool FActive;
 		int FRecNo;
-		bool FEof, FBof;
+		bool FEof;
 		int FDisableCount;
 
 		TFieldDefs FFieldDefs;
@@ -201,30 +190,23 @@ namespace Borland.Vcl
 		}
 
 		public int RecordCount { get { return FActive ? FTable.Rows.Count : 0; } }
-		public int RecNo { get { return FRecNo + 1; } set { MoveTo(value - 1); } }
 		public bool Eof { get { return FEof; } }
-		public bool Bof { get { return FBof; } }
-		public bool IsEmpty { get { return RecordCount == 0; } }
 
-		void MoveTo(int Index)
+		void MoveTo(int Index, TDataEvent Event)
 		{
 			int n = RecordCount;
-			FBof = Index < 0 || n == 0;
 			FEof = Index >= n || n == 0;
 			FRecNo = Math.Max(0, Math.Min(Index, n - 1));
-			DataEvent(TDataEvent.deDataSetScroll);
+			DataEvent(Event);
 		}
 
-		public void First() { MoveTo(0); }
-		public void Last() { MoveTo(RecordCount - 1); FEof = true; }
-		public void Next() { if (FRecNo + 1 >= RecordCount) FEof = true; else MoveTo(FRecNo + 1); }
-		public void Prior() { if (FRecNo <= 0) FBof = true; else MoveTo(FRecNo - 1); }
-		public int MoveBy(int Distance) { int old = FRecNo; MoveTo(FRecNo + Distance); return FRecNo - old; }
+		public void First() { MoveTo(0, TDataEvent.deDataSetChange); }
+		public void Last() { MoveTo(RecordCount - 1, TDataEvent.deDataSetChange); FEof = true; }
+		public void Next() { if (FRecNo + 1 >= RecordCount) FEof = true; else MoveTo(FRecNo + 1, TDataEvent.deDataSetScroll); }
 
 		public IntPtr GetBookmark() { return RecordCount == 0 ? IntPtr.Zero : (IntPtr)(FRecNo + 1); }
-		public void GotoBookmark(IntPtr Bookmark) { if (Bookmark != IntPtr.Zero) MoveTo((int)Bookmark - 1); }
+		public void GotoBookmark(IntPtr Bookmark) { if (Bookmark != IntPtr.Zero) MoveTo((int)Bookmark - 1, TDataEvent.deDataSetChange); }
 		public void FreeBookmark(ref IntPtr Bookmark) { Bookmark = IntPtr.Zero; }
-		public bool BookmarkValid(IntPtr Bookmark) { return Bookmark != IntPtr.Zero && (int)Bookmark <= RecordCount; }
 
 		public void DisableControls() { FDisableCount++; }
 		public void EnableControls() { if (FDisableCount > 0 && --FDisableCount == 0) DataEvent(TDataEvent.deDataSetChange); }
@@ -238,36 +220,6 @@ namespace Borland.Vcl
 			return null;
 		}
 
-		public TField FieldByName(string FieldName)
-		{
-			TField f = FindField(FieldName);
-			if (f == null)
-				throw new ArgumentException(FieldName);
-			return f;
-		}
-
-		public TField[] Fields { get { return FFields.ToArray(); } }
-		public int FieldCount { get { return FFields.Count; } }
-
-		public void GetFieldNames(TStrings List)
-		{
-			List.Clear();
-			foreach (DataColumn c in FTable.Columns)
-				List.Add(c.ColumnName);
-		}
-
-		public void AppendRecord(params object[] Values)
-		{
-			FTable.Rows.Add(Values);
-			Last();
-		}
-
-		public void Delete()
-		{
-			DataRow r = CurrentRow;
-			if (r != null)
-				FTable.Rows.Remove(r);
-		}
 
 		protected override void Dispose(bool disposing)
 		{
@@ -285,7 +237,6 @@ namespace Borland.Vcl
 	{
 		TDataSet FDataSet;
 		List<TDataLink> FLinks = new List<TDataLink>();
-		bool FEnabled = true;
 
 		public TDataSource() { }
 
@@ -311,17 +262,12 @@ namespace Borland.Vcl
 			}
 		}
 
-		public bool Enabled { get { return FEnabled; } set { FEnabled = value; DataEvent(TDataEvent.deUpdateState, null); } }
-
-		public TNotifyEvent OnDataChange { get; set; }
 
 		internal void AddDataLink(TDataLink ALink) { FLinks.Add(ALink); }
 		internal void RemoveDataLink(TDataLink ALink) { FLinks.Remove(ALink); }
 
 		internal void DataEvent(TDataEvent Event, object Info)
 		{
-			if (Event == TDataEvent.deDataSetChange && OnDataChange != null)
-				OnDataChange(this);
 			foreach (TDataLink l in FLinks.ToArray())
 				l.DataEvent(Event, Info);
 		}
@@ -361,33 +307,14 @@ namespace Borland.Vcl
 
 		public bool DataSourceFixed { get { return FDataSourceFixed; } set { FDataSourceFixed = value; } }
 		public TDataSet DataSet { get { return FDataSource == null ? null : FDataSource.DataSet; } }
-		public bool Active { get { return DataSet != null && DataSet.Active && FDataSource.Enabled; } }
+		public bool Active { get { return DataSet != null && DataSet.Active; } }
 
 		protected internal virtual void ActiveChanged() { }
-		protected internal virtual void DataSetChanged() { RecordChanged(null); }
-		protected internal virtual void RecordChanged(TField Field) { }
-		protected internal virtual void UpdateData() { }
 
 		protected internal virtual void DataEvent(TDataEvent Event, object Info)
 		{
-			switch (Event)
-			{
-				case TDataEvent.deUpdateState:
-					ActiveChanged();
-					break;
-				case TDataEvent.deDataSetChange:
-				case TDataEvent.deDataSetScroll:
-				case TDataEvent.deLayoutChange:
-					DataSetChanged();
-					break;
-				case TDataEvent.deFieldChange:
-				case TDataEvent.deRecordChange:
-					RecordChanged(Info as TField);
-					break;
-				case TDataEvent.deUpdateRecord:
-					UpdateData();
-					break;
-			}
+			if (Event == TDataEvent.deUpdateState)
+				ActiveChanged();
 		}
 
 		public void Free()
@@ -401,10 +328,7 @@ namespace Borland.Vcl
 		string FFieldName = "";
 		TField FField;
 
-		public Component Control;
-		public TNotifyEvent OnDataChange { get; set; }
 		public TNotifyEvent OnUpdateData { get; set; }
-		public TNotifyEvent OnActiveChange { get; set; }
 
 		public string FieldName
 		{
@@ -422,14 +346,6 @@ namespace Borland.Vcl
 		protected internal override void ActiveChanged()
 		{
 			UpdateField();
-			if (OnActiveChange != null)
-				OnActiveChange(this);
-		}
-
-		protected internal override void RecordChanged(TField Field)
-		{
-			if ((Field == null || Field == FField) && OnDataChange != null)
-				OnDataChange(this);
 		}
 
 		protected internal override void DataEvent(TDataEvent Event, object Info)
