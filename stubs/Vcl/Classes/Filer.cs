@@ -1,4 +1,4 @@
-// Stands in for the Classes unit's component streaming (TFiler, TReader, TWriter) and its stream exceptions.
+// Stands in for the Classes unit's component streaming (TFiler, TReader, TWriter) and EStreamError.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,26 +12,11 @@ namespace Borland.Vcl
 	public delegate void TReaderProc(TReader Reader);
 	public delegate void TWriterProc(TWriter Writer);
 
-	public enum TValueType : byte { vaNull, vaList, vaInt8, vaInt16, vaInt32, vaExtended, vaString, vaIdent, vaFalse, vaTrue, vaBinary, vaSet, vaLString, vaNil, vaCollection, vaSingle, vaCurrency, vaDate, vaWString, vaInt64, vaUTF8String, vaDouble }
+	enum TValueType : byte { vaNull, vaList, vaInt8, vaInt16, vaInt32, vaIdent, vaFalse, vaTrue, vaNil, vaDate, vaInt64, vaUTF8String, vaDouble }
 
 	public class EStreamError : Exception
 	{
 		public EStreamError(string Msg) : base(Msg) { }
-	}
-
-	public class EFilerError : EStreamError
-	{
-		public EFilerError(string Msg) : base(Msg) { }
-	}
-
-	public class EReadError : EFilerError
-	{
-		public EReadError(string Msg) : base(Msg) { }
-	}
-
-	public class EPropertyError : Exception
-	{
-		public EPropertyError(string Msg) : base(Msg) { }
 	}
 
 	public abstract class TFiler
@@ -45,7 +30,6 @@ namespace Borland.Vcl
 		}
 
 		public Component Root { get { return FRoot; } set { FRoot = value; } }
-		public Component LookupRoot { get { return FRoot; } }
 
 		public long Position { get { return FStream.Position; } set { FStream.Position = value; } }
 
@@ -124,24 +108,10 @@ namespace Borland.Vcl
 			}
 		}
 
-		public void WriteBoolean(bool Value) { WriteValue(Value ? TValueType.vaTrue : TValueType.vaFalse); }
-
 		public void WriteFloat(double Value)
 		{
 			WriteValue(TValueType.vaDouble);
 			FStream.Write(Value, 8);
-		}
-
-		public void WriteSingle(float Value)
-		{
-			WriteValue(TValueType.vaSingle);
-			FStream.Write(Value, 4);
-		}
-
-		public void WriteDate(DateTime Value)
-		{
-			WriteValue(TValueType.vaDate);
-			FStream.Write(Value.ToOADate(), 8);
 		}
 
 		public void WriteString(string Value)
@@ -167,13 +137,6 @@ namespace Borland.Vcl
 			}
 		}
 
-		public void WriteBinary(byte[] Data)
-		{
-			WriteValue(TValueType.vaBinary);
-			FStream.Write(Data.Length, 4);
-			FStream.Write(Data, Data.Length);
-		}
-
 		public void WriteListBegin() { WriteValue(TValueType.vaList); }
 		public void WriteListEnd() { WriteValue(TValueType.vaNull); }
 
@@ -182,14 +145,15 @@ namespace Borland.Vcl
 			if (Value == null || Value is DBNull)
 				WriteValue(TValueType.vaNil);
 			else if (Value is bool)
-				WriteBoolean((bool)Value);
+				WriteValue((bool)Value ? TValueType.vaTrue : TValueType.vaFalse);
 			else if (Value is string || Value is char)
 				WriteString(Value.ToString());
 			else if (Value is DateTime)
-				WriteDate((DateTime)Value);
-			else if (Value is float)
-				WriteSingle((float)Value);
-			else if (Value is double || Value is decimal)
+			{
+				WriteValue(TValueType.vaDate);
+				FStream.Write(((DateTime)Value).ToOADate(), 8);
+			}
+			else if (Value is float || Value is double || Value is decimal)
 				WriteFloat(Convert.ToDouble(Value));
 			else if (Value is long || Value is ulong || Value is uint)
 				WriteInteger(Convert.ToInt64(Value));
@@ -309,20 +273,14 @@ namespace Borland.Vcl
 			WriteListEnd();
 		}
 
-		public void WriteDescendent(Component Root, Component AAncestor)
-		{
-			WriteComponent(Root);
-		}
 	}
 
 	public class TReader : TFiler
 	{
 		List<KeyValuePair<object, KeyValuePair<PropertyInfo, string>>> FFixups;
 		string FPropName;
-		bool FCanHandleExcepts;
 		List<Component> FLoaded;
 		public Component Owner;
-		public Component Parent;
 
 		public TReader(TStream Stream, int BufSize) : base(Stream, BufSize) { }
 
@@ -330,11 +288,11 @@ namespace Borland.Vcl
 		{
 			byte b = 0;
 			if (FStream.Read(ref b, 1) != 1)
-				throw new EReadError("Stream read error");
+				throw new EStreamError("Stream read error");
 			return (TValueType)b;
 		}
 
-		public TValueType NextValue()
+		TValueType NextValue()
 		{
 			TValueType v = ReadValue();
 			FStream.Position--;
@@ -344,7 +302,7 @@ namespace Borland.Vcl
 		void CheckValue(TValueType Value)
 		{
 			if (ReadValue() != Value)
-				throw new EReadError("Invalid property value");
+				throw new EStreamError("Invalid property value");
 		}
 
 		string ReadStr()
@@ -378,12 +336,7 @@ namespace Borland.Vcl
 				case TValueType.vaInt32: { int v = 0; FStream.Read(ref v, 4); return v; }
 				case TValueType.vaInt64: { long v = 0; FStream.Read(ref v, 8); return v; }
 			}
-			throw new EReadError("Invalid property value");
-		}
-
-		public bool ReadBoolean()
-		{
-			return ReadValue() == TValueType.vaTrue;
+			throw new EStreamError("Invalid property value");
 		}
 
 		public double ReadFloat()
@@ -398,25 +351,13 @@ namespace Borland.Vcl
 						FStream.Read(ref v, 8);
 						return v;
 					}
-				case TValueType.vaSingle:
-					{
-						ReadValue();
-						float v = 0;
-						FStream.Read(ref v, 4);
-						return v;
-					}
 			}
 			return ReadInt64();
 		}
 
-		public float ReadSingle() { return (float)ReadFloat(); }
-		public DateTime ReadDate() { return DateTime.FromOADate(ReadFloat()); }
-
 		public string ReadString()
 		{
-			TValueType t = ReadValue();
-			if (t != TValueType.vaUTF8String && t != TValueType.vaString && t != TValueType.vaWString && t != TValueType.vaLString)
-				throw new EReadError("Invalid property value");
+			CheckValue(TValueType.vaUTF8String);
 			return ReadStr();
 		}
 
@@ -431,17 +372,7 @@ namespace Borland.Vcl
 				case TValueType.vaTrue: return "True";
 				case TValueType.vaNil: return "nil";
 			}
-			throw new EReadError("Invalid property value");
-		}
-
-		public byte[] ReadBinary()
-		{
-			CheckValue(TValueType.vaBinary);
-			int n = 0;
-			FStream.Read(ref n, 4);
-			byte[] b = new byte[n];
-			FStream.Read(b, 0, n);
-			return b;
+			throw new EStreamError("Invalid property value");
 		}
 
 		public object ReadVariant()
@@ -454,25 +385,17 @@ namespace Borland.Vcl
 					return null;
 				case TValueType.vaFalse:
 				case TValueType.vaTrue:
-					return ReadBoolean();
+					return ReadValue() == TValueType.vaTrue;
 				case TValueType.vaUTF8String:
-				case TValueType.vaString:
-				case TValueType.vaWString:
-				case TValueType.vaLString:
 					return ReadString();
 				case TValueType.vaIdent:
 					return ReadIdent();
 				case TValueType.vaDate:
-					return ReadDate();
-				case TValueType.vaSingle:
-					return ReadSingle();
+					return DateTime.FromOADate(ReadFloat());
 				case TValueType.vaDouble:
-				case TValueType.vaExtended:
 					return ReadFloat();
 				case TValueType.vaInt64:
 					return ReadInt64();
-				case TValueType.vaBinary:
-					return ReadBinary();
 				case TValueType.vaList:
 					{
 						List<object> l = new List<object>();
@@ -573,7 +496,7 @@ namespace Borland.Vcl
 					if (t != null && t.Name == ClassName && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
 						return t;
 			}
-			throw new EClassNotFound(ClassName);
+			throw new EStreamError(ClassName);
 		}
 
 		static Component CreateComponent(Type T, Component AOwner)
@@ -715,12 +638,5 @@ namespace Borland.Vcl
 			}
 			ReadListEnd();
 		}
-
-		public bool CanHandleExceptions { get { return FCanHandleExcepts; } }
-	}
-
-	public class EClassNotFound : EFilerError
-	{
-		public EClassNotFound(string Msg) : base(Msg) { }
 	}
 }

@@ -142,7 +142,7 @@ namespace Borland.Vcl.Units
 		{
 			PropertyInfo p = (PropertyInfo)GetPropInfo(Instance.GetType(), PropName);
 			if (p == null)
-				throw new EPropertyError(PropName);
+				throw new EStreamError(PropName);
 			return p;
 		}
 
