@@ -32,11 +32,6 @@ namespace Borland.Vcl
 		{
 			return Info is PropertyInfo ? ((PropertyInfo)Info).PropertyType : ((FieldInfo)Info).FieldType;
 		}
-
-		public static string Name(MemberInfo Info)
-		{
-			return Info.Name;
-		}
 	}
 
 	public static class TTypeInfoHelper
@@ -83,11 +78,6 @@ namespace Borland.Vcl
 				return TTypeKind.tkRecord;
 			return TTypeKind.tkClass;
 		}
-
-		public static string Name(Type T)
-		{
-			return T.Name;
-		}
 	}
 }
 
@@ -118,11 +108,6 @@ namespace Borland.Vcl.Units
 		}
 
 		public static MemberInfo GetPropInfo(object Instance, string PropName, TTypeKinds AKinds)
-		{
-			return GetPropInfo(Instance.GetType(), PropName);
-		}
-
-		public static MemberInfo GetPropInfo(object Instance, string PropName)
 		{
 			return GetPropInfo(Instance.GetType(), PropName);
 		}
@@ -181,28 +166,24 @@ namespace Borland.Vcl.Units
 			return Convert.ToInt32(v is Enum ? Convert.ChangeType(v, Enum.GetUnderlyingType(v.GetType())) : v);
 		}
 
-		public static int GetOrdProp(object Instance, string PropName) { return GetOrdProp(Instance, Prop(Instance, PropName)); }
-		public static void SetOrdProp(object Instance, MemberInfo PropInfo, int Value) { Set(Instance, PropInfo, Value); }
 		public static void SetOrdProp(object Instance, string PropName, int Value) { Set(Instance, Prop(Instance, PropName), Value); }
-
 		public static long GetInt64Prop(object Instance, MemberInfo PropInfo) { return Convert.ToInt64(Get(Instance, PropInfo)); }
-		public static long GetInt64Prop(object Instance, string PropName) { return GetInt64Prop(Instance, Prop(Instance, PropName)); }
-		public static void SetInt64Prop(object Instance, MemberInfo PropInfo, long Value) { Set(Instance, PropInfo, Value); }
 		public static void SetInt64Prop(object Instance, string PropName, long Value) { Set(Instance, Prop(Instance, PropName), Value); }
 
-		public static double GetFloatProp(object Instance, MemberInfo PropInfo) { object v = Get(Instance, PropInfo); return v is DateTime ? ((DateTime)v).ToOADate() : Convert.ToDouble(v); }
-		public static double GetFloatProp(object Instance, string PropName) { return GetFloatProp(Instance, Prop(Instance, PropName)); }
-		public static void SetFloatProp(object Instance, MemberInfo PropInfo, double Value) { Set(Instance, PropInfo, TPropInfoHelper.PropType(PropInfo) == typeof(DateTime) ? (object)DateTime.FromOADate(Value) : Value); }
-		public static void SetFloatProp(object Instance, string PropName, double Value) { SetFloatProp(Instance, Prop(Instance, PropName), Value); }
+		public static double GetFloatProp(object Instance, MemberInfo PropInfo)
+		{
+			object v = Get(Instance, PropInfo);
+			return v is DateTime ? ((DateTime)v).ToOADate() : Convert.ToDouble(v);
+		}
+
+		public static void SetFloatProp(object Instance, string PropName, double Value)
+		{
+			PropertyInfo p = Prop(Instance, PropName);
+			Set(Instance, p, p.PropertyType == typeof(DateTime) ? (object)DateTime.FromOADate(Value) : Value);
+		}
 
 		public static string GetStrProp(object Instance, MemberInfo PropInfo) { return Convert.ToString(Get(Instance, PropInfo)) ?? ""; }
-		public static string GetStrProp(object Instance, string PropName) { return GetStrProp(Instance, Prop(Instance, PropName)); }
-		public static void SetStrProp(object Instance, MemberInfo PropInfo, string Value) { Set(Instance, PropInfo, Value); }
-		public static void SetStrProp(object Instance, string PropName, string Value) { Set(Instance, Prop(Instance, PropName), Value); }
-
 		public static string GetWideStrProp(object Instance, MemberInfo PropInfo) { return GetStrProp(Instance, PropInfo); }
-		public static string GetWideStrProp(object Instance, string PropName) { return GetStrProp(Instance, PropName); }
-		public static void SetWideStrProp(object Instance, MemberInfo PropInfo, string Value) { Set(Instance, PropInfo, Value); }
 		public static void SetWideStrProp(object Instance, string PropName, string Value) { Set(Instance, Prop(Instance, PropName), Value); }
 
 		public static object GetObjectProp(object Instance, MemberInfo PropInfo, Type MinClass)
@@ -212,9 +193,7 @@ namespace Borland.Vcl.Units
 		}
 
 		public static object GetObjectProp(object Instance, string PropName, Type MinClass) { return GetObjectProp(Instance, Prop(Instance, PropName), MinClass); }
-		public static void SetObjectProp(object Instance, MemberInfo PropInfo, object Value) { Set(Instance, PropInfo, Value); }
 		public static void SetObjectProp(object Instance, string PropName, object Value) { Set(Instance, Prop(Instance, PropName), Value); }
-
 		public static object GetPropValue(object Instance, string PropName) { return Get(Instance, Prop(Instance, PropName)); }
 		public static void SetPropValue(object Instance, string PropName, object Value) { Set(Instance, Prop(Instance, PropName), Value); }
 
@@ -224,11 +203,6 @@ namespace Borland.Vcl.Units
 				if (string.Equals(n, Name, StringComparison.OrdinalIgnoreCase))
 					return Convert.ToInt32(Convert.ChangeType(Enum.Parse(TypeInfo, n), Enum.GetUnderlyingType(TypeInfo)));
 			return -1;
-		}
-
-		public static string GetEnumName(Type TypeInfo, int Value)
-		{
-			return Enum.GetName(TypeInfo, Enum.ToObject(TypeInfo, Value)) ?? "";
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stands in for the XmlIntf and XmlDoc units (IXMLNode, IXMLNodeList, IXMLDocument, TXMLDocument) over System.Xml.
+// Stands in for the XmlIntf and XmlDoc units (IXMLNode, IXMLNodeList, IXMLDocument) over System.Xml.
 using System;
 using System.Globalization;
 using System.Xml;
@@ -7,48 +7,34 @@ namespace Borland.Vcl
 {
 	public interface IXMLNode
 	{
-		string Text { get; set; }
 		string GetText();
 		void SetText(string Value);
 		string GetNodeName();
-		string NodeName { get; }
 		IXMLNode GetParentNode();
 		IXMLNodeList GetChildNodes();
-		IXMLNodeList ChildNodes { get; }
 		IXMLNode AddChild(string TagName, int Index);
-		IXMLNode AddChild(string TagName);
 		object GetAttribute(string AttrName);
 		void SetAttribute(string AttrName, object Value);
 		bool HasAttribute(string Name);
-		bool HasChildNodes { get; }
 		void DeleteChildren();
-		XmlElement DOMNode { get; }
 	}
 
 	public interface IXMLNodeList
 	{
 		int GetCount();
-		int Count { get; }
 		IXMLNode GetNode(int Index);
 		IXMLNode GetNode(string Name);
 		IXMLNode GetNode(object IndexOrName);
-		IXMLNode First();
 		IXMLNode Last();
-		int IndexOf(IXMLNode Node);
-		void Delete(int Index);
-		void Clear();
 	}
 
 	public interface IXMLDocument
 	{
-		IXMLNode DocumentElement { get; set; }
-		IXMLNode GetDocumentElement();
+		IXMLNode DocumentElement { get; }
 		IXMLNode AddChild(string TagName);
-		bool Active { get; set; }
 		string XML { get; set; }
 		void SaveToFile(string FileName);
 		void LoadFromFile(string FileName);
-		XmlDocument DOMDocument { get; }
 	}
 
 	class TXMLNode : IXMLNode
@@ -60,26 +46,16 @@ namespace Borland.Vcl
 			FElement = AElement;
 		}
 
-		internal static IXMLNode Of(XmlNode AElement)
+		internal static IXMLNode Of(XmlNode ANode)
 		{
-			return AElement is XmlElement ? new TXMLNode((XmlElement)AElement) : null;
+			return ANode is XmlElement ? new TXMLNode((XmlElement)ANode) : null;
 		}
 
-		public XmlElement DOMNode { get { return FElement; } }
-		public string Text { get { return FElement.InnerText; } set { FElement.InnerText = value ?? ""; } }
-		public string GetText() { return Text; }
-		public void SetText(string Value) { Text = Value; }
-		public string NodeName { get { return FElement.Name; } }
+		public string GetText() { return FElement.InnerText; }
+		public void SetText(string Value) { FElement.InnerText = Value ?? ""; }
 		public string GetNodeName() { return FElement.Name; }
 		public IXMLNode GetParentNode() { return Of(FElement.ParentNode); }
-		public IXMLNodeList ChildNodes { get { return new TXMLNodeList(FElement); } }
-		public IXMLNodeList GetChildNodes() { return ChildNodes; }
-		public bool HasChildNodes { get { return FElement.HasChildNodes; } }
-
-		public IXMLNode AddChild(string TagName)
-		{
-			return AddChild(TagName, -1);
-		}
+		public IXMLNodeList GetChildNodes() { return new TXMLNodeList(FElement); }
 
 		public IXMLNode AddChild(string TagName, int Index)
 		{
@@ -136,8 +112,7 @@ namespace Borland.Vcl
 
 		XmlNodeList Items { get { return FOwner.SelectNodes("*"); } }
 
-		public int Count { get { return Items.Count; } }
-		public int GetCount() { return Count; }
+		public int GetCount() { return Items.Count; }
 
 		public IXMLNode GetNode(int Index)
 		{
@@ -152,56 +127,30 @@ namespace Borland.Vcl
 			foreach (XmlNode n in Items)
 				if (n.Name == Name)
 					return TXMLNode.Of(n);
-			return new TXMLNode(FOwner).AddChild(Name);
+			return new TXMLNode(FOwner).AddChild(Name, -1);
 		}
 
 		public IXMLNode GetNode(object IndexOrName)
 		{
 			string s = Convert.ToString(IndexOrName, CultureInfo.InvariantCulture);
 			int i;
-			if (IndexOrName is int || IndexOrName is short || IndexOrName is long || IndexOrName is byte || int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
-				return GetNode(int.Parse(s, CultureInfo.InvariantCulture));
+			if (int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
+				return GetNode(i);
 			return GetNode(s);
 		}
 
-		public IXMLNode First() { return Count == 0 ? null : GetNode(0); }
-		public IXMLNode Last() { int n = Count; return n == 0 ? null : GetNode(n - 1); }
-
-		public int IndexOf(IXMLNode Node)
+		public IXMLNode Last()
 		{
-			XmlNodeList l = Items;
-			for (int i = 0; i < l.Count; i++)
-				if (l[i] == Node.DOMNode)
-					return i;
-			return -1;
+			int n = GetCount();
+			return n == 0 ? null : GetNode(n - 1);
 		}
-
-		public void Delete(int Index) { FOwner.RemoveChild(Items[Index]); }
-
-		public void Clear() { new TXMLNode(FOwner).DeleteChildren(); }
 	}
 
-	public class TXMLDocument : IXMLDocument
+	class TXMLDocument : IXMLDocument
 	{
 		XmlDocument FDocument = new XmlDocument();
 
-		public TXMLDocument() { }
-
-		public XmlDocument DOMDocument { get { return FDocument; } }
-		public bool Active { get { return true; } set { } }
-
-		public IXMLNode DocumentElement
-		{
-			get { return TXMLNode.Of(FDocument.DocumentElement); }
-			set
-			{
-				if (FDocument.DocumentElement != null)
-					FDocument.RemoveChild(FDocument.DocumentElement);
-				FDocument.AppendChild(FDocument.ImportNode(value.DOMNode, true));
-			}
-		}
-
-		public IXMLNode GetDocumentElement() { return DocumentElement; }
+		public IXMLNode DocumentElement { get { return TXMLNode.Of(FDocument.DocumentElement); } }
 
 		public IXMLNode AddChild(string TagName)
 		{
@@ -227,13 +176,6 @@ namespace Borland.Vcl.Units
 		public static IXMLDocument NewXMLDocument()
 		{
 			return new TXMLDocument();
-		}
-
-		public static IXMLDocument LoadXMLDocument(string FileName)
-		{
-			TXMLDocument d = new TXMLDocument();
-			d.LoadFromFile(FileName);
-			return d;
 		}
 	}
 }
