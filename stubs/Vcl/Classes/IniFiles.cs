@@ -9,38 +9,22 @@ namespace Borland.Vcl
 {
 	public abstract class TCustomIniFile
 	{
-		string FFileName;
-
 		protected TCustomIniFile(string FileName)
 		{
-			FFileName = FileName;
+			this.FileName = FileName;
 		}
 
-		public string FileName { get { return FFileName; } }
+		public readonly string FileName;
 
 		public abstract string ReadString(string Section, string Ident, string Default);
 		public abstract void WriteString(string Section, string Ident, string Value);
-		public abstract bool SectionExists(string Section);
-		public abstract void ReadSection(string Section, TStrings Strings);
-		public abstract void ReadSections(TStrings Strings);
-		public abstract void EraseSection(string Section);
-		public abstract void DeleteKey(string Section, string Ident);
 		public abstract void UpdateFile();
-
-		public bool ValueExists(string Section, string Ident)
-		{
-			TStringList l = new TStringList();
-			ReadSection(Section, l);
-			return l.IndexOf(Ident) >= 0;
-		}
 
 		public int ReadInteger(string Section, string Ident, int Default)
 		{
 			string s = ReadString(Section, Ident, "");
 			int r;
 			if (s.StartsWith("$") && int.TryParse(s.Substring(1), NumberStyles.HexNumber, null, out r))
-				return r;
-			if (s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.HexNumber, null, out r))
 				return r;
 			return int.TryParse(s, out r) ? r : Default;
 		}
@@ -59,17 +43,6 @@ namespace Borland.Vcl
 		{
 			WriteString(Section, Ident, Value ? "1" : "0");
 		}
-
-		public double ReadFloat(string Section, string Ident, double Default)
-		{
-			double r;
-			return double.TryParse(ReadString(Section, Ident, ""), NumberStyles.Float, CultureInfo.CurrentCulture, out r) ? r : Default;
-		}
-
-		public void WriteFloat(string Section, string Ident, double Value)
-		{
-			WriteString(Section, Ident, Value.ToString("R", CultureInfo.CurrentCulture));
-		}
 	}
 
 	public class TMemIniFile : TCustomIniFile
@@ -78,8 +51,23 @@ namespace Borland.Vcl
 
 		public TMemIniFile(string FileName) : base(FileName)
 		{
-			if (!string.IsNullOrEmpty(FileName) && File.Exists(FileName))
-				SetText(File.ReadAllText(FileName, Encoding.Default));
+			if (string.IsNullOrEmpty(FileName) || !File.Exists(FileName))
+				return;
+			List<KeyValuePair<string, string>> l = null;
+			foreach (string raw in File.ReadAllLines(FileName))
+			{
+				string line = raw.Trim();
+				if (line.Length == 0 || line[0] == ';')
+					continue;
+				if (line[0] == '[' && line.EndsWith("]"))
+					l = Find(line.Substring(1, line.Length - 2), true);
+				else if (l != null)
+				{
+					int p = line.IndexOf('=');
+					if (p >= 0)
+						l.Add(new KeyValuePair<string, string>(line.Substring(0, p).Trim(), line.Substring(p + 1)));
+				}
+			}
 		}
 
 		List<KeyValuePair<string, string>> Find(string Section, bool Create)
@@ -120,47 +108,10 @@ namespace Borland.Vcl
 				l[i] = p;
 		}
 
-		public override bool SectionExists(string Section)
+		public override void UpdateFile()
 		{
-			return Find(Section, false) != null;
-		}
-
-		public override void ReadSection(string Section, TStrings Strings)
-		{
-			Strings.Clear();
-			var l = Find(Section, false);
-			if (l != null)
-				foreach (var p in l)
-					Strings.Add(p.Key);
-		}
-
-		public override void ReadSections(TStrings Strings)
-		{
-			Strings.Clear();
-			foreach (var s in FSections)
-				Strings.Add(s.Key);
-		}
-
-		public override void EraseSection(string Section)
-		{
-			FSections.RemoveAll(s => string.Equals(s.Key, Section, StringComparison.OrdinalIgnoreCase));
-		}
-
-		public override void DeleteKey(string Section, string Ident)
-		{
-			var l = Find(Section, false);
-			int i = l == null ? -1 : IndexOf(l, Ident);
-			if (i >= 0)
-				l.RemoveAt(i);
-		}
-
-		public void Clear()
-		{
-			FSections.Clear();
-		}
-
-		public string GetText()
-		{
+			if (string.IsNullOrEmpty(FileName))
+				return;
 			StringBuilder b = new StringBuilder();
 			foreach (var s in FSections)
 			{
@@ -169,35 +120,7 @@ namespace Borland.Vcl
 					b.Append(p.Key).Append('=').Append(p.Value).Append("\r\n");
 				b.Append("\r\n");
 			}
-			return b.ToString();
-		}
-
-		public void SetText(string Text)
-		{
-			Clear();
-			List<KeyValuePair<string, string>> l = null;
-			foreach (string raw in Text.Replace("\r\n", "\n").Split('\n'))
-			{
-				string line = raw.Trim();
-				if (line.Length == 0 || line[0] == ';')
-					continue;
-				if (line[0] == '[' && line.EndsWith("]"))
-					l = Find(line.Substring(1, line.Length - 2), true);
-				else if (l != null)
-				{
-					int p = line.IndexOf('=');
-					if (p < 0)
-						l.Add(new KeyValuePair<string, string>(line, ""));
-					else
-						l.Add(new KeyValuePair<string, string>(line.Substring(0, p).Trim(), line.Substring(p + 1)));
-				}
-			}
-		}
-
-		public override void UpdateFile()
-		{
-			if (!string.IsNullOrEmpty(FileName))
-				File.WriteAllText(FileName, GetText(), Encoding.Default);
+			File.WriteAllText(FileName, b.ToString());
 		}
 	}
 
@@ -208,18 +131,6 @@ namespace Borland.Vcl
 		public override void WriteString(string Section, string Ident, string Value)
 		{
 			base.WriteString(Section, Ident, Value);
-			UpdateFile();
-		}
-
-		public override void EraseSection(string Section)
-		{
-			base.EraseSection(Section);
-			UpdateFile();
-		}
-
-		public override void DeleteKey(string Section, string Ident)
-		{
-			base.DeleteKey(Section, Ident);
 			UpdateFile();
 		}
 	}

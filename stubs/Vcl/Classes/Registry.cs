@@ -28,40 +28,6 @@ namespace Borland.Vcl
 				k.SetValue(Ident, Value ?? "");
 		}
 
-		public override bool SectionExists(string Section)
-		{
-			using (RegistryKey k = FKey.OpenSubKey(Section))
-				return k != null;
-		}
-
-		public override void ReadSection(string Section, TStrings Strings)
-		{
-			Strings.Clear();
-			using (RegistryKey k = FKey.OpenSubKey(Section))
-				if (k != null)
-					foreach (string n in k.GetValueNames())
-						Strings.Add(n);
-		}
-
-		public override void ReadSections(TStrings Strings)
-		{
-			Strings.Clear();
-			foreach (string n in FKey.GetSubKeyNames())
-				Strings.Add(n);
-		}
-
-		public override void EraseSection(string Section)
-		{
-			FKey.DeleteSubKeyTree(Section, false);
-		}
-
-		public override void DeleteKey(string Section, string Ident)
-		{
-			using (RegistryKey k = FKey.OpenSubKey(Section, true))
-				if (k != null)
-					k.DeleteValue(Ident, false);
-		}
-
 		public override void UpdateFile()
 		{
 			FKey.Flush();
