@@ -139,11 +139,58 @@ namespace Borland.Vcl
 	}
 }
 
-namespace Borland.Vcl.Units { }
-namespace Borland.Delphi.Units { }
-namespace Borland.Delphi.System { }
-namespace Borland.Delphi.Classes { }
-namespace Borland.Delphi.SysUtils { }
-namespace Borland.Delphi.Runtime { }
-namespace Borland.Vcl.SysUtils { }
-namespace Borland.Vcl.Types { }
+namespace Borland.Delphi.System
+{
+	static class UnitNamespace
+	{
+	}
+}
+
+namespace Borland.Delphi.Classes
+{
+	static class UnitNamespace
+	{
+	}
+}
+
+namespace Borland.Delphi.SysUtils
+{
+	static class UnitNamespace
+	{
+	}
+}
+
+namespace Borland.Delphi.Runtime
+{
+	static class UnitNamespace
+	{
+	}
+}
+
+namespace Borland.Delphi.Sequences
+{
+	static class UnitNamespace
+	{
+	}
+}
+
+namespace Borland.Delphi.Interop.ActiveX
+{
+	static class UnitNamespace
+	{
+	}
+}
+
+namespace Borland.Vcl.SysUtils
+{
+	static class UnitNamespace
+	{
+	}
+}
+
+namespace Borland.Vcl.Types
+{
+	static class UnitNamespace
+	{
+	}
+}

@@ -34,6 +34,13 @@ namespace Borland.Vcl
 		MarshalByRefObject GetOwner();
 	}
 
+	public interface TPersistentIntf
+	{
+		void AssignTo(MarshalByRefObject Dest);
+		void DefineProperties(TFiler Filer);
+		MarshalByRefObject GetOwner();
+	}
+
 	public class TPersistent : MarshalByRefObject, IPersistent
 	{
 		public virtual void Assign(MarshalByRefObject Source)
@@ -260,6 +267,14 @@ namespace Borland.Vcl
 				((ITComponent)C).ValidateInsert(AComponent);
 			else
 				ValidateInsert(C, AComponent);
+		}
+
+		extension(TComponentState Self)
+		{
+			public TComponentState Value
+			{
+				get { return Self; }
+			}
 		}
 
 		extension(Component Self)
@@ -669,6 +684,8 @@ namespace Borland.Vcl
 				((IPersistent)Source).AssignTo(Dest);
 			else if (Source is __n55dcf512b8b3d981086a5e3e)
 				((__n55dcf512b8b3d981086a5e3e)Source).AssignTo(Dest);
+			else if (Source is TPersistentIntf)
+				((TPersistentIntf)Source).AssignTo(Dest);
 			else
 				AssignError(Source, Dest);
 		}
@@ -711,6 +728,8 @@ namespace Borland.Vcl
 				return ((IPersistent)Self).GetOwner();
 			if (Self is __n55dcf512b8b3d981086a5e3e)
 				return ((__n55dcf512b8b3d981086a5e3e)Self).GetOwner();
+			if (Self is TPersistentIntf)
+				return ((TPersistentIntf)Self).GetOwner();
 			return GetOwner(Self);
 		}
 

@@ -8,4 +8,12 @@ public static class DoubleIsFiniteExtension
 			return !double.IsNaN(D) && !double.IsInfinity(D);
 		}
 	}
+
+	extension(float)
+	{
+		public static bool IsFinite(float F)
+		{
+			return !float.IsNaN(F) && !float.IsInfinity(F);
+		}
+	}
 }

@@ -7,8 +7,8 @@ namespace Borland.Vcl.Units
 	{
 		public const double MaxDouble = 1.7976931348623157E+308;
 		public const double MinDouble = 4.94065645841247E-324;
-		public const double MaxSingle = 3.4028234663852886E+38;
-		public const double MinSingle = 1.4012984643248171E-45;
+		public const float MaxSingle = 3.40282347E+38f;
+		public const float MinSingle = 1.401298E-45f;
 
 		public static int Min(int A, int B) { return A < B ? A : B; }
 		public static long Min(long A, long B) { return A < B ? A : B; }

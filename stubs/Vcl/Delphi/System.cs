@@ -15,11 +15,16 @@ namespace Borland.Delphi
 			this.Value = Value ? -1 : 0;
 		}
 
-		public static explicit operator LongBool(int Value)
+		public static implicit operator LongBool(int Value)
 		{
 			LongBool Result;
 			Result.Value = Value;
 			return Result;
+		}
+
+		public static explicit operator int(LongBool Value)
+		{
+			return Value.Value;
 		}
 
 		public static implicit operator LongBool(bool Value)
@@ -36,6 +41,21 @@ namespace Borland.Delphi
 	public struct AnsiString
 	{
 		public byte[] Data;
+
+		public AnsiString(string S)
+		{
+			Data = Borland.Delphi.Units.System.AnsiEncoding.GetBytes(S ?? "");
+		}
+
+		public static implicit operator AnsiString(string S)
+		{
+			return new AnsiString(S);
+		}
+
+		public static implicit operator string(AnsiString S)
+		{
+			return S.Data == null ? "" : Borland.Delphi.Units.System.AnsiEncoding.GetString(S.Data);
+		}
 	}
 }
 
@@ -129,6 +149,11 @@ namespace Borland.Delphi.Units
 		public static void __n69a0037439630d3c9fbaef53(ref string S, int Index, int Count)
 		{
 			Delete(ref S, Index, Count);
+		}
+
+		public static void __n82cadd7a30a501b551c24b94(string Source, ref string S, int Index)
+		{
+			Insert(Source, ref S, Index);
 		}
 
 		public static void Insert(string Source, ref string S, int Index)

@@ -57,6 +57,18 @@ namespace Borland.Vcl
 	{
 		public short x;
 		public short y;
+
+		public short X
+		{
+			get { return x; }
+			set { x = value; }
+		}
+
+		public short Y
+		{
+			get { return y; }
+			set { y = value; }
+		}
 	}
 }
 

@@ -3,9 +3,49 @@ using System;
 
 namespace Borland.Vcl
 {
+	public struct OleVariant
+	{
+		object Value;
+
+		public OleVariant(object Value)
+		{
+			this.Value = Value;
+		}
+
+		public override string ToString()
+		{
+			return Borland.Vcl.Units.Variants.VarToStr(Value);
+		}
+
+		public static implicit operator string(OleVariant V)
+		{
+			return V.ToString();
+		}
+
+		public static implicit operator bool(OleVariant V)
+		{
+			return V.Value is string ? Borland.Vcl.Units.SysUtils.StrToBool((string)V.Value) : Convert.ToBoolean(V.Value);
+		}
+
+		public static implicit operator int(OleVariant V)
+		{
+			return V.Value is string ? Borland.Vcl.Units.SysUtils.StrToInt((string)V.Value) : Convert.ToInt32(V.Value);
+		}
+
+		public static implicit operator double(OleVariant V)
+		{
+			return V.Value is string ? Borland.Vcl.Units.SysUtils.StrToFloat((string)V.Value) : Convert.ToDouble(V.Value);
+		}
+	}
+
 	public static class OleVariantHelper
 	{
-		public static object op_Implicit(object Value)
+		public static OleVariant op_Implicit(object Value)
+		{
+			return new OleVariant(Value);
+		}
+
+		public static string op_Implicit(string Value)
 		{
 			return Value;
 		}
