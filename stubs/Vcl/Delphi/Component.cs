@@ -318,6 +318,329 @@ namespace Borland.Vcl
 				get { return State(Self).Tag; }
 				set { State(Self).Tag = value; }
 			}
+
+			public void Free()
+			{
+				Destroying(Self);
+				((IDisposable)Self).Dispose();
+			}
+
+			public void Create(Component AOwner)
+			{
+				Hook(Self);
+				if (AOwner != null)
+					InsertComponent(AOwner, Self);
+			}
+
+			public string GetName()
+			{
+				return State(Self).Name;
+			}
+
+			public void SetName(string NewName)
+			{
+				TState S = State(Self);
+				if (S.Name == NewName)
+					return;
+				if (!string.IsNullOrEmpty(NewName) && !IsValidIdent(NewName))
+					throw new EComponentError(string.Format("'{0}' is not a valid component name", NewName));
+				if (S.Owner != null)
+					DoValidateRename(S.Owner, Self, S.Name, NewName);
+				else
+					ValidateRename(Self, null, S.Name, NewName);
+				ChangeName(Self, NewName);
+			}
+
+			public void ChangeName(string NewName)
+			{
+				State(Self).Name = NewName ?? "";
+			}
+
+			public bool stored_Name()
+			{
+				return true;
+			}
+
+			public object GetTag()
+			{
+				return State(Self).Tag;
+			}
+
+			public void SetTag(object Value)
+			{
+				State(Self).Tag = Value;
+			}
+
+			public void ValidateRename(Component AComponent, string CurName, string NewName)
+			{
+				if (AComponent != null && !string.IsNullOrEmpty(NewName) && !string.Equals(CurName, NewName, StringComparison.OrdinalIgnoreCase))
+				{
+					Component Found = FindComponent(Self, NewName);
+					if (Found != null && Found != AComponent)
+						throw new EComponentError(string.Format("A component named {0} already exists", NewName));
+				}
+			}
+
+			public void ValidateContainer(Component AComponent)
+			{
+				DoValidateInsert(AComponent, Self);
+			}
+
+			public void ValidateInsert(Component AComponent)
+			{
+			}
+
+			public void InsertComponent(Component AComponent)
+			{
+				DoValidateContainer(AComponent, Self);
+				TState A = State(AComponent);
+				if (A.Owner != null)
+					RemoveComponent(A.Owner, AComponent);
+				string N = A.Name;
+				if (!string.IsNullOrEmpty(N))
+					DoValidateRename(Self, AComponent, "", N);
+				TState S = State(Self);
+				if (S.Components == null)
+					S.Components = new List<Component>();
+				S.Components.Add(AComponent);
+				A.Owner = Self;
+				if ((S.ComponentState & TComponentState.csDesigning) != 0)
+					SetDesigning(AComponent, true, true);
+				Hook(AComponent);
+				DoNotification(Self, AComponent, TOperation.opInsert);
+			}
+
+			public void RemoveComponent(Component AComponent)
+			{
+				TState S = State(Self);
+				if (S.Components == null || !S.Components.Contains(AComponent))
+					return;
+				DoNotification(Self, AComponent, TOperation.opRemove);
+				S.Components.Remove(AComponent);
+				State(AComponent).Owner = null;
+			}
+
+			public void Notification(Component AComponent, TOperation Operation)
+			{
+				TState S = State(Self);
+				if (Operation == TOperation.opRemove && AComponent != null)
+					RemoveFreeNotification(Self, AComponent);
+				if (S.Components != null)
+					for (int I = S.Components.Count - 1; I >= 0; I--)
+						if (I < S.Components.Count)
+							DoNotification(S.Components[I], AComponent, Operation);
+			}
+
+			public void FreeNotification(Component AComponent)
+			{
+				if (AComponent == null)
+					return;
+				AddNotify(Self, AComponent);
+				AddNotify(AComponent, Self);
+				SetState(Self, TComponentState.csFreeNotification, true);
+			}
+
+			public void RemoveFreeNotification(Component AComponent)
+			{
+				TState S = State(Self);
+				if (S.FreeNotifies != null)
+					S.FreeNotifies.Remove(AComponent);
+				S = State(AComponent);
+				if (S.FreeNotifies != null)
+					S.FreeNotifies.Remove(Self);
+			}
+
+			public Component FindComponent(string AName)
+			{
+				List<Component> L = State(Self).Components;
+				if (L != null && !string.IsNullOrEmpty(AName))
+					foreach (Component C in L)
+						if (string.Equals(State(C).Name, AName, StringComparison.OrdinalIgnoreCase))
+							return C;
+				return null;
+			}
+
+			public TComponentEnumerator GetEnumerator()
+			{
+				return new TComponentEnumerator(Self);
+			}
+
+			public void Destroying()
+			{
+				TState S = State(Self);
+				if ((S.ComponentState & TComponentState.csDestroying) != 0)
+					return;
+				S.ComponentState |= TComponentState.csDestroying;
+				if (S.Components != null)
+					foreach (Component C in S.Components)
+						Destroying(C);
+			}
+
+			public void DestroyComponents()
+			{
+				TState S = State(Self);
+				while (S.Components != null && S.Components.Count > 0)
+				{
+					Component C = S.Components[S.Components.Count - 1];
+					RemoveComponent(Self, C);
+					TObjectHelper.Free(C);
+				}
+			}
+
+			public void HandleDisposed(object Sender, EventArgs Args)
+			{
+				Destroying(Self);
+				TState S = State(Self);
+				if (S.FreeNotifies != null)
+					while (S.FreeNotifies.Count > 0)
+					{
+						Component C = S.FreeNotifies[S.FreeNotifies.Count - 1];
+						S.FreeNotifies.RemoveAt(S.FreeNotifies.Count - 1);
+						RemoveFreeNotification(Self, C);
+						DoNotification(C, Self, TOperation.opRemove);
+					}
+				DestroyComponents(Self);
+				if (S.Owner != null)
+					RemoveComponent(S.Owner, Self);
+			}
+
+			public void Loaded()
+			{
+				SetState(Self, TComponentState.csLoading, false);
+			}
+
+			public void Updating()
+			{
+				SetState(Self, TComponentState.csUpdating, true);
+			}
+
+			public void Updated()
+			{
+				SetState(Self, TComponentState.csUpdating, false);
+			}
+
+			public void SetDesigning(bool Value, bool SetChildren = true)
+			{
+				SetState(Self, TComponentState.csDesigning, Value);
+				List<Component> L = State(Self).Components;
+				if (SetChildren && L != null)
+					foreach (Component C in L)
+						SetDesigning(C, Value, true);
+			}
+
+			public void SetAncestor(bool Value)
+			{
+				SetState(Self, TComponentState.csAncestor, Value);
+				List<Component> L = State(Self).Components;
+				if (L != null)
+					foreach (Component C in L)
+						SetAncestor(C, Value);
+			}
+
+			public void SetInline(bool Value)
+			{
+				SetState(Self, TComponentState.csInline, Value);
+			}
+
+			public void SetDesignInstance(bool Value)
+			{
+				SetState(Self, TComponentState.csDesignInstance, Value);
+			}
+
+			public void SetSubComponent(bool IsSubComponent)
+			{
+			}
+
+			public void PaletteCreated()
+			{
+			}
+
+			public void SetChildOrder(Component Child, int Order)
+			{
+			}
+
+			public void GetChildren(TGetChildProc Proc, Component Root)
+			{
+			}
+
+			public Component GetChildOwner()
+			{
+				return null;
+			}
+
+			public Component GetChildParent()
+			{
+				return Self;
+			}
+
+			public Component GetParentComponent()
+			{
+				return null;
+			}
+
+			public bool HasParent()
+			{
+				return false;
+			}
+
+			public void SetParentComponent(Component Value)
+			{
+			}
+
+			public MarshalByRefObject GetOwner()
+			{
+				return State(Self).Owner;
+			}
+
+			public string GetNamePath()
+			{
+				return State(Self).Name;
+			}
+
+			public TComponentSite GetSiteObject()
+			{
+				TState S = State(Self);
+				if (S.Site == null)
+					S.Site = new TComponentSite(Self);
+				return S.Site;
+			}
+
+			public bool ExecuteAction(TBasicAction Action)
+			{
+				return false;
+			}
+
+			public bool UpdateAction(TBasicAction Action)
+			{
+				return false;
+			}
+
+			public bool IsImplementorOf(object I)
+			{
+				return I != null && I == (object)Self;
+			}
+
+			public void ReferenceInterface(object I, TOperation Operation)
+			{
+				Component C = I as Component;
+				if (C != null)
+					if (Operation == TOperation.opInsert)
+						FreeNotification(C, Self);
+					else
+						RemoveFreeNotification(C, Self);
+			}
+
+			public void DefineProperties(TFiler Filer)
+			{
+			}
+
+			public void ReadState(TReader Reader)
+			{
+			}
+
+			public void WriteState(TWriter Writer)
+			{
+			}
 		}
 
 		public static Component get_Components(Component Self, int Index)
@@ -325,34 +648,8 @@ namespace Borland.Vcl
 			return State(Self).Components[Index];
 		}
 
-		public static void Create(Component Self, Component AOwner)
-		{
-			Hook(Self);
-			if (AOwner != null)
-				InsertComponent(AOwner, Self);
-		}
-
 		public static void UpdateRegistry(object Self, bool Register, string ClassID, string ProgID)
 		{
-		}
-
-		public static string GetName(Component Self)
-		{
-			return State(Self).Name;
-		}
-
-		public static void SetName(Component Self, string NewName)
-		{
-			TState S = State(Self);
-			if (S.Name == NewName)
-				return;
-			if (!string.IsNullOrEmpty(NewName) && !IsValidIdent(NewName))
-				throw new EComponentError(string.Format("'{0}' is not a valid component name", NewName));
-			if (S.Owner != null)
-				DoValidateRename(S.Owner, Self, S.Name, NewName);
-			else
-				ValidateRename(Self, null, S.Name, NewName);
-			ChangeName(Self, NewName);
 		}
 
 		static bool IsValidIdent(string Name)
@@ -365,98 +662,9 @@ namespace Borland.Vcl
 			return true;
 		}
 
-		public static void ChangeName(Component Self, string NewName)
-		{
-			State(Self).Name = NewName ?? "";
-		}
-
 		public static void ChangeComponentName(Component Instance, string NewName)
 		{
 			ChangeName(Instance, NewName);
-		}
-
-		public static bool stored_Name(Component Self)
-		{
-			return true;
-		}
-
-		public static object GetTag(Component Self)
-		{
-			return State(Self).Tag;
-		}
-
-		public static void SetTag(Component Self, object Value)
-		{
-			State(Self).Tag = Value;
-		}
-
-		public static void ValidateRename(Component Self, Component AComponent, string CurName, string NewName)
-		{
-			if (AComponent != null && !string.IsNullOrEmpty(NewName) && !string.Equals(CurName, NewName, StringComparison.OrdinalIgnoreCase))
-			{
-				Component Found = FindComponent(Self, NewName);
-				if (Found != null && Found != AComponent)
-					throw new EComponentError(string.Format("A component named {0} already exists", NewName));
-			}
-		}
-
-		public static void ValidateContainer(Component Self, Component AComponent)
-		{
-			DoValidateInsert(AComponent, Self);
-		}
-
-		public static void ValidateInsert(Component Self, Component AComponent)
-		{
-		}
-
-		public static void InsertComponent(Component Self, Component AComponent)
-		{
-			DoValidateContainer(AComponent, Self);
-			TState A = State(AComponent);
-			if (A.Owner != null)
-				RemoveComponent(A.Owner, AComponent);
-			string N = A.Name;
-			if (!string.IsNullOrEmpty(N))
-				DoValidateRename(Self, AComponent, "", N);
-			TState S = State(Self);
-			if (S.Components == null)
-				S.Components = new List<Component>();
-			S.Components.Add(AComponent);
-			A.Owner = Self;
-			if ((S.ComponentState & TComponentState.csDesigning) != 0)
-				SetDesigning(AComponent, true, true);
-			Hook(AComponent);
-			DoNotification(Self, AComponent, TOperation.opInsert);
-		}
-
-		public static void RemoveComponent(Component Self, Component AComponent)
-		{
-			TState S = State(Self);
-			if (S.Components == null || !S.Components.Contains(AComponent))
-				return;
-			DoNotification(Self, AComponent, TOperation.opRemove);
-			S.Components.Remove(AComponent);
-			State(AComponent).Owner = null;
-		}
-
-		public static void Notification(Component Self, Component AComponent, TOperation Operation)
-		{
-			TState S = State(Self);
-			if (Operation == TOperation.opRemove && AComponent != null)
-				RemoveFreeNotification(Self, AComponent);
-			if (S.Components != null)
-				for (int I = S.Components.Count - 1; I >= 0; I--)
-					if (I < S.Components.Count)
-						DoNotification(S.Components[I], AComponent, Operation);
-		}
-
-		public static void FreeNotification(Component Self, Component AComponent)
-		{
-			if (AComponent == null)
-				return;
-			AddNotify(Self, AComponent);
-			AddNotify(AComponent, Self);
-			SetState(Self, TComponentState.csFreeNotification, true);
 		}
 
 		static void AddNotify(Component Self, Component AComponent)
@@ -469,211 +677,10 @@ namespace Borland.Vcl
 			Hook(Self);
 		}
 
-		public static void RemoveFreeNotification(Component Self, Component AComponent)
-		{
-			TState S = State(Self);
-			if (S.FreeNotifies != null)
-				S.FreeNotifies.Remove(AComponent);
-			S = State(AComponent);
-			if (S.FreeNotifies != null)
-				S.FreeNotifies.Remove(Self);
-		}
-
-		public static Component FindComponent(Component Self, string AName)
-		{
-			List<Component> L = State(Self).Components;
-			if (L != null && !string.IsNullOrEmpty(AName))
-				foreach (Component C in L)
-					if (string.Equals(State(C).Name, AName, StringComparison.OrdinalIgnoreCase))
-						return C;
-			return null;
-		}
-
-		public static TComponentEnumerator GetEnumerator(Component Self)
-		{
-			return new TComponentEnumerator(Self);
-		}
-
-		public static void Destroying(Component Self)
-		{
-			TState S = State(Self);
-			if ((S.ComponentState & TComponentState.csDestroying) != 0)
-				return;
-			S.ComponentState |= TComponentState.csDestroying;
-			if (S.Components != null)
-				foreach (Component C in S.Components)
-					Destroying(C);
-		}
-
-		public static void DestroyComponents(Component Self)
-		{
-			TState S = State(Self);
-			while (S.Components != null && S.Components.Count > 0)
-			{
-				Component C = S.Components[S.Components.Count - 1];
-				RemoveComponent(Self, C);
-				TObjectHelper.Free(C);
-			}
-		}
-
-		public static void HandleDisposed(Component Self, object Sender, EventArgs Args)
-		{
-			Destroying(Self);
-			TState S = State(Self);
-			if (S.FreeNotifies != null)
-				while (S.FreeNotifies.Count > 0)
-				{
-					Component C = S.FreeNotifies[S.FreeNotifies.Count - 1];
-					S.FreeNotifies.RemoveAt(S.FreeNotifies.Count - 1);
-					RemoveFreeNotification(Self, C);
-					DoNotification(C, Self, TOperation.opRemove);
-				}
-			DestroyComponents(Self);
-			if (S.Owner != null)
-				RemoveComponent(S.Owner, Self);
-		}
-
-		public static void Loaded(Component Self)
-		{
-			SetState(Self, TComponentState.csLoading, false);
-		}
-
-		public static void Updating(Component Self)
-		{
-			SetState(Self, TComponentState.csUpdating, true);
-		}
-
-		public static void Updated(Component Self)
-		{
-			SetState(Self, TComponentState.csUpdating, false);
-		}
-
-		public static void SetDesigning(Component Self, bool Value, bool SetChildren = true)
-		{
-			SetState(Self, TComponentState.csDesigning, Value);
-			List<Component> L = State(Self).Components;
-			if (SetChildren && L != null)
-				foreach (Component C in L)
-					SetDesigning(C, Value, true);
-		}
-
-		public static void SetAncestor(Component Self, bool Value)
-		{
-			SetState(Self, TComponentState.csAncestor, Value);
-			List<Component> L = State(Self).Components;
-			if (L != null)
-				foreach (Component C in L)
-					SetAncestor(C, Value);
-		}
-
-		public static void SetInline(Component Self, bool Value)
-		{
-			SetState(Self, TComponentState.csInline, Value);
-		}
-
-		public static void SetDesignInstance(Component Self, bool Value)
-		{
-			SetState(Self, TComponentState.csDesignInstance, Value);
-		}
-
-		public static void SetSubComponent(Component Self, bool IsSubComponent)
-		{
-		}
-
-		public static void PaletteCreated(Component Self)
-		{
-		}
-
-		public static void SetChildOrder(Component Self, Component Child, int Order)
-		{
-		}
-
-		public static void GetChildren(Component Self, TGetChildProc Proc, Component Root)
-		{
-		}
-
-		public static Component GetChildOwner(Component Self)
-		{
-			return null;
-		}
-
-		public static Component GetChildParent(Component Self)
-		{
-			return Self;
-		}
-
-		public static Component GetParentComponent(Component Self)
-		{
-			return null;
-		}
-
-		public static bool HasParent(Component Self)
-		{
-			return false;
-		}
-
-		public static void SetParentComponent(Component Self, Component Value)
-		{
-		}
-
 		public static void SetComponentParent(Component Instance, Component Parent)
 		{
 		}
 
-		public static MarshalByRefObject GetOwner(Component Self)
-		{
-			return State(Self).Owner;
-		}
-
-		public static string GetNamePath(Component Self)
-		{
-			return State(Self).Name;
-		}
-
-		public static TComponentSite GetSiteObject(Component Self)
-		{
-			TState S = State(Self);
-			if (S.Site == null)
-				S.Site = new TComponentSite(Self);
-			return S.Site;
-		}
-
-		public static bool ExecuteAction(Component Self, TBasicAction Action)
-		{
-			return false;
-		}
-
-		public static bool UpdateAction(Component Self, TBasicAction Action)
-		{
-			return false;
-		}
-
-		public static bool IsImplementorOf(Component Self, object I)
-		{
-			return I != null && I == (object)Self;
-		}
-
-		public static void ReferenceInterface(Component Self, object I, TOperation Operation)
-		{
-			Component C = I as Component;
-			if (C != null)
-				if (Operation == TOperation.opInsert)
-					FreeNotification(C, Self);
-				else
-					RemoveFreeNotification(C, Self);
-		}
-
-		public static void DefineProperties(Component Self, TFiler Filer)
-		{
-		}
-
-		public static void ReadState(Component Self, TReader Reader)
-		{
-		}
-
-		public static void WriteState(Component Self, TWriter Writer)
-		{
-		}
 	}
 
 	public static class TPersistentHelper

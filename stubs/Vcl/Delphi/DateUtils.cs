@@ -33,16 +33,16 @@ namespace Borland.Vcl.Units
 			return Date >= 0 ? Date + Time : Date - Time;
 		}
 
-		public static void DecodeDateTime(TDateTime AValue, out int AYear, out int AMonth, out int ADay, out int AHour, out int AMinute, out int ASecond, out int AMilliSecond)
+		public static void DecodeDateTime(TDateTime AValue, out ushort AYear, out ushort AMonth, out ushort ADay, out ushort AHour, out ushort AMinute, out ushort ASecond, out ushort AMilliSecond)
 		{
 			DateTime V = D(AValue);
-			AYear = V.Year;
-			AMonth = V.Month;
-			ADay = V.Day;
-			AHour = V.Hour;
-			AMinute = V.Minute;
-			ASecond = V.Second;
-			AMilliSecond = V.Millisecond;
+			AYear = (ushort)V.Year;
+			AMonth = (ushort)V.Month;
+			ADay = (ushort)V.Day;
+			AHour = (ushort)V.Hour;
+			AMinute = (ushort)V.Minute;
+			ASecond = (ushort)V.Second;
+			AMilliSecond = (ushort)V.Millisecond;
 		}
 
 		public static TDateTime IncYear(TDateTime AValue, int ANumberOfYears = 1) { return T(D(AValue).AddYears(ANumberOfYears)); }
