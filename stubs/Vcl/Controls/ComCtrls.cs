@@ -15,6 +15,7 @@ namespace Borland.Vcl
 	public enum TUDAlignButton { udLeft, udRight }
 	public enum TToolButtonStyle { tbsButton, tbsCheck, tbsDropDown, tbsSeparator, tbsDivider }
 	public enum TGradientDirection { gdHorizontal, gdVertical }
+	public enum TTBDrawingStyle { dsNormal, dsGradient }
 	[Flags]
 	public enum TEdgeBorders { ebLeft = 1, ebTop = 2, ebRight = 4, ebBottom = 8 }
 	public enum TTabPosition { tpTop, tpBottom, tpLeft, tpRight }
@@ -412,6 +413,8 @@ namespace Borland.Vcl
 		public TColor GradientStartColor { get; set; } = TColor.clWindow;
 		public TColor GradientEndColor { get; set; } = TColor.clBtnFace;
 		public TGradientDirection GradientDirection { get; set; } = TGradientDirection.gdVertical;
+		public TTBDrawingStyle DrawingStyle { get; set; }
+		public TColor HotTrackColor { get; set; } = (TColor)0xEFD3C6;
 
 		public int ButtonCount { get { int n = 0; foreach (TControl c in FControls) if (c is TToolButton) n++; return n; } }
 		public TToolButton get_Buttons(int Index)

@@ -98,7 +98,10 @@ namespace Borland.Vcl
 			TComponentHelper.Create(this, AOwner);
 		}
 
+		public string Name { get { return TComponentHelper.GetName(this); } set { TComponentHelper.SetName(this, value); } }
+		public TComponentState ComponentState { get { return TComponentHelper.get_ComponentState(this); } }
 		public string Hint { get; set; } = "";
+		public bool DesktopFont { get; set; }
 		public bool ShowHint { get; set; }
 		public bool ParentShowHint { get; set; } = true;
 		public bool ParentColor { get; set; }
@@ -361,6 +364,22 @@ namespace Borland.Vcl
 
 		internal const int CM_HITTEST = 0xB00A, CM_VISIBLECHANGED = 0xB00B, CM_FONTCHANGED = 0xB011, CM_TEXTCHANGED = 0xB012, CM_MOUSEENTER = 0xB013, CM_MOUSELEAVE = 0xB014,
 			CM_ENTER = 0xB01A, CM_EXIT = 0xB01B, CN_DRAWITEM = 0xBC2B, WM_SIZE = 5, WM_CHAR = 0x102, WM_ERASEBKGND = 0x14;
+
+		internal bool EraseBackground(Graphics G)
+		{
+			if (Handler(GetType(), WM_ERASEBKGND) == null)
+				return false;
+			TCanvas c = new TCanvas();
+			c.Graphics = G;
+			object m = new TWMEraseBkgnd();
+			FieldInfo dc = typeof(TWMEraseBkgnd).GetField("DC");
+			dc.SetValue(m, dc.FieldType == typeof(IntPtr) ? (object)new IntPtr(c.Handle) : c.Handle);
+			typeof(TWMEraseBkgnd).GetField("Msg").SetValue(m, WM_ERASEBKGND);
+			TWMEraseBkgnd e = (TWMEraseBkgnd)m;
+			Send(WM_ERASEBKGND, ref e);
+			c.Graphics = null;
+			return e.Result != 0;
+		}
 
 		internal bool HitTest(int X, int Y)
 		{
@@ -1039,6 +1058,15 @@ namespace Borland.Vcl
 		public TControlWindow()
 		{
 			SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw | WF.ControlStyles.Selectable, true);
+		}
+
+		// The background is erased through the control's WM_ERASEBKGND handler when it has one.
+		protected override void OnPaintBackground(WF.PaintEventArgs e)
+		{
+			TControl c = Tag as TControl;
+			if (c != null && c.EraseBackground(e.Graphics))
+				return;
+			base.OnPaintBackground(e);
 		}
 	}
 

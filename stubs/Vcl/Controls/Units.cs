@@ -47,6 +47,7 @@ namespace Borland.Vcl.Units
 	public static class RichEdit { }
 }
 
-namespace Borland.Vcl.Controls { }
-namespace Borland.Vcl.Buttons { }
-namespace Borland.Vcl.ExtCtrls { }
+// Namespaces the code names in using directives.
+namespace Borland.Vcl.Controls { static class Unit { } }
+namespace Borland.Vcl.Buttons { static class Unit { } }
+namespace Borland.Vcl.ExtCtrls { static class Unit { } }
