@@ -158,9 +158,9 @@ namespace Borland.Delphi
 	}
 }
 
-namespace Borland.Vcl
+namespace Borland.Delphi
 {
-	public class __na21253d601aa31a4612b438b : Borland.Delphi.ClassRef
+	public class __na21253d601aa31a4612b438b : ClassRef
 	{
 		public virtual object __n44d8890f883820620ec58307(Component AOwner)
 		{

@@ -41,6 +41,13 @@ namespace Borland.Vcl
 		MarshalByRefObject GetOwner();
 	}
 
+	public interface IPersistenceObject
+	{
+		void AssignTo(MarshalByRefObject Dest);
+		void DefineProperties(TFiler Filer);
+		MarshalByRefObject GetOwner();
+	}
+
 	public class TPersistent : MarshalByRefObject, IPersistent
 	{
 		public virtual void Assign(MarshalByRefObject Source)
@@ -693,6 +700,8 @@ namespace Borland.Vcl
 				((__n55dcf512b8b3d981086a5e3e)Source).AssignTo(Dest);
 			else if (Source is TPersistentIntf)
 				((TPersistentIntf)Source).AssignTo(Dest);
+			else if (Source is IPersistenceObject)
+				((IPersistenceObject)Source).AssignTo(Dest);
 			else
 				AssignError(Source, Dest);
 		}
@@ -737,6 +746,8 @@ namespace Borland.Vcl
 				return ((__n55dcf512b8b3d981086a5e3e)Self).GetOwner();
 			if (Self is TPersistentIntf)
 				return ((TPersistentIntf)Self).GetOwner();
+			if (Self is IPersistenceObject)
+				return ((IPersistenceObject)Self).GetOwner();
 			return GetOwner(Self);
 		}
 

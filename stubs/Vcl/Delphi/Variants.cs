@@ -38,6 +38,19 @@ namespace Borland.Vcl
 		}
 	}
 
+	public static class VariantHelper
+	{
+		public static object get_Items(object V, int[] Indices)
+		{
+			return ((Array)V).GetValue(Indices);
+		}
+
+		public static void set_Items(object V, int[] Indices, object Value)
+		{
+			((Array)V).SetValue(Value, Indices);
+		}
+	}
+
 	public static class OleVariantHelper
 	{
 		public static OleVariant op_Implicit(object Value)
