@@ -76,6 +76,8 @@ namespace Borland.Delphi
 		{
 			public void Free()
 			{
+				if (Self is Component)
+					Borland.Vcl.TComponentHelper.Destroying((Component)Self);
 				IDisposable D = Self as IDisposable;
 				if (D != null)
 					D.Dispose();

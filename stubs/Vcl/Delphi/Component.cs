@@ -328,8 +328,7 @@ namespace Borland.Vcl
 
 			public void Free()
 			{
-				Destroying(Self);
-				((IDisposable)Self).Dispose();
+				TObjectHelper.Free(Self);
 			}
 
 			public void Create(Component AOwner)
