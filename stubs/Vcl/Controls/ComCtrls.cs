@@ -553,6 +553,16 @@ namespace Borland.Vcl
 			Invalidate();
 		}
 
+		public bool CheckMenuDropdown()
+		{
+			if (DropdownMenu == null)
+				return false;
+			TPoint p = ClientToScreen(new TPoint(0, Height));
+			DropdownMenu.PopupComponent = this;
+			DropdownMenu.Popup(p.X, p.Y);
+			return true;
+		}
+
 		protected internal override void Click()
 		{
 			if (FStyle == TToolButtonStyle.tbsCheck)
@@ -562,13 +572,8 @@ namespace Borland.Vcl
 				else if (!Grouped || AllowAllUp)
 					Down = false;
 			}
-			if (FStyle == TToolButtonStyle.tbsDropDown && DropdownMenu != null && OnClick == null)
-			{
-				TPoint p = ClientToScreen(new TPoint(0, Height));
-				DropdownMenu.PopupComponent = this;
-				DropdownMenu.Popup(p.X, p.Y);
+			if (FStyle == TToolButtonStyle.tbsDropDown && OnClick == null && CheckMenuDropdown())
 				return;
-			}
 			base.Click();
 		}
 

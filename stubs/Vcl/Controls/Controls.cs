@@ -1164,4 +1164,22 @@ namespace Borland.Vcl
 	}
 
 	public enum TTabOrder : short { }
+
+	public class TControlCanvas : TCanvas
+	{
+		TControl FControl;
+
+		public TControl Control
+		{
+			get { return FControl; }
+			set
+			{
+				FControl = value;
+				TWinControl w = value as TWinControl ?? (value != null ? value.Parent : null);
+				Graphics = w == null ? null : w.FWindow.CreateGraphics();
+				if (w != null && w != value)
+					Graphics.TranslateTransform(value.Left, value.Top);
+			}
+		}
+	}
 }

@@ -458,11 +458,19 @@ namespace Borland.Vcl
 		public TListBox(Component AOwner) : base(AOwner) { }
 	}
 
-	public class TCustomComboBox : TWinControl
+	public class TCustomCombo : TWinControl
+	{
+		internal TCanvas FCanvas = new TCanvas();
+
+		public TCustomCombo(Component AOwner) : base(AOwner) { }
+
+		public TCanvas Canvas { get { return FCanvas; } }
+	}
+
+	public class TCustomComboBox : TCustomCombo
 	{
 		TStrings FItems;
 		TComboBoxStyle FStyle;
-		internal TCanvas FCanvas = new TCanvas();
 		int FDropDownCount = 8;
 
 		public TCustomComboBox(Component AOwner) : base(AOwner)
@@ -485,7 +493,6 @@ namespace Borland.Vcl
 		internal override bool OwnMouseClicks { get { return false; } }
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
-		public TCanvas Canvas { get { return FCanvas; } }
 		public int ItemIndex { get { return Combo.SelectedIndex; } set { Combo.SelectedIndex = value; } }
 		public int ItemHeight { get { return Combo.ItemHeight; } set { if (value > 0) Combo.ItemHeight = value; } }
 		public int MaxLength { get { return Combo.MaxLength; } set { Combo.MaxLength = value; } }
