@@ -95,6 +95,7 @@ namespace Borland.Vcl
 		public TControl(Component AOwner)
 		{
 			FFont = new TFont();
+			FFont.OnChange = delegate { ParentFont = false; FontChanged(); Notify(CM_FONTCHANGED); };
 			TComponentHelper.Create(this, AOwner);
 		}
 
@@ -748,11 +749,25 @@ namespace Borland.Vcl
 			FWindow.PerformLayout();
 		}
 
+		Size FAnchorSize;
+
 		internal void AlignControls()
 		{
 			Rectangle r = FWindow.DisplayRectangle;
+			int dx = FAnchorSize.IsEmpty ? 0 : r.Width - FAnchorSize.Width, dy = FAnchorSize.IsEmpty ? 0 : r.Height - FAnchorSize.Height;
+			FAnchorSize = r.Size;
 			foreach (TControl c in FControls.ToArray())
 			{
+				if (c.Align == TAlign.alNone && (dx != 0 || dy != 0))
+				{
+					TAnchors a = c.Anchors;
+					int x = c.Left, y = c.Top, w = c.Width, h = c.Height;
+					if ((a & TAnchors.akRight) != 0)
+						if ((a & TAnchors.akLeft) != 0) w += dx; else x += dx;
+					if ((a & TAnchors.akBottom) != 0)
+						if ((a & TAnchors.akTop) != 0) h += dy; else y += dy;
+					c.SetBounds(x, y, w, h);
+				}
 				switch (c.Align)
 				{
 					case TAlign.alTop: c.SetBounds(r.Left, r.Top, r.Width, c.Height); r.Y += c.Height; r.Height -= c.Height; break;
@@ -1080,21 +1095,49 @@ namespace Borland.Vcl
 			FCanvas = new TCanvas();
 		}
 
+		Graphics FOwnGraphics;
+
+		// Outside painting the canvas draws on the window directly.
 		public TCanvas Canvas
 		{
 			get
 			{
-				if (!FPainting)
-					FCanvas.Graphics = FWindow.CreateGraphics();
+				if (!FPainting && FOwnGraphics == null)
+				{
+					FOwnGraphics = FWindow.CreateGraphics();
+					FCanvas.Graphics = FOwnGraphics;
+				}
 				return FCanvas;
 			}
 		}
 
+		internal void ReleaseGraphics()
+		{
+			if (FOwnGraphics != null)
+				FOwnGraphics.Dispose();
+			FOwnGraphics = null;
+			FCanvas.Graphics = null;
+		}
+
+		protected internal override void Resize()
+		{
+			ReleaseGraphics();
+			base.Resize();
+		}
+
 		internal override void PaintWindow(Graphics g)
 		{
+			ReleaseGraphics();
 			FPaintGraphics = g;
 			FCanvas.Graphics = g;
-			Paint();
+			try
+			{
+				Paint();
+			}
+			finally
+			{
+				FCanvas.Graphics = null;
+			}
 		}
 
 		protected internal virtual void Paint() { }
@@ -1131,22 +1174,40 @@ namespace Borland.Vcl
 			FCanvas = new TCanvas();
 		}
 
+		Graphics FOwnGraphics;
+
+		// Outside painting the canvas draws on the parent's window at the control's place.
 		public TCanvas Canvas
 		{
 			get
 			{
-				if (!FPaintingSelf && FParent != null)
+				if (!FPaintingSelf && FOwnGraphics == null && FParent != null)
 				{
-					Graphics g = FParent.FWindow.CreateGraphics();
-					g.TranslateTransform(Left, Top);
-					FCanvas.Graphics = g;
+					FOwnGraphics = FParent.FWindow.CreateGraphics();
+					FOwnGraphics.TranslateTransform(Left, Top);
+					FCanvas.Graphics = FOwnGraphics;
 				}
 				return FCanvas;
 			}
 		}
 
+		void ReleaseGraphics()
+		{
+			if (FOwnGraphics != null)
+				FOwnGraphics.Dispose();
+			FOwnGraphics = null;
+			FCanvas.Graphics = null;
+		}
+
+		public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
+		{
+			ReleaseGraphics();
+			base.SetBounds(ALeft, ATop, AWidth, AHeight);
+		}
+
 		internal void PaintOn(Graphics g)
 		{
+			ReleaseGraphics();
 			FCanvas.Graphics = g;
 			FPaintingSelf = true;
 			try
@@ -1156,6 +1217,7 @@ namespace Borland.Vcl
 			finally
 			{
 				FPaintingSelf = false;
+				FCanvas.Graphics = null;
 			}
 		}
 

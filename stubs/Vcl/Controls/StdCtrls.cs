@@ -60,6 +60,12 @@ namespace Borland.Vcl
 			AdjustBounds();
 		}
 
+		internal override void FontChanged()
+		{
+			base.FontChanged();
+			AdjustBounds();
+		}
+
 		public override void AdjustBounds()
 		{
 			if (!AutoSize || WordWrap)
