@@ -95,10 +95,14 @@ namespace Borland.Vcl
 		public TControl(Component AOwner)
 		{
 			FFont = new TFont();
+			FFont.OnChange = delegate { ParentFont = false; FontChanged(); Notify(CM_FONTCHANGED); };
 			TComponentHelper.Create(this, AOwner);
 		}
 
+		public string Name { get { return TComponentHelper.GetName(this); } set { TComponentHelper.SetName(this, value); } }
+		public TComponentState ComponentState { get { return TComponentHelper.get_ComponentState(this); } }
 		public string Hint { get; set; } = "";
+		public bool DesktopFont { get; set; }
 		public bool ShowHint { get; set; }
 		public bool ParentShowHint { get; set; } = true;
 		public bool ParentColor { get; set; }
@@ -361,6 +365,22 @@ namespace Borland.Vcl
 
 		internal const int CM_HITTEST = 0xB00A, CM_VISIBLECHANGED = 0xB00B, CM_FONTCHANGED = 0xB011, CM_TEXTCHANGED = 0xB012, CM_MOUSEENTER = 0xB013, CM_MOUSELEAVE = 0xB014,
 			CM_ENTER = 0xB01A, CM_EXIT = 0xB01B, CN_DRAWITEM = 0xBC2B, WM_SIZE = 5, WM_CHAR = 0x102, WM_ERASEBKGND = 0x14;
+
+		internal bool EraseBackground(Graphics G)
+		{
+			if (Handler(GetType(), WM_ERASEBKGND) == null)
+				return false;
+			TCanvas c = new TCanvas();
+			c.Graphics = G;
+			object m = new TWMEraseBkgnd();
+			FieldInfo dc = typeof(TWMEraseBkgnd).GetField("DC");
+			dc.SetValue(m, dc.FieldType == typeof(IntPtr) ? (object)new IntPtr(c.Handle) : c.Handle);
+			typeof(TWMEraseBkgnd).GetField("Msg").SetValue(m, WM_ERASEBKGND);
+			TWMEraseBkgnd e = (TWMEraseBkgnd)m;
+			Send(WM_ERASEBKGND, ref e);
+			c.Graphics = null;
+			return e.Result != 0;
+		}
 
 		internal bool HitTest(int X, int Y)
 		{
@@ -729,11 +749,25 @@ namespace Borland.Vcl
 			FWindow.PerformLayout();
 		}
 
+		Size FAnchorSize;
+
 		internal void AlignControls()
 		{
 			Rectangle r = FWindow.DisplayRectangle;
+			int dx = FAnchorSize.IsEmpty ? 0 : r.Width - FAnchorSize.Width, dy = FAnchorSize.IsEmpty ? 0 : r.Height - FAnchorSize.Height;
+			FAnchorSize = r.Size;
 			foreach (TControl c in FControls.ToArray())
 			{
+				if (c.Align == TAlign.alNone && (dx != 0 || dy != 0))
+				{
+					TAnchors a = c.Anchors;
+					int x = c.Left, y = c.Top, w = c.Width, h = c.Height;
+					if ((a & TAnchors.akRight) != 0)
+						if ((a & TAnchors.akLeft) != 0) w += dx; else x += dx;
+					if ((a & TAnchors.akBottom) != 0)
+						if ((a & TAnchors.akTop) != 0) h += dy; else y += dy;
+					c.SetBounds(x, y, w, h);
+				}
 				switch (c.Align)
 				{
 					case TAlign.alTop: c.SetBounds(r.Left, r.Top, r.Width, c.Height); r.Y += c.Height; r.Height -= c.Height; break;
@@ -1040,6 +1074,15 @@ namespace Borland.Vcl
 		{
 			SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw | WF.ControlStyles.Selectable, true);
 		}
+
+		// The background is erased through the control's WM_ERASEBKGND handler when it has one.
+		protected override void OnPaintBackground(WF.PaintEventArgs e)
+		{
+			TControl c = Tag as TControl;
+			if (c != null && c.EraseBackground(e.Graphics))
+				return;
+			base.OnPaintBackground(e);
+		}
 	}
 
 	public class TCustomControl : TWinControl
@@ -1052,21 +1095,49 @@ namespace Borland.Vcl
 			FCanvas = new TCanvas();
 		}
 
+		Graphics FOwnGraphics;
+
+		// Outside painting the canvas draws on the window directly.
 		public TCanvas Canvas
 		{
 			get
 			{
-				if (!FPainting)
-					FCanvas.Graphics = FWindow.CreateGraphics();
+				if (!FPainting && FOwnGraphics == null)
+				{
+					FOwnGraphics = FWindow.CreateGraphics();
+					FCanvas.Graphics = FOwnGraphics;
+				}
 				return FCanvas;
 			}
 		}
 
+		internal void ReleaseGraphics()
+		{
+			if (FOwnGraphics != null)
+				FOwnGraphics.Dispose();
+			FOwnGraphics = null;
+			FCanvas.Graphics = null;
+		}
+
+		protected internal override void Resize()
+		{
+			ReleaseGraphics();
+			base.Resize();
+		}
+
 		internal override void PaintWindow(Graphics g)
 		{
+			ReleaseGraphics();
 			FPaintGraphics = g;
 			FCanvas.Graphics = g;
-			Paint();
+			try
+			{
+				Paint();
+			}
+			finally
+			{
+				FCanvas.Graphics = null;
+			}
 		}
 
 		protected internal virtual void Paint() { }
@@ -1103,22 +1174,40 @@ namespace Borland.Vcl
 			FCanvas = new TCanvas();
 		}
 
+		Graphics FOwnGraphics;
+
+		// Outside painting the canvas draws on the parent's window at the control's place.
 		public TCanvas Canvas
 		{
 			get
 			{
-				if (!FPaintingSelf && FParent != null)
+				if (!FPaintingSelf && FOwnGraphics == null && FParent != null)
 				{
-					Graphics g = FParent.FWindow.CreateGraphics();
-					g.TranslateTransform(Left, Top);
-					FCanvas.Graphics = g;
+					FOwnGraphics = FParent.FWindow.CreateGraphics();
+					FOwnGraphics.TranslateTransform(Left, Top);
+					FCanvas.Graphics = FOwnGraphics;
 				}
 				return FCanvas;
 			}
 		}
 
+		void ReleaseGraphics()
+		{
+			if (FOwnGraphics != null)
+				FOwnGraphics.Dispose();
+			FOwnGraphics = null;
+			FCanvas.Graphics = null;
+		}
+
+		public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
+		{
+			ReleaseGraphics();
+			base.SetBounds(ALeft, ATop, AWidth, AHeight);
+		}
+
 		internal void PaintOn(Graphics g)
 		{
+			ReleaseGraphics();
 			FCanvas.Graphics = g;
 			FPaintingSelf = true;
 			try
@@ -1128,6 +1217,7 @@ namespace Borland.Vcl
 			finally
 			{
 				FPaintingSelf = false;
+				FCanvas.Graphics = null;
 			}
 		}
 
@@ -1136,4 +1226,22 @@ namespace Borland.Vcl
 	}
 
 	public enum TTabOrder : short { }
+
+	public class TControlCanvas : TCanvas
+	{
+		TControl FControl;
+
+		public TControl Control
+		{
+			get { return FControl; }
+			set
+			{
+				FControl = value;
+				TWinControl w = value as TWinControl ?? (value != null ? value.Parent : null);
+				Graphics = w == null ? null : w.FWindow.CreateGraphics();
+				if (w != null && w != value)
+					Graphics.TranslateTransform(value.Left, value.Top);
+			}
+		}
+	}
 }

@@ -20,7 +20,7 @@ namespace Borland.Vcl
 	public enum TOwnerDrawState
 	{
 		odSelected = 1, odGrayed = 2, odDisabled = 4, odChecked = 8, odFocused = 16, odDefault = 32, odHotLight = 64, odInactive = 128,
-		odNoAccel = 256, odNoFocusRect = 512, odReserved1 = 1024, odReserved2 = 2048, odComboBoxEdit = 4096
+		odNoAccel = 256, odNoFocusRect = 512, odReserved1 = 1024, odReserved2 = 2048, odComboBoxEdit = 4096, Selected = odSelected
 	}
 
 	public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
@@ -57,6 +57,12 @@ namespace Borland.Vcl
 		protected internal override void SetAutoSize(bool Value)
 		{
 			base.SetAutoSize(Value);
+			AdjustBounds();
+		}
+
+		internal override void FontChanged()
+		{
+			base.FontChanged();
 			AdjustBounds();
 		}
 
@@ -458,11 +464,19 @@ namespace Borland.Vcl
 		public TListBox(Component AOwner) : base(AOwner) { }
 	}
 
-	public class TCustomComboBox : TWinControl
+	public class TCustomCombo : TWinControl
+	{
+		internal TCanvas FCanvas = new TCanvas();
+
+		public TCustomCombo(Component AOwner) : base(AOwner) { }
+
+		public TCanvas Canvas { get { return FCanvas; } }
+	}
+
+	public class TCustomComboBox : TCustomCombo
 	{
 		TStrings FItems;
 		TComboBoxStyle FStyle;
-		internal TCanvas FCanvas = new TCanvas();
 		int FDropDownCount = 8;
 
 		public TCustomComboBox(Component AOwner) : base(AOwner)
@@ -485,7 +499,6 @@ namespace Borland.Vcl
 		internal override bool OwnMouseClicks { get { return false; } }
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
-		public TCanvas Canvas { get { return FCanvas; } }
 		public int ItemIndex { get { return Combo.SelectedIndex; } set { Combo.SelectedIndex = value; } }
 		public int ItemHeight { get { return Combo.ItemHeight; } set { if (value > 0) Combo.ItemHeight = value; } }
 		public int MaxLength { get { return Combo.MaxLength; } set { Combo.MaxLength = value; } }

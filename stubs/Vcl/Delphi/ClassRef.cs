@@ -76,6 +76,8 @@ namespace Borland.Delphi
 		{
 			public void Free()
 			{
+				if (Self is Component)
+					Borland.Vcl.TComponentHelper.Destroying((Component)Self);
 				IDisposable D = Self as IDisposable;
 				if (D != null)
 					D.Dispose();
@@ -158,9 +160,9 @@ namespace Borland.Delphi
 	}
 }
 
-namespace Borland.Vcl
+namespace Borland.Delphi
 {
-	public class __na21253d601aa31a4612b438b : Borland.Delphi.ClassRef
+	public class __na21253d601aa31a4612b438b : ClassRef
 	{
 		public virtual object __n44d8890f883820620ec58307(Component AOwner)
 		{
