@@ -1,4 +1,4 @@
-// Stands in for the Classes unit's component streaming (TFiler, TReader, TWriter) and EStreamError.
+// Stands in for the Classes unit's component streaming (TFiler, TReader, TWriter) and its errors.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,6 +17,11 @@ namespace Borland.Vcl
 	public class EStreamError : Exception
 	{
 		public EStreamError(string Msg) : base(Msg) { }
+	}
+
+	public class EReadError : EStreamError
+	{
+		public EReadError(string Msg) : base(Msg) { }
 	}
 
 	public abstract class TFiler
