@@ -6,6 +6,8 @@ namespace Borland.Vcl.Units
 	public static class Classes
 	{
 		public const int fmCreate = 0xFFFF;
+		public const int fmOpenRead = 0x0000;
+		public const int fmShareDenyWrite = 0x0020;
 	}
 
 	public static class Contnrs
