@@ -1,4 +1,4 @@
-// Stands in for the Messages unit: the message records (TMessage, TWM*) and the WM_/CM_/CN_ constants the code uses.
+// Stands in for the Messages unit: the message records (TMessage, TWM*) and the message constants the code reads from it.
 using System;
 
 namespace Borland.Vcl
@@ -68,18 +68,6 @@ namespace Borland.Vcl.Units
 {
 	public static class Messages
 	{
-		public const int WM_SIZE = 0x0005;
-		public const int WM_KILLFOCUS = 0x0008;
-		public const int WM_DRAWITEM = 0x002B;
-		public const int WM_CHAR = 0x0102;
-		public const int CM_BASE = 0xB000;
-		public const int CM_HITTEST = CM_BASE + 10;
-		public const int CM_ENTER = CM_BASE + 26;
-		public const int CM_EXIT = CM_BASE + 27;
-		public const int CM_MOUSEENTER = CM_BASE + 19;
-		public const int CM_MOUSELEAVE = CM_BASE + 20;
-		public const int CM_TEXTCHANGED = CM_BASE + 18;
-		public const int CM_VISIBLECHANGED = CM_BASE + 11;
-		public const int CN_BASE = 0xBC00;
+		public const int CM_VISIBLECHANGED = 0xB00B;
 	}
 }
