@@ -38,6 +38,11 @@ namespace Borland.Delphi
 		}
 	}
 
+	public struct AnsiChar
+	{
+		public byte Value;
+	}
+
 	public struct AnsiString
 	{
 		public byte[] Data;
