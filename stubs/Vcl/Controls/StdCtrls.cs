@@ -60,6 +60,12 @@ namespace Borland.Vcl
 			AdjustBounds();
 		}
 
+		internal override void FontChanged()
+		{
+			base.FontChanged();
+			AdjustBounds();
+		}
+
 		public override void AdjustBounds()
 		{
 			if (!AutoSize || WordWrap)
@@ -458,11 +464,19 @@ namespace Borland.Vcl
 		public TListBox(Component AOwner) : base(AOwner) { }
 	}
 
-	public class TCustomComboBox : TWinControl
+	public class TCustomCombo : TWinControl
+	{
+		internal TCanvas FCanvas = new TCanvas();
+
+		public TCustomCombo(Component AOwner) : base(AOwner) { }
+
+		public TCanvas Canvas { get { return FCanvas; } }
+	}
+
+	public class TCustomComboBox : TCustomCombo
 	{
 		TStrings FItems;
 		TComboBoxStyle FStyle;
-		internal TCanvas FCanvas = new TCanvas();
 		int FDropDownCount = 8;
 
 		public TCustomComboBox(Component AOwner) : base(AOwner)
@@ -485,7 +499,6 @@ namespace Borland.Vcl
 		internal override bool OwnMouseClicks { get { return false; } }
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
-		public TCanvas Canvas { get { return FCanvas; } }
 		public int ItemIndex { get { return Combo.SelectedIndex; } set { Combo.SelectedIndex = value; } }
 		public int ItemHeight { get { return Combo.ItemHeight; } set { if (value > 0) Combo.ItemHeight = value; } }
 		public int MaxLength { get { return Combo.MaxLength; } set { Combo.MaxLength = value; } }
