@@ -2,14 +2,14 @@ namespace RtGraphEdit {
 
 using System; using System.Drawing;
 using System.Collections; using System.ComponentModel;
-using Borland.Vcl; using RtAxis; using RtGraphBase;
-using RtLocalize.Units; using RtLevel.Units; using RtGeometry; using RtColorScale;
-using RtLines; using RtPolylines; using RtPolygons; using RtTexts; using RT2DMatrices;
-using RtMatrixEdit; using RtSeries; using RtVectors; using RtGraphCoordSys;
-using RtOHLC; using RtBoxes; using RtRectangles; using RtBubbles; using RtArrows;
-using RtCodeHighlighting; using RtFunctionSeries; using RtIntervals;
-using RtInterpolationCalculations; using RtInterpolation; using RtFittingCalculations;
-using RtFitting; using RtEclasses;
+using Borland.Vcl; using RtAxis;
+using RtLocalize.Units;
+
+using RtSeries; using RtVectors;
+using RtOHLC; using RtBubbles; using RtArrows;
+using RtFunctionSeries;
+using RtInterpolationCalculations; using RtInterpolation;
+using RtFitting;
 
 using System.Collections.Generic; using System.Drawing.Printing;
 public partial class TGraphEdit : TForm {
