@@ -200,7 +200,11 @@ namespace Borland.Vcl
 		internal virtual void FontChanged() { Invalidate(); }
 
 		public TCursor Cursor { get { return FCursor; } set { FCursor = value; CursorChanged(); } }
-		internal virtual void CursorChanged() { }
+		internal virtual void CursorChanged()
+		{
+			if (FParent != null && FParent.FMouseControl == this)
+				FParent.FWindow.Cursor = TWinControl.ToCursor(FCursor);
+		}
 
 		public string Caption { get { return GetText(); } set { if (GetText() != (value ?? "")) { SetText(value); Notify(CM_TEXTCHANGED); } } }
 		public string Text { get { return Caption; } set { Caption = value; } }
