@@ -19,40 +19,76 @@ namespace Borland.Vcl
 
 	public class TControlScrollBar
 	{
-		WF.ScrollableControl FWindow;
+		TScrollingWinControl FControl;
 		bool FVertical;
 
-		internal TControlScrollBar(WF.ScrollableControl Window, bool Vertical)
+		internal TControlScrollBar(TScrollingWinControl Control, bool Vertical)
 		{
-			FWindow = Window;
+			FControl = Control;
 			FVertical = Vertical;
 		}
 
 		public int Position
 		{
-			get { return FVertical ? -FWindow.AutoScrollPosition.Y : -FWindow.AutoScrollPosition.X; }
-			set { FWindow.AutoScrollPosition = FVertical ? new Point(-FWindow.AutoScrollPosition.X, value) : new Point(value, -FWindow.AutoScrollPosition.Y); }
+			get
+			{
+				Point P = FControl.Scrollable.AutoScrollPosition;
+				return FVertical ? -P.Y : -P.X;
+			}
+			set
+			{
+				Point P = FControl.Scrollable.AutoScrollPosition;
+				FControl.Scrollable.AutoScrollPosition = FVertical ? new Point(-P.X, value) : new Point(value, -P.Y);
+				FControl.ScrollGraphicControls();
+			}
 		}
 	}
 
 	public class TScrollingWinControl : TWinControl
 	{
+		Point FScrollPos;
+
 		public TScrollingWinControl(Component AOwner) : base(AOwner)
 		{
-			((WF.ScrollableControl)FWindow).AutoScroll = true;
+			Scrollable.AutoScroll = true;
+			Scrollable.Scroll += delegate { ScrollGraphicControls(); };
 		}
 
 		protected internal override WF.Control MakeWindow() { return new TScrollingWindow(); }
 
-		public bool AutoScroll { get { return ((WF.ScrollableControl)FWindow).AutoScroll; } set { ((WF.ScrollableControl)FWindow).AutoScroll = value; } }
-		public TControlScrollBar HorzScrollBar { get { return new TControlScrollBar((WF.ScrollableControl)FWindow, false); } }
-		public TControlScrollBar VertScrollBar { get { return new TControlScrollBar((WF.ScrollableControl)FWindow, true); } }
+		internal WF.ScrollableControl Scrollable { get { return (WF.ScrollableControl)FWindow; } }
+
+		public bool AutoScroll { get { return Scrollable.AutoScroll; } set { Scrollable.AutoScroll = value; } }
+		public TControlScrollBar HorzScrollBar { get { return new TControlScrollBar(this, false); } }
+		public TControlScrollBar VertScrollBar { get { return new TControlScrollBar(this, true); } }
 
 		public void ScrollInView(TControl AControl)
 		{
 			TWinControl W = AControl as TWinControl;
 			if (W != null)
-				((WF.ScrollableControl)FWindow).ScrollControlIntoView(W.Window);
+				Scrollable.ScrollControlIntoView(W.Window);
+			ScrollGraphicControls();
+		}
+
+		// Windowless controls move with the scrolled contents, as the child windows do.
+		internal void ScrollGraphicControls()
+		{
+			Point P = Scrollable.AutoScrollPosition;
+			if (P == FScrollPos)
+				return;
+			foreach (TControl C in FControls)
+				if (C.Align == TAlign.alNone)
+				{
+					C.FLeft += P.X - FScrollPos.X;
+					C.FTop += P.Y - FScrollPos.Y;
+				}
+			FScrollPos = P;
+			Invalidate();
+		}
+
+		internal override void PaintWindow(Graphics g)
+		{
+			ScrollGraphicControls();
 		}
 	}
 
@@ -86,6 +122,7 @@ namespace Borland.Vcl
 
 		internal override void PaintWindow(Graphics g)
 		{
+			base.PaintWindow(g);
 			if (FBorderStyle == TBorderStyle.bsSingle)
 				WF.ControlPaint.DrawBorder3D(g, FWindow.ClientRectangle, WF.Border3DStyle.SunkenOuter);
 		}
@@ -162,6 +199,7 @@ namespace Borland.Vcl
 
 		internal override void PaintWindow(Graphics g)
 		{
+			base.PaintWindow(g);
 			if (OnPaint != null) OnPaint(this);
 		}
 
