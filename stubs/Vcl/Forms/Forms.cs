@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using Borland.Delphi;
 using WF = System.Windows.Forms;
 
 namespace Borland.Vcl
