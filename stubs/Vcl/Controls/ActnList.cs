@@ -29,12 +29,15 @@ namespace Borland.Vcl
 
 	public class TAction : TBasicAction
 	{
+		bool FEnabled = true, FVisible = true;
+		internal List<TControl> FClients = new List<TControl>();
+
 		public TAction(Component AOwner) : base(AOwner) { }
 
 		public string Caption { get; set; } = "";
 		public string Hint { get; set; } = "";
-		public bool Enabled { get; set; } = true;
-		public bool Visible { get; set; } = true;
+		public bool Enabled { get { return FEnabled; } set { FEnabled = value; foreach (TControl c in FClients) c.Enabled = value; } }
+		public bool Visible { get { return FVisible; } set { FVisible = value; foreach (TControl c in FClients) c.Visible = value; } }
 		public bool Checked { get; set; }
 		public int ImageIndex { get; set; } = -1;
 		public TShortCut ShortCut { get; set; }

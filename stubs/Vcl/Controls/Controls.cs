@@ -103,7 +103,9 @@ namespace Borland.Vcl
 		public TComponentState ComponentState { get { return TComponentHelper.get_ComponentState(this); } }
 		public string Hint { get; set; } = "";
 		public bool DesktopFont { get; set; }
-		public bool ShowHint { get; set; }
+		bool FShowHint;
+		public bool ShowHint { get { return FShowHint; } set { FShowHint = value; ParentShowHint = false; } }
+		internal bool HintShown() { return ParentShowHint && FParent != null ? FParent.HintShown() : FShowHint; }
 		public bool ParentShowHint { get; set; } = true;
 		public bool ParentColor { get; set; }
 		public bool ParentFont { get; set; } = true;
@@ -116,7 +118,26 @@ namespace Borland.Vcl
 		public TSizeConstraints Constraints { get { return FConstraints; } set { } }
 		public TControlStyle ControlStyle { get { return FControlStyle; } set { FControlStyle = value; } }
 		public TControlState ControlState { get { return FControlState; } set { FControlState = value; } }
-		public TAction Action { get; set; }
+		TAction FAction;
+		public TAction Action
+		{
+			get { return FAction; }
+			set
+			{
+				if (FAction != null)
+					FAction.FClients.Remove(this);
+				FAction = value;
+				if (value == null)
+					return;
+				value.FClients.Add(this);
+				Enabled = value.Enabled;
+				Visible = value.Visible;
+				if (value.Caption.Length > 0)
+					Caption = value.Caption;
+				if (value.Hint.Length > 0)
+					Hint = value.Hint;
+			}
+		}
 
 		public TNotifyEvent OnClick { get; set; }
 		public TNotifyEvent OnDblClick { get; set; }
@@ -455,6 +476,8 @@ namespace Borland.Vcl
 		{
 			if (OnClick != null)
 				OnClick(this);
+			else if (FAction != null && FAction.Enabled)
+				FAction.Execute();
 		}
 		protected internal virtual void DblClick()
 		{
@@ -951,6 +974,8 @@ namespace Borland.Vcl
 			return ControlAtPos(new TPoint(X, Y), false) ?? this;
 		}
 
+		static WF.ToolTip FHints = new WF.ToolTip();
+
 		void SetMouseControl(TControl c)
 		{
 			if (FMouseControl == c)
@@ -961,6 +986,9 @@ namespace Borland.Vcl
 				old.Notify(CM_MOUSELEAVE);
 			if (c != null)
 				c.Notify(CM_MOUSEENTER);
+			string h = c != null && c.HintShown() ? c.Hint.Split('|')[0] : "";
+			if (h.Length > 0 || FHints.GetToolTip(FWindow).Length > 0)
+				FHints.SetToolTip(FWindow, h);
 			FWindow.Cursor = ToCursor(c != null ? c.Cursor : Cursor);
 		}
 
