@@ -203,8 +203,10 @@ namespace Borland.Vcl
 			if (d != null && object.Equals(d.Value, v))
 				return;
 			Type t = P.PropertyType;
-			if (v is Component || (v == null && typeof(Component).IsAssignableFrom(t)))
+			if (typeof(Component).IsAssignableFrom(t))
 			{
+				if (v != null && NameOf((Component)v) == "")
+					return;
 				WritePropName(P.Name);
 				if (v == null)
 					WriteValue(TValueType.vaNil);
@@ -220,20 +222,25 @@ namespace Borland.Vcl
 					WriteString(s.get_Strings(i));
 				WriteListEnd();
 			}
-			else if (v != null && t.IsClass && t != typeof(string) && !t.IsArray)
+			else if (v is IPersistent)
 			{
-				if (!(v is IPersistent) || v == Instance || FPropPath.Split('.').Length > 4)
+				if (v == Instance || FPropPath.Split('.').Length > 4)
 					return;
 				string old = FPropPath;
 				FPropPath = FPropPath + P.Name + ".";
 				WriteProperties(v);
 				FPropPath = old;
 			}
-			else if (v != null)
+			else if (v != null && Scalar(t.IsArray ? t.GetElementType() : t))
 			{
 				WritePropName(P.Name);
 				WriteVariant(v);
 			}
+		}
+
+		static bool Scalar(Type T)
+		{
+			return T.IsPrimitive || T.IsEnum || T == typeof(string) || T == typeof(DateTime) || T == typeof(decimal);
 		}
 
 		string ReferenceName(Component C)
