@@ -17,6 +17,8 @@ namespace Borland.Vcl
 	public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
 	public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
 	public enum TWindowState { wsNormal, wsMinimized, wsMaximized }
+	[Flags]
+	public enum TBorderIcons { biSystemMenu = 1, biMinimize = 2, biMaximize = 4, biHelp = 8 }
 
 	public class TControlScrollBar
 	{
@@ -149,6 +151,7 @@ namespace Borland.Vcl
 		bool FModal;
 		TCloseAction FModalAction;
 		TFormBorderStyle FBorderStyle = TFormBorderStyle.bsSizeable;
+		TBorderIcons FBorderIcons = TBorderIcons.biSystemMenu | TBorderIcons.biMinimize | TBorderIcons.biMaximize;
 		TFormStyle FFormStyle;
 		TWinControl FActiveControl;
 
@@ -225,10 +228,7 @@ namespace Borland.Vcl
 			set
 			{
 				FBorderStyle = value;
-				Size Client = Form.ClientSize;
-				Form.FormBorderStyle = (WF.FormBorderStyle)new[] { 0, 1, 4, 3, 5, 6 }[(int)value];
-				Form.MinimizeBox = Form.MaximizeBox = value == TFormBorderStyle.bsSingle || value == TFormBorderStyle.bsSizeable;
-				Form.ClientSize = Client;
+				UpdateBorder();
 			}
 		}
 
@@ -240,6 +240,28 @@ namespace Borland.Vcl
 				FFormStyle = value;
 				Form.TopMost = value == TFormStyle.fsStayOnTop;
 			}
+		}
+
+		public TBorderIcons BorderIcons
+		{
+			get { return FBorderIcons; }
+			set
+			{
+				FBorderIcons = value;
+				UpdateBorder();
+			}
+		}
+
+		void UpdateBorder()
+		{
+			Size Client = Form.ClientSize;
+			bool Sizing = FBorderStyle == TFormBorderStyle.bsSingle || FBorderStyle == TFormBorderStyle.bsSizeable;
+			Form.FormBorderStyle = (WF.FormBorderStyle)new[] { 0, 1, 4, 3, 5, 6 }[(int)FBorderStyle];
+			Form.ControlBox = (FBorderIcons & TBorderIcons.biSystemMenu) != 0;
+			Form.MinimizeBox = Sizing && (FBorderIcons & TBorderIcons.biMinimize) != 0;
+			Form.MaximizeBox = Sizing && (FBorderIcons & TBorderIcons.biMaximize) != 0;
+			Form.HelpButton = (FBorderIcons & TBorderIcons.biHelp) != 0;
+			Form.ClientSize = Client;
 		}
 
 		public bool KeyPreview { get { return Form.KeyPreview; } set { Form.KeyPreview = value; } }
