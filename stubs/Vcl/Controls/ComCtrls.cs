@@ -178,7 +178,7 @@ namespace Borland.Vcl
 			SetBounds(0, 0, 289, 193);
 			TabStop = true;
 			Tabs.Selecting += delegate (object s, WF.TabControlCancelEventArgs e) { bool allow = true; if (OnChanging != null) OnChanging(this, ref allow); e.Cancel = !allow; };
-			Tabs.SelectedIndexChanged += delegate { Change(); };
+			Tabs.SelectedIndexChanged += delegate { if (!FSetting) Change(); };
 		}
 
 		internal WF.TabControl Tabs { get { return (WF.TabControl)FWindow; } }
@@ -186,12 +186,13 @@ namespace Borland.Vcl
 
 		public int PageCount { get { return Tabs.TabPages.Count; } }
 		public TTabSheet get_Pages(int Index) { return (TTabSheet)Tabs.TabPages[Index].Tag; }
+		bool FSetting;
 		public TTabSheet ActivePage
 		{
 			get { return Tabs.SelectedTab == null ? null : (TTabSheet)Tabs.SelectedTab.Tag; }
-			set { if (value != null) Tabs.SelectedTab = (WF.TabPage)value.FWindow; }
+			set { if (value != null) ActivePageIndex = Tabs.TabPages.IndexOf((WF.TabPage)value.FWindow); }
 		}
-		public int ActivePageIndex { get { return Tabs.SelectedIndex; } set { Tabs.SelectedIndex = value; } }
+		public int ActivePageIndex { get { return Tabs.SelectedIndex; } set { FSetting = true; try { Tabs.SelectedIndex = value; } finally { FSetting = false; } } }
 		public TTabPosition TabPosition { get { return (TTabPosition)(int)Tabs.Alignment; } set { Tabs.Alignment = (WF.TabAlignment)(int)value; } }
 		public bool MultiLine { get { return Tabs.Multiline; } set { Tabs.Multiline = value; } }
 		public TCustomImageList Images { get; set; }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
@@ -186,6 +187,8 @@ namespace Borland.Vcl
 			Invalidate();
 			if (sized)
 				DoResize();
+			if (FAlign != TAlign.alNone && FParent != null)
+				FParent.Realign();
 		}
 
 		public bool Visible { get { return FVisible; } set { if (FVisible != value) { VisibleChanging(); SetVisible(value); Notify(CM_VISIBLECHANGED); } } }
@@ -751,24 +754,17 @@ namespace Borland.Vcl
 
 		internal override void AlignChanged()
 		{
-			base.AlignChanged();
-			switch (Align)
+			WF.AnchorStyles a = WF.AnchorStyles.Left | WF.AnchorStyles.Top;
+			if (Align == TAlign.alNone)
 			{
-				case TAlign.alTop: FWindow.Dock = WF.DockStyle.Top; break;
-				case TAlign.alBottom: FWindow.Dock = WF.DockStyle.Bottom; break;
-				case TAlign.alLeft: FWindow.Dock = WF.DockStyle.Left; break;
-				case TAlign.alRight: FWindow.Dock = WF.DockStyle.Right; break;
-				case TAlign.alClient: FWindow.Dock = WF.DockStyle.Fill; break;
-				default:
-					FWindow.Dock = WF.DockStyle.None;
-					WF.AnchorStyles a = WF.AnchorStyles.None;
-					if ((Anchors & TAnchors.akLeft) != 0) a |= WF.AnchorStyles.Left;
-					if ((Anchors & TAnchors.akTop) != 0) a |= WF.AnchorStyles.Top;
-					if ((Anchors & TAnchors.akRight) != 0) a |= WF.AnchorStyles.Right;
-					if ((Anchors & TAnchors.akBottom) != 0) a |= WF.AnchorStyles.Bottom;
-					FWindow.Anchor = a;
-					break;
+				a = WF.AnchorStyles.None;
+				if ((Anchors & TAnchors.akLeft) != 0) a |= WF.AnchorStyles.Left;
+				if ((Anchors & TAnchors.akTop) != 0) a |= WF.AnchorStyles.Top;
+				if ((Anchors & TAnchors.akRight) != 0) a |= WF.AnchorStyles.Right;
+				if ((Anchors & TAnchors.akBottom) != 0) a |= WF.AnchorStyles.Bottom;
 			}
+			FWindow.Anchor = a;
+			base.AlignChanged();
 		}
 
 		internal void Realign()
@@ -776,33 +772,65 @@ namespace Borland.Vcl
 			FWindow.PerformLayout();
 		}
 
-		Size FAnchorSize;
+		protected internal override void Loaded()
+		{
+			base.Loaded();
+			Realign();
+		}
 
+		Size FAnchorSize;
+		bool FAligning;
+
+		static readonly TAlign[] AlignOrder = { TAlign.alTop, TAlign.alBottom, TAlign.alLeft, TAlign.alRight, TAlign.alClient };
+
+		// Lays out the aligned children, windowed or not, as VCL does: top, bottom, left, right, then client, each kind in the order of its place.
 		internal void AlignControls()
 		{
-			Rectangle r = FWindow.DisplayRectangle;
-			int dx = FAnchorSize.IsEmpty ? 0 : r.Width - FAnchorSize.Width, dy = FAnchorSize.IsEmpty ? 0 : r.Height - FAnchorSize.Height;
-			FAnchorSize = r.Size;
-			foreach (TControl c in FControls.ToArray())
+			if (FAligning || (ComponentState & TComponentState.csLoading) != 0)
+				return;
+			FAligning = true;
+			try
 			{
-				if (c.Align == TAlign.alNone && (dx != 0 || dy != 0))
+				Rectangle r = FWindow.DisplayRectangle;
+				int dx = FAnchorSize.IsEmpty ? 0 : r.Width - FAnchorSize.Width, dy = FAnchorSize.IsEmpty ? 0 : r.Height - FAnchorSize.Height;
+				FAnchorSize = r.Size;
+				foreach (TControl c in FControls.ToArray())
+					if (c.Align == TAlign.alNone && (dx != 0 || dy != 0))
+					{
+						TAnchors a = c.Anchors;
+						int x = c.Left, y = c.Top, w = c.Width, h = c.Height;
+						if ((a & TAnchors.akRight) != 0)
+							if ((a & TAnchors.akLeft) != 0) w += dx; else x += dx;
+						if ((a & TAnchors.akBottom) != 0)
+							if ((a & TAnchors.akTop) != 0) h += dy; else y += dy;
+						c.SetBounds(x, y, w, h);
+					}
+				List<TControl> all = new List<TControl>(FControls);
+				all.AddRange(FWinControls);
+				foreach (TAlign k in AlignOrder)
 				{
-					TAnchors a = c.Anchors;
-					int x = c.Left, y = c.Top, w = c.Width, h = c.Height;
-					if ((a & TAnchors.akRight) != 0)
-						if ((a & TAnchors.akLeft) != 0) w += dx; else x += dx;
-					if ((a & TAnchors.akBottom) != 0)
-						if ((a & TAnchors.akTop) != 0) h += dy; else y += dy;
-					c.SetBounds(x, y, w, h);
+					List<TControl> l = all.FindAll(c => c.Align == k && c.Visible);
+					switch (k)
+					{
+						case TAlign.alTop: l = l.OrderBy(c => c.Top).ToList(); break;
+						case TAlign.alBottom: l = l.OrderByDescending(c => c.Top + c.Height).ToList(); break;
+						case TAlign.alLeft: l = l.OrderBy(c => c.Left).ToList(); break;
+						case TAlign.alRight: l = l.OrderByDescending(c => c.Left + c.Width).ToList(); break;
+					}
+					foreach (TControl c in l)
+						switch (k)
+						{
+							case TAlign.alTop: c.SetBounds(r.Left, r.Top, r.Width, c.Height); r.Y += c.Height; r.Height -= c.Height; break;
+							case TAlign.alBottom: c.SetBounds(r.Left, r.Bottom - c.Height, r.Width, c.Height); r.Height -= c.Height; break;
+							case TAlign.alLeft: c.SetBounds(r.Left, r.Top, c.Width, r.Height); r.X += c.Width; r.Width -= c.Width; break;
+							case TAlign.alRight: c.SetBounds(r.Right - c.Width, r.Top, c.Width, r.Height); r.Width -= c.Width; break;
+							case TAlign.alClient: c.SetBounds(r.Left, r.Top, r.Width, r.Height); break;
+						}
 				}
-				switch (c.Align)
-				{
-					case TAlign.alTop: c.SetBounds(r.Left, r.Top, r.Width, c.Height); r.Y += c.Height; r.Height -= c.Height; break;
-					case TAlign.alBottom: c.SetBounds(r.Left, r.Bottom - c.Height, r.Width, c.Height); r.Height -= c.Height; break;
-					case TAlign.alLeft: c.SetBounds(r.Left, r.Top, c.Width, r.Height); r.X += c.Width; r.Width -= c.Width; break;
-					case TAlign.alRight: c.SetBounds(r.Right - c.Width, r.Top, c.Width, r.Height); r.Width -= c.Width; break;
-					case TAlign.alClient: c.SetBounds(r.Left, r.Top, r.Width, r.Height); break;
-				}
+			}
+			finally
+			{
+				FAligning = false;
 			}
 		}
 

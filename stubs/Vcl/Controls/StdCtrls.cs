@@ -66,9 +66,15 @@ namespace Borland.Vcl
 			AdjustBounds();
 		}
 
+		protected internal override void Loaded()
+		{
+			base.Loaded();
+			AdjustBounds();
+		}
+
 		public override void AdjustBounds()
 		{
-			if (!AutoSize || WordWrap)
+			if (!AutoSize || WordWrap || (ComponentState & TComponentState.csLoading) != 0)
 				return;
 			Size s = WF.TextRenderer.MeasureText(Caption.Length > 0 ? Caption : " ", Font.ToFont());
 			SetBounds(Left, Top, s.Width, s.Height);
@@ -351,8 +357,11 @@ namespace Borland.Vcl
 			FItems = new TItemStrings(List.Items);
 			List.DrawItem += ListDrawItem;
 			List.MeasureItem += ListMeasureItem;
-			List.SelectedIndexChanged += delegate { Click(); };
+			List.SelectedIndexChanged += delegate { if (!FSetting && WF.Control.MouseButtons == WF.MouseButtons.None) Click(); };
+			List.MouseUp += delegate (object s, WF.MouseEventArgs e) { if (e.Button == WF.MouseButtons.Left && List.IndexFromPoint(e.X, e.Y) != WF.ListBox.NoMatches) Click(); };
 		}
+
+		bool FSetting;
 
 		internal WF.ListBox List { get { return (WF.ListBox)FWindow; } }
 		protected internal override WF.Control MakeWindow() { return new WF.ListBox(); }
@@ -360,7 +369,7 @@ namespace Borland.Vcl
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
 		public TCanvas Canvas { get { return FCanvas; } }
-		public int ItemIndex { get { return List.SelectedIndex; } set { List.SelectedIndex = value; } }
+		public int ItemIndex { get { return List.SelectedIndex; } set { FSetting = true; try { List.SelectedIndex = value; } finally { FSetting = false; } } }
 		public int Count { get { return List.Items.Count; } }
 		public int TopIndex { get { return List.TopIndex; } set { List.TopIndex = value; } }
 		public int ItemHeight { get { return List.ItemHeight; } set { if (value > 0) List.ItemHeight = value; } }
@@ -488,7 +497,7 @@ namespace Borland.Vcl
 			FItems = new TItemStrings(Combo.Items);
 			Combo.DrawItem += ComboDrawItem;
 			Combo.MeasureItem += ComboMeasureItem;
-			Combo.SelectedIndexChanged += delegate { Click(); Change(); };
+			Combo.SelectedIndexChanged += delegate { if (!FSetting) { Change(); Click(); } };
 			Combo.TextUpdate += delegate { Change(); };
 			Combo.DropDown += delegate { DropDown(); };
 			Combo.DropDownClosed += delegate { CloseUp(); };
@@ -499,7 +508,8 @@ namespace Borland.Vcl
 		internal override bool OwnMouseClicks { get { return false; } }
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
-		public int ItemIndex { get { return Combo.SelectedIndex; } set { Combo.SelectedIndex = value; } }
+		bool FSetting;
+		public int ItemIndex { get { return Combo.SelectedIndex; } set { FSetting = true; try { Combo.SelectedIndex = value; } finally { FSetting = false; } } }
 		public int ItemHeight { get { return Combo.ItemHeight; } set { if (value > 0) Combo.ItemHeight = value; } }
 		public int MaxLength { get { return Combo.MaxLength; } set { Combo.MaxLength = value; } }
 		public bool Sorted { get { return Combo.Sorted; } set { Combo.Sorted = value; } }
