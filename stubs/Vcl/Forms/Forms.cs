@@ -296,7 +296,7 @@ namespace Borland.Vcl
 			if (Value && !Form.Visible && Form.TopLevel)
 				ApplyPosition();
 			base.SetVisible(Value);
-			if (Value)
+			if (Value && Form.TopLevel)
 				Form.Activate();
 		}
 
@@ -308,6 +308,7 @@ namespace Borland.Vcl
 			FModalResult = TModalResult.mrNone;
 			FModalAction = TCloseAction.caHide;
 			FModal = true;
+			FVisible = true;
 			try
 			{
 				Form.ShowDialog();
