@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
@@ -95,11 +96,17 @@ namespace Borland.Vcl
 		public TControl(Component AOwner)
 		{
 			FFont = new TFont();
+			FFont.OnChange = delegate { ParentFont = false; FontChanged(); Notify(CM_FONTCHANGED); };
 			TComponentHelper.Create(this, AOwner);
 		}
 
+		public string Name { get { return TComponentHelper.GetName(this); } set { TComponentHelper.SetName(this, value); } }
+		public TComponentState ComponentState { get { return TComponentHelper.get_ComponentState(this); } }
 		public string Hint { get; set; } = "";
-		public bool ShowHint { get; set; }
+		public bool DesktopFont { get; set; }
+		bool FShowHint;
+		public bool ShowHint { get { return FShowHint; } set { FShowHint = value; ParentShowHint = false; } }
+		internal bool HintShown() { return ParentShowHint && FParent != null ? FParent.HintShown() : FShowHint; }
 		public bool ParentShowHint { get; set; } = true;
 		public bool ParentColor { get; set; }
 		public bool ParentFont { get; set; } = true;
@@ -112,7 +119,26 @@ namespace Borland.Vcl
 		public TSizeConstraints Constraints { get { return FConstraints; } set { } }
 		public TControlStyle ControlStyle { get { return FControlStyle; } set { FControlStyle = value; } }
 		public TControlState ControlState { get { return FControlState; } set { FControlState = value; } }
-		public TAction Action { get; set; }
+		TAction FAction;
+		public TAction Action
+		{
+			get { return FAction; }
+			set
+			{
+				if (FAction != null)
+					FAction.FClients.Remove(this);
+				FAction = value;
+				if (value == null)
+					return;
+				value.FClients.Add(this);
+				Enabled = value.Enabled;
+				Visible = value.Visible;
+				if (value.Caption.Length > 0)
+					Caption = value.Caption;
+				if (value.Hint.Length > 0)
+					Hint = value.Hint;
+			}
+		}
 
 		public TNotifyEvent OnClick { get; set; }
 		public TNotifyEvent OnDblClick { get; set; }
@@ -161,6 +187,8 @@ namespace Borland.Vcl
 			Invalidate();
 			if (sized)
 				DoResize();
+			if (FAlign != TAlign.alNone && FParent != null)
+				FParent.Realign();
 		}
 
 		public bool Visible { get { return FVisible; } set { if (FVisible != value) { VisibleChanging(); SetVisible(value); Notify(CM_VISIBLECHANGED); } } }
@@ -196,7 +224,11 @@ namespace Borland.Vcl
 		internal virtual void FontChanged() { Invalidate(); }
 
 		public TCursor Cursor { get { return FCursor; } set { FCursor = value; CursorChanged(); } }
-		internal virtual void CursorChanged() { }
+		internal virtual void CursorChanged()
+		{
+			if (FParent != null && FParent.FMouseControl == this)
+				FParent.FWindow.Cursor = TWinControl.ToCursor(FCursor);
+		}
 
 		public string Caption { get { return GetText(); } set { if (GetText() != (value ?? "")) { SetText(value); Notify(CM_TEXTCHANGED); } } }
 		public string Text { get { return Caption; } set { Caption = value; } }
@@ -362,6 +394,22 @@ namespace Borland.Vcl
 		internal const int CM_HITTEST = 0xB00A, CM_VISIBLECHANGED = 0xB00B, CM_FONTCHANGED = 0xB011, CM_TEXTCHANGED = 0xB012, CM_MOUSEENTER = 0xB013, CM_MOUSELEAVE = 0xB014,
 			CM_ENTER = 0xB01A, CM_EXIT = 0xB01B, CN_DRAWITEM = 0xBC2B, WM_SIZE = 5, WM_CHAR = 0x102, WM_ERASEBKGND = 0x14;
 
+		internal bool EraseBackground(Graphics G)
+		{
+			if (Handler(GetType(), WM_ERASEBKGND) == null)
+				return false;
+			TCanvas c = new TCanvas();
+			c.Graphics = G;
+			object m = new TWMEraseBkgnd();
+			FieldInfo dc = typeof(TWMEraseBkgnd).GetField("DC");
+			dc.SetValue(m, dc.FieldType == typeof(IntPtr) ? (object)new IntPtr(c.Handle) : c.Handle);
+			typeof(TWMEraseBkgnd).GetField("Msg").SetValue(m, WM_ERASEBKGND);
+			TWMEraseBkgnd e = (TWMEraseBkgnd)m;
+			Send(WM_ERASEBKGND, ref e);
+			c.Graphics = null;
+			return e.Result != 0;
+		}
+
 		internal bool HitTest(int X, int Y)
 		{
 			TWMPosition m = new TWMPosition();
@@ -431,6 +479,8 @@ namespace Borland.Vcl
 		{
 			if (OnClick != null)
 				OnClick(this);
+			else if (FAction != null && FAction.Enabled)
+				FAction.Execute();
 		}
 		protected internal virtual void DblClick()
 		{
@@ -704,24 +754,17 @@ namespace Borland.Vcl
 
 		internal override void AlignChanged()
 		{
-			base.AlignChanged();
-			switch (Align)
+			WF.AnchorStyles a = WF.AnchorStyles.Left | WF.AnchorStyles.Top;
+			if (Align == TAlign.alNone)
 			{
-				case TAlign.alTop: FWindow.Dock = WF.DockStyle.Top; break;
-				case TAlign.alBottom: FWindow.Dock = WF.DockStyle.Bottom; break;
-				case TAlign.alLeft: FWindow.Dock = WF.DockStyle.Left; break;
-				case TAlign.alRight: FWindow.Dock = WF.DockStyle.Right; break;
-				case TAlign.alClient: FWindow.Dock = WF.DockStyle.Fill; break;
-				default:
-					FWindow.Dock = WF.DockStyle.None;
-					WF.AnchorStyles a = WF.AnchorStyles.None;
-					if ((Anchors & TAnchors.akLeft) != 0) a |= WF.AnchorStyles.Left;
-					if ((Anchors & TAnchors.akTop) != 0) a |= WF.AnchorStyles.Top;
-					if ((Anchors & TAnchors.akRight) != 0) a |= WF.AnchorStyles.Right;
-					if ((Anchors & TAnchors.akBottom) != 0) a |= WF.AnchorStyles.Bottom;
-					FWindow.Anchor = a;
-					break;
+				a = WF.AnchorStyles.None;
+				if ((Anchors & TAnchors.akLeft) != 0) a |= WF.AnchorStyles.Left;
+				if ((Anchors & TAnchors.akTop) != 0) a |= WF.AnchorStyles.Top;
+				if ((Anchors & TAnchors.akRight) != 0) a |= WF.AnchorStyles.Right;
+				if ((Anchors & TAnchors.akBottom) != 0) a |= WF.AnchorStyles.Bottom;
 			}
+			FWindow.Anchor = a;
+			base.AlignChanged();
 		}
 
 		internal void Realign()
@@ -729,19 +772,65 @@ namespace Borland.Vcl
 			FWindow.PerformLayout();
 		}
 
+		protected internal override void Loaded()
+		{
+			base.Loaded();
+			Realign();
+		}
+
+		Size FAnchorSize;
+		bool FAligning;
+
+		static readonly TAlign[] AlignOrder = { TAlign.alTop, TAlign.alBottom, TAlign.alLeft, TAlign.alRight, TAlign.alClient };
+
+		// Lays out the aligned children, windowed or not, as VCL does: top, bottom, left, right, then client, each kind in the order of its place.
 		internal void AlignControls()
 		{
-			Rectangle r = FWindow.DisplayRectangle;
-			foreach (TControl c in FControls.ToArray())
+			if (FAligning || (ComponentState & TComponentState.csLoading) != 0)
+				return;
+			FAligning = true;
+			try
 			{
-				switch (c.Align)
+				Rectangle r = FWindow.DisplayRectangle;
+				int dx = FAnchorSize.IsEmpty ? 0 : r.Width - FAnchorSize.Width, dy = FAnchorSize.IsEmpty ? 0 : r.Height - FAnchorSize.Height;
+				FAnchorSize = r.Size;
+				foreach (TControl c in FControls.ToArray())
+					if (c.Align == TAlign.alNone && (dx != 0 || dy != 0))
+					{
+						TAnchors a = c.Anchors;
+						int x = c.Left, y = c.Top, w = c.Width, h = c.Height;
+						if ((a & TAnchors.akRight) != 0)
+							if ((a & TAnchors.akLeft) != 0) w += dx; else x += dx;
+						if ((a & TAnchors.akBottom) != 0)
+							if ((a & TAnchors.akTop) != 0) h += dy; else y += dy;
+						c.SetBounds(x, y, w, h);
+					}
+				List<TControl> all = new List<TControl>(FControls);
+				all.AddRange(FWinControls);
+				foreach (TAlign k in AlignOrder)
 				{
-					case TAlign.alTop: c.SetBounds(r.Left, r.Top, r.Width, c.Height); r.Y += c.Height; r.Height -= c.Height; break;
-					case TAlign.alBottom: c.SetBounds(r.Left, r.Bottom - c.Height, r.Width, c.Height); r.Height -= c.Height; break;
-					case TAlign.alLeft: c.SetBounds(r.Left, r.Top, c.Width, r.Height); r.X += c.Width; r.Width -= c.Width; break;
-					case TAlign.alRight: c.SetBounds(r.Right - c.Width, r.Top, c.Width, r.Height); r.Width -= c.Width; break;
-					case TAlign.alClient: c.SetBounds(r.Left, r.Top, r.Width, r.Height); break;
+					List<TControl> l = all.FindAll(c => c.Align == k && c.Visible);
+					switch (k)
+					{
+						case TAlign.alTop: l = l.OrderBy(c => c.Top).ToList(); break;
+						case TAlign.alBottom: l = l.OrderByDescending(c => c.Top + c.Height).ToList(); break;
+						case TAlign.alLeft: l = l.OrderBy(c => c.Left).ToList(); break;
+						case TAlign.alRight: l = l.OrderByDescending(c => c.Left + c.Width).ToList(); break;
+					}
+					foreach (TControl c in l)
+						switch (k)
+						{
+							case TAlign.alTop: c.SetBounds(r.Left, r.Top, r.Width, c.Height); r.Y += c.Height; r.Height -= c.Height; break;
+							case TAlign.alBottom: c.SetBounds(r.Left, r.Bottom - c.Height, r.Width, c.Height); r.Height -= c.Height; break;
+							case TAlign.alLeft: c.SetBounds(r.Left, r.Top, c.Width, r.Height); r.X += c.Width; r.Width -= c.Width; break;
+							case TAlign.alRight: c.SetBounds(r.Right - c.Width, r.Top, c.Width, r.Height); r.Width -= c.Width; break;
+							case TAlign.alClient: c.SetBounds(r.Left, r.Top, r.Width, r.Height); break;
+						}
 				}
+			}
+			finally
+			{
+				FAligning = false;
 			}
 		}
 
@@ -913,6 +1002,8 @@ namespace Borland.Vcl
 			return ControlAtPos(new TPoint(X, Y), false) ?? this;
 		}
 
+		static WF.ToolTip FHints = new WF.ToolTip();
+
 		void SetMouseControl(TControl c)
 		{
 			if (FMouseControl == c)
@@ -923,6 +1014,9 @@ namespace Borland.Vcl
 				old.Notify(CM_MOUSELEAVE);
 			if (c != null)
 				c.Notify(CM_MOUSEENTER);
+			string h = c != null && c.HintShown() ? c.Hint.Split('|')[0] : "";
+			if (h.Length > 0 || FHints.GetToolTip(FWindow).Length > 0)
+				FHints.SetToolTip(FWindow, h);
 			FWindow.Cursor = ToCursor(c != null ? c.Cursor : Cursor);
 		}
 
@@ -1040,6 +1134,15 @@ namespace Borland.Vcl
 		{
 			SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw | WF.ControlStyles.Selectable, true);
 		}
+
+		// The background is erased through the control's WM_ERASEBKGND handler when it has one.
+		protected override void OnPaintBackground(WF.PaintEventArgs e)
+		{
+			TControl c = Tag as TControl;
+			if (c != null && c.EraseBackground(e.Graphics))
+				return;
+			base.OnPaintBackground(e);
+		}
 	}
 
 	public class TCustomControl : TWinControl
@@ -1052,21 +1155,49 @@ namespace Borland.Vcl
 			FCanvas = new TCanvas();
 		}
 
+		Graphics FOwnGraphics;
+
+		// Outside painting the canvas draws on the window directly.
 		public TCanvas Canvas
 		{
 			get
 			{
-				if (!FPainting)
-					FCanvas.Graphics = FWindow.CreateGraphics();
+				if (!FPainting && FOwnGraphics == null)
+				{
+					FOwnGraphics = FWindow.CreateGraphics();
+					FCanvas.Graphics = FOwnGraphics;
+				}
 				return FCanvas;
 			}
 		}
 
+		internal void ReleaseGraphics()
+		{
+			if (FOwnGraphics != null)
+				FOwnGraphics.Dispose();
+			FOwnGraphics = null;
+			FCanvas.Graphics = null;
+		}
+
+		protected internal override void Resize()
+		{
+			ReleaseGraphics();
+			base.Resize();
+		}
+
 		internal override void PaintWindow(Graphics g)
 		{
+			ReleaseGraphics();
 			FPaintGraphics = g;
 			FCanvas.Graphics = g;
-			Paint();
+			try
+			{
+				Paint();
+			}
+			finally
+			{
+				FCanvas.Graphics = null;
+			}
 		}
 
 		protected internal virtual void Paint() { }
@@ -1103,22 +1234,40 @@ namespace Borland.Vcl
 			FCanvas = new TCanvas();
 		}
 
+		Graphics FOwnGraphics;
+
+		// Outside painting the canvas draws on the parent's window at the control's place.
 		public TCanvas Canvas
 		{
 			get
 			{
-				if (!FPaintingSelf && FParent != null)
+				if (!FPaintingSelf && FOwnGraphics == null && FParent != null)
 				{
-					Graphics g = FParent.FWindow.CreateGraphics();
-					g.TranslateTransform(Left, Top);
-					FCanvas.Graphics = g;
+					FOwnGraphics = FParent.FWindow.CreateGraphics();
+					FOwnGraphics.TranslateTransform(Left, Top);
+					FCanvas.Graphics = FOwnGraphics;
 				}
 				return FCanvas;
 			}
 		}
 
+		void ReleaseGraphics()
+		{
+			if (FOwnGraphics != null)
+				FOwnGraphics.Dispose();
+			FOwnGraphics = null;
+			FCanvas.Graphics = null;
+		}
+
+		public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
+		{
+			ReleaseGraphics();
+			base.SetBounds(ALeft, ATop, AWidth, AHeight);
+		}
+
 		internal void PaintOn(Graphics g)
 		{
+			ReleaseGraphics();
 			FCanvas.Graphics = g;
 			FPaintingSelf = true;
 			try
@@ -1128,6 +1277,7 @@ namespace Borland.Vcl
 			finally
 			{
 				FPaintingSelf = false;
+				FCanvas.Graphics = null;
 			}
 		}
 
@@ -1137,28 +1287,21 @@ namespace Borland.Vcl
 
 	public enum TTabOrder : short { }
 
-	public class TMouse
+	public class TControlCanvas : TCanvas
 	{
-		public TPoint CursorPos
+		TControl FControl;
+
+		public TControl Control
 		{
-			get { Point p = WF.Cursor.Position; return new TPoint(p.X, p.Y); }
-			set { WF.Cursor.Position = new Point(value.X, value.Y); }
+			get { return FControl; }
+			set
+			{
+				FControl = value;
+				TWinControl w = value as TWinControl ?? (value != null ? value.Parent : null);
+				Graphics = w == null ? null : w.FWindow.CreateGraphics();
+				if (w != null && w != value)
+					Graphics.TranslateTransform(value.Left, value.Top);
+			}
 		}
 	}
-}
-
-namespace Borland.Vcl.Units
-{
-	public static class Controls
-	{
-		public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10;
-		public const TCursor crDefault = TCursor.crDefault, crArrow = TCursor.crArrow, crCross = TCursor.crCross, crIBeam = TCursor.crIBeam,
-			crSizeNS = TCursor.crSizeNS, crSizeWE = TCursor.crSizeWE, crHSplit = TCursor.crHSplit, crVSplit = TCursor.crVSplit,
-			crHourGlass = TCursor.crHourGlass, crNo = TCursor.crNo, crHandPoint = TCursor.crHandPoint, crSizeAll = TCursor.crSizeAll, crDrag = TCursor.crDrag;
-		public static bool NewStyleControls = true;
-		public static readonly TMouse Mouse = new TMouse();
-
-		public static void PerformEraseBackground(TControl Control, uint DC) { }
-	}
-
 }

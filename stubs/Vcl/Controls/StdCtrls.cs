@@ -20,7 +20,7 @@ namespace Borland.Vcl
 	public enum TOwnerDrawState
 	{
 		odSelected = 1, odGrayed = 2, odDisabled = 4, odChecked = 8, odFocused = 16, odDefault = 32, odHotLight = 64, odInactive = 128,
-		odNoAccel = 256, odNoFocusRect = 512, odReserved1 = 1024, odReserved2 = 2048, odComboBoxEdit = 4096
+		odNoAccel = 256, odNoFocusRect = 512, odReserved1 = 1024, odReserved2 = 2048, odComboBoxEdit = 4096, Selected = odSelected
 	}
 
 	public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
@@ -60,9 +60,21 @@ namespace Borland.Vcl
 			AdjustBounds();
 		}
 
+		internal override void FontChanged()
+		{
+			base.FontChanged();
+			AdjustBounds();
+		}
+
+		protected internal override void Loaded()
+		{
+			base.Loaded();
+			AdjustBounds();
+		}
+
 		public override void AdjustBounds()
 		{
-			if (!AutoSize || WordWrap)
+			if (!AutoSize || WordWrap || (ComponentState & TComponentState.csLoading) != 0)
 				return;
 			Size s = WF.TextRenderer.MeasureText(Caption.Length > 0 ? Caption : " ", Font.ToFont());
 			SetBounds(Left, Top, s.Width, s.Height);
@@ -345,8 +357,11 @@ namespace Borland.Vcl
 			FItems = new TItemStrings(List.Items);
 			List.DrawItem += ListDrawItem;
 			List.MeasureItem += ListMeasureItem;
-			List.SelectedIndexChanged += delegate { Click(); };
+			List.SelectedIndexChanged += delegate { if (!FSetting && WF.Control.MouseButtons == WF.MouseButtons.None) Click(); };
+			List.MouseUp += delegate (object s, WF.MouseEventArgs e) { if (e.Button == WF.MouseButtons.Left && List.IndexFromPoint(e.X, e.Y) != WF.ListBox.NoMatches) Click(); };
 		}
+
+		bool FSetting;
 
 		internal WF.ListBox List { get { return (WF.ListBox)FWindow; } }
 		protected internal override WF.Control MakeWindow() { return new WF.ListBox(); }
@@ -354,7 +369,7 @@ namespace Borland.Vcl
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
 		public TCanvas Canvas { get { return FCanvas; } }
-		public int ItemIndex { get { return List.SelectedIndex; } set { List.SelectedIndex = value; } }
+		public int ItemIndex { get { return List.SelectedIndex; } set { FSetting = true; try { List.SelectedIndex = value; } finally { FSetting = false; } } }
 		public int Count { get { return List.Items.Count; } }
 		public int TopIndex { get { return List.TopIndex; } set { List.TopIndex = value; } }
 		public int ItemHeight { get { return List.ItemHeight; } set { if (value > 0) List.ItemHeight = value; } }
@@ -458,11 +473,19 @@ namespace Borland.Vcl
 		public TListBox(Component AOwner) : base(AOwner) { }
 	}
 
-	public class TCustomComboBox : TWinControl
+	public class TCustomCombo : TWinControl
+	{
+		internal TCanvas FCanvas = new TCanvas();
+
+		public TCustomCombo(Component AOwner) : base(AOwner) { }
+
+		public TCanvas Canvas { get { return FCanvas; } }
+	}
+
+	public class TCustomComboBox : TCustomCombo
 	{
 		TStrings FItems;
 		TComboBoxStyle FStyle;
-		internal TCanvas FCanvas = new TCanvas();
 		int FDropDownCount = 8;
 
 		public TCustomComboBox(Component AOwner) : base(AOwner)
@@ -474,7 +497,7 @@ namespace Borland.Vcl
 			FItems = new TItemStrings(Combo.Items);
 			Combo.DrawItem += ComboDrawItem;
 			Combo.MeasureItem += ComboMeasureItem;
-			Combo.SelectedIndexChanged += delegate { Click(); Change(); };
+			Combo.SelectedIndexChanged += delegate { if (!FSetting) { Change(); Click(); } };
 			Combo.TextUpdate += delegate { Change(); };
 			Combo.DropDown += delegate { DropDown(); };
 			Combo.DropDownClosed += delegate { CloseUp(); };
@@ -485,8 +508,8 @@ namespace Borland.Vcl
 		internal override bool OwnMouseClicks { get { return false; } }
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
-		public TCanvas Canvas { get { return FCanvas; } }
-		public int ItemIndex { get { return Combo.SelectedIndex; } set { Combo.SelectedIndex = value; } }
+		bool FSetting;
+		public int ItemIndex { get { return Combo.SelectedIndex; } set { FSetting = true; try { Combo.SelectedIndex = value; } finally { FSetting = false; } } }
 		public int ItemHeight { get { return Combo.ItemHeight; } set { if (value > 0) Combo.ItemHeight = value; } }
 		public int MaxLength { get { return Combo.MaxLength; } set { Combo.MaxLength = value; } }
 		public bool Sorted { get { return Combo.Sorted; } set { Combo.Sorted = value; } }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using Borland.Delphi;
 using WF = System.Windows.Forms;
 
 namespace Borland.Vcl
@@ -16,43 +17,81 @@ namespace Borland.Vcl
 	public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
 	public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
 	public enum TWindowState { wsNormal, wsMinimized, wsMaximized }
+	[Flags]
+	public enum TBorderIcons { biSystemMenu = 1, biMinimize = 2, biMaximize = 4, biHelp = 8 }
 
 	public class TControlScrollBar
 	{
-		WF.ScrollableControl FWindow;
+		TScrollingWinControl FControl;
 		bool FVertical;
 
-		internal TControlScrollBar(WF.ScrollableControl Window, bool Vertical)
+		internal TControlScrollBar(TScrollingWinControl Control, bool Vertical)
 		{
-			FWindow = Window;
+			FControl = Control;
 			FVertical = Vertical;
 		}
 
 		public int Position
 		{
-			get { return FVertical ? -FWindow.AutoScrollPosition.Y : -FWindow.AutoScrollPosition.X; }
-			set { FWindow.AutoScrollPosition = FVertical ? new Point(-FWindow.AutoScrollPosition.X, value) : new Point(value, -FWindow.AutoScrollPosition.Y); }
+			get
+			{
+				Point P = FControl.Scrollable.AutoScrollPosition;
+				return FVertical ? -P.Y : -P.X;
+			}
+			set
+			{
+				Point P = FControl.Scrollable.AutoScrollPosition;
+				FControl.Scrollable.AutoScrollPosition = FVertical ? new Point(-P.X, value) : new Point(value, -P.Y);
+				FControl.ScrollGraphicControls();
+			}
 		}
 	}
 
 	public class TScrollingWinControl : TWinControl
 	{
+		Point FScrollPos;
+
 		public TScrollingWinControl(Component AOwner) : base(AOwner)
 		{
-			((WF.ScrollableControl)FWindow).AutoScroll = true;
+			Scrollable.AutoScroll = true;
+			Scrollable.Scroll += delegate { ScrollGraphicControls(); };
 		}
 
 		protected internal override WF.Control MakeWindow() { return new TScrollingWindow(); }
 
-		public bool AutoScroll { get { return ((WF.ScrollableControl)FWindow).AutoScroll; } set { ((WF.ScrollableControl)FWindow).AutoScroll = value; } }
-		public TControlScrollBar HorzScrollBar { get { return new TControlScrollBar((WF.ScrollableControl)FWindow, false); } }
-		public TControlScrollBar VertScrollBar { get { return new TControlScrollBar((WF.ScrollableControl)FWindow, true); } }
+		internal WF.ScrollableControl Scrollable { get { return (WF.ScrollableControl)FWindow; } }
+
+		public bool AutoScroll { get { return Scrollable.AutoScroll; } set { Scrollable.AutoScroll = value; } }
+		public TControlScrollBar HorzScrollBar { get { return new TControlScrollBar(this, false); } }
+		public TControlScrollBar VertScrollBar { get { return new TControlScrollBar(this, true); } }
 
 		public void ScrollInView(TControl AControl)
 		{
 			TWinControl W = AControl as TWinControl;
 			if (W != null)
-				((WF.ScrollableControl)FWindow).ScrollControlIntoView(W.Window);
+				Scrollable.ScrollControlIntoView(W.Window);
+			ScrollGraphicControls();
+		}
+
+		// Windowless controls move with the scrolled contents, as the child windows do.
+		internal void ScrollGraphicControls()
+		{
+			Point P = Scrollable.AutoScrollPosition;
+			if (P == FScrollPos)
+				return;
+			foreach (TControl C in FControls)
+				if (C.Align == TAlign.alNone)
+				{
+					C.FLeft += P.X - FScrollPos.X;
+					C.FTop += P.Y - FScrollPos.Y;
+				}
+			FScrollPos = P;
+			Invalidate();
+		}
+
+		internal override void PaintWindow(Graphics g)
+		{
+			ScrollGraphicControls();
 		}
 	}
 
@@ -86,6 +125,7 @@ namespace Borland.Vcl
 
 		internal override void PaintWindow(Graphics g)
 		{
+			base.PaintWindow(g);
 			if (FBorderStyle == TBorderStyle.bsSingle)
 				WF.ControlPaint.DrawBorder3D(g, FWindow.ClientRectangle, WF.Border3DStyle.SunkenOuter);
 		}
@@ -111,6 +151,7 @@ namespace Borland.Vcl
 		bool FModal;
 		TCloseAction FModalAction;
 		TFormBorderStyle FBorderStyle = TFormBorderStyle.bsSizeable;
+		TBorderIcons FBorderIcons = TBorderIcons.biSystemMenu | TBorderIcons.biMinimize | TBorderIcons.biMaximize;
 		TFormStyle FFormStyle;
 		TWinControl FActiveControl;
 
@@ -162,6 +203,7 @@ namespace Borland.Vcl
 
 		internal override void PaintWindow(Graphics g)
 		{
+			base.PaintWindow(g);
 			if (OnPaint != null) OnPaint(this);
 		}
 
@@ -172,7 +214,11 @@ namespace Borland.Vcl
 			{
 				FModalResult = value;
 				if (FModal && value != TModalResult.mrNone)
-					Form.DialogResult = WF.DialogResult.OK;
+					Form.BeginInvoke((Action)delegate
+					{
+						if (FModal && FModalResult != TModalResult.mrNone)
+							Form.DialogResult = WF.DialogResult.OK;
+					});
 			}
 		}
 
@@ -182,10 +228,7 @@ namespace Borland.Vcl
 			set
 			{
 				FBorderStyle = value;
-				Size Client = Form.ClientSize;
-				Form.FormBorderStyle = (WF.FormBorderStyle)new[] { 0, 1, 4, 3, 5, 6 }[(int)value];
-				Form.MinimizeBox = Form.MaximizeBox = value == TFormBorderStyle.bsSingle || value == TFormBorderStyle.bsSizeable;
-				Form.ClientSize = Client;
+				UpdateBorder();
 			}
 		}
 
@@ -197,6 +240,28 @@ namespace Borland.Vcl
 				FFormStyle = value;
 				Form.TopMost = value == TFormStyle.fsStayOnTop;
 			}
+		}
+
+		public TBorderIcons BorderIcons
+		{
+			get { return FBorderIcons; }
+			set
+			{
+				FBorderIcons = value;
+				UpdateBorder();
+			}
+		}
+
+		void UpdateBorder()
+		{
+			Size Client = Form.ClientSize;
+			bool Sizing = FBorderStyle == TFormBorderStyle.bsSingle || FBorderStyle == TFormBorderStyle.bsSizeable;
+			Form.FormBorderStyle = (WF.FormBorderStyle)new[] { 0, 1, 4, 3, 5, 6 }[(int)FBorderStyle];
+			Form.ControlBox = (FBorderIcons & TBorderIcons.biSystemMenu) != 0;
+			Form.MinimizeBox = Sizing && (FBorderIcons & TBorderIcons.biMinimize) != 0;
+			Form.MaximizeBox = Sizing && (FBorderIcons & TBorderIcons.biMaximize) != 0;
+			Form.HelpButton = (FBorderIcons & TBorderIcons.biHelp) != 0;
+			Form.ClientSize = Client;
 		}
 
 		public bool KeyPreview { get { return Form.KeyPreview; } set { Form.KeyPreview = value; } }
@@ -231,7 +296,7 @@ namespace Borland.Vcl
 			if (Value && !Form.Visible && Form.TopLevel)
 				ApplyPosition();
 			base.SetVisible(Value);
-			if (Value)
+			if (Value && Form.TopLevel)
 				Form.Activate();
 		}
 
@@ -243,6 +308,7 @@ namespace Borland.Vcl
 			FModalResult = TModalResult.mrNone;
 			FModalAction = TCloseAction.caHide;
 			FModal = true;
+			FVisible = true;
 			try
 			{
 				Form.ShowDialog();
