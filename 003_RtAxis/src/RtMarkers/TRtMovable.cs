@@ -39,7 +39,6 @@ namespace RtMarkers
 		internal int FCaptionDeltaY;
 		internal TRtContentAlignment FCaptionPosition;
 		internal TRtSimpleLineSettings FLineSettings;
-		internal int FForeColor;
 		internal TRtAxis FXAxis;
 		internal TRtAxis FYAxis;
 		internal double FX;
@@ -70,7 +69,6 @@ namespace RtMarkers
 			FCaptionRec.Font = new TRtFont(Modified);
 			FCaptionRec.Font.set_OnNeedsResize(Calculate);
 			FLineSettings = new TRtSimpleLineSettings(Modified);
-			FForeColor = RtGDI.Units.RtGDI.ColorToARGB("Black");
 			FClipToData = true;
 			FSnappedIdx = -1;
 			FMouseDrag = true;
@@ -120,6 +118,11 @@ namespace RtMarkers
 		/// <summary>
 		/// Measures the caption on the parent's canvas before the layout is made again.
 		/// </summary>
+		public void ParseCaption()
+		{
+			Calculate();
+		}
+
 		internal void Calculate()
 		{
 			if (Parent != null)
@@ -233,7 +236,7 @@ namespace RtMarkers
 		public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
 		{
 			base.SetBounds(ALeft, ATop, AWidth, AHeight);
-			if (!FSetting && !FDragging)
+			if (!FSetting && !FDragging && Parent != null)
 			{
 				FHotPoint.X = Left + FHotDelta.X;
 				FHotPoint.Y = Top + FHotDelta.Y;
@@ -321,6 +324,7 @@ namespace RtMarkers
 				else
 					SetRealPoint();
 				SetBounds(FHotPoint.X - FHotDelta.X, FHotPoint.Y - FHotDelta.Y, Width, Height);
+				UpdatePosition();
 				UpdateBkOnMove();
 				if (mMarkerMoving != null)
 					mMarkerMoving(this);
@@ -461,12 +465,11 @@ namespace RtMarkers
 
 		internal void SetForeColor([RtGDI.TRtColor] int Value)
 		{
-			if (Value != FForeColor)
+			if (Value != FCaptionRec.Font.FillColor)
 			{
 				if (FUndoStack != null)
 					FUndoStack.PushProperty(this, Borland.Delphi.Units.System.LoadResString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMarkerForeColor"), "ForeColor");
-				FForeColor = Value;
-				Modified();
+				FCaptionRec.Font.FillColor = Value;
 			}
 		}
 
@@ -586,8 +589,7 @@ namespace RtMarkers
 		}
 
 		/// <summary>
-		/// Binary layout: class name, reference, caption with its settings and font, fore colour,
-		/// line, visibility, clipping and snapping, ending with a false flag. The descendants append
+		/// Binary layout: class name, reference, caption with its settings and font, line, visibility, clipping and snapping, ending with a false flag. The descendants append
 		/// their own position after it.
 		/// </summary>
 		public virtual void WriteTo(TStream Stream)
@@ -601,7 +603,6 @@ namespace RtMarkers
 			Stream.Write(FCaptionDeltaY, 4);
 			Stream.Write((byte)FCaptionPosition, 1);
 			RtIO.Units.RtIO.ToStream(Stream, FCaptionRec.Font);
-			Stream.Write(FForeColor, 4);
 			RtIO.Units.RtIO.ToStream(Stream, FLineSettings);
 			Stream.Write(Visible, 1);
 			Stream.Write(FClipToData, 1);
@@ -635,8 +636,6 @@ namespace RtMarkers
 			Stream.Read(ref Bt, 1);
 			CaptionPosition = (TRtContentAlignment)Bt;
 			RtIO.Units.RtIO.FromStream(Stream, FCaptionRec.Font);
-			Stream.Read(ref I, 4);
-			ForeColor = I;
 			RtIO.Units.RtIO.FromStream(Stream, FLineSettings);
 			Stream.Read(ref B, 1);
 			Visible = B;
@@ -669,7 +668,6 @@ namespace RtMarkers
 			RtIO.Units.RtIO.ToNode(Child, FCaptionRec.Font);
 			Child = Node.AddChild("Properties", -1);
 			Child.SetAttribute("Visible", Visible);
-			Child.SetAttribute("ForeColor", RtGDI.Units.RtGDI.ARGBToString(FForeColor, false));
 			Child.SetAttribute("ClipToData", FClipToData);
 			Child.SetAttribute("SnapToSeriesValues", FSnapToSeries);
 			Child.SetAttribute("SnappedSeries", RtIO.Units.RtIO.GetComponentRef(FSnappedSeries));
@@ -689,7 +687,6 @@ namespace RtMarkers
 			RtIO.Units.RtIO.FromNode(Child, FCaptionRec.Font);
 			Child = Node.GetChildNodes().GetNode("Properties");
 			Visible = Convert.ToBoolean(Child.GetAttribute("Visible"));
-			ForeColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToString(Child.GetAttribute("ForeColor")));
 			ClipToData = Convert.ToBoolean(Child.GetAttribute("ClipToData"));
 			SnapToSeriesValues = Convert.ToBoolean(Child.GetAttribute("SnapToSeriesValues"));
 			SnappedSeries = RtIO.Units.RtIO.GetComponentFromRef(Convert.ToString(Child.GetAttribute("SnappedSeries"))) as TRtSeries;
@@ -708,7 +705,6 @@ namespace RtMarkers
 			Ini.WriteInteger(Section, "Caption.DeltaY", FCaptionDeltaY);
 			Ini.WriteInteger(Section, "Caption.Position", (byte)FCaptionPosition);
 			RtIO.Units.RtIO.ToIni(Ini, Section, "Caption.Font", FCaptionRec.Font);
-			Ini.WriteString(Section, "ForeColor", RtGDI.Units.RtGDI.ARGBToString(FForeColor, false));
 			RtIO.Units.RtIO.ToIni(Ini, Section, "Line", FLineSettings);
 			Ini.WriteBool(Section, "Visible", Visible);
 			Ini.WriteBool(Section, "ClipToData", FClipToData);
@@ -731,7 +727,6 @@ namespace RtMarkers
 			CaptionDeltaY = Ini.ReadInteger(Section, "Caption.DeltaY", FCaptionDeltaY);
 			CaptionPosition = (TRtContentAlignment)(byte)Ini.ReadInteger(Section, "Caption.Position", (byte)FCaptionPosition);
 			RtIO.Units.RtIO.FromIni(Ini, Section, "Caption.Font", FCaptionRec.Font);
-			ForeColor = RtGDI.Units.RtGDI.ColorToARGB(Ini.ReadString(Section, "ForeColor", RtGDI.Units.RtGDI.ARGBToString(FForeColor, false)));
 			RtIO.Units.RtIO.FromIni(Ini, Section, "Line", FLineSettings);
 			Visible = Ini.ReadBool(Section, "Visible", Visible);
 			ClipToData = Ini.ReadBool(Section, "ClipToData", FClipToData);
@@ -866,10 +861,13 @@ namespace RtMarkers
 			set { SetFont(value); }
 		}
 
+		/// <summary>
+		/// The colour of the caption text.
+		/// </summary>
 		[RtGDI.TRtColor]
 		public int ForeColor
 		{
-			get { return FForeColor; }
+			get { return FCaptionRec.Font.FillColor; }
 			set { SetForeColor(value); }
 		}
 
