@@ -861,6 +861,11 @@ namespace RtMarkers
 			set { SetFont(value); }
 		}
 
+		public new bool stored_Font()
+		{
+			return true;
+		}
+
 		/// <summary>
 		/// The colour of the caption text.
 		/// </summary>
