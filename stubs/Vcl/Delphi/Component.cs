@@ -326,11 +326,6 @@ namespace Borland.Vcl
 				set { State(Self).Tag = value; }
 			}
 
-			public void Free()
-			{
-				TObjectHelper.Free(Self);
-			}
-
 			public void Create(Component AOwner)
 			{
 				Hook(Self);
