@@ -634,7 +634,8 @@ namespace Borland.Vcl
 			{
 				FWinControls.Add(w);
 				w.FWindow.Parent = FWindow;
-				w.FWindow.BringToFront();
+				if (!(w.FWindow is WF.TabPage))
+					w.FWindow.BringToFront();
 			}
 			else
 			{
