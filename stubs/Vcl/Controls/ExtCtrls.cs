@@ -251,11 +251,14 @@ namespace Borland.Vcl
 			get { return FItemIndex; }
 			set
 			{
+				int old = FItemIndex;
 				FItemIndex = value < FButtons.Count ? value : -1;
 				FUpdating = true;
 				for (int i = 0; i < FButtons.Count; i++)
 					FButtons[i].Checked = i == FItemIndex;
 				FUpdating = false;
+				if (FItemIndex != old && FItemIndex >= 0 && (ComponentState & TComponentState.csLoading) == 0)
+					Click();
 			}
 		}
 
@@ -277,7 +280,10 @@ namespace Borland.Vcl
 				FButtons[i].Caption = FItems.Get(i);
 			if (FItemIndex >= FButtons.Count)
 				FItemIndex = -1;
-			ItemIndex = FItemIndex;
+			FUpdating = true;
+			for (int i = 0; i < FButtons.Count; i++)
+				FButtons[i].Checked = i == FItemIndex;
+			FUpdating = false;
 			ArrangeButtons();
 		}
 
