@@ -326,12 +326,6 @@ namespace Borland.Vcl
 				set { State(Self).Tag = value; }
 			}
 
-			public void Free()
-			{
-				Destroying(Self);
-				((IDisposable)Self).Dispose();
-			}
-
 			public void Create(Component AOwner)
 			{
 				Hook(Self);
