@@ -506,3 +506,8 @@ namespace Borland.Vcl.Units
 		public static TScreen Screen = new TScreen();
 	}
 }
+
+namespace Borland.Vcl.Forms
+{
+	static class FormsNamespace { }
+}
