@@ -613,8 +613,8 @@ namespace Borland.Vcl
 		public TBevelCut BevelOuter { get; set; } = TBevelCut.bvLowered;
 		public TBevelKind BevelKind { get; set; }
 		public TBevelEdges BevelEdges { get; set; } = TBevelEdges.beLeft | TBevelEdges.beTop | TBevelEdges.beRight | TBevelEdges.beBottom;
-		public int BevelWidth { get; set; } = 1;
-		public int BorderWidth { get; set; }
+		public TBevelWidth BevelWidth { get; set; } = 1;
+		public TBorderWidth BorderWidth { get; set; }
 		public TImeMode ImeMode { get; set; } = TImeMode.imDontCare;
 		public string ImeName { get; set; } = "";
 		public bool UseDockManager { get; set; }
@@ -1287,6 +1287,20 @@ namespace Borland.Vcl
 	}
 
 	public enum TTabOrder : short { }
+
+	public struct TBevelWidth
+	{
+		int FValue;
+		public static implicit operator TBevelWidth(int Value) { TBevelWidth r; r.FValue = Value; return r; }
+		public static implicit operator int(TBevelWidth Value) { return Value.FValue; }
+	}
+
+	public struct TBorderWidth
+	{
+		int FValue;
+		public static implicit operator TBorderWidth(int Value) { TBorderWidth r; r.FValue = Value; return r; }
+		public static implicit operator int(TBorderWidth Value) { return Value.FValue; }
+	}
 
 	public class TControlCanvas : TCanvas
 	{
