@@ -18,6 +18,7 @@ namespace Borland.Vcl
 		{
 			TComponentHelper.Create(this, AOwner);
 			FAll.Add(this);
+			Borland.Vcl.Units.Forms.Application.HookIdle();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -433,9 +433,13 @@ namespace Borland.Vcl
 		public string HelpFile = "";
 		public TIdleEvent OnIdle;
 
-		public TApplication()
+		bool FIdleHooked;
+
+		internal void HookIdle()
 		{
-			WF.Application.Idle += delegate { Idle(); };
+			if (!FIdleHooked)
+				WF.Application.Idle += delegate { Idle(); };
+			FIdleHooked = true;
 		}
 
 		public string ExeName { get { return System.Reflection.Assembly.GetEntryAssembly()?.Location ?? ""; } }
@@ -445,6 +449,7 @@ namespace Borland.Vcl
 
 		public void Run()
 		{
+			HookIdle();
 			if (MainForm != null)
 			{
 				MainForm.Show();
