@@ -61,7 +61,7 @@ namespace Borland.Vcl.Units
 					F.Controls.Add(new WF.PictureBox { Image = Icon.ToBitmap(), Bounds = new Rectangle(12, 12, 32, 32) });
 					X = 56;
 				}
-				WF.Label L = new WF.Label { Text = Msg, AutoSize = true, MaximumSize = new Size(400, 0), Location = new Point(X, 14) };
+				WF.Label L = new WF.Label { Text = Msg.Replace("\r\n", "\n").Replace('\r', '\n'), AutoSize = true, MaximumSize = new Size(400, 0), Location = new Point(X, 14) };
 				F.Controls.Add(L);
 				int Top = Math.Max(L.PreferredHeight + 26, 56);
 				int Width = Math.Max(L.PreferredWidth + X + 12, 100);
