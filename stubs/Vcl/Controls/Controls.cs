@@ -102,6 +102,7 @@ namespace Borland.Vcl
 
 		public string Name { get { return TComponentHelper.GetName(this); } set { TComponentHelper.SetName(this, value); } }
 		public TComponentState ComponentState { get { return TComponentHelper.get_ComponentState(this); } }
+		public void FreeNotification(Component AComponent) { TComponentHelper.FreeNotification(this, AComponent); }
 		public string Hint { get; set; } = "";
 		public bool DesktopFont { get; set; }
 		bool FShowHint;
