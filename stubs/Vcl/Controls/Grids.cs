@@ -9,6 +9,9 @@ namespace Borland.Vcl
 	public struct TGridRect
 	{
 		public int Left, Top, Right, Bottom;
+
+		public static implicit operator TGridRect(TRect R) { TGridRect g; g.Left = R.Left; g.Top = R.Top; g.Right = R.Right; g.Bottom = R.Bottom; return g; }
+		public static implicit operator TRect(TGridRect G) { return new TRect(G.Left, G.Top, G.Right, G.Bottom); }
 	}
 
 	public class TCustomGrid : TWinControl
