@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using WF = System.Windows.Forms;
 
 namespace Borland.Vcl
@@ -426,18 +427,45 @@ namespace Borland.Vcl
 			return null;
 		}
 
+		bool FArranging;
+
+		// Lines up the buttons and other controls from the left, in the order of their places.
 		internal void ArrangeButtons()
 		{
-			int x = Indent;
-			foreach (TControl c in FControls)
+			if (FArranging)
+				return;
+			FArranging = true;
+			try
 			{
-				TToolButton b = c as TToolButton;
-				if (b == null || !b.Visible)
-					continue;
-				int w = b.Style == TToolButtonStyle.tbsSeparator || b.Style == TToolButtonStyle.tbsDivider ? b.FWidth : FButtonWidth + (b.Style == TToolButtonStyle.tbsDropDown ? 13 : 0);
-				b.SetButtonBounds(x, 0, w, FButtonHeight);
-				x += w;
+				List<TControl> all = new List<TControl>(FControls);
+				all.AddRange(FWinControls);
+				int x = Indent;
+				foreach (TControl c in all.OrderBy(c => c.Left))
+				{
+					if (!c.Visible)
+						continue;
+					TToolButton b = c as TToolButton;
+					if (b == null)
+					{
+						c.SetBounds(x, c.Top, c.Width, c.Height);
+						x += c.Width;
+						continue;
+					}
+					int w = b.Style == TToolButtonStyle.tbsSeparator || b.Style == TToolButtonStyle.tbsDivider ? b.FWidth : FButtonWidth + (b.Style == TToolButtonStyle.tbsDropDown ? 13 : 0);
+					b.SetButtonBounds(x, 0, w, FButtonHeight);
+					x += w;
+				}
 			}
+			finally
+			{
+				FArranging = false;
+			}
+		}
+
+		protected internal override void Loaded()
+		{
+			base.Loaded();
+			ArrangeButtons();
 		}
 	}
 
