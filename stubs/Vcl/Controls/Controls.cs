@@ -69,7 +69,8 @@ namespace Borland.Vcl
 	public struct TCreateParams
 	{
 		public string Caption;
-		public int Style, ExStyle, X, Y, Width, Height;
+		public uint Style, ExStyle;
+		public int X, Y, Width, Height;
 		public IntPtr WndParent;
 	}
 
@@ -571,7 +572,7 @@ namespace Borland.Vcl
 			FWidth = FWindow.Width;
 			FHeight = FWindow.Height;
 			FWindow.Tag = this;
-			FWindow.HandleCreated += delegate { CreateWnd(); };
+			FWindow.HandleCreated += delegate { TCreateParams p = new TCreateParams(); CreateParams(ref p); CreateWnd(); };
 			FWindow.Paint += WindowPaint;
 			FWindow.MouseDown += WindowMouseDown;
 			FWindow.MouseMove += WindowMouseMove;
