@@ -55,6 +55,15 @@ namespace Borland.Vcl
 		public const TColor clWhite = TColor.clWhite;
 	}
 
+	// Controls whose Color property hides System.Drawing.Color reach Color.FromArgb through it.
+	public static class TColorHelper
+	{
+		public static System.Drawing.Color FromArgb(this TColor Self, int Argb)
+		{
+			return System.Drawing.Color.FromArgb(Argb);
+		}
+	}
+
 	public static class TColors
 	{
 		public const TColor clBlack = TColor.clBlack;
