@@ -19,6 +19,8 @@ namespace Borland.Vcl
 		uint FHandle;
 		bool FOwnsHandle;
 		bool FOwnsGraphics;
+		Bitmap FLayer;
+		System.Drawing.Graphics FLayerGraphics;
 		TFont FFont = new TFont();
 		TPen FPen = new TPen();
 		TBrush FBrush = new TBrush();
@@ -32,6 +34,20 @@ namespace Borland.Vcl
 			set
 			{
 				FreeHandle();
+				if (FLayer != null)
+				{
+					FLayerGraphics.Dispose();
+					try
+					{
+						FGraphics.DrawImage(FLayer, 0, 0, FLayer.Width, FLayer.Height);
+					}
+					catch (ArgumentException)
+					{
+					}
+					FLayer.Dispose();
+					FLayer = null;
+					FLayerGraphics = null;
+				}
 				if (FOwnsGraphics)
 					FGraphics.Dispose();
 				FOwnsGraphics = false;
@@ -40,7 +56,8 @@ namespace Borland.Vcl
 		}
 
 		// A handle is a copy of the GDI+ graphics object placed below 2 GB, so that the 32-bit value
-		// callers keep and pass to Graphics.FromHdc still reaches the same surface.
+		// callers keep and pass to Graphics.FromHdc still reaches the same surface. Graphics.FromHdc
+		// loses a moved origin, so a moved canvas draws on a layer laid on its surface when released.
 		internal static uint ToHandle(System.Drawing.Graphics Graphics)
 		{
 			IntPtr Hdc = Graphics.GetHdc();
@@ -66,7 +83,13 @@ namespace Borland.Vcl
 					CreateHandle();
 				if (FHandle == 0 && FGraphics != null)
 				{
-					FHandle = ToHandle(FGraphics);
+					if (FLayer == null && !FGraphics.Transform.IsIdentity)
+					{
+						RectangleF B = FGraphics.VisibleClipBounds;
+						FLayer = new Bitmap(Math.Max((int)Math.Ceiling(B.Right), 1), Math.Max((int)Math.Ceiling(B.Bottom), 1));
+						FLayerGraphics = System.Drawing.Graphics.FromImage(FLayer);
+					}
+					FHandle = ToHandle(FLayerGraphics ?? FGraphics);
 					FOwnsHandle = true;
 				}
 				return FHandle;
@@ -108,7 +131,7 @@ namespace Borland.Vcl
 			{
 				if (FGraphics == null)
 					CreateHandle();
-				return FGraphics ?? Scratch;
+				return FLayerGraphics ?? FGraphics ?? Scratch;
 			}
 		}
 
