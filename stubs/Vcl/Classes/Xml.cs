@@ -12,6 +12,7 @@ namespace Borland.Vcl
 		string GetNodeName();
 		IXMLNode GetParentNode();
 		IXMLNodeList GetChildNodes();
+		IXMLNode AddChild(string TagName);
 		IXMLNode AddChild(string TagName, int Index);
 		object GetAttribute(string AttrName);
 		void SetAttribute(string AttrName, object Value);
@@ -56,6 +57,11 @@ namespace Borland.Vcl
 		public string GetNodeName() { return FElement.Name; }
 		public IXMLNode GetParentNode() { return Of(FElement.ParentNode); }
 		public IXMLNodeList GetChildNodes() { return new TXMLNodeList(FElement); }
+
+		public IXMLNode AddChild(string TagName)
+		{
+			return AddChild(TagName, -1);
+		}
 
 		public IXMLNode AddChild(string TagName, int Index)
 		{
