@@ -6,9 +6,9 @@ using System.Data;
 
 namespace Borland.Vcl
 {
-	public enum TDataEvent { deFieldChange, deRecordChange, deDataSetChange, deDataSetScroll, deLayoutChange, deUpdateRecord, deUpdateState, deCheckBrowseMode, dePropertyChange, deFieldListChange, deFocusControl, deParentScroll, deConnectChange, deReconcileError, deDisabledStateChange }
+	public enum TDataEvent { deFieldChange, deDataSetChange, deDataSetScroll, deUpdateRecord, deUpdateState }
 
-	public enum TFieldType { ftUnknown, ftString, ftSmallint, ftInteger, ftWord, ftBoolean, ftFloat, ftCurrency, ftBCD, ftDate, ftTime, ftDateTime, ftBytes, ftVarBytes, ftAutoInc, ftBlob, ftMemo, ftGraphic, ftFmtMemo, ftParadoxOle, ftDBaseOle, ftTypedBinary, ftCursor, ftFixedChar, ftWideString, ftLargeint, ftADT, ftArray, ftReference, ftDataSet, ftOraBlob, ftOraClob, ftVariant, ftInterface, ftIDispatch, ftGuid, ftTimeStamp, ftFMTBcd }
+	public enum TFieldType { ftUnknown, ftWideString, ftSmallint, ftInteger, ftWord, ftBoolean, ftFloat, ftCurrency, ftBCD, ftDate, ftTime, ftDateTime, ftBytes, ftAutoInc, ftLargeint, ftVariant, ftInterface, ftTimeStamp, ftFMTBcd }
 
 	public class TFieldDef
 	{
@@ -66,7 +66,7 @@ namespace Borland.Vcl
 		public TFieldDef this[int Index] { get { return FItems[Index]; } }
 	}
 
-	public class TField : Component
+	public class TField
 	{
 		internal TDataSet FDataSet;
 		internal DataColumn FColumn;
@@ -103,7 +103,6 @@ namespace Borland.Vcl
 		int FRecNo;
 		bool FEof;
 		int FDisableCount;
-
 		TFieldDefs FFieldDefs;
 
 		public TDataSet()
@@ -220,7 +219,6 @@ namespace Borland.Vcl
 			return null;
 		}
 
-
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
@@ -261,7 +259,6 @@ namespace Borland.Vcl
 				DataEvent(TDataEvent.deUpdateState, null);
 			}
 		}
-
 
 		internal void AddDataLink(TDataLink ALink) { FLinks.Add(ALink); }
 		internal void RemoveDataLink(TDataLink ALink) { FLinks.Remove(ALink); }
