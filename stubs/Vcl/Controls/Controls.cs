@@ -69,7 +69,8 @@ namespace Borland.Vcl
 	public struct TCreateParams
 	{
 		public string Caption;
-		public int Style, ExStyle, X, Y, Width, Height;
+		public uint Style, ExStyle;
+		public int X, Y, Width, Height;
 		public IntPtr WndParent;
 	}
 
@@ -102,6 +103,7 @@ namespace Borland.Vcl
 
 		public string Name { get { return TComponentHelper.GetName(this); } set { TComponentHelper.SetName(this, value); } }
 		public TComponentState ComponentState { get { return TComponentHelper.get_ComponentState(this); } }
+		public void FreeNotification(Component AComponent) { TComponentHelper.FreeNotification(this, AComponent); }
 		public string Hint { get; set; } = "";
 		public bool DesktopFont { get; set; }
 		bool FShowHint;
@@ -570,7 +572,7 @@ namespace Borland.Vcl
 			FWidth = FWindow.Width;
 			FHeight = FWindow.Height;
 			FWindow.Tag = this;
-			FWindow.HandleCreated += delegate { CreateWnd(); };
+			FWindow.HandleCreated += delegate { TCreateParams p = new TCreateParams(); CreateParams(ref p); CreateWnd(); };
 			FWindow.Paint += WindowPaint;
 			FWindow.MouseDown += WindowMouseDown;
 			FWindow.MouseMove += WindowMouseMove;
