@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using WF = System.Windows.Forms;
 
 namespace Borland.Vcl
@@ -178,7 +179,7 @@ namespace Borland.Vcl
 			SetBounds(0, 0, 289, 193);
 			TabStop = true;
 			Tabs.Selecting += delegate (object s, WF.TabControlCancelEventArgs e) { bool allow = true; if (OnChanging != null) OnChanging(this, ref allow); e.Cancel = !allow; };
-			Tabs.SelectedIndexChanged += delegate { Change(); };
+			Tabs.SelectedIndexChanged += delegate { if (!FSetting) Change(); };
 		}
 
 		internal WF.TabControl Tabs { get { return (WF.TabControl)FWindow; } }
@@ -186,12 +187,13 @@ namespace Borland.Vcl
 
 		public int PageCount { get { return Tabs.TabPages.Count; } }
 		public TTabSheet get_Pages(int Index) { return (TTabSheet)Tabs.TabPages[Index].Tag; }
+		bool FSetting;
 		public TTabSheet ActivePage
 		{
 			get { return Tabs.SelectedTab == null ? null : (TTabSheet)Tabs.SelectedTab.Tag; }
-			set { if (value != null) Tabs.SelectedTab = (WF.TabPage)value.FWindow; }
+			set { if (value != null) ActivePageIndex = Tabs.TabPages.IndexOf((WF.TabPage)value.FWindow); }
 		}
-		public int ActivePageIndex { get { return Tabs.SelectedIndex; } set { Tabs.SelectedIndex = value; } }
+		public int ActivePageIndex { get { return Tabs.SelectedIndex; } set { FSetting = true; try { Tabs.SelectedIndex = value; } finally { FSetting = false; } } }
 		public TTabPosition TabPosition { get { return (TTabPosition)(int)Tabs.Alignment; } set { Tabs.Alignment = (WF.TabAlignment)(int)value; } }
 		public bool MultiLine { get { return Tabs.Multiline; } set { Tabs.Multiline = value; } }
 		public TCustomImageList Images { get; set; }
@@ -425,18 +427,45 @@ namespace Borland.Vcl
 			return null;
 		}
 
+		bool FArranging;
+
+		// Lines up the buttons and other controls from the left, in the order of their places.
 		internal void ArrangeButtons()
 		{
-			int x = Indent;
-			foreach (TControl c in FControls)
+			if (FArranging)
+				return;
+			FArranging = true;
+			try
 			{
-				TToolButton b = c as TToolButton;
-				if (b == null || !b.Visible)
-					continue;
-				int w = b.Style == TToolButtonStyle.tbsSeparator || b.Style == TToolButtonStyle.tbsDivider ? b.FWidth : FButtonWidth + (b.Style == TToolButtonStyle.tbsDropDown ? 13 : 0);
-				b.SetButtonBounds(x, 0, w, FButtonHeight);
-				x += w;
+				List<TControl> all = new List<TControl>(FControls);
+				all.AddRange(FWinControls);
+				int x = Indent;
+				foreach (TControl c in all.OrderBy(c => c.Left))
+				{
+					if (!c.Visible)
+						continue;
+					TToolButton b = c as TToolButton;
+					if (b == null)
+					{
+						c.SetBounds(x, c.Top, c.Width, c.Height);
+						x += c.Width;
+						continue;
+					}
+					int w = b.Style == TToolButtonStyle.tbsSeparator || b.Style == TToolButtonStyle.tbsDivider ? b.FWidth : FButtonWidth + (b.Style == TToolButtonStyle.tbsDropDown ? 13 : 0);
+					b.SetButtonBounds(x, 0, w, FButtonHeight);
+					x += w;
+				}
 			}
+			finally
+			{
+				FArranging = false;
+			}
+		}
+
+		protected internal override void Loaded()
+		{
+			base.Loaded();
+			ArrangeButtons();
 		}
 	}
 

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
@@ -68,7 +69,8 @@ namespace Borland.Vcl
 	public struct TCreateParams
 	{
 		public string Caption;
-		public int Style, ExStyle, X, Y, Width, Height;
+		public uint Style, ExStyle;
+		public int X, Y, Width, Height;
 		public IntPtr WndParent;
 	}
 
@@ -101,9 +103,12 @@ namespace Borland.Vcl
 
 		public string Name { get { return TComponentHelper.GetName(this); } set { TComponentHelper.SetName(this, value); } }
 		public TComponentState ComponentState { get { return TComponentHelper.get_ComponentState(this); } }
+		public void FreeNotification(Component AComponent) { TComponentHelper.FreeNotification(this, AComponent); }
 		public string Hint { get; set; } = "";
 		public bool DesktopFont { get; set; }
-		public bool ShowHint { get; set; }
+		bool FShowHint;
+		public bool ShowHint { get { return FShowHint; } set { FShowHint = value; ParentShowHint = false; } }
+		internal bool HintShown() { return ParentShowHint && FParent != null ? FParent.HintShown() : FShowHint; }
 		public bool ParentShowHint { get; set; } = true;
 		public bool ParentColor { get; set; }
 		public bool ParentFont { get; set; } = true;
@@ -116,7 +121,26 @@ namespace Borland.Vcl
 		public TSizeConstraints Constraints { get { return FConstraints; } set { } }
 		public TControlStyle ControlStyle { get { return FControlStyle; } set { FControlStyle = value; } }
 		public TControlState ControlState { get { return FControlState; } set { FControlState = value; } }
-		public TAction Action { get; set; }
+		TAction FAction;
+		public TAction Action
+		{
+			get { return FAction; }
+			set
+			{
+				if (FAction != null)
+					FAction.FClients.Remove(this);
+				FAction = value;
+				if (value == null)
+					return;
+				value.FClients.Add(this);
+				Enabled = value.Enabled;
+				Visible = value.Visible;
+				if (value.Caption.Length > 0)
+					Caption = value.Caption;
+				if (value.Hint.Length > 0)
+					Hint = value.Hint;
+			}
+		}
 
 		public TNotifyEvent OnClick { get; set; }
 		public TNotifyEvent OnDblClick { get; set; }
@@ -165,6 +189,8 @@ namespace Borland.Vcl
 			Invalidate();
 			if (sized)
 				DoResize();
+			if (FAlign != TAlign.alNone && FParent != null)
+				FParent.Realign();
 		}
 
 		public bool Visible { get { return FVisible; } set { if (FVisible != value) { VisibleChanging(); SetVisible(value); Notify(CM_VISIBLECHANGED); } } }
@@ -200,7 +226,11 @@ namespace Borland.Vcl
 		internal virtual void FontChanged() { Invalidate(); }
 
 		public TCursor Cursor { get { return FCursor; } set { FCursor = value; CursorChanged(); } }
-		internal virtual void CursorChanged() { }
+		internal virtual void CursorChanged()
+		{
+			if (FParent != null && FParent.FMouseControl == this)
+				FParent.FWindow.Cursor = TWinControl.ToCursor(FCursor);
+		}
 
 		public string Caption { get { return GetText(); } set { if (GetText() != (value ?? "")) { SetText(value); Notify(CM_TEXTCHANGED); } } }
 		public string Text { get { return Caption; } set { Caption = value; } }
@@ -451,6 +481,8 @@ namespace Borland.Vcl
 		{
 			if (OnClick != null)
 				OnClick(this);
+			else if (FAction != null && FAction.Enabled)
+				FAction.Execute();
 		}
 		protected internal virtual void DblClick()
 		{
@@ -540,7 +572,7 @@ namespace Borland.Vcl
 			FWidth = FWindow.Width;
 			FHeight = FWindow.Height;
 			FWindow.Tag = this;
-			FWindow.HandleCreated += delegate { CreateWnd(); };
+			FWindow.HandleCreated += delegate { TCreateParams p = new TCreateParams(); CreateParams(ref p); CreateWnd(); };
 			FWindow.Paint += WindowPaint;
 			FWindow.MouseDown += WindowMouseDown;
 			FWindow.MouseMove += WindowMouseMove;
@@ -583,8 +615,8 @@ namespace Borland.Vcl
 		public TBevelCut BevelOuter { get; set; } = TBevelCut.bvLowered;
 		public TBevelKind BevelKind { get; set; }
 		public TBevelEdges BevelEdges { get; set; } = TBevelEdges.beLeft | TBevelEdges.beTop | TBevelEdges.beRight | TBevelEdges.beBottom;
-		public int BevelWidth { get; set; } = 1;
-		public int BorderWidth { get; set; }
+		public TBevelWidth BevelWidth { get; set; } = 1;
+		public TBorderWidth BorderWidth { get; set; }
 		public TImeMode ImeMode { get; set; } = TImeMode.imDontCare;
 		public string ImeName { get; set; } = "";
 		public bool UseDockManager { get; set; }
@@ -604,7 +636,8 @@ namespace Borland.Vcl
 			{
 				FWinControls.Add(w);
 				w.FWindow.Parent = FWindow;
-				w.FWindow.BringToFront();
+				if (!(w.FWindow is WF.TabPage))
+					w.FWindow.BringToFront();
 			}
 			else
 			{
@@ -724,24 +757,17 @@ namespace Borland.Vcl
 
 		internal override void AlignChanged()
 		{
-			base.AlignChanged();
-			switch (Align)
+			WF.AnchorStyles a = WF.AnchorStyles.Left | WF.AnchorStyles.Top;
+			if (Align == TAlign.alNone)
 			{
-				case TAlign.alTop: FWindow.Dock = WF.DockStyle.Top; break;
-				case TAlign.alBottom: FWindow.Dock = WF.DockStyle.Bottom; break;
-				case TAlign.alLeft: FWindow.Dock = WF.DockStyle.Left; break;
-				case TAlign.alRight: FWindow.Dock = WF.DockStyle.Right; break;
-				case TAlign.alClient: FWindow.Dock = WF.DockStyle.Fill; break;
-				default:
-					FWindow.Dock = WF.DockStyle.None;
-					WF.AnchorStyles a = WF.AnchorStyles.None;
-					if ((Anchors & TAnchors.akLeft) != 0) a |= WF.AnchorStyles.Left;
-					if ((Anchors & TAnchors.akTop) != 0) a |= WF.AnchorStyles.Top;
-					if ((Anchors & TAnchors.akRight) != 0) a |= WF.AnchorStyles.Right;
-					if ((Anchors & TAnchors.akBottom) != 0) a |= WF.AnchorStyles.Bottom;
-					FWindow.Anchor = a;
-					break;
+				a = WF.AnchorStyles.None;
+				if ((Anchors & TAnchors.akLeft) != 0) a |= WF.AnchorStyles.Left;
+				if ((Anchors & TAnchors.akTop) != 0) a |= WF.AnchorStyles.Top;
+				if ((Anchors & TAnchors.akRight) != 0) a |= WF.AnchorStyles.Right;
+				if ((Anchors & TAnchors.akBottom) != 0) a |= WF.AnchorStyles.Bottom;
 			}
+			FWindow.Anchor = a;
+			base.AlignChanged();
 		}
 
 		internal void Realign()
@@ -749,33 +775,65 @@ namespace Borland.Vcl
 			FWindow.PerformLayout();
 		}
 
-		Size FAnchorSize;
+		protected internal override void Loaded()
+		{
+			base.Loaded();
+			Realign();
+		}
 
+		Size FAnchorSize;
+		bool FAligning;
+
+		static readonly TAlign[] AlignOrder = { TAlign.alTop, TAlign.alBottom, TAlign.alLeft, TAlign.alRight, TAlign.alClient };
+
+		// Lays out the aligned children, windowed or not, as VCL does: top, bottom, left, right, then client, each kind in the order of its place.
 		internal void AlignControls()
 		{
-			Rectangle r = FWindow.DisplayRectangle;
-			int dx = FAnchorSize.IsEmpty ? 0 : r.Width - FAnchorSize.Width, dy = FAnchorSize.IsEmpty ? 0 : r.Height - FAnchorSize.Height;
-			FAnchorSize = r.Size;
-			foreach (TControl c in FControls.ToArray())
+			if (FAligning || (ComponentState & TComponentState.csLoading) != 0)
+				return;
+			FAligning = true;
+			try
 			{
-				if (c.Align == TAlign.alNone && (dx != 0 || dy != 0))
+				Rectangle r = FWindow.DisplayRectangle;
+				int dx = FAnchorSize.IsEmpty ? 0 : r.Width - FAnchorSize.Width, dy = FAnchorSize.IsEmpty ? 0 : r.Height - FAnchorSize.Height;
+				FAnchorSize = r.Size;
+				foreach (TControl c in FControls.ToArray())
+					if (c.Align == TAlign.alNone && (dx != 0 || dy != 0))
+					{
+						TAnchors a = c.Anchors;
+						int x = c.Left, y = c.Top, w = c.Width, h = c.Height;
+						if ((a & TAnchors.akRight) != 0)
+							if ((a & TAnchors.akLeft) != 0) w += dx; else x += dx;
+						if ((a & TAnchors.akBottom) != 0)
+							if ((a & TAnchors.akTop) != 0) h += dy; else y += dy;
+						c.SetBounds(x, y, w, h);
+					}
+				List<TControl> all = new List<TControl>(FControls);
+				all.AddRange(FWinControls);
+				foreach (TAlign k in AlignOrder)
 				{
-					TAnchors a = c.Anchors;
-					int x = c.Left, y = c.Top, w = c.Width, h = c.Height;
-					if ((a & TAnchors.akRight) != 0)
-						if ((a & TAnchors.akLeft) != 0) w += dx; else x += dx;
-					if ((a & TAnchors.akBottom) != 0)
-						if ((a & TAnchors.akTop) != 0) h += dy; else y += dy;
-					c.SetBounds(x, y, w, h);
+					List<TControl> l = all.FindAll(c => c.Align == k && c.Visible);
+					switch (k)
+					{
+						case TAlign.alTop: l = l.OrderBy(c => c.Top).ToList(); break;
+						case TAlign.alBottom: l = l.OrderByDescending(c => c.Top + c.Height).ToList(); break;
+						case TAlign.alLeft: l = l.OrderBy(c => c.Left).ToList(); break;
+						case TAlign.alRight: l = l.OrderByDescending(c => c.Left + c.Width).ToList(); break;
+					}
+					foreach (TControl c in l)
+						switch (k)
+						{
+							case TAlign.alTop: c.SetBounds(r.Left, r.Top, r.Width, c.Height); r.Y += c.Height; r.Height -= c.Height; break;
+							case TAlign.alBottom: c.SetBounds(r.Left, r.Bottom - c.Height, r.Width, c.Height); r.Height -= c.Height; break;
+							case TAlign.alLeft: c.SetBounds(r.Left, r.Top, c.Width, r.Height); r.X += c.Width; r.Width -= c.Width; break;
+							case TAlign.alRight: c.SetBounds(r.Right - c.Width, r.Top, c.Width, r.Height); r.Width -= c.Width; break;
+							case TAlign.alClient: c.SetBounds(r.Left, r.Top, r.Width, r.Height); break;
+						}
 				}
-				switch (c.Align)
-				{
-					case TAlign.alTop: c.SetBounds(r.Left, r.Top, r.Width, c.Height); r.Y += c.Height; r.Height -= c.Height; break;
-					case TAlign.alBottom: c.SetBounds(r.Left, r.Bottom - c.Height, r.Width, c.Height); r.Height -= c.Height; break;
-					case TAlign.alLeft: c.SetBounds(r.Left, r.Top, c.Width, r.Height); r.X += c.Width; r.Width -= c.Width; break;
-					case TAlign.alRight: c.SetBounds(r.Right - c.Width, r.Top, c.Width, r.Height); r.Width -= c.Width; break;
-					case TAlign.alClient: c.SetBounds(r.Left, r.Top, r.Width, r.Height); break;
-				}
+			}
+			finally
+			{
+				FAligning = false;
 			}
 		}
 
@@ -947,6 +1005,8 @@ namespace Borland.Vcl
 			return ControlAtPos(new TPoint(X, Y), false) ?? this;
 		}
 
+		static WF.ToolTip FHints = new WF.ToolTip();
+
 		void SetMouseControl(TControl c)
 		{
 			if (FMouseControl == c)
@@ -957,6 +1017,9 @@ namespace Borland.Vcl
 				old.Notify(CM_MOUSELEAVE);
 			if (c != null)
 				c.Notify(CM_MOUSEENTER);
+			string h = c != null && c.HintShown() ? c.Hint.Split('|')[0] : "";
+			if (h.Length > 0 || FHints.GetToolTip(FWindow).Length > 0)
+				FHints.SetToolTip(FWindow, h);
 			FWindow.Cursor = ToCursor(c != null ? c.Cursor : Cursor);
 		}
 
@@ -1226,6 +1289,20 @@ namespace Borland.Vcl
 	}
 
 	public enum TTabOrder : short { }
+
+	public struct TBevelWidth
+	{
+		int FValue;
+		public static implicit operator TBevelWidth(int Value) { TBevelWidth r; r.FValue = Value; return r; }
+		public static implicit operator int(TBevelWidth Value) { return Value.FValue; }
+	}
+
+	public struct TBorderWidth
+	{
+		int FValue;
+		public static implicit operator TBorderWidth(int Value) { TBorderWidth r; r.FValue = Value; return r; }
+		public static implicit operator int(TBorderWidth Value) { return Value.FValue; }
+	}
 
 	public class TControlCanvas : TCanvas
 	{
