@@ -78,23 +78,23 @@ namespace RtLegend
 			FCaptionRec.Font.Name = "Arial";
 			FCaptionRec.Font.Size = 10;
 			FCaptionRec.Font.Style = TFontStyles.fsBold;
-			FCaptionRec.Font.FillColor = Color.Black.ToArgb();
+			FCaptionRec.Font.FillColor = System.Drawing.Color.Black.ToArgb();
 			FCaptionRec.Caption = "";
 			FFont = new TRtFont(new ModifiedCallback(DoInvalidate));
 			FFont.set_OnNeedsResize(new ModifiedCallback(Modified));
 			FFont.Name = "Arial";
 			FFont.Size = 9;
-			FFont.FillColor = Color.Black.ToArgb();
+			FFont.FillColor = System.Drawing.Color.Black.ToArgb();
 			FFrame = new TRtLineSettings(new ModifiedCallback(DoInvalidate));
 			FFrame.Visible = true;
-			FFrame.Color = Color.Black.ToArgb();
+			FFrame.Color = System.Drawing.Color.Black.ToArgb();
 			FFrame.Width = 1;
 			FBackgroundGradient = new TRtGradientSettings(new ModifiedCallback(DoInvalidate));
 			FItems = new TList();
 			FItemsOrderList = new TStringList();
 			FItemsOrderList.OnChange = new TNotifyEvent(ItemsOrderChanged);
 			FItemsOrderList.OnChanging = new TNotifyEvent(ItemsOrderChanging);
-			FBackColor = Color.White.ToArgb();
+			FBackColor = System.Drawing.Color.White.ToArgb();
 			FColumns = 1;
 			FRows = 1;
 			FItemWidth = 30;
@@ -298,7 +298,7 @@ namespace RtLegend
 			if (FGraph != null)
 			{
 				Main = FGraph;
-				if (Main.IsCoupledGraph && Main.PrimaryXAxis.Parent is TRtGraph2D)
+				if (Main.IsCoupledGraph && Main.PrimaryXAxis?.Parent is TRtGraph2D)
 				{
 					Main = (TRtGraph2D)Main.PrimaryXAxis.Parent;
 				}
@@ -328,6 +328,7 @@ namespace RtLegend
 				if (FItems.IndexOf(AGraph.FRelatedSeries.get_Items(i)) < 0)
 				{
 					FItems.Add(AGraph.FRelatedSeries.get_Items(i));
+					((Component)AGraph.FRelatedSeries.get_Items(i)).FreeNotification(this);
 				}
 			}
 		}
@@ -451,7 +452,7 @@ namespace RtLegend
 			}
 			else
 			{
-				Fill = new SolidBrush(Color.FromArgb(FBackColor));
+				Fill = new SolidBrush(System.Drawing.Color.FromArgb(FBackColor));
 			}
 			Pen Border = FFrame.GetPen(Box, 0);
 			RtDrawing.Units.RtDrawing.DrawRoundRect(Gr, Fill, Border, Box, FCornerRounding, FFrame.Visible, FDropShadow, FBorderRaised, FBorderLowered);
@@ -755,6 +756,16 @@ namespace RtLegend
 			return (float)RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Convert.ToString(Node.GetAttribute(Name)));
 		}
 
+		internal static float ReadFloat(TCustomIniFile Ini, string Section, string Ident, float Default)
+		{
+			return (float)RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, Ident, RtStringFunctions.Units.RtStringFunctions.DoubleToStr(Default)));
+		}
+
+		internal static void WriteFloat(TCustomIniFile Ini, string Section, string Ident, float Value)
+		{
+			Ini.WriteString(Section, Ident, RtStringFunctions.Units.RtStringFunctions.DoubleToStr(Value));
+		}
+
 		public void WriteTo(TCustomIniFile Ini, string Section)
 		{
 			Ini.WriteString(Section, "Name", RtIO.Units.RtIO.GetComponentRef(this));
@@ -766,13 +777,13 @@ namespace RtLegend
 			Ini.WriteInteger(Section, "ItemsOrder", (int)FItemsOrder);
 			Ini.WriteInteger(Section, "Columns", FColumns);
 			Ini.WriteInteger(Section, "Rows", FRows);
-			Ini.WriteFloat(Section, "ItemWidth", FItemWidth);
-			Ini.WriteFloat(Section, "ItemHeight", FItemHeight);
-			Ini.WriteFloat(Section, "DistanceToBorder", FDistanceToBorder);
-			Ini.WriteFloat(Section, "DistanceItemCaption", FDistanceItemCaption);
-			Ini.WriteFloat(Section, "DistanceBetweenColumns", FDistanceBetweenColumns);
-			Ini.WriteFloat(Section, "DistanceBetweenLines", FDistanceBetweenLines);
-			Ini.WriteFloat(Section, "CornerRounding", FCornerRounding);
+			WriteFloat(Ini, Section, "ItemWidth", FItemWidth);
+			WriteFloat(Ini, Section, "ItemHeight", FItemHeight);
+			WriteFloat(Ini, Section, "DistanceToBorder", FDistanceToBorder);
+			WriteFloat(Ini, Section, "DistanceItemCaption", FDistanceItemCaption);
+			WriteFloat(Ini, Section, "DistanceBetweenColumns", FDistanceBetweenColumns);
+			WriteFloat(Ini, Section, "DistanceBetweenLines", FDistanceBetweenLines);
+			WriteFloat(Ini, Section, "CornerRounding", FCornerRounding);
 			Ini.WriteBool(Section, "DropShadow", FDropShadow);
 			Ini.WriteBool(Section, "BorderRaised", FBorderRaised);
 			Ini.WriteBool(Section, "BorderLowered", FBorderLowered);
@@ -784,8 +795,8 @@ namespace RtLegend
 			Ini.WriteString(Section, "Caption", RtIO.Units.RtIO.EncodeForIni(FCaptionRec.Caption));
 			Ini.WriteBool(Section, "CaptionVisible", FCaptionVisible);
 			Ini.WriteInteger(Section, "CaptionAlignment", (int)FCaptionAlignment);
-			Ini.WriteFloat(Section, "CaptionDistanceBefore", FCaptionDistanceBefore);
-			Ini.WriteFloat(Section, "CaptionDistanceAfter", FCaptionDistanceAfter);
+			WriteFloat(Ini, Section, "CaptionDistanceBefore", FCaptionDistanceBefore);
+			WriteFloat(Ini, Section, "CaptionDistanceAfter", FCaptionDistanceAfter);
 			RtIO.Units.RtIO.ToIni(Ini, Section, "CaptionFont", FCaptionRec.Font);
 			Ini.WriteInteger(Section, "ItemsOrderList.Count", FItemsOrderList.Count);
 			for (int i = 0; i < FItemsOrderList.Count; i++)
@@ -804,13 +815,13 @@ namespace RtLegend
 			FItemsOrder = (TRtItemsOrder)Ini.ReadInteger(Section, "ItemsOrder", (int)FItemsOrder);
 			FColumns = Ini.ReadInteger(Section, "Columns", FColumns);
 			FRows = Ini.ReadInteger(Section, "Rows", FRows);
-			FItemWidth = (float)Ini.ReadFloat(Section, "ItemWidth", FItemWidth);
-			FItemHeight = (float)Ini.ReadFloat(Section, "ItemHeight", FItemHeight);
-			FDistanceToBorder = (float)Ini.ReadFloat(Section, "DistanceToBorder", FDistanceToBorder);
-			FDistanceItemCaption = (float)Ini.ReadFloat(Section, "DistanceItemCaption", FDistanceItemCaption);
-			FDistanceBetweenColumns = (float)Ini.ReadFloat(Section, "DistanceBetweenColumns", FDistanceBetweenColumns);
-			FDistanceBetweenLines = (float)Ini.ReadFloat(Section, "DistanceBetweenLines", FDistanceBetweenLines);
-			FCornerRounding = (float)Ini.ReadFloat(Section, "CornerRounding", FCornerRounding);
+			FItemWidth = ReadFloat(Ini, Section, "ItemWidth", FItemWidth);
+			FItemHeight = ReadFloat(Ini, Section, "ItemHeight", FItemHeight);
+			FDistanceToBorder = ReadFloat(Ini, Section, "DistanceToBorder", FDistanceToBorder);
+			FDistanceItemCaption = ReadFloat(Ini, Section, "DistanceItemCaption", FDistanceItemCaption);
+			FDistanceBetweenColumns = ReadFloat(Ini, Section, "DistanceBetweenColumns", FDistanceBetweenColumns);
+			FDistanceBetweenLines = ReadFloat(Ini, Section, "DistanceBetweenLines", FDistanceBetweenLines);
+			FCornerRounding = ReadFloat(Ini, Section, "CornerRounding", FCornerRounding);
 			FDropShadow = Ini.ReadBool(Section, "DropShadow", FDropShadow);
 			FBorderRaised = Ini.ReadBool(Section, "BorderRaised", FBorderRaised);
 			FBorderLowered = Ini.ReadBool(Section, "BorderLowered", FBorderLowered);
@@ -822,8 +833,8 @@ namespace RtLegend
 			FCaptionRec.Caption = RtIO.Units.RtIO.DecodeFomIni(Ini.ReadString(Section, "Caption", RtIO.Units.RtIO.EncodeForIni(FCaptionRec.Caption)));
 			FCaptionVisible = Ini.ReadBool(Section, "CaptionVisible", FCaptionVisible);
 			FCaptionAlignment = (TAlignment)Ini.ReadInteger(Section, "CaptionAlignment", (int)FCaptionAlignment);
-			FCaptionDistanceBefore = (float)Ini.ReadFloat(Section, "CaptionDistanceBefore", FCaptionDistanceBefore);
-			FCaptionDistanceAfter = (float)Ini.ReadFloat(Section, "CaptionDistanceAfter", FCaptionDistanceAfter);
+			FCaptionDistanceBefore = ReadFloat(Ini, Section, "CaptionDistanceBefore", FCaptionDistanceBefore);
+			FCaptionDistanceAfter = ReadFloat(Ini, Section, "CaptionDistanceAfter", FCaptionDistanceAfter);
 			RtIO.Units.RtIO.FromIni(Ini, Section, "CaptionFont", FCaptionRec.Font);
 			FItemsOrderList.BeginUpdate();
 			FItemsOrderList.Clear();
@@ -855,7 +866,7 @@ namespace RtLegend
 		public TRtUndoStack UndoStack { get { return FUndoStack; } set { SetUndoStack(value); } }
 
 		[Browsable(false)]
-		public TList Items { get { return FItems; } }
+		public TList Items { get { UpdateItems(); return FItems; } }
 
 		public TRtGraph2D Graph { get { return FGraph; } set { SetGraph(value); } }
 
