@@ -104,10 +104,6 @@ namespace Borland.Delphi
 	{
 	}
 
-	public interface IInterface
-	{
-	}
-
 	public class TUniqueTypeModifier : Attribute
 	{
 	}

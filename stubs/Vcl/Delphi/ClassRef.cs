@@ -16,11 +16,6 @@ namespace Borland.Delphi
 		{
 			get { return Type.GetTypeFromHandle(FInstanceTypeHandle); }
 		}
-
-		public virtual object Create()
-		{
-			return Activator.CreateInstance(InstanceType);
-		}
 	}
 
 	public class ClassRef : TClass

@@ -305,15 +305,6 @@ namespace Borland.Vcl
 				}
 			}
 
-			public int ComponentIndex
-			{
-				get
-				{
-					Component O = State(Self).Owner;
-					return O == null ? -1 : State(O).Components.IndexOf(Self);
-				}
-			}
-
 			public string Name
 			{
 				get { return State(Self).Name; }

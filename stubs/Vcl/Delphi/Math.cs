@@ -8,7 +8,6 @@ namespace Borland.Vcl.Units
 		public const double MaxDouble = 1.7976931348623157E+308;
 		public const double MinDouble = 4.94065645841247E-324;
 		public const float MaxSingle = 3.40282347E+38f;
-		public const float MinSingle = 1.401298E-45f;
 
 		public static int Min(int A, int B) { return A < B ? A : B; }
 		public static long Min(long A, long B) { return A < B ? A : B; }
@@ -42,7 +41,6 @@ namespace Borland.Vcl.Units
 
 		public static double Log10(double X) { return global::System.Math.Log10(X); }
 		public static double Log2(double X) { return global::System.Math.Log(X, 2); }
-		public static double LogN(double Base, double X) { return global::System.Math.Log(X) / global::System.Math.Log(Base); }
 
 		public static double DegToRad(double Degrees) { return Degrees * (global::System.Math.PI / 180); }
 		public static double RadToDeg(double Radians) { return Radians * (180 / global::System.Math.PI); }
@@ -58,10 +56,6 @@ namespace Borland.Vcl.Units
 		public static double ArcSinh(double X) { return global::System.Math.Log(X + global::System.Math.Sqrt(X * X + 1)); }
 		public static double ArcCosh(double X) { return global::System.Math.Log(X + global::System.Math.Sqrt(X * X - 1)); }
 		public static double ArcTanh(double X) { return 0.5 * global::System.Math.Log((1 + X) / (1 - X)); }
-
-		public static bool IsNan(double X) { return double.IsNaN(X); }
-		public static bool IsInfinite(double X) { return double.IsInfinity(X); }
-		public static int Sign(double X) { return X > 0 ? 1 : X < 0 ? -1 : 0; }
 
 		public static bool SameValue(double A, double B, double Epsilon = 0)
 		{

@@ -82,11 +82,6 @@ namespace Borland.Vcl.Units
 			return Value.ToString(CultureInfo.InvariantCulture);
 		}
 
-		public static string IntToHex(long Value, int Digits)
-		{
-			return Value.ToString("X" + Digits);
-		}
-
 		public static int StrToInt(string S)
 		{
 			int Code = 0;
@@ -94,13 +89,6 @@ namespace Borland.Vcl.Units
 			if (Code != 0)
 				throw new EConvertError(string.Format("'{0}' is not a valid integer value", S));
 			return Result;
-		}
-
-		public static int StrToIntDef(string S, int Default)
-		{
-			int Code = 0;
-			int Result = Borland.Delphi.Units.System.ValLong(S, ref Code);
-			return Code != 0 ? Default : Result;
 		}
 
 		public static bool TryStrToFloat(string S, out double Value)
@@ -127,11 +115,6 @@ namespace Borland.Vcl.Units
 			if (TryStrToFloat(T, out D))
 				return D != 0;
 			throw new EConvertError(string.Format("'{0}' is not a valid boolean value", S));
-		}
-
-		public static string BoolToStr(bool B, bool UseBoolStrs = false)
-		{
-			return UseBoolStrs ? (B ? "True" : "False") : (B ? "-1" : "0");
 		}
 
 		public static string FloatToStr(double Value)
@@ -355,44 +338,9 @@ namespace Borland.Vcl.Units
 			return new string(A);
 		}
 
-		public static string AnsiUpperCase(string S)
-		{
-			return (S ?? "").ToUpper();
-		}
-
-		public static string AnsiLowerCase(string S)
-		{
-			return (S ?? "").ToLower();
-		}
-
 		public static int CompareStr(string S1, string S2)
 		{
 			return string.CompareOrdinal(S1 ?? "", S2 ?? "");
-		}
-
-		public static int CompareText(string S1, string S2)
-		{
-			return string.CompareOrdinal(UpperCase(S1), UpperCase(S2));
-		}
-
-		public static bool SameText(string S1, string S2)
-		{
-			return CompareText(S1, S2) == 0;
-		}
-
-		public static string Trim(string S)
-		{
-			return TrimRight(TrimLeft(S));
-		}
-
-		public static string TrimLeft(string S)
-		{
-			if (S == null)
-				return "";
-			int I = 0;
-			while (I < S.Length && S[I] <= ' ')
-				I++;
-			return S.Substring(I);
 		}
 
 		public static string TrimRight(string S)
@@ -481,16 +429,6 @@ namespace Borland.Vcl.Units
 			return D.ToOADate();
 		}
 
-		public static TDateTime Now()
-		{
-			return FromDateTime(DateTime.Now);
-		}
-
-		public static TDateTime Date()
-		{
-			return FromDateTime(DateTime.Today);
-		}
-
 		public static int DayOfWeek(TDateTime DateTime)
 		{
 			return (int)ToDateTime(DateTime).DayOfWeek + 1;
@@ -523,16 +461,6 @@ namespace Borland.Vcl.Units
 		public static string DateTimeToStr(TDateTime DateTime)
 		{
 			return FormatDateTime("c", DateTime);
-		}
-
-		public static string DateToStr(TDateTime DateTime)
-		{
-			return FormatDateTime(ShortDateFormat, DateTime);
-		}
-
-		public static string TimeToStr(TDateTime DateTime)
-		{
-			return FormatDateTime(LongTimeFormat, DateTime);
 		}
 
 		public static void DateTimeToString(ref string Result, string Format, TDateTime DateTime)

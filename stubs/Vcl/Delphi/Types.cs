@@ -31,25 +31,6 @@ namespace Borland.Vcl
 			this.Right = Right;
 			this.Bottom = Bottom;
 		}
-
-		public TPoint TopLeft
-		{
-			get { return new TPoint(Left, Top); }
-			set { Left = value.X; Top = value.Y; }
-		}
-
-		public TPoint BottomRight
-		{
-			get { return new TPoint(Right, Bottom); }
-			set { Right = value.X; Bottom = value.Y; }
-		}
-	}
-
-	[StructLayout(LayoutKind.Sequential)]
-	public struct TSize
-	{
-		public int cx;
-		public int cy;
 	}
 
 	[StructLayout(LayoutKind.Sequential)]
