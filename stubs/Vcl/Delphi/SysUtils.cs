@@ -298,10 +298,8 @@ namespace Borland.Vcl.Units
 						return FloatToStrF(Convert.ToDouble(Arg), TFloatFormat.ffCurrency, 18, Prec < 0 ? 2 : Prec);
 					case 's':
 						{
-							string S = Arg is string ? (string)Arg : Arg is char ? Arg.ToString() : Arg is IFormattable ? ((IFormattable)Arg).ToString(null, CultureInfo.InvariantCulture) : Convert.ToString(Arg);
-							if (Arg != null && !(Arg is string) && !(Arg is char))
-								throw new InvalidCastException();
-							return Prec >= 0 && Prec < (S ?? "").Length ? S.Substring(0, Prec) : S ?? "";
+							string S = Borland.Vcl.Units.Variants.VarToStr(Arg);
+							return Prec >= 0 && Prec < S.Length ? S.Substring(0, Prec) : S;
 						}
 					case 'p':
 						return Convert.ToInt64(Arg).ToString("X8", CultureInfo.InvariantCulture);
