@@ -628,10 +628,12 @@ namespace Borland.Vcl
 
 			public void ReadState(TReader Reader)
 			{
+				Reader.ReadData(Self);
 			}
 
 			public void WriteState(TWriter Writer)
 			{
+				Writer.WriteData(Self);
 			}
 		}
 
