@@ -1120,6 +1120,7 @@ namespace Borland.Vcl
 
 		protected override void Dispose(bool disposing)
 		{
+			base.Dispose(disposing);
 			if (disposing)
 			{
 				foreach (TControl c in FControls.ToArray())
@@ -1127,7 +1128,6 @@ namespace Borland.Vcl
 				FControls.Clear();
 				FWindow.Dispose();
 			}
-			base.Dispose(disposing);
 		}
 	}
 
