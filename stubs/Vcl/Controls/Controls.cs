@@ -201,6 +201,8 @@ namespace Borland.Vcl
 			FVisible = Value;
 			if (Value)
 				Invalidate();
+			if (FAlign != TAlign.alNone && FParent != null)
+				FParent.Realign();
 		}
 		protected internal virtual void VisibleChanging() { }
 
