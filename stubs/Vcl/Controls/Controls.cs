@@ -69,7 +69,8 @@ namespace Borland.Vcl
 	public struct TCreateParams
 	{
 		public string Caption;
-		public int Style, ExStyle, X, Y, Width, Height;
+		public uint Style, ExStyle;
+		public int X, Y, Width, Height;
 		public IntPtr WndParent;
 	}
 
@@ -102,6 +103,7 @@ namespace Borland.Vcl
 
 		public string Name { get { return TComponentHelper.GetName(this); } set { TComponentHelper.SetName(this, value); } }
 		public TComponentState ComponentState { get { return TComponentHelper.get_ComponentState(this); } }
+		public void FreeNotification(Component AComponent) { TComponentHelper.FreeNotification(this, AComponent); }
 		public string Hint { get; set; } = "";
 		public bool DesktopFont { get; set; }
 		bool FShowHint;
@@ -199,6 +201,8 @@ namespace Borland.Vcl
 			FVisible = Value;
 			if (Value)
 				Invalidate();
+			if (FAlign != TAlign.alNone && FParent != null)
+				FParent.Realign();
 		}
 		protected internal virtual void VisibleChanging() { }
 
@@ -570,7 +574,7 @@ namespace Borland.Vcl
 			FWidth = FWindow.Width;
 			FHeight = FWindow.Height;
 			FWindow.Tag = this;
-			FWindow.HandleCreated += delegate { CreateWnd(); };
+			FWindow.HandleCreated += delegate { TCreateParams p = new TCreateParams(); CreateParams(ref p); CreateWnd(); };
 			FWindow.Paint += WindowPaint;
 			FWindow.MouseDown += WindowMouseDown;
 			FWindow.MouseMove += WindowMouseMove;
@@ -613,8 +617,8 @@ namespace Borland.Vcl
 		public TBevelCut BevelOuter { get; set; } = TBevelCut.bvLowered;
 		public TBevelKind BevelKind { get; set; }
 		public TBevelEdges BevelEdges { get; set; } = TBevelEdges.beLeft | TBevelEdges.beTop | TBevelEdges.beRight | TBevelEdges.beBottom;
-		public int BevelWidth { get; set; } = 1;
-		public int BorderWidth { get; set; }
+		public TBevelWidth BevelWidth { get; set; } = 1;
+		public TBorderWidth BorderWidth { get; set; }
 		public TImeMode ImeMode { get; set; } = TImeMode.imDontCare;
 		public string ImeName { get; set; } = "";
 		public bool UseDockManager { get; set; }
@@ -1118,6 +1122,7 @@ namespace Borland.Vcl
 
 		protected override void Dispose(bool disposing)
 		{
+			base.Dispose(disposing);
 			if (disposing)
 			{
 				foreach (TControl c in FControls.ToArray())
@@ -1125,7 +1130,6 @@ namespace Borland.Vcl
 				FControls.Clear();
 				FWindow.Dispose();
 			}
-			base.Dispose(disposing);
 		}
 	}
 
@@ -1287,6 +1291,20 @@ namespace Borland.Vcl
 	}
 
 	public enum TTabOrder : short { }
+
+	public struct TBevelWidth
+	{
+		int FValue;
+		public static implicit operator TBevelWidth(int Value) { TBevelWidth r; r.FValue = Value; return r; }
+		public static implicit operator int(TBevelWidth Value) { return Value.FValue; }
+	}
+
+	public struct TBorderWidth
+	{
+		int FValue;
+		public static implicit operator TBorderWidth(int Value) { TBorderWidth r; r.FValue = Value; return r; }
+		public static implicit operator int(TBorderWidth Value) { return Value.FValue; }
+	}
 
 	public class TControlCanvas : TCanvas
 	{
