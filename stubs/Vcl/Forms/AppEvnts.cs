@@ -7,12 +7,14 @@ using WF = System.Windows.Forms;
 namespace Borland.Vcl
 {
 	public delegate void TIdleEvent(object Sender, ref bool Done);
+	public delegate void TActionEvent(TBasicAction Action, ref bool Handled);
 
 	public class TApplicationEvents : Component
 	{
 		internal static List<TApplicationEvents> FAll = new List<TApplicationEvents>();
 
 		public TIdleEvent OnIdle;
+		public TActionEvent OnActionUpdate;
 
 		public TApplicationEvents(Component AOwner)
 		{

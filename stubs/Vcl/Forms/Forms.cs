@@ -177,11 +177,7 @@ namespace Borland.Vcl
 				if (Form.Visible && OnShow != null) OnShow(this);
 				if (!Form.Visible && OnHide != null) OnHide(this);
 			};
-			Form.Activated += delegate
-			{
-				if (FActiveControl != null && FActiveControl.CanFocus()) FActiveControl.SetFocus();
-				if (OnActivate != null) OnActivate(this);
-			};
+			Form.Activated += delegate { if (OnActivate != null) OnActivate(this); };
 			Form.Deactivate += delegate { if (OnDeactivate != null) OnDeactivate(this); };
 			Borland.Vcl.Units.Forms.Screen.FForms.Add(this);
 		}
@@ -270,11 +266,20 @@ namespace Borland.Vcl
 
 		public TWinControl ActiveControl
 		{
-			get { return FActiveControl; }
+			get
+			{
+				WF.Control C = Form.ActiveControl;
+				while (C is WF.ContainerControl && ((WF.ContainerControl)C).ActiveControl != null)
+					C = ((WF.ContainerControl)C).ActiveControl;
+				while (C != null && C != Form && !(C.Tag is TWinControl))
+					C = C.Parent;
+				return C != null && C != Form ? (TWinControl)C.Tag : FActiveControl;
+			}
 			set
 			{
 				FActiveControl = value;
-				if (value != null && Form.Visible && value.CanFocus()) value.SetFocus();
+				if (value != null && Form.Contains(value.Window))
+					Form.ActiveControl = value.Window;
 			}
 		}
 
@@ -467,10 +472,23 @@ namespace Borland.Vcl
 
 		internal void Idle()
 		{
+			foreach (TCustomForm F in Borland.Vcl.Units.Forms.Screen.FForms.ToArray())
+				if (F.Visible)
+					for (int i = 0; i < F.ComponentCount; i++)
+						if (TComponentHelper.get_Components(F, i) is TBasicAction)
+							UpdateAction((TBasicAction)TComponentHelper.get_Components(F, i));
 			bool Done = true;
 			if (OnIdle != null) OnIdle(this, ref Done);
 			foreach (TApplicationEvents E in TApplicationEvents.FAll.ToArray())
 				if (E.OnIdle != null) E.OnIdle(E, ref Done);
+		}
+
+		void UpdateAction(TBasicAction Action)
+		{
+			bool Handled = false;
+			foreach (TApplicationEvents E in TApplicationEvents.FAll.ToArray())
+				if (E.OnActionUpdate != null && !Handled) E.OnActionUpdate(Action, ref Handled);
+			if (!Handled) Action.Update();
 		}
 
 		public void Terminate()
