@@ -201,6 +201,8 @@ namespace Borland.Vcl
 			FVisible = Value;
 			if (Value)
 				Invalidate();
+			if (FAlign != TAlign.alNone && FParent != null)
+				FParent.Realign();
 		}
 		protected internal virtual void VisibleChanging() { }
 
@@ -1120,6 +1122,7 @@ namespace Borland.Vcl
 
 		protected override void Dispose(bool disposing)
 		{
+			base.Dispose(disposing);
 			if (disposing)
 			{
 				foreach (TControl c in FControls.ToArray())
@@ -1127,7 +1130,6 @@ namespace Borland.Vcl
 				FControls.Clear();
 				FWindow.Dispose();
 			}
-			base.Dispose(disposing);
 		}
 	}
 

@@ -305,15 +305,6 @@ namespace Borland.Vcl
 				}
 			}
 
-			public int ComponentIndex
-			{
-				get
-				{
-					Component O = State(Self).Owner;
-					return O == null ? -1 : State(O).Components.IndexOf(Self);
-				}
-			}
-
 			public string Name
 			{
 				get { return State(Self).Name; }
@@ -637,10 +628,12 @@ namespace Borland.Vcl
 
 			public void ReadState(TReader Reader)
 			{
+				Reader.ReadData(Self);
 			}
 
 			public void WriteState(TWriter Writer)
 			{
+				Writer.WriteData(Self);
 			}
 		}
 
