@@ -305,15 +305,6 @@ namespace Borland.Vcl
 				}
 			}
 
-			public int ComponentIndex
-			{
-				get
-				{
-					Component O = State(Self).Owner;
-					return O == null ? -1 : State(O).Components.IndexOf(Self);
-				}
-			}
-
 			public string Name
 			{
 				get { return State(Self).Name; }
@@ -324,11 +315,6 @@ namespace Borland.Vcl
 			{
 				get { return State(Self).Tag; }
 				set { State(Self).Tag = value; }
-			}
-
-			public void Free()
-			{
-				TObjectHelper.Free(Self);
 			}
 
 			public void Create(Component AOwner)
@@ -642,10 +628,12 @@ namespace Borland.Vcl
 
 			public void ReadState(TReader Reader)
 			{
+				Reader.ReadData(Self);
 			}
 
 			public void WriteState(TWriter Writer)
 			{
+				Writer.WriteData(Self);
 			}
 		}
 
