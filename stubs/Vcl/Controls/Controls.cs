@@ -1152,56 +1152,33 @@ namespace Borland.Vcl
 
 	public class TCustomControl : TWinControl
 	{
-		TCanvas FCanvas;
+		TWindowCanvas FCanvas;
 		internal Graphics FPaintGraphics;
 
 		public TCustomControl(Component AOwner) : base(AOwner)
 		{
-			FCanvas = new TCanvas();
+			FCanvas = new TWindowCanvas(this);
 		}
 
-		Graphics FOwnGraphics;
-
-		// Outside painting the canvas draws on the window directly.
-		public TCanvas Canvas
-		{
-			get
-			{
-				if (!FPainting && FOwnGraphics == null)
-				{
-					FOwnGraphics = FWindow.CreateGraphics();
-					FCanvas.Graphics = FOwnGraphics;
-				}
-				return FCanvas;
-			}
-		}
-
-		internal void ReleaseGraphics()
-		{
-			if (FOwnGraphics != null)
-				FOwnGraphics.Dispose();
-			FOwnGraphics = null;
-			FCanvas.Graphics = null;
-		}
+		public TCanvas Canvas { get { return FCanvas.Get(); } }
 
 		protected internal override void Resize()
 		{
-			ReleaseGraphics();
+			FCanvas.Release();
 			base.Resize();
 		}
 
 		internal override void PaintWindow(Graphics g)
 		{
-			ReleaseGraphics();
 			FPaintGraphics = g;
-			FCanvas.Graphics = g;
+			FCanvas.Begin(g);
 			try
 			{
 				Paint();
 			}
 			finally
 			{
-				FCanvas.Graphics = null;
+				FCanvas.Release();
 			}
 		}
 
@@ -1304,6 +1281,39 @@ namespace Borland.Vcl
 		int FValue;
 		public static implicit operator TBorderWidth(int Value) { TBorderWidth r; r.FValue = Value; return r; }
 		public static implicit operator int(TBorderWidth Value) { return Value.FValue; }
+	}
+
+	// A window's canvas: on the painting graphics while painting, else on graphics of its own.
+	class TWindowCanvas : TCanvas
+	{
+		TWinControl FControl;
+		Graphics FOwn;
+
+		internal TWindowCanvas(TWinControl Control) { FControl = Control; }
+
+		internal TCanvas Get()
+		{
+			if (Graphics == null)
+			{
+				FOwn = FControl.FWindow.CreateGraphics();
+				Graphics = FOwn;
+			}
+			return this;
+		}
+
+		internal void Begin(Graphics G)
+		{
+			Release();
+			Graphics = G;
+		}
+
+		internal void Release()
+		{
+			if (FOwn != null)
+				FOwn.Dispose();
+			FOwn = null;
+			Graphics = null;
+		}
 	}
 
 	public class TControlCanvas : TCanvas

@@ -17,10 +17,11 @@ namespace Borland.Vcl
 	public class TCustomGrid : TWinControl
 	{
 		int FFixedCols = 1, FFixedRows = 1;
-		TCanvas FCanvas = new TCanvas();
+		TWindowCanvas FCanvas;
 
 		public TCustomGrid(Component AOwner) : base(AOwner)
 		{
+			FCanvas = new TWindowCanvas(this);
 			FColor = TColor.clWindow;
 			SetBounds(0, 0, 320, 120);
 			TabStop = true;
@@ -37,15 +38,7 @@ namespace Borland.Vcl
 		internal WF.DataGridView Grid { get { return (WF.DataGridView)FWindow; } }
 		protected internal override WF.Control MakeWindow() { return new WF.DataGridView(); }
 
-		public TCanvas Canvas
-		{
-			get
-			{
-				if (FCanvas.Graphics == null)
-					FCanvas.Graphics = FWindow.CreateGraphics();
-				return FCanvas;
-			}
-		}
+		public TCanvas Canvas { get { return FCanvas.Get(); } }
 
 		public int ColCount
 		{

@@ -345,10 +345,11 @@ namespace Borland.Vcl
 	{
 		TStrings FItems;
 		TListBoxStyle FStyle;
-		internal TCanvas FCanvas = new TCanvas();
+		internal TWindowCanvas FCanvas;
 
 		public TCustomListBox(Component AOwner) : base(AOwner)
 		{
+			FCanvas = new TWindowCanvas(this);
 			FColor = TColor.clWindow;
 			List.BackColor = SystemColors.Window;
 			List.IntegralHeight = false;
@@ -368,7 +369,7 @@ namespace Borland.Vcl
 		internal override bool OwnMouseClicks { get { return false; } }
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
-		public TCanvas Canvas { get { return FCanvas; } }
+		public TCanvas Canvas { get { return FCanvas.Get(); } }
 		public int ItemIndex { get { return List.SelectedIndex; } set { FSetting = true; try { List.SelectedIndex = value; } finally { FSetting = false; } } }
 		public int Count { get { return List.Items.Count; } }
 		public int TopIndex { get { return List.TopIndex; } set { List.TopIndex = value; } }
@@ -426,13 +427,13 @@ namespace Borland.Vcl
 		{
 			if (e.Index < 0)
 				return;
-			FCanvas.Graphics = e.Graphics;
+			FCanvas.Begin(e.Graphics);
 			FCanvas.Font.Assign(Font);
 			FCanvas.Brush.Color = (e.State & WF.DrawItemState.Selected) != 0 ? TColor.clHighlight : Color;
 			FCanvas.Font.Color = (e.State & WF.DrawItemState.Selected) != 0 ? TColor.clHighlightText : Font.Color;
 			Rectangle r = e.Bounds;
 			DrawItem(e.Index, new TRect(r.Left, r.Top, r.Right, r.Bottom), OwnerDrawState(e.State));
-			FCanvas.Graphics = null;
+			FCanvas.Release();
 		}
 
 		internal static TOwnerDrawState OwnerDrawState(WF.DrawItemState s)
@@ -475,11 +476,14 @@ namespace Borland.Vcl
 
 	public class TCustomCombo : TWinControl
 	{
-		internal TCanvas FCanvas = new TCanvas();
+		internal TWindowCanvas FCanvas;
 
-		public TCustomCombo(Component AOwner) : base(AOwner) { }
+		public TCustomCombo(Component AOwner) : base(AOwner)
+		{
+			FCanvas = new TWindowCanvas(this);
+		}
 
-		public TCanvas Canvas { get { return FCanvas; } }
+		public TCanvas Canvas { get { return FCanvas.Get(); } }
 	}
 
 	public class TCustomComboBox : TCustomCombo
@@ -588,7 +592,7 @@ namespace Borland.Vcl
 
 		void ComboDrawItem(object sender, WF.DrawItemEventArgs e)
 		{
-			FCanvas.Graphics = e.Graphics;
+			FCanvas.Begin(e.Graphics);
 			FCanvas.Font.Assign(Font);
 			FCanvas.Brush.Color = (e.State & WF.DrawItemState.Selected) != 0 ? TColor.clHighlight : Color;
 			FCanvas.Font.Color = (e.State & WF.DrawItemState.Selected) != 0 ? TColor.clHighlightText : Font.Color;
@@ -602,7 +606,7 @@ namespace Borland.Vcl
 			m.DrawItemStruct.itemState = (int)FDrawState;
 			m.DrawItemStruct.rcItem = FDrawRect;
 			Send(CN_DRAWITEM, ref m);
-			FCanvas.Graphics = null;
+			FCanvas.Release();
 		}
 
 		[Borland.Delphi.MessageMethod(CN_DRAWITEM)]
