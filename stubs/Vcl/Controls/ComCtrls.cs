@@ -262,7 +262,7 @@ namespace Borland.Vcl
 		public void Expand(bool Recurse) { if (Recurse) FNode.ExpandAll(); else FNode.Expand(); }
 		public void Collapse(bool Recurse) { FNode.Collapse(!Recurse); }
 		public void MakeVisible() { FNode.EnsureVisible(); }
-		public void BeginDrag(bool Immediate, int Threshold = -1) { }
+		public void BeginDrag(bool Immediate, int Threshold = -1) { FOwner.FView.BeginDrag(Immediate, Threshold); }
 		public bool IsVisible { get { return FNode.IsVisible; } }
 	}
 

@@ -537,9 +537,119 @@ namespace Borland.Vcl
 		public bool stored_Anchors() { return FAnchors != (TAnchors.akLeft | TAnchors.akTop); }
 		public bool stored_Ctl3D() { return true; }
 
-		public void BeginDrag(bool Immediate, int Threshold = -1) { }
-		public void EndDrag(bool Drop) { }
-		public bool Dragging() { return false; }
+		// Dragging within the source's form: the source keeps the mouse; the control under it is asked through OnDragOver and gets OnDragDrop.
+		static TControl FDragControl, FDragTarget;
+		static Point FDragStart;
+		static int FDragThreshold;
+		internal static bool FDragActive, FDragAccept;
+
+		public void BeginDrag(bool Immediate, int Threshold = -1)
+		{
+			FDragControl = this;
+			FDragTarget = null;
+			FDragAccept = false;
+			FDragThreshold = Immediate ? 0 : Threshold < 0 ? 5 : Threshold;
+			FDragStart = WF.Cursor.Position;
+			FDragActive = false;
+			TWinControl w = WindowParent();
+			if (w != null)
+				w.FWindow.Capture = true;
+			if (Immediate)
+				DragMove();
+		}
+
+		public void EndDrag(bool Drop)
+		{
+			if (FDragControl == this)
+				DragFinish(Drop);
+		}
+
+		public bool Dragging() { return FDragControl == this; }
+		internal static bool InDrag { get { return FDragControl != null; } }
+
+		static TControl DragTarget(out int X, out int Y)
+		{
+			Point p = WF.Cursor.Position;
+			X = Y = 0;
+			TControl top = FDragControl;
+			while (top.Parent != null)
+				top = top.Parent;
+			TWinControl w = top as TWinControl;
+			if (w == null)
+				return null;
+			WF.Control c = w.FWindow;
+			if (!c.RectangleToScreen(c.ClientRectangle).Contains(p))
+				return null;
+			for (WF.Control child; (child = c.GetChildAtPoint(c.PointToClient(p), WF.GetChildAtPointSkip.Invisible)) != null; )
+				c = child;
+			while (c != null && !(c.Tag is TWinControl))
+				c = c.Parent;
+			if (c == null)
+				return null;
+			TWinControl t = (TWinControl)c.Tag;
+			Point q = c.PointToClient(p);
+			TControl g = t.ControlAtPos(new TPoint(q.X, q.Y), false);
+			X = g == null ? q.X : q.X - g.Left;
+			Y = g == null ? q.Y : q.Y - g.Top;
+			return g ?? t;
+		}
+
+		internal static void DragMove()
+		{
+			Point p = WF.Cursor.Position;
+			if (!FDragActive)
+			{
+				if (Math.Abs(p.X - FDragStart.X) < FDragThreshold && Math.Abs(p.Y - FDragStart.Y) < FDragThreshold)
+					return;
+				FDragActive = true;
+				TDragObject o = null;
+				if (FDragControl.OnStartDrag != null)
+					FDragControl.OnStartDrag(FDragControl, ref o);
+			}
+			int x, y;
+			TControl t = DragTarget(out x, out y);
+			TDragState state = TDragState.dsDragMove;
+			if (t != FDragTarget)
+			{
+				if (FDragTarget != null)
+					FDragTarget.DoDragOver(FDragControl, x, y, TDragState.dsDragLeave);
+				FDragTarget = t;
+				state = TDragState.dsDragEnter;
+			}
+			FDragAccept = t != null && t.DoDragOver(FDragControl, x, y, state);
+			TWinControl w = FDragControl.WindowParent();
+			if (w != null)
+				w.FWindow.Cursor = TWinControl.ToCursor(FDragAccept ? FDragControl.DragCursor : TCursor.crNoDrop);
+		}
+
+		internal static void DragFinish(bool Drop)
+		{
+			TControl source = FDragControl, target = null;
+			int x = 0, y = 0;
+			if (FDragActive)
+				target = DragTarget(out x, out y);
+			bool dropped = Drop && FDragActive && FDragAccept && target != null && target == FDragTarget;
+			FDragControl = FDragTarget = null;
+			TWinControl w = source.WindowParent();
+			if (w != null)
+			{
+				w.FWindow.Capture = false;
+				w.FWindow.Cursor = TWinControl.ToCursor(w.Cursor);
+			}
+			if (dropped && target.OnDragDrop != null)
+				target.OnDragDrop(target, source, x, y);
+			if (source.OnEndDrag != null)
+				source.OnEndDrag(source, dropped ? target : null, x, y);
+		}
+
+		internal bool DoDragOver(object Source, int X, int Y, TDragState State)
+		{
+			if (OnDragOver == null)
+				return false;
+			bool accept = true;
+			OnDragOver(this, Source, X, Y, State, ref accept);
+			return accept;
+		}
 
 		public virtual void Destroy()
 		{
@@ -1028,6 +1138,8 @@ namespace Borland.Vcl
 		void WindowMouseDown(object sender, WF.MouseEventArgs e)
 		{
 			TControl c = MouseTarget(e.X, e.Y);
+			if (e.Button == WF.MouseButtons.Left && c.DragMode == TDragMode.dmAutomatic)
+				c.BeginDrag(false);
 			int x = e.X, y = e.Y;
 			if (c != this)
 			{
@@ -1051,6 +1163,11 @@ namespace Borland.Vcl
 
 		void WindowMouseMove(object sender, WF.MouseEventArgs e)
 		{
+			if (InDrag)
+			{
+				DragMove();
+				return;
+			}
 			TControl c = MouseTarget(e.X, e.Y);
 			if (FCaptureControl == null)
 				SetMouseControl(c);
@@ -1065,6 +1182,13 @@ namespace Borland.Vcl
 
 		void WindowMouseUp(object sender, WF.MouseEventArgs e)
 		{
+			if (InDrag)
+			{
+				bool active = FDragActive;
+				DragFinish(true);
+				if (active)
+					return;
+			}
 			TControl c = MouseTarget(e.X, e.Y);
 			if (FCaptureControl != null)
 				SetCapture(null);
