@@ -115,7 +115,7 @@ namespace RtPointSymbolsCombo
             base.CNDrawItem(ref Msg);
         }
 
-        protected override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
+        protected internal override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
         {
             if (!FDrawingEdit)
             {
@@ -164,7 +164,7 @@ namespace RtPointSymbolsCombo
             g = _temp_object__ as System.Drawing.Graphics;
         }
 
-        protected override void DropDown()
+        protected internal override void DropDown()
         {
             TPoint P = default(TPoint);
 
@@ -223,7 +223,7 @@ namespace RtPointSymbolsCombo
 
         }
 
-        protected override void SetDropDownCount([In] int Value)
+        protected internal override void SetDropDownCount([In] int Value)
         {
             // The requested count is always kept, even in picker mode, so that turning the picker
             // off restores it.
@@ -234,7 +234,7 @@ namespace RtPointSymbolsCombo
                 base.SetDropDownCount(Value);
         }
 
-        protected override void CreateWnd()
+        protected internal override void CreateWnd()
         {
 
             int I = 0;
@@ -257,7 +257,7 @@ namespace RtPointSymbolsCombo
 
         }
 
-        protected override void Loaded()
+        protected internal override void Loaded()
         {
             base.Loaded();
             // After streaming has finished, the links are marked modified and checked, so the
