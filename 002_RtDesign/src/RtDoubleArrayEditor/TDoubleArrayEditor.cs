@@ -26,6 +26,22 @@ namespace RtDoubleArrayEditor
          }
       }
 
+      public void OKBtnClick(object Sender)
+      {
+         int i;
+         double d;
+
+         Values = new double[0];
+         for (i = 0; i <= Memo1.Lines.Count - 1; i++)
+         {
+            if (SysUtils.TryStrToFloat(Memo1.Lines[i], out d))
+            {
+               System.Array.Resize(ref Values, Values.Length + 1);
+               Values[Values.Length - 1] = d;
+            }
+         }
+      }
+
       /// <summary>
       /// Writes one value per memo line; a null or empty Values just leaves the memo empty.
       /// </summary>

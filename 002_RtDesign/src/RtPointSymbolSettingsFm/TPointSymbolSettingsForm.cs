@@ -62,6 +62,12 @@ namespace RtPointSymbolSettingsFm
 			}
 		}
 
+		public void SymbolsListValueChanged(object Sender)
+		{
+			if (FCanSet)
+				FSettings.PointSymbol = SymbolsList.Symbol;
+		}
+
 		public void SizeUpDnValueChanged(object Sender)
 		{
 			if (FCanSet)

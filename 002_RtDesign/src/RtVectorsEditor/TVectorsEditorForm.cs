@@ -157,6 +157,20 @@ namespace RtVectorsEditor
 				InvalidateParent();
 			}
 		}
+		public void DataGridSetEditText(TObject Sender, int ACol, int ARow, string Value)
+		{
+			try
+			{
+				if (FIsDateTime[ACol - 1])
+				    FDataArray[ACol - 1].set_Items(ARow - 1, (double)SysUtils.StrToDateTime(Value));
+				else
+				    FDataArray[ACol - 1].set_Items(ARow - 1, SysUtils.StrToFloat(Value));
+				InvalidateParent();
+			}
+			catch (Exception)
+			{
+			}
+		}
 		public void FromEditValueChanged(TObject Sender)
 		{
 			// Keeps 0 <= From <= To by pushing the other bound, not by rejecting the edit.
