@@ -3,8 +3,8 @@ object GradientSettingsForm: TGradientSettingsForm
   Top = 0
   BorderStyle = bsDialog
   Caption = 'Gradient'
-  ClientHeight = 322
-  ClientWidth = 356
+  ClientHeight = 221
+  ClientWidth = 252
   Position = poScreenCenter
   OnCreate = FormCreate
   OnDestroy = FormDestroy
@@ -20,13 +20,13 @@ object GradientSettingsForm: TGradientSettingsForm
   inline GradientFrame: TGradientFrame
     Left = 8
     Top = 32
-    Width = 340
-    Height = 240
+    Width = 236
+    Height = 146
     TabOrder = 1
   end
   object OKBtn: TBitBtn
-    Left = 192
-    Top = 288
+    Left = 88
+    Top = 188
     Width = 75
     Height = 25
     Caption = 'OK'
@@ -35,8 +35,8 @@ object GradientSettingsForm: TGradientSettingsForm
     TabOrder = 2
   end
   object CancelBtn: TBitBtn
-    Left = 273
-    Top = 288
+    Left = 169
+    Top = 188
     Width = 75
     Height = 25
     Cancel = True

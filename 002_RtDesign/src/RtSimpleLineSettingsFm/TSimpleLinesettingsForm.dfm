@@ -3,7 +3,7 @@ object SimpleLinesettingsForm: TSimpleLinesettingsForm
   Top = 0
   BorderStyle = bsDialog
   Caption = 'Line'
-  ClientHeight = 486
+  ClientHeight = 386
   ClientWidth = 356
   Position = poScreenCenter
   object Label1: TLabel
@@ -57,13 +57,13 @@ object SimpleLinesettingsForm: TSimpleLinesettingsForm
   inline GradientFrame: TGradientFrame
     Left = 8
     Top = 196
-    Width = 340
-    Height = 240
+    Width = 236
+    Height = 146
     TabOrder = 4
   end
   object OKBtn: TBitBtn
     Left = 192
-    Top = 452
+    Top = 352
     Width = 75
     Height = 25
     Caption = 'OK'
@@ -73,7 +73,7 @@ object SimpleLinesettingsForm: TSimpleLinesettingsForm
   end
   object CancelBtn: TBitBtn
     Left = 273
-    Top = 452
+    Top = 352
     Width = 75
     Height = 25
     Cancel = True
