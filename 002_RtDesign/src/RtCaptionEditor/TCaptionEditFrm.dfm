@@ -2,7 +2,7 @@ object CaptionEditFrm: TCaptionEditFrm
   Left = 0
   Top = 0
   BorderStyle = bsDialog
-  Caption = 'Caption'
+  Caption = 'Caption Editor'
   ClientHeight = 514
   ClientWidth = 640
   Position = poScreenCenter

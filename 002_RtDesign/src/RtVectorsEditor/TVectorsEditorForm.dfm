@@ -1,7 +1,7 @@
 object VectorsEditorForm: TVectorsEditorForm
   Left = 0
   Top = 0
-  Caption = 'Values'
+  Caption = 'Vector Values'
   ClientHeight = 360
   ClientWidth = 480
   Position = poScreenCenter
