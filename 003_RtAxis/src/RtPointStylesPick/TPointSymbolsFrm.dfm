@@ -1,0 +1,15 @@
+object PointSymbolsFrm: TPointSymbolsFrm
+  Left = 0
+  Top = 0
+  AutoSize = True
+  BorderStyle = bsNone
+  ClientHeight = 42
+  ClientWidth = 102
+  OnDeactivate = FormDeactivate
+  object PointSymbolsList: TRtPointSymbolsList
+    Left = 0
+    Top = 0
+    Width = 102
+    Height = 42
+  end
+end
