@@ -3,7 +3,7 @@ object FontDialogForm: TFontDialogForm
   Top = 0
   BorderStyle = bsDialog
   Caption = 'Font'
-  ClientHeight = 318
+  ClientHeight = 322
   Width = 514
   KeyPreview = True
   Position = poScreenCenter
@@ -69,50 +69,50 @@ object FontDialogForm: TFontDialogForm
     Left = 8
     Top = 196
     Width = 251
-    Height = 72
+    Height = 86
     Caption = 'Effects'
     object UnderlineCheck: TCheckBox
       Left = 8
-      Top = 20
-      Width = 76
+      Top = 18
+      Width = 110
       Height = 17
       Caption = 'Underline'
     end
     object StrikeoutCheck: TCheckBox
-      Left = 88
-      Top = 20
-      Width = 76
+      Left = 8
+      Top = 40
+      Width = 110
       Height = 17
       Caption = 'Strikeout'
     end
     object OutlineCheck: TCheckBox
-      Left = 168
-      Top = 20
-      Width = 76
+      Left = 8
+      Top = 62
+      Width = 110
       Height = 17
       Caption = 'Outline'
       OnClick = OutlineCheckClick
     end
     object ShadowCheck: TCheckBox
-      Left = 8
-      Top = 44
-      Width = 76
+      Left = 128
+      Top = 18
+      Width = 110
       Height = 17
       Caption = 'Shadow'
       OnClick = ShadowCheckClick
     end
     object LoweredCheck: TCheckBox
-      Left = 88
-      Top = 44
-      Width = 76
+      Left = 128
+      Top = 40
+      Width = 110
       Height = 17
       Caption = 'Lowered'
       OnClick = LoweredCheckClick
     end
     object RaisedCheck: TCheckBox
-      Left = 168
-      Top = 44
-      Width = 76
+      Left = 128
+      Top = 62
+      Width = 110
       Height = 17
       Caption = 'Raised'
       OnClick = RaisedCheckClick
@@ -120,12 +120,12 @@ object FontDialogForm: TFontDialogForm
   end
   object Label1: TLabel
     Left = 8
-    Top = 284
+    Top = 296
     Caption = 'Rendering:'
   end
   object RenderingCombo: TComboBox
     Left = 82
-    Top = 280
+    Top = 292
     Width = 177
     Height = 21
     Style = csDropDownList

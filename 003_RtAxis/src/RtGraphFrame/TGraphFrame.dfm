@@ -251,17 +251,17 @@ object GraphFrame: TGraphFrame
           OnClick = ZoomShiftClicked
         end
         object ZoomMouseMiddleRadio: TRadioButton
-          Left = 144
+          Left = 146
           Top = 2
-          Width = 64
+          Width = 70
           Height = 17
           Caption = 'Middle'
           OnClick = ZoomShiftClicked
         end
         object ZoomMouseRightRadio: TRadioButton
-          Left = 212
+          Left = 222
           Top = 2
-          Width = 60
+          Width = 64
           Height = 17
           Caption = 'Right'
           OnClick = ZoomShiftClicked
@@ -275,7 +275,7 @@ object GraphFrame: TGraphFrame
           OnClick = ZoomShiftClicked
         end
         object ZoomCtrlCheck: TCheckBox
-          Left = 144
+          Left = 146
           Top = 22
           Width = 60
           Height = 17
@@ -283,7 +283,7 @@ object GraphFrame: TGraphFrame
           OnClick = ZoomShiftClicked
         end
         object ZoomAltCheck: TCheckBox
-          Left = 212
+          Left = 222
           Top = 22
           Width = 60
           Height = 17
@@ -311,17 +311,17 @@ object GraphFrame: TGraphFrame
           OnClick = ZoomPannClicked
         end
         object PanMouseMiddleRadio: TRadioButton
-          Left = 144
+          Left = 146
           Top = 2
-          Width = 64
+          Width = 70
           Height = 17
           Caption = 'Middle'
           OnClick = ZoomPannClicked
         end
         object PanMouseRightRadio: TRadioButton
-          Left = 212
+          Left = 222
           Top = 2
-          Width = 60
+          Width = 64
           Height = 17
           Caption = 'Right'
           OnClick = ZoomPannClicked
@@ -335,7 +335,7 @@ object GraphFrame: TGraphFrame
           OnClick = ZoomPannClicked
         end
         object PanCtrlCheck: TCheckBox
-          Left = 144
+          Left = 146
           Top = 22
           Width = 60
           Height = 17
@@ -343,7 +343,7 @@ object GraphFrame: TGraphFrame
           OnClick = ZoomPannClicked
         end
         object PanAltCheck: TCheckBox
-          Left = 212
+          Left = 222
           Top = 22
           Width = 60
           Height = 17
@@ -445,13 +445,13 @@ object GraphFrame: TGraphFrame
       object ZoomCircularRadio: TRadioButton
         Left = 100
         Top = 254
-        Width = 110
+        Width = 124
         Height = 17
         Caption = 'Circular buffer'
         OnClick = ZoomCircularRadioClick
       end
       object ZoomStackRadio: TRadioButton
-        Left = 220
+        Left = 232
         Top = 254
         Width = 80
         Height = 17

@@ -115,15 +115,15 @@ object LegendFrame: TLegendFrame
       object TitleCenterRadio: TRadioButton
         Left = 72
         Top = 72
-        Width = 64
+        Width = 72
         Height = 17
         Caption = 'Center'
         OnClick = TitleLeftRadioClick
       end
       object TitleRightRadio: TRadioButton
-        Left = 140
+        Left = 150
         Top = 72
-        Width = 60
+        Width = 64
         Height = 17
         Caption = 'Right'
         OnClick = TitleLeftRadioClick
@@ -196,27 +196,27 @@ object LegendFrame: TLegendFrame
       object BorderLineCheck: TCheckBox
         Left = 8
         Top = 22
-        Width = 50
+        Width = 58
         Height = 17
         Caption = 'Line'
         OnClick = BorderLineCheckClick
       end
       object BorderDashStyles: TRtDashStylesCombo
-        Left = 64
+        Left = 70
         Top = 20
         Width = 80
         Height = 22
         OnValueChanged = BorderDashStylesValueChanged
       end
       object BorderLineWidthUpDown: TRtNumericUpDn
-        Left = 150
+        Left = 156
         Top = 20
         Width = 50
         Height = 21
         OnValueChanged = BorderLineWidthUpDownValueChanged
       end
       object BorderLineColorPick: TRtColorPickCombo
-        Left = 206
+        Left = 212
         Top = 20
         Width = 60
         Height = 22
@@ -249,7 +249,7 @@ object LegendFrame: TLegendFrame
       object LoweredCheck: TCheckBox
         Left = 246
         Top = 48
-        Width = 76
+        Width = 84
         Height = 17
         Caption = 'Lowered'
         OnClick = LoweredCheckClick
@@ -275,15 +275,15 @@ object LegendFrame: TLegendFrame
       object ByColumnRadio: TRadioButton
         Left = 60
         Top = 20
-        Width = 84
+        Width = 96
         Height = 17
         Caption = 'By column'
         OnClick = ByColumnRadioClick
       end
       object ByRowRadio: TRadioButton
-        Left = 150
+        Left = 164
         Top = 20
-        Width = 70
+        Width = 76
         Height = 17
         Caption = 'By row'
         OnClick = ByColumnRadioClick
