@@ -26,47 +26,4 @@ namespace RtGraph2D
 	{
 		public System.Drawing.Graphics dMeta;
 	}
-	
-	[StructLayout(LayoutKind.Auto)]
-	internal struct ResultHolder
-	{
-		public int Result;
-	}
-	
-	/// <summary>
-	/// Byte-backed ordinals. Insert new formats only at the end.
-	/// </summary>
-	public enum TRtImageFileFormat : byte
-	{
-		EMF,
-		BMP,
-		JPEG,
-		PNG,
-		GIF,
-		TIFF,
-		EXIF,
-		Icon
-	}
-	
-	/// <summary>
-	/// Byte-backed ordinals. Insert new modes only at the end.
-	/// </summary>
-	public enum TRtSmoothingMode : byte
-	{
-		None,
-		HighSpeed,
-		AntiAlias,
-		HighQuality
-	}
-	
-	/// <summary>
-	/// Byte-backed. Page is the coarsest step and Pixel the finest.
-	/// </summary>
-	public enum TRtScrollIncrement : byte
-	{
-		Page,
-		MajorTick,
-		MinorTick,
-		Pixel
-	}
 }

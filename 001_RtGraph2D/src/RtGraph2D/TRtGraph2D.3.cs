@@ -523,9 +523,9 @@ public partial class TRtGraph2D : TCustomPanel
       return Result;
    }
 
-   public bool CanZoomBack()
+   internal bool GetCanZoomBack()
    {
-      bool Result = (FPrimaryXAxis is not null && FPrimaryXAxis.CanZoomBack()) || (FPrimaryYAxis is not null && FPrimaryYAxis.CanZoomBack());
+      bool Result = (FPrimaryXAxis is not null && FPrimaryXAxis.CanZoomBack) || (FPrimaryYAxis is not null && FPrimaryYAxis.CanZoomBack);
       return Result;
    }
 
@@ -537,7 +537,7 @@ public partial class TRtGraph2D : TCustomPanel
    /// </summary>
    public void ZoomBack()
    {
-      if (CanZoomBack())
+      if (CanZoomBack)
       {
          int Start = 0;
          int Stop = ControlCount - 1;

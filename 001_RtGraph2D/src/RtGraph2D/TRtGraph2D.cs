@@ -172,8 +172,8 @@ namespace RtGraph2D
 			if ((Parent != null) && !System.String.IsNullOrEmpty(Name))
 			{
 				FNameAddition = RtIO.Units.RtIO.GetComponentRef(this) + ".";
-				RtParseFkt.Units.RtParseFkt.AddStringToList(FNameAddition + "Name", RtLocalize.Units.RtLocalize.sGraphName, this, new RtParseFkt.TRtStringGetter(GetNameAsString), ref RtParseFkt.Units.RtParseFkt.GlobalStringsList);
-				RtParseFkt.Units.RtParseFkt.AddStringToList(FNameAddition + "Caption", RtLocalize.Units.RtLocalize.sGraphCaption, this, new RtParseFkt.TRtStringGetter(GetCaption), ref RtParseFkt.Units.RtParseFkt.GlobalStringsList);
+				RtParseFkt.Units.RtParseFkt.AddStringToList(FNameAddition + "Name", RtLocalize.Units.RtLocalize.sGraphName, this, new RtParseFkt.TRtStringGetter(GetNameAsString), ref RtParseFkt.Units.RtParseFkt.GlobalStringList);
+				RtParseFkt.Units.RtParseFkt.AddStringToList(FNameAddition + "Caption", RtLocalize.Units.RtLocalize.sGraphCaption, this, new RtParseFkt.TRtStringGetter(GetCaption), ref RtParseFkt.Units.RtParseFkt.GlobalStringList);
 			}
 			else
 			{
@@ -187,9 +187,9 @@ namespace RtGraph2D
 			{
 				// Removes every entry starting with this graph's prefix from the variable, string
 				// and array lists.
-				RtParseFkt.Units.RtParseFkt.RemoveFromVariablesList(FNameAddition, ref RtParseFkt.Units.RtParseFkt.GlobalVariablesList);
-				RtParseFkt.Units.RtParseFkt.RemoveFromStringList(FNameAddition, ref RtParseFkt.Units.RtParseFkt.GlobalStringsList);
-				RtParseFkt.Units.RtParseFkt.RemoveFromArrayList(FNameAddition, ref RtParseFkt.Units.RtParseFkt.GlobalArraysList);
+				RtParseFkt.Units.RtParseFkt.RemoveFromVariablesList(this, ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
+				RtParseFkt.Units.RtParseFkt.RemoveFromStringList(this, ref RtParseFkt.Units.RtParseFkt.GlobalStringList);
+				RtParseFkt.Units.RtParseFkt.RemoveFromArrayList(this, ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
 			}
 		}
 		/// <summary>

@@ -5,7 +5,6 @@ namespace RtAxis
 	public partial class TRtAxis : TGraphicControl
 	{
 		private const int ComponentStateDestroying = 8;
-		private const int ComponentStateDesigning = 16;
 		private const ushort FileModeCreate = 0xFFFF;
 		private const ushort FileModeOpenReadShareDenyWrite = 0x0020;
 

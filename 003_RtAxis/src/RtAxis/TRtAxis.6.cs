@@ -14,7 +14,7 @@ using RtConst;
 namespace RtAxis
 {
 	[Borland.Delphi.TUnitNameAttribute("RtAxis")]
-	public class TRtAxis : Borland.Vcl.TGraphicControl
+	public partial class TRtAxis : Borland.Vcl.TGraphicControl
 	{
 		/// <summary>
 		/// Writes every setting as a fixed sequence of raw values. There are no tags or lengths, so

@@ -151,12 +151,12 @@ this.FdXPlus = Value;
 				{
 
  Value.FRelatedSeries.Add(this);
-if ((this.ComponentState & (TComponentState.csLoading)) != 0)
+if ((this.ComponentState & (TComponentState.csDesigning)) != 0)
 {
 
  if (this.FdXPlus.Count == 0)
 {
-// While loading, an empty vector is filled with 11 sample errors between LStop and 2*LStop. LStop
+// At design time, an empty vector is filled with 11 sample errors between LStop and 2*LStop. LStop
 // is one twentieth of the axis span; for an axis from 0 to 100, the errors fall between 5 and 10.
 // Without an axis, they fall between 0.5 and 1.
 double LStop = this.XAxis != null ? ((this.XAxis.Stop - this.XAxis.Start) / 20) : 0.5;
@@ -228,7 +228,7 @@ this.FdXMinus = Value;
 				{
 
  Value.FRelatedSeries.Add(this);
-if ((this.ComponentState & (TComponentState.csLoading)) != 0)
+if ((this.ComponentState & (TComponentState.csDesigning)) != 0)
 {
 
  if (this.FdXMinus.Count == 0)
@@ -299,7 +299,7 @@ this.FdYPlus = Value;
 				{
 
  Value.FRelatedSeries.Add(this);
-if ((this.ComponentState & (TComponentState.csLoading)) != 0)
+if ((this.ComponentState & (TComponentState.csDesigning)) != 0)
 {
 
  if (this.FdYPlus.Count == 0)
@@ -368,7 +368,7 @@ this.FdYMinus = Value;
 				{
 
  Value.FRelatedSeries.Add(this);
-if ((this.ComponentState & (TComponentState.csLoading)) != 0)
+if ((this.ComponentState & (TComponentState.csDesigning)) != 0)
 {
 
  if (this.FdYMinus.Count == 0)

@@ -23,11 +23,6 @@ namespace RtStyles
 
 	#region Types
 
-	/// <summary>
-	/// Called after any change to a settings object so its owner can refresh.
-	/// </summary>
-	public delegate void ModifiedCallback();
-
 	[TUnitName("RtStyles")]
 	public partial class TRtPointSymbolSettings : 
 		MarshalByRefObject, Borland.Vcl.IPersistent

@@ -45,7 +45,7 @@ namespace RtUndoStack
 namespace RtUndoStack
 {
     [Borland.Delphi.TUnitNameAttribute("RtUndoStack")]
-    public class TRtRedoList : RtUndoStack.TRtUndoList
+    public partial class TRtRedoList : RtUndoStack.TRtUndoList
     {
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace RtRichLabel
 	// ------------------------------------------------------
 	
 	[StructLayout(LayoutKind.Auto)] [TUnitName("RtRichLabel")]
-	public struct TRtRichCaptionRec
+	public partial struct TRtRichCaptionRec
 	{
 		internal string FText;
 		internal string FFontName;
