@@ -10,6 +10,46 @@ namespace RtSeries
 		private const ushort FileModeReadShareDenyWrite = 0x20;
 
 		private bool FDisposed;
+		protected internal global::RtGraph2D.TRtGraph2D FGraph;
+		protected internal global::RtVectors.TRtCustomDoubleVector FXData;
+		protected internal global::RtVectors.TRtCustomDoubleVector FYData;
+		protected internal global::RtVectors.TRtIndexer FIndexer;
+		protected internal global::RtAxis.TRtAxis FXAxis;
+		protected internal global::RtAxis.TRtAxis FYAxis;
+		protected internal global::RtVectors.TRtPointVector FPoints;
+		protected internal global::RtVectors.TRtIntegerVector FPointIndex;
+		protected internal global::RtUndoStack.TRtUndoStack FUndoStack;
+		protected internal global::RtStyles.TRtLineSettings FLineSettings;
+		protected internal global::RtStyles.TRtAreaSettings FAreaSettings;
+		protected internal global::System.Drawing.Pen FPen;
+		protected internal global::System.Drawing.Brush FBrush;
+		protected internal bool FOwnsPen;
+		protected internal bool FOwnsBrush;
+		protected internal global::Borland.Vcl.TList FObjectsToUpdate;
+		protected internal TRtSeries FMergeLegendItemWith;
+		protected internal TRtLineSeries FDrawBandTo;
+		protected internal string FCaption;
+		protected internal bool FVisible;
+		protected internal bool FLastVisible;
+		protected internal bool FOutliersVisible;
+		protected internal bool FIncludeInLegend;
+		protected internal bool FAutoUpdate;
+		protected internal bool FRecalculatePoints;
+		protected internal int FLayer;
+		protected internal int FCount;
+		protected internal int FLastCount;
+		protected internal int FMinCount;
+		protected internal int FPointCount;
+		protected internal int FAreaPointCount;
+		protected internal int FLastPointsCount;
+		protected internal double FXStart;
+		protected internal double FXStop;
+		protected internal double FYStart;
+		protected internal double FYStop;
+		protected internal TRtValueTransformation mXValueTransformation;
+		protected internal TRtValueTransformation mYValueTransformation;
+		protected internal TRtPenEventHandler mGetPen;
+		protected internal TRtBrushEventHandler mGetBrush;
 
 		internal void SetLineSettings(global::RtStyles.TRtLineSettings Value)
 		{
@@ -850,6 +890,46 @@ namespace RtSeries
 					mGetBrush = null;
 				}
 			}
+		}
+
+		protected internal TRtValueTransformation get_XValueTransformation()
+		{
+			return mXValueTransformation;
+		}
+
+		protected internal void set_XValueTransformation(TRtValueTransformation Value)
+		{
+			SetXValueTransformation(Value);
+		}
+
+		protected internal TRtValueTransformation get_YValueTransformation()
+		{
+			return mYValueTransformation;
+		}
+
+		protected internal void set_YValueTransformation(TRtValueTransformation Value)
+		{
+			SetYValueTransformation(Value);
+		}
+
+		protected internal TRtPenEventHandler get_OnGetPen()
+		{
+			return mGetPen;
+		}
+
+		protected internal void set_OnGetPen(TRtPenEventHandler Value)
+		{
+			mGetPen = Value;
+		}
+
+		protected internal TRtBrushEventHandler get_OnGetBrush()
+		{
+			return mGetBrush;
+		}
+
+		protected internal void set_OnGetBrush(TRtBrushEventHandler Value)
+		{
+			mGetBrush = Value;
 		}
 
 		public void ClearLinkedMarkers()
