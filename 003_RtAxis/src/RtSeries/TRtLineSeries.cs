@@ -152,6 +152,12 @@ public partial class TRtLineSeries : TRtSeries {
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [System.CLSCompliantAttribute(false)]
     public partial class LineSeriesFactory : TRtSeries.SeriesFactory {
+        public static LineSeriesFactory Instance;
+        public static LineSeriesFactory kl {
+            get {
+            return Instance;
+            }
+        }
         public LineSeriesFactory() {
             FInstanceTypeHandle = typeof(TRtLineSeries).TypeHandle;
             // Links to the parent factory so class-parent and inherits-from queries go up to
@@ -167,6 +173,15 @@ public partial class TRtLineSeries : TRtSeries {
         public override object CreateInstance(System.ComponentModel.Component AOwner) {
             return new TRtLineSeries(AOwner);
         }
+    }
+    public class __na0ea12eda6aecdeb1b8dd83b : LineSeriesFactory {
+        public static LineSeriesFactory __nb235c1e93c71e7796b98d39c {
+            get {
+            return Instance;
+            }
+        }
+    }
+    public new class MetaClass : LineSeriesFactory {
     }
 }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Borland.Vcl;
-using Borland.Vcl.Design;
 
 using Borland.Delphi;
 using Borland.Delphi.Sequences;

@@ -33,6 +33,13 @@ namespace RtSeries
 		[CLSCompliant(false)]
 		public class PointSeriesFactory : LineSeriesFactory
 		{
+			public static PointSeriesFactory kz;
+			
+			public new static PointSeriesFactory Instance
+			{
+				get { return kz; }
+			}
+			
 			public PointSeriesFactory()
 			{
 				FInstanceTypeHandle = typeof (TRtPointSeries).TypeHandle;
@@ -55,6 +62,14 @@ namespace RtSeries
 				object result;
 				result = new TRtPointSeries(AOwner);
 				return result;
+			}
+		}
+		
+		public class __n2fa9d8f1bdfcccb71a0771ef : PointSeriesFactory
+		{
+			public static PointSeriesFactory __nb235c1e93c71e7796b98d39c
+			{
+				get { return kz; }
 			}
 		}
 		

@@ -1435,6 +1435,13 @@ if (FdXPlus != null && FdXPlus is RtVectors.TRtDoubleVector)
 		[CLSCompliant(false)]
 		public class PointWithErrorSeriesClass : TRtPointSeries.PointSeriesFactory
 		{
+			public static PointWithErrorSeriesClass ky;
+
+			public new static PointWithErrorSeriesClass Instance
+			{
+				get { return ky; }
+			}
+
 			public PointWithErrorSeriesClass() 
 			{
 				FInstanceTypeHandle = typeof(TRtPointWithErrorSeries).TypeHandle;
@@ -1457,6 +1464,14 @@ if (FdXPlus != null && FdXPlus is RtVectors.TRtDoubleVector)
 			object Result = new TRtPointWithErrorSeries(AOwner);
 			return Result;
 		}
+		}
+
+		public class __n1890da77411d1b790940fff2 : PointWithErrorSeriesClass
+		{
+			public static PointWithErrorSeriesClass __nb235c1e93c71e7796b98d39c
+			{
+				get { return ky; }
+			}
 		}
 
 

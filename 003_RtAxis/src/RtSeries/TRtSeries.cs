@@ -1,3 +1,5 @@
+using Borland.Delphi;
+
 namespace RtSeries
 {
 	[global::Borland.Delphi.TUnitName("RtSeries")]
@@ -50,6 +52,51 @@ namespace RtSeries
 		protected internal TRtValueTransformation mYValueTransformation;
 		protected internal TRtPenEventHandler mGetPen;
 		protected internal TRtBrushEventHandler mGetBrush;
+
+		public class SeriesClassRef : global::Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+		}
+
+		[global::System.Runtime.InteropServices.ComVisible(false)]
+		[global::System.CLSCompliant(false)]
+		public class SeriesFactory : SeriesClassRef
+		{
+			public static SeriesFactory Instance2;
+
+			static SeriesFactory()
+			{
+				Instance2 = new SeriesFactory();
+				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRtSeries).TypeHandle);
+			}
+
+			public SeriesFactory()
+			{
+				FInstanceTypeHandle = typeof(TRtSeries).TypeHandle;
+			}
+
+			public virtual object CreateInstance(global::System.ComponentModel.Component AOwner)
+			{
+				return new TRtSeries(AOwner);
+			}
+
+			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			{
+				return CreateInstance(AOwner);
+			}
+		}
+
+		public class MetaClass : SeriesFactory
+		{
+			public static SeriesFactory Instance
+			{
+				get { return Instance2; }
+			}
+		}
+
+		public static string ClassName(global::Borland.Delphi.TClass AClass)
+		{
+			return AClass.InstanceType.Name;
+		}
 
 		internal void SetLineSettings(global::RtStyles.TRtLineSettings Value)
 		{
