@@ -23,6 +23,15 @@ namespace RtSeries
 	[TUnitName("RtSeries")]
 	public partial class TRtPointSeries : TRtLineSeries
 	{
+		protected internal RtStyles.TRtPointSymbolSettings FPointSymbolSettings;
+		protected internal Pen FSymbolPen;
+		protected internal Brush FSymbolBrush;
+		protected internal bool FOwnsSymbolPen;
+		protected internal bool FOwnsSymbolBrush;
+		protected internal float FLastSymbolSize;
+		protected internal System.Drawing.Region FOriginalClip;
+		protected internal PointSymbolEventHandler mPointSymbol;
+		private bool Disposed_;
 		
 		/// <summary>
 		/// Class reference for TRtPointSeries, so instances can be created by class rather than by

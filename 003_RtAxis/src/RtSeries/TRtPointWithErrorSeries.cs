@@ -17,6 +17,23 @@ namespace RtSeries
 {
 	public partial class TRtPointWithErrorSeries : TRtPointSeries
 	{
+		internal RtVectors.TRtCustomDoubleVector FdXPlus;
+		internal RtVectors.TRtCustomDoubleVector FdXMinus;
+		internal RtVectors.TRtCustomDoubleVector FdYPlus;
+		internal RtVectors.TRtCustomDoubleVector FdYMinus;
+		internal RtVectors.TRtSingleVector FWdXPlus;
+		internal RtVectors.TRtSingleVector FWdXMinus;
+		internal RtVectors.TRtSingleVector FWdYPlus;
+		internal RtVectors.TRtSingleVector FWdYMinus;
+		internal RtStyles.TRtLineSettings FErrorIndicator;
+		internal System.Drawing.Pen FErrorIndicatorsPen;
+		internal bool FLastIndicatorsVisible;
+		internal TRtValueTransformation mGetDxPlusTransformation;
+		internal TRtValueTransformation mGetDxMinusTransformation;
+		internal TRtValueTransformation mGetDyPlusTransformation;
+		internal TRtValueTransformation mGetDyMinusTransformation;
+		internal TRtPenEventHandler mOnGetIndicatorsPen;
+		private bool Disposed_;
 		internal void SetErrorIndicator(RtStyles.TRtLineSettings Value)
 		{
 			this.FErrorIndicator.Assign(Value);
