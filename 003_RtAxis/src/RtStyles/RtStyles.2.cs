@@ -68,6 +68,14 @@ namespace RtStyles
     /// Creates the single class reference instance and makes sure the class's static constructor
     /// has run first.
     /// </summary>
+    public new static LineSettingsMetaclass Instance;
+    public static LineSettingsMetaclass jt
+    {
+      get
+      {
+        return Instance;
+      }
+    }
     static LineSettingsMetaclass() {Instance = new TRtLineSettings.LineSettingsMetaclass();
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRtLineSettings).TypeHandle);
 }
@@ -95,6 +103,15 @@ namespace RtStyles
   [TUnitName("RtStyles")]
   public partial class TRtAreaSettings : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistent
   {
+    internal RtUndoStack.TRtUndoStack FUndoStack;
+    internal TRtGradientSettings FGradient;
+    internal TRtAreaStyle FAreaStyle;
+    internal int FForeColor;
+    internal int FBackColor;
+    internal bool FVisible;
+    internal ModifiedCallback mModifiedCallBack;
+    private bool Disposed_;
+
     /// <summary>
     /// The gradient shares this undo stack, so its changes land on the same stack as the owner's
     /// changes.
@@ -467,6 +484,7 @@ namespace RtStyles
     {
       this.FInstanceTypeHandle = typeof(TRtAreaSettings).TypeHandle; 
     }
+    public static AreaSettingsMetaclass Instance;
     static AreaSettingsMetaclass() {Instance = new TRtAreaSettings.AreaSettingsMetaclass();
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRtAreaSettings).TypeHandle);
 }
@@ -486,6 +504,15 @@ namespace RtStyles
   [TUnitName("RtStyles")]
   public partial class TRtSimpleLineSettings : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistent
   {
+    protected internal RtUndoStack.TRtUndoStack FUndoStack;
+    protected internal TRtGradientSettings FGradient;
+    protected internal int FColor;
+    protected internal float FWidth;
+    protected internal DashStyle FDashStyle;
+    protected internal bool FVisible;
+    protected internal ModifiedCallback mModifiedCallBack;
+    private bool Disposed_;
+
     internal void SetUndoStack(RtUndoStack.TRtUndoStack Value)
     {
       FUndoStack = Value;
@@ -819,6 +846,7 @@ namespace RtStyles
     {
       this.FInstanceTypeHandle = typeof(TRtSimpleLineSettings).TypeHandle; 
     }
+    public static SimpleLineSettingsMetaclass Instance;
     static SimpleLineSettingsMetaclass() {Instance = new TRtSimpleLineSettings.SimpleLineSettingsMetaclass();
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRtSimpleLineSettings).TypeHandle);
 }

@@ -19,6 +19,10 @@ namespace RtStyles
 	[TUnitNameAttribute("RtStyles")]
 	public partial class TRtArrowSettings : TRtLineSettings
 	{
+		internal Single FPointLength;
+		internal Single FInnerLength;
+		internal Single FPointHeight;
+
 		[CLSCompliantAttribute(false)]
 		[ComVisibleAttribute(false)]
 		public partial class ArrowSettingsFactory : TRtLineSettings.LineSettingsMetaclass
@@ -37,6 +41,8 @@ namespace RtStyles
 			/// Creates the single shared factory instance, then forces TRtArrowSettings' static
 			/// constructor to run.
 			/// </summary>
+			public static ArrowSettingsFactory ka;
+
 			static ArrowSettingsFactory()
 			{
 				ka = new ArrowSettingsFactory();
@@ -202,6 +208,13 @@ namespace RtStyles
 	[TUnitNameAttribute("RtStyles")]
 	public partial class TRtAxisArrowPoint : System.MarshalByRefObject, Borland.Vcl.IPersistent
 	{
+		internal TRtUndoStack FUndoStack;
+		internal Single FPointLength;
+		internal Single FInnerLength;
+		internal Single FPointHeight;
+		internal Boolean FVisible;
+		internal ModifiedCallback mModifiedCallBack;
+
 		[CLSCompliantAttribute(false)]
 		[ComVisibleAttribute(false)]
 		public partial class AxisArrowPointFactory : ClassRef
@@ -219,6 +232,8 @@ namespace RtStyles
 			/// Creates the shared factory instance, then runs TRtAxisArrowPoint's static
 			/// constructor.
 			/// </summary>
+			public static AxisArrowPointFactory kb;
+
 			static AxisArrowPointFactory()
 			{
 				kb = new AxisArrowPointFactory();

@@ -27,6 +27,14 @@ namespace RtStyles
 	public partial class TRtPointSymbolSettings : 
 		MarshalByRefObject, Borland.Vcl.IPersistent
 	{
+		internal RtUndoStack.TRtUndoStack FUndoStack;
+		internal bool FVisible;
+		internal float FSize;
+		internal float FBorderLineWidth;
+		internal int FBorderColor;
+		internal int FFillColor;
+		internal RtDrawing.TRtPointSymbol FPointSymbol;
+		internal ModifiedCallback mModifiedCallBack;
 		
 		#region Class reference
 		
@@ -43,6 +51,8 @@ namespace RtStyles
 			/// Creates the single class reference la and runs the settings class constructor before
 			/// first use.
 			/// </summary>
+			public static PointSymbolSettingsFactory la;
+
 			static PointSymbolSettingsFactory()
 			{
 				la = new PointSymbolSettingsFactory();

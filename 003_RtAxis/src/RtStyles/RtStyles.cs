@@ -196,6 +196,8 @@ namespace RtStyles
                 FInstanceTypeHandle = typeof(TRtGradientSettings).TypeHandle;
             }
 
+            public static GradientSettingsClass jh;
+
             static GradientSettingsClass()
             {
                 // The class reference is created before the settings type's static constructor is
