@@ -456,7 +456,7 @@ public partial class TRtGraph2D : TCustomPanel
             do
             {
                RtAxis.TRtAxis A1 = (RtAxis.TRtAxis)FAxes[I];
-               if (A1.Horizontal())
+               if (A1.Horizontal)
                {
                   S1[I] = A1.WorldToNumber((float)Min1);
                   S2[I] = A1.WorldToNumber((float)Max1);

@@ -768,14 +768,14 @@ namespace RtGraph2D
             {
                 RtAxis.TRtAxis axis = Self.FAxes.get_Items(i) as RtAxis.TRtAxis;
                 // Axes that report no clipping leave every side at the client rect.
-                if (axis.IsClipped())
+                if (axis.IsClipped)
                 {
                     // A twisted axis draws Start at the far end, so hidden values before Start
                     // clip the right edge (or bottom) and hidden values after Stop clip the left
                     // edge (or top).
                     if (axis.Twisted)
                     {
-                        if (axis.Horizontal())
+                        if (axis.Horizontal)
                         {
                             if (axis.Start > axis.ValuesStart)
                             {
@@ -800,7 +800,7 @@ namespace RtGraph2D
                             }
                         }
                     }
-                    else if (axis.Horizontal())
+                    else if (axis.Horizontal)
                     {
                         if (axis.Start > axis.ValuesStart)
                         {

@@ -664,9 +664,9 @@ namespace RtGraph2D
 				// entry.
 				for (int i = 0; i < FAxes.Count; i++)
 				{
-					if ((FAxes.get_Items(i) as RtAxis.TRtAxis).Horizontal() == axis.Horizontal())
+					if ((FAxes.get_Items(i) as RtAxis.TRtAxis).Horizontal == axis.Horizontal)
 					{
-						gp(this, ref state, FAxes.get_Items(i) as RtAxis.TRtAxis);
+						ApplyAxisScroll(this, ref state, FAxes.get_Items(i) as RtAxis.TRtAxis);
 					}
 					else
 					{
@@ -822,5 +822,13 @@ namespace RtGraph2D
         internal  Borland.Vcl.TNotifyEvent mEndZoom;
         internal Borland.Vcl.TNotifyEvent mBeginPanning;
         internal Borland.Vcl.TNotifyEvent mEndPanning;
+		internal RtGraph2D.TRtZoomSettings FZoom;
+		internal RtUndoStack.TRtUndoStack FUndoStack;
+		internal RtStyles.TRtLineSettings FMajorGridHorizontal;
+		internal RtStyles.TRtLineSettings FMajorGridVertical;
+		internal RtStyles.TRtLineSettings FMinorGridHorizontal;
+		internal RtStyles.TRtLineSettings FMinorGridVertical;
+		internal RtStyles.TRtGradientSettings FBackgroundGradient;
+		internal RtStyles.TRtGradientSettings FDataAreaGradient;
     }
 }

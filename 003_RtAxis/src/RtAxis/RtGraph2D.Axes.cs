@@ -18,12 +18,12 @@ namespace RtAxis {
 				FScaling = Value;
 				// The Time and later scalings below Date need automatic tick parts. Forcing them
 				// on here keeps the manual part setters from taking effect.
-				if ((FScaling >= TRtAxisScaling.Time) && (FScaling < TRtAxisScaling.Date)) {
+				if ((FScaling >= TRtAxisScaling.Seconds) && (FScaling < TRtAxisScaling.Rubrics)) {
 					FAutoTickParts = true;
 				}
 				// Log scaling covers the enum range from Integer up to, but not including, Time.
 				// SetLogToNormalScalingLevel relies on the same range.
-				this.FHasLogScaling = (((FScaling) >= TRtAxisScaling.Integer) && ((FScaling) < TRtAxisScaling.Time));
+				this.FHasLogScaling = (((FScaling) >= TRtAxisScaling.Log) && ((FScaling) < TRtAxisScaling.Seconds));
 				if ((Parent is TRtGraph2D)) {
 					((TRtGraph2D) Parent).ZoomReset();
 				}
@@ -42,7 +42,7 @@ namespace RtAxis {
 				}
 				// The level only affects layout under log scaling, so other scalings skip the
 				// refresh. The value is still stored.
-				if ((FScaling >= TRtAxisScaling.Integer) && (FScaling < TRtAxisScaling.Time)) {
+				if ((FScaling >= TRtAxisScaling.Log) && (FScaling < TRtAxisScaling.Seconds)) {
 					Modified();
 				}
 			}
@@ -120,7 +120,7 @@ namespace RtAxis {
 			if (FAutoTickParts != Value) {
 				// From Time upward the tick parts are always automatic, as SetScaling forces them
 				// on, so this change is ignored there.
-				if (FScaling < TRtAxisScaling.Time) {
+				if (FScaling < TRtAxisScaling.Seconds) {
 					if (FUndoStack != null) {
 						// !atp -> atp: push aggregate action
 						if (!FAutoTickParts) {

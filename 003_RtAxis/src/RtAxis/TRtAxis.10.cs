@@ -601,7 +601,7 @@ namespace RtAxis {
           checked {
             // With a visible, non-empty caption, the top border makes room for the title height
             // and the spacing before and after it, rounded up to whole pixels.
-            layout.dTopBorder = ( int ) Math.Ceil(( double ) layout.dTopBorder + ( double ) layout.dGraph.FTitleRec.Height + ( double ) layout.dGraph.CaptionDistanceBefore + ( double ) layout.dGraph.CaptionDistanceAfter);
+            layout.dTopBorder = ( int ) System.Math.Ceiling(( double ) layout.dTopBorder + ( double ) layout.dGraph.FTitleRec.Height + ( double ) layout.dGraph.CaptionDistanceBefore + ( double ) layout.dGraph.CaptionDistanceAfter);
           }
       } else {
         // Outside a 2D graph the axis has no border.

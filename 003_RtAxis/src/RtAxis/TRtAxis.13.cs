@@ -13,6 +13,9 @@ namespace RtAxis
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class AxisClassRef : Borland.Vcl.TGraphicControl.GraphicControlClassRef
 		{
+			public static new AxisClassRef jo;
+			public static AxisClassRef __nb235c1e93c71e7796b98d39c { get { return jo; } }
+			public static new AxisClassRef Instance { get { return jo; } }
 			public  AxisClassRef()
 			{
 				// Factory for axes. Its parent is the graphic control factory, and CreateInstance
@@ -33,6 +36,14 @@ namespace RtAxis
 				object Result = new TRtAxis(AOwner);
 				return Result;
 			}
+		}
+
+		public class __n2f34016d960409302804c5d7 : AxisClassRef
+		{
+		}
+
+		public class MetaClass : AxisClassRef
+		{
 		}
 	}
 }

@@ -117,6 +117,11 @@ namespace RtAxis
         public double[] FMajorParts;
         public double[] FMinorParts;
         public TList FRelatedSeries;
+        internal TRtUndoStack FUndoStack;
+        internal RtStyles.TRtAxisArrowPoint FArrowPoint;
+        internal TRtDoubleVector FLastZoomStart;
+        internal TRtDoubleVector FLastZoomStop;
+        internal bool Disposed_;
 
         /// <summary>
         /// Marks the rubrics as needing a reload from the database. Only an axis in rubric scaling

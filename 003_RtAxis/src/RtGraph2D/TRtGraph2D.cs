@@ -347,7 +347,7 @@ namespace RtGraph2D {
 			state.Gr.Transform = savedTransform;
 			// The overlay needs both primary axes, so it is skipped when either one is missing.
 			if (this.FPrimaryXAxis != null && this.PrimaryYAxis != null) {
-				PaintAxesOverlay(ref state, this);
+				ClipToAxes(ref state, this);
 			}
 			SetHighQuality(state.Gr, true);
 			// Series are painted after the grid and the axes, so data lies on top of them.

@@ -639,9 +639,25 @@ namespace RtGraph2D
         {
             return TObjectHelper.ClassType(this);
         }
+        internal TRtGraph2D FParentGraph;
+        internal RtUndoStack.TRtUndoStack FUndoStack;
+        internal bool FAuto = true;
+        internal bool FOptimizeSeries;
+        internal bool FBackOnClickBeside = true;
+        internal bool FResetOnDoubleClickBeside = true;
+        internal bool FResetOnRightBottomLeftTopFrame = true;
+        internal bool FHScrollbarVisible = true;
+        internal bool FVScrollbarVisible = true;
+        internal TRtScrollIncrement FScrollSmallIncrement = TRtScrollIncrement.MinorTick;
+        internal TRtScrollIncrement FScrollLargeIncrement = TRtScrollIncrement.Page;
+        internal TShiftState FZoomShift = TShiftState.ssLeft;
+        internal TShiftState FPanningShift = TShiftState.ssRight;
+        internal TRtZoomBufferType FBufferType;
+        internal TCursor FPanningCursor = TCursor.crSizeAll;
         [ComVisible(false), System.CLSCompliant(false)]
         public class RtZoomSettingsMetaclass : ClassRef
         {
+            public static RtZoomSettingsMetaclass jv;
             public RtZoomSettingsMetaclass()
             {
                 FInstanceTypeHandle = typeof(TRtZoomSettings).TypeHandle;
