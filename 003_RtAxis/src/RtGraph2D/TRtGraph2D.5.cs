@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Drawing.Drawing2D;
 using Borland.Delphi;
 using Borland.Vcl;
 using RtAxis;
@@ -178,11 +177,11 @@ namespace RtGraph2D
 		{
 			if (Value)
 			{
-				Gr.SmoothingMode = (SmoothingMode)((int)FSmoothingMode + 1);
+				Gr.SmoothingMode = new System.Drawing.Drawing2D.SmoothingMode[] { System.Drawing.Drawing2D.SmoothingMode.None, System.Drawing.Drawing2D.SmoothingMode.HighSpeed, System.Drawing.Drawing2D.SmoothingMode.AntiAlias, System.Drawing.Drawing2D.SmoothingMode.HighQuality }[(int)FSmoothingMode];
 			}
 			else
 			{
-				Gr.SmoothingMode = SmoothingMode.None;
+				Gr.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
 			}
 		}
 

@@ -29,6 +29,27 @@ namespace RtMarkers
     [TUnitNameAttribute("RtMarkers")]
     public class TRtLabelWithArrowMarker : TRtMovable
     {
+    	public class __n05285759c1c832a216dd59a0 : TRtMovable.__nc6d85df873da4765be8bdb34
+    	{
+    		public static new __n05285759c1c832a216dd59a0 __nb235c1e93c71e7796b98d39c = new __n05285759c1c832a216dd59a0();
+
+    		public __n05285759c1c832a216dd59a0()
+    		{
+    			FInstanceTypeHandle = typeof(TRtLabelWithArrowMarker).TypeHandle;
+    			FClassParent = TRtMovable.__nc6d85df873da4765be8bdb34.__nb235c1e93c71e7796b98d39c;
+    		}
+
+    		public override object CreateInstance(System.ComponentModel.Component AOwner)
+    		{
+    			return new TRtLabelWithArrowMarker(AOwner);
+    		}
+    	}
+
+    	public class LabelWithArrowMarkerFactory : __n05285759c1c832a216dd59a0
+    	{
+    		public static __n05285759c1c832a216dd59a0 Instance = __nb235c1e93c71e7796b98d39c;
+    	}
+
         internal Boolean FHoverGrips;
         /// <summary>
         /// Screen-space offset from the hotspot to the arrow end. Y grows downward, so a negative

@@ -19,11 +19,12 @@ namespace RtMarkers
         protected internal TPoint FStartDeltaArrow;
         protected internal TPoint FStartDeltaCaption;
         protected internal int FStartBent;
+        internal bool Disposed_;
         internal void UpdateBkOnMove()
         {
             // Without smoothing the chart needs an explicit repaint here, or the old grip image
             // stays on screen after a move.
-            if (Parent is Graph2d && ((Graph2d)Parent).SmoothingMode == TSmoothingMode.smNone)
+            if (Parent is Graph2d && ((Graph2d)Parent).SmoothingMode == TRtSmoothingMode.None)
                 Parent.Invalidate();
         }
 

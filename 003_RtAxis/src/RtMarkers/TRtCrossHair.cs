@@ -10,6 +10,27 @@ namespace RtMarkers
 [TUnitName("RtMarkers")]
 public class TRtCrossHair : TRtMovable 
 {
+	public class __n6dfd7770c46eba6612686ac4 : TRtMovable.__nc6d85df873da4765be8bdb34
+	{
+		public static new __n6dfd7770c46eba6612686ac4 __nb235c1e93c71e7796b98d39c = new __n6dfd7770c46eba6612686ac4();
+
+		public __n6dfd7770c46eba6612686ac4()
+		{
+			FInstanceTypeHandle = typeof(TRtCrossHair).TypeHandle;
+			FClassParent = TRtMovable.__nc6d85df873da4765be8bdb34.__nb235c1e93c71e7796b98d39c;
+		}
+
+		public override object CreateInstance(System.ComponentModel.Component AOwner)
+		{
+			return new TRtCrossHair(AOwner);
+		}
+	}
+
+	public class CrossHairFactory : __n6dfd7770c46eba6612686ac4
+	{
+		public static __n6dfd7770c46eba6612686ac4 Instance = __nb235c1e93c71e7796b98d39c;
+	}
+
 internal TRtHHelper FHHelper;
 internal TRtVHelper FVHelper;
 internal TRtXHairCaptionPosition FCaptionQadrant;

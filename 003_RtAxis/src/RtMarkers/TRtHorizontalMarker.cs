@@ -12,6 +12,27 @@ namespace RtMarkers
 	[TUnitName("RtMarkers")]
 	public class TRtHorizontalMarker : TRtMovable
 	{
+		public class __n1447b72154c917df02650c6e : TRtMovable.__nc6d85df873da4765be8bdb34
+		{
+			public static new __n1447b72154c917df02650c6e __nb235c1e93c71e7796b98d39c = new __n1447b72154c917df02650c6e();
+
+			public __n1447b72154c917df02650c6e()
+			{
+				FInstanceTypeHandle = typeof(TRtHorizontalMarker).TypeHandle;
+				FClassParent = TRtMovable.__nc6d85df873da4765be8bdb34.__nb235c1e93c71e7796b98d39c;
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TRtHorizontalMarker(AOwner);
+			}
+		}
+
+		public class HorizontalMarkerFactory : __n1447b72154c917df02650c6e
+		{
+			public static __n1447b72154c917df02650c6e Instance = __nb235c1e93c71e7796b98d39c;
+		}
+
 		internal TRect FLineRect;
 		internal TRect FCaptionRect;
 

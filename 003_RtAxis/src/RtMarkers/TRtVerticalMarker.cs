@@ -6,6 +6,27 @@ namespace RtMarkers
     [TUnitNameAttribute("RtMarkers")]
     public class TRtVerticalMarker : RtMarkers.TRtMovable
     {
+    	public class __nffea7f372396c110d6eecb0e : TRtMovable.__nc6d85df873da4765be8bdb34
+    	{
+    		public static new __nffea7f372396c110d6eecb0e __nb235c1e93c71e7796b98d39c = new __nffea7f372396c110d6eecb0e();
+
+    		public __nffea7f372396c110d6eecb0e()
+    		{
+    			FInstanceTypeHandle = typeof(TRtVerticalMarker).TypeHandle;
+    			FClassParent = TRtMovable.__nc6d85df873da4765be8bdb34.__nb235c1e93c71e7796b98d39c;
+    		}
+
+    		public override object CreateInstance(System.ComponentModel.Component AOwner)
+    		{
+    			return new TRtVerticalMarker(AOwner);
+    		}
+    	}
+
+    	public class VerticalMarkerFactory : __nffea7f372396c110d6eecb0e
+    	{
+    		public static __nffea7f372396c110d6eecb0e Instance = __nb235c1e93c71e7796b98d39c;
+    	}
+
         internal Borland.Vcl.TRect FLineRect = new Borland.Vcl.TRect();
         internal Borland.Vcl.TRect FCaptionRect = new Borland.Vcl.TRect();
         internal override void DoMouseMove(Borland.Vcl.TShiftState Shift, int X, int Y)
@@ -501,9 +522,9 @@ namespace RtMarkers
             Borland.Vcl.IXMLNode N;
             // Assumes the "Location" child exists, as WriteToInner writes it.
             N = Node.GetChildNodes().GetNode("Location");
-            FXAxis = RtIO.Units.RtIO.GetComponentFromRef(N.GetAttribute("XAxis")) as RtAxis.TRtAxis;
+            FXAxis = RtIO.Units.RtIO.GetComponentFromRef(System.Convert.ToString(N.GetAttribute("XAxis"))) as RtAxis.TRtAxis;
               
-            FX = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(N.GetAttribute("X"));
+            FX = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(System.Convert.ToString(N.GetAttribute("X")));
         }
 
         public override void WriteTo(Borland.Vcl.TCustomIniFile Ini, System.String Section)

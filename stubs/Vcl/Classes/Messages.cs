@@ -32,7 +32,7 @@ namespace Borland.Vcl
 	public struct TWMEraseBkgnd
 	{
 		public int Msg;
-		public IntPtr DC;
+		public uint DC;
 		public int Unused;
 		public int Result;
 	}

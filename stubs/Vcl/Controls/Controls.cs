@@ -310,6 +310,11 @@ namespace Borland.Vcl
 			return m.Result;
 		}
 
+		public int Perform(uint Msg, int WParam, int LParam)
+		{
+			return Perform((int)Msg, WParam, LParam);
+		}
+
 		static Dictionary<Type, Dictionary<int, MethodInfo>> FHandlers = new Dictionary<Type, Dictionary<int, MethodInfo>>();
 
 		static MethodInfo Handler(Type T, int Msg)

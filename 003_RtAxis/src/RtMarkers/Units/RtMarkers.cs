@@ -32,8 +32,8 @@ namespace RtMarkers.Units
         /// Union of all four dragging flags. A flag later added to ArrowMarkerDragMask stays
         /// out of this set until it is also ORed in here.
         /// </summary>
-        public const ArrowMarkerDragMask AllDraggingOptions =
-            ArrowMarkerDragMask.Hotspot | ArrowMarkerDragMask.ArrowEnd | ArrowMarkerDragMask.BentGrip | ArrowMarkerDragMask.CaptionGrip;
+        public const TRtArrowMarkerDraggingOptions AllDraggingOptions =
+            TRtArrowMarkerDraggingOptions.Hotspot | TRtArrowMarkerDraggingOptions.ArrowEnd | TRtArrowMarkerDraggingOptions.BentGrip | TRtArrowMarkerDraggingOptions.CaptionGrip;
 
         static RtMarkers()
         {
