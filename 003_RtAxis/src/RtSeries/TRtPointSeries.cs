@@ -23,6 +23,15 @@ namespace RtSeries
 	[TUnitName("RtSeries")]
 	public partial class TRtPointSeries : TRtLineSeries
 	{
+		protected internal RtStyles.TRtPointSymbolSettings FPointSymbolSettings;
+		protected internal Pen FSymbolPen;
+		protected internal Brush FSymbolBrush;
+		protected internal bool FOwnsSymbolPen;
+		protected internal bool FOwnsSymbolBrush;
+		protected internal float FLastSymbolSize;
+		protected internal System.Drawing.Region FOriginalClip;
+		protected internal PointSymbolEventHandler mPointSymbol;
+		private bool Disposed_;
 		
 		/// <summary>
 		/// Class reference for TRtPointSeries, so instances can be created by class rather than by
@@ -33,6 +42,13 @@ namespace RtSeries
 		[CLSCompliant(false)]
 		public class PointSeriesFactory : LineSeriesFactory
 		{
+			public static PointSeriesFactory kz;
+			
+			public new static PointSeriesFactory Instance
+			{
+				get { return kz; }
+			}
+			
 			public PointSeriesFactory()
 			{
 				FInstanceTypeHandle = typeof (TRtPointSeries).TypeHandle;
@@ -55,6 +71,14 @@ namespace RtSeries
 				object result;
 				result = new TRtPointSeries(AOwner);
 				return result;
+			}
+		}
+		
+		public class __n2fa9d8f1bdfcccb71a0771ef : PointSeriesFactory
+		{
+			public static PointSeriesFactory __nb235c1e93c71e7796b98d39c
+			{
+				get { return kz; }
 			}
 		}
 		
