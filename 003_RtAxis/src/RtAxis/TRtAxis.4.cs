@@ -37,7 +37,7 @@ namespace RtAxis {
       FExtraExponentRec.Font.OnChange = new Borland.Vcl.TNotifyEvent(FontChanged);
       // The axis font is not taken from the parent, and changes to it go through
       // ParentFontChanged.
-      Font.OnChange = new Borland.Vcl.TNotifyEvent(ParentFontChanged);
+      base.Font.OnChange = new Borland.Vcl.TNotifyEvent(ParentFontChanged);
       ParentFont = false;
       FAutoSize = true;
       FNumbersVisible = true;

@@ -4,12 +4,8 @@ using Borland.Delphi;
 using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.SysUtils;
-using RtStringFunctions.Units.RtStringFunctions;
 using RtRichLabel;
-using RtIO.Units.RtIO;
 using RtMath;
-using RtMath.Units.RtMath;
-using RtGDI.Units.RtGDI;
 
 namespace RtAxis {
 /// <summary>

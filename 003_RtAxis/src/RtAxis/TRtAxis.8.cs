@@ -308,8 +308,7 @@ namespace RtAxis
 		/// These are explicit accessor methods rather than a C# property. stored_Font decides
 		/// whether the font is written when the designer streams the component.
 		/// </summary>
-		public TRtFont get_Font() { return GetFont(); }
-		public void set_Font(TRtFont Value) { SetFont(Value); }
+		public new TRtFont Font { get { return GetFont(); } set { SetFont(value); } }
 		public bool stored_Font() { return GetStoreFont(); }
 
 		[Browsable(true), TRtColor]

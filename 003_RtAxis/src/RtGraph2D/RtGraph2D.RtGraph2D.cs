@@ -1,6 +1,5 @@
 using Borland.Delphi;
 using Borland.Vcl;
-using Borland.Vcl.Design;
 using Borland.Vcl.Units;
 using RtAxis;
 using RtDrawing;

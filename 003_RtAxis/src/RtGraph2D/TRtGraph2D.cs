@@ -48,7 +48,7 @@ namespace RtGraph2D {
 			// breaks after it, so later bar series cannot change the walls or the grid offsets.
 			for (index = 0; index < this.FRelatedSeries.Count; index++) {
 				bars = this.FRelatedSeries.get_Items(index) as global::RtBars.TRtBars;
-				if (bars != null && bars.BarStyle != global::RtSeries.TRtBarStyle.Flat) {
+				if (bars != null && bars.BarStyle != global::RtBars.TRtBarStyle.Flat) {
 					if (bars.RecalculatePoints) {
 						bars.CalculatePoints();
 					}

@@ -117,21 +117,28 @@ namespace Borland.Vcl
 		List<object> FObjects = new List<object>();
 
 		public TNotifyEvent OnChange;
+		public TNotifyEvent OnChanging;
 
 		protected internal override int GetCount() { return FStrings.Count; }
 		public override int Capacity { get { return FStrings.Capacity; } set { if (value >= FStrings.Count) { FStrings.Capacity = value; FObjects.Capacity = value; } } }
 		protected internal override string Get(int Index) { return FStrings[Index]; }
-		protected internal override void Put(int Index, string S) { FStrings[Index] = S; Changed(); }
+		protected internal override void Put(int Index, string S) { Changing(); FStrings[Index] = S; Changed(); }
 		protected internal override object GetObject(int Index) { return FObjects[Index]; }
-		protected internal override void PutObject(int Index, object AObject) { FObjects[Index] = AObject; Changed(); }
-		public override void Insert(int Index, string S) { FStrings.Insert(Index, S); FObjects.Insert(Index, null); Changed(); }
-		public override void Delete(int Index) { FStrings.RemoveAt(Index); FObjects.RemoveAt(Index); Changed(); }
-		public override void Clear() { FStrings.Clear(); FObjects.Clear(); Changed(); }
+		protected internal override void PutObject(int Index, object AObject) { Changing(); FObjects[Index] = AObject; Changed(); }
+		public override void Insert(int Index, string S) { Changing(); FStrings.Insert(Index, S); FObjects.Insert(Index, null); Changed(); }
+		public override void Delete(int Index) { Changing(); FStrings.RemoveAt(Index); FObjects.RemoveAt(Index); Changed(); }
+		public override void Clear() { Changing(); FStrings.Clear(); FObjects.Clear(); Changed(); }
 
 		protected internal override void Changed()
 		{
 			if (!Updating && OnChange != null)
 				OnChange(this);
+		}
+
+		protected internal virtual void Changing()
+		{
+			if (!Updating && OnChanging != null)
+				OnChanging(this);
 		}
 	}
 }
