@@ -15,7 +15,19 @@ namespace RtAreaStylesCombo
     [TUnitNameAttribute("RtAreaStylesCombo")]
     public partial class TRtAreaStylesCombo : TCustomComboBox 
     {
+        public class __n6b767a40cf3df4ad8b40cdcb : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public static __n6b767a40cf3df4ad8b40cdcb __nb235c1e93c71e7796b98d39c = new __n6b767a40cf3df4ad8b40cdcb();
+
+            public __n6b767a40cf3df4ad8b40cdcb()
+            {
+                FInstanceTypeHandle = typeof(TRtAreaStylesCombo).TypeHandle;
+            }
+        }
+
         internal TNotifyEvent mValueChanged;
+        internal TRtPropertyLinks FLink;
+        internal bool Disposed_;
 
         internal int FAreaForeColor;
         internal int FAreaBackColor;

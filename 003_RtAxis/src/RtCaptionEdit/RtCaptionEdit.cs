@@ -8,6 +8,12 @@ namespace RtCaptionEdit {
     
     [TUnitNameAttribute("RtCaptionEdit")]
     public partial class TRtCaptionVariableRecVector {
+        public class CaptionVariableRecVectorFactory : ClassRef {
+            public static CaptionVariableRecVectorFactory Instance = new CaptionVariableRecVectorFactory();
+            public CaptionVariableRecVectorFactory() {
+                FInstanceTypeHandle = typeof(TRtCaptionVariableRecVector).TypeHandle;
+            }
+        }
         /// <summary>
         /// FCount is the number of live entries; FCapacity is the allocated length of FArray, which
         /// may exceed FCount.

@@ -1,17 +1,29 @@
+using RtColorPicker.Units;
+using RtGDI.Units;
 namespace RtColorPicker
 {
-    using RtColorPicker.Units;
     using Borland.Vcl.Units;
     using System.Runtime.InteropServices;
     using Borland.Delphi;
     using Borland.Vcl;
     using RtGDI;
-    using RtGDI.Units;
     
     
     [Borland.Delphi.TUnitNameAttribute("RtColorPicker")]
     public partial class TRtColorPickCombo : Borland.Vcl.TCustomComboBox
     {
+        public class __n9940b98c3e59dcc46ccccf01 : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public static __n9940b98c3e59dcc46ccccf01 __nb235c1e93c71e7796b98d39c = new __n9940b98c3e59dcc46ccccf01();
+
+            public __n9940b98c3e59dcc46ccccf01()
+            {
+                FInstanceTypeHandle = typeof(TRtColorPickCombo).TypeHandle;
+            }
+        }
+
+        internal RtPropertyLink.TRtPropertyLinks FLink;
+        internal bool Disposed_;
         
         internal bool FEnableAlpha;
         

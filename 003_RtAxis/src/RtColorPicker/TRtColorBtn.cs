@@ -13,6 +13,7 @@ namespace RtColorPicker
     [TUnitName("RtColorPicker")]
     public class TRtColorBtn: TSpeedButton
     {
+        internal bool Disposed_;
         internal int
         FSqareColor;
         internal TBitmap

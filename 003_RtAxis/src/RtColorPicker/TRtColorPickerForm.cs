@@ -15,6 +15,7 @@ namespace RtColorPicker
     public class TRtColorPickerForm : TForm
 	{
         public TShape Shape1;
+        public RtTuneColorsDialog.TRtTuneColorsDialog RtTuneColorsDialog1;
         /// <summary>
         /// Slots 0 to 55 hold the gradient colours and 56 to 83 the system colours. SetPickColor
         /// and SetEnableAlpha index 0 to 83 directly.
@@ -76,7 +77,7 @@ namespace RtColorPicker
             Btn = new TRtColorBtn(this);
             Btn.Parent = this;
             Btn.Flat = true;
-            Btn.SqareColor = RtColorPicker.Units.RtColorPicker.RtTuneColorsDialog1.ActiveColor;
+            Btn.SqareColor = RtTuneColorsDialog1.ActiveColor;
             Btn.SetBounds(5, 150, 20, 20);
             Btn.GroupIndex = 1;
             Btn.Anchors = (TAnchors)(1 << (int)TAnchorKind.akBottom);
@@ -118,11 +119,11 @@ namespace RtColorPicker
         {
             // FDoingDialog stays true while the modal tune dialog is open.
             FDoingDialog = true;
-            RtColorPicker.Units.RtColorPicker.RtTuneColorsDialog1.EnableAlpha = FEnableAlpha;
-            RtColorPicker.Units.RtColorPicker.RtTuneColorsDialog1.ActiveColor = FPickColor;
-            if (RtColorPicker.Units.RtColorPicker.RtTuneColorsDialog1.Execute())
+            RtTuneColorsDialog1.EnableAlpha = FEnableAlpha;
+            RtTuneColorsDialog1.ActiveColor = FPickColor;
+            if (RtTuneColorsDialog1.Execute())
             {
-                OtherColBtn.SqareColor = RtColorPicker.Units.RtColorPicker.RtTuneColorsDialog1.ActiveColor;
+                OtherColBtn.SqareColor = RtTuneColorsDialog1.ActiveColor;
                 // A colour accepted in the dialog is applied the same way as a click on the custom
                 // button.
                 BtnClick(OtherColBtn);

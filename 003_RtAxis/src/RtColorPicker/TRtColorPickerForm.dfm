@@ -15,4 +15,6 @@ object RtColorPickerForm: TRtColorPickerForm
     Height = 175
     Align = alClient
   end
+  object RtTuneColorsDialog1: TRtTuneColorsDialog
+  end
 end

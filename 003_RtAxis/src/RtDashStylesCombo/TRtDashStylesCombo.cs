@@ -16,8 +16,21 @@ namespace RtDashStylesCombo
     [TUnitName("RtDashStylesCombo")]
     public partial class TRtDashStylesCombo: TCustomComboBox
     {
+        public class __n2a6a44ccee1f339da50c3630 : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public static __n2a6a44ccee1f339da50c3630 __nb235c1e93c71e7796b98d39c = new __n2a6a44ccee1f339da50c3630();
+
+            public __n2a6a44ccee1f339da50c3630()
+            {
+                FInstanceTypeHandle = typeof(TRtDashStylesCombo).TypeHandle;
+            }
+        }
+
         internal TNotifyEvent
         mValueChanged;
+        internal TRtPropertyLinks FLink;
+        internal bool Disposed_;
+        internal TRtSimpleLineSettings FUseLineSettings;
         internal int
         FLineColor;
         internal float

@@ -19,6 +19,19 @@ namespace RtDashStylesList
 	[Borland.Delphi.TUnitNameAttribute("RtDashStylesList")]
 	public partial class TRtDashStylesList : Borland.Vcl.TCustomListBox
 	{
+		public class __n476a459db89be7d17536de14 : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static __n476a459db89be7d17536de14 __nb235c1e93c71e7796b98d39c = new __n476a459db89be7d17536de14();
+
+			public __n476a459db89be7d17536de14()
+			{
+				FInstanceTypeHandle = typeof(TRtDashStylesList).TypeHandle;
+			}
+		}
+
+		internal RtPropertyLink.TRtPropertyLinks FLink;
+		internal bool Disposed_;
+		internal RtStyles.TRtSimpleLineSettings FUseLineSettings;
 		
 		/// <summary>
 		/// Backing store for OnValueChanged. It holds one handler only, because adding a handler
@@ -144,7 +157,7 @@ namespace RtDashStylesList
 			this.Canvas.FillRect(Rect);
 			// GDI+ draws onto the VCL canvas through its device context. The Graphics object is
 			// released at the end of every call.
-			Graphics = Graphics.FromHdc(((System.IntPtr)(this.Canvas.Handle)));
+			Graphics = System.Drawing.Graphics.FromHdc(((System.IntPtr)(this.Canvas.Handle)));
 			// The preview line sits at mid-height of the entry. For example, ItemHeight 16 puts it
 			// 8 pixels below Rect.Top.
 			Y = ((float)((((this.ItemHeight)*(0.5)))));

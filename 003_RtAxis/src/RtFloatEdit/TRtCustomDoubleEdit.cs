@@ -19,6 +19,8 @@ namespace RtFloatEdit
     [TUnitName("RtFloatEdit")]
     public partial class TRtCustomDoubleEdit : TCustomEdit
     {
+        internal TRtPropertyLinks FLink;
+        internal bool Disposed_;
         internal double FMinValue;
         internal double FMaxValue;
         internal double FValue;

@@ -13,6 +13,21 @@ namespace RtFloatEdit {
 [TUnitName("RtFloatEdit")]
 public class TRtDoubleEdit : TRtCustomDoubleEdit
 {
+    public class __ne5e86de86cc1293a19a974ff : Borland.Delphi.__na21253d601aa31a4612b438b
+    {
+        public static __ne5e86de86cc1293a19a974ff __nb235c1e93c71e7796b98d39c = new __ne5e86de86cc1293a19a974ff();
+
+        public __ne5e86de86cc1293a19a974ff()
+        {
+            FInstanceTypeHandle = typeof(TRtDoubleEdit).TypeHandle;
+        }
+    }
+
+    public class MetaClass : __ne5e86de86cc1293a19a974ff
+    {
+        public static new __ne5e86de86cc1293a19a974ff Instance = __nb235c1e93c71e7796b98d39c;
+    }
+
     /// <summary>
     /// Browsable(true) is what makes the property show up in the designer. Dropping it hides the
     /// property again, even though it stays public.

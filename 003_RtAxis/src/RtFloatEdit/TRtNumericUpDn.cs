@@ -14,6 +14,16 @@ namespace RtFloatEdit
 	[TUnitName("RtFloatEdit")]
 	public class TRtNumericUpDn : TRtCustomDoubleEdit
 	{
+		public class __nae97a471d0e57820a5ee742c : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static __nae97a471d0e57820a5ee742c __nb235c1e93c71e7796b98d39c = new __nae97a471d0e57820a5ee742c();
+
+			public __nae97a471d0e57820a5ee742c()
+			{
+				FInstanceTypeHandle = typeof(TRtNumericUpDn).TypeHandle;
+			}
+		}
+
         internal TUpDown FUpDn;
         internal double FIncrement;
         internal int FBtnWidth;

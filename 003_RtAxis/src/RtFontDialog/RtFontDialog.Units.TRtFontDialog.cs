@@ -12,10 +12,25 @@ namespace RtFontDialog
 	[TUnitName("RtFontDialog")]
 	public partial class TRtFontDialog : Component, IDisposable, IVclComponent, IPersistent
 	{
+		internal TFontDialogForm FForm;
+		internal RtRichLabel.TRtFont FFont;
+		internal string FHelpFile;
+		internal string FHelpKeyword;
+		internal THelpType FHelpType;
+		internal THelpContext FHelpContext;
+		internal bool FShowGradient;
+		internal bool FShowApply;
+		internal bool FShowHelp;
+		internal int FMaxSize;
+		internal int FMinSize;
+		internal TNotifyEvent mApply;
+		internal bool Disposed_;
 		
 		[System.CLSCompliantAttribute(false), ComVisible(false)]
-		public partial class FontDialogClassType : ClassRef
+		public partial class FontDialogClassType : __na21253d601aa31a4612b438b
 		{
+			public static FontDialogClassType lk;
+
 			
 			/// <summary>
 			/// Class reference used by the framework to create the component by type, for example
@@ -47,6 +62,11 @@ namespace RtFontDialog
 				lk = new FontDialogClassType();
 				RuntimeHelpers.RunClassConstructor(typeof(TRtFontDialog).TypeHandle);
 			}
+		}
+
+		public class __ndeb95666fbb7eb5aa2e90e6d : FontDialogClassType
+		{
+			public static FontDialogClassType __nb235c1e93c71e7796b98d39c = lk;
 		}
 		
 		/// <summary>

@@ -10,6 +10,18 @@ namespace RtIntegerEdit
   [TUnitNameAttribute("RtIntegerEdit")]
   public partial class TRtIntegerEdit : TCustomEdit
   {
+    public class __na56943705b2a8f878f9373f6 : Borland.Delphi.__na21253d601aa31a4612b438b
+    {
+      public static __na56943705b2a8f878f9373f6 __nb235c1e93c71e7796b98d39c = new __na56943705b2a8f878f9373f6();
+
+      public __na56943705b2a8f878f9373f6()
+      {
+        FInstanceTypeHandle = typeof(TRtIntegerEdit).TypeHandle;
+      }
+    }
+
+    internal RtPropertyLink.TRtPropertyLinks FLink;
+    internal bool Disposed_;
     internal int FMinValue = 0;
     internal int FMaxValue = 0;
     internal int FValue = 0;

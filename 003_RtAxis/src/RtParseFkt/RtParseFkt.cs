@@ -169,6 +169,37 @@ namespace RtParseFkt {
 			return Found;
 		}
 
+		private static bool TryParseOperator(TRtFunctionParser Self, ref TRtNode ANode, ref ParseTerm ATerm, string Operators, params TRtTwoPrmFunction[] Functions)
+		{
+			byte[] Ids = new byte[32];
+			foreach (char C in Operators)
+				Ids[C >> 3] |= (byte) (1 << (C & 7));
+			int P = 0;
+			if (!ScanBackForOperator(ref ATerm, Ids, ref P))
+				return false;
+			ANode = new TRtNode();
+			ANode.Token = TRtArg.TwoPrm;
+			ANode.ATwoPrmFunction = Functions[Operators.IndexOf(ATerm.Term[P - 1])];
+			Self.BuildTree(ref ANode.NodeOne, CopyString(ATerm.Term, 1, P - 1));
+			Self.BuildTree(ref ANode.NodeTwo, CopyString(ATerm.Term, P + 1, ATerm.Term.Length - P));
+			return true;
+		}
+
+		private static bool ht(TRtFunctionParser Self, ref TRtNode ANode, ref ParseTerm ATerm)
+		{
+			return TryParseOperator(Self, ref ANode, ref ATerm, "+-", RtParseFkt.Units.RtParseFkt._Plus, RtParseFkt.Units.RtParseFkt._Minus);
+		}
+
+		private static bool hv(TRtFunctionParser Self, ref TRtNode ANode, ref ParseTerm ATerm)
+		{
+			return TryParseOperator(Self, ref ANode, ref ATerm, "*/", RtParseFkt.Units.RtParseFkt._Times, RtParseFkt.Units.RtParseFkt._Divide);
+		}
+
+		private static bool hw(TRtFunctionParser Self, ref TRtNode ANode, ref ParseTerm ATerm)
+		{
+			return TryParseOperator(Self, ref ANode, ref ATerm, "^", RtParseFkt.Units.RtParseFkt._Power);
+		}
+
 		/// <summary>
 		/// Only a leading '-' creates a node: it wraps the rest of the term in _Negate. A leading
 		/// '+' is simply stripped. An empty term fails when Term[0] is read.
@@ -581,6 +612,16 @@ namespace RtParseFkt {
 	[TUnitName("RtParseFkt")]
 	public partial class TRtNode : IDisposable
 	{
+		public class ClassRef : Borland.Delphi.ClassRef
+		{
+			public static ClassRef Instance = new ClassRef();
+
+			public ClassRef()
+			{
+				FInstanceTypeHandle = typeof(TRtNode).TypeHandle;
+			}
+		}
+
 		public TRtArg Token = TRtArg.Constant;
 		public double AConstant = 0;
 		public TRtDoubleGetter AGetter = null;

@@ -12,6 +12,8 @@ namespace RtParseFkt
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class ClassRef : Borland.Delphi.ClassRef
 		{
+			public static ClassRef jq;
+
 			public ClassRef()
 			{
 				// Class reference for the function parser. It sets no class parent.

@@ -18,6 +18,18 @@ namespace RtPointSymbolsCombo
     [TUnitNameAttribute("RtPointSymbolsCombo")]
     public partial class TRtPointSymbolsCombo : TCustomComboBox
     {
+        public class __n12d1cf61b8669403990e2fbd : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public static __n12d1cf61b8669403990e2fbd __nb235c1e93c71e7796b98d39c = new __n12d1cf61b8669403990e2fbd();
+
+            public __n12d1cf61b8669403990e2fbd()
+            {
+                FInstanceTypeHandle = typeof(TRtPointSymbolsCombo).TypeHandle;
+            }
+        }
+
+        internal RtPropertyLink.TRtPropertyLinks FLink;
+        internal bool Disposed_;
 
         internal bool FDropPickList;
 

@@ -10,6 +10,18 @@ namespace RtPointSymbolsList
 	[Borland.Delphi.TUnitNameAttribute("RtPointSymbolsList")]
 	public partial class TRtPointSymbolsList : Borland.Vcl.TCustomListBox
 	{
+		public class __n471e0aa2166ca48702d13512 : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static __n471e0aa2166ca48702d13512 __nb235c1e93c71e7796b98d39c = new __n471e0aa2166ca48702d13512();
+
+			public __n471e0aa2166ca48702d13512()
+			{
+				FInstanceTypeHandle = typeof(TRtPointSymbolsList).TypeHandle;
+			}
+		}
+
+		internal RtPropertyLink.TRtPropertyLinks FLink;
+		internal bool Disposed_;
 		/// <summary>
 		/// Single handler slot behind OnValueChanged; accessed through the synchronized get and set
 		/// methods.

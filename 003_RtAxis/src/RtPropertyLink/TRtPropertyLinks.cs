@@ -2,6 +2,101 @@
 namespace RtPropertyLink {
 [Borland.Delphi.TUnitNameAttribute("RtPropertyLink")]
 public partial class TRtPropertyLinks : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistent {
+    internal TRtPropertyRec[] FPropRecs = new TRtPropertyRec[0];
+    internal Borland.Vcl.TStrings FItems;
+    internal bool FNeedCheck;
+    internal Borland.Vcl.TApplicationEvents FIdle;
+    internal System.ComponentModel.Component FManagedInstance;
+    internal string FManagedProperty;
+    internal System.Reflection.MemberInfo FManagedInstancePropInfo;
+    internal string FTypeFilter;
+    internal Borland.Vcl.TTypeKind FTypeKind;
+    internal bool Disposed_;
+    /// <summary>
+    /// Binds each item "Owner.Component.Property" (the property may be a path through object
+    /// properties) when a rebuild is pending, then brings the managed property to the value of the
+    /// first bound link.
+    /// </summary>
+    public void CheckLink() {
+        if (FNeedCheck) {
+            FindLinks();
+        }
+        if (FPropRecs.Length > 0 && FPropRecs[0].PropInfo != null && FManagedInstancePropInfo != null) {
+            switch (FTypeKind) {
+            case Borland.Vcl.TTypeKind.tkInteger:
+            case Borland.Vcl.TTypeKind.tkEnumeration:
+                int Ord = Borland.Vcl.Units.TypInfo.GetOrdProp(FPropRecs[0].Instance, FPropRecs[0].PropInfo);
+                if (Ord != Borland.Vcl.Units.TypInfo.GetOrdProp(FManagedInstance, FManagedInstancePropInfo)) {
+                    Borland.Vcl.Units.TypInfo.SetOrdProp(FManagedInstance, FManagedProperty, Ord);
+                }
+                break;
+            case Borland.Vcl.TTypeKind.tkFloat:
+                double F = Borland.Vcl.Units.TypInfo.GetFloatProp(FPropRecs[0].Instance, FPropRecs[0].PropInfo);
+                if (F != Borland.Vcl.Units.TypInfo.GetFloatProp(FManagedInstance, FManagedInstancePropInfo)) {
+                    Borland.Vcl.Units.TypInfo.SetFloatProp(FManagedInstance, FManagedProperty, F);
+                }
+                break;
+            case Borland.Vcl.TTypeKind.tkString:
+            case Borland.Vcl.TTypeKind.tkLString:
+            case Borland.Vcl.TTypeKind.tkWString:
+                string S = Borland.Vcl.Units.TypInfo.GetStrProp(FPropRecs[0].Instance, FPropRecs[0].PropInfo);
+                if (S != Borland.Vcl.Units.TypInfo.GetStrProp(FManagedInstance, FManagedInstancePropInfo)) {
+                    Borland.Vcl.Units.TypInfo.SetWideStrProp(FManagedInstance, FManagedProperty, S);
+                }
+                break;
+            }
+        }
+    }
+    private void FindLinks() {
+        if (FItems != null) {
+            FNeedCheck = false;
+            FPropRecs = new TRtPropertyRec[FItems.Count];
+            for (int I = 0; I < FItems.Count; I++) {
+                string[] Parts = FItems[I].Split('.');
+                int N = 0;
+                System.ComponentModel.Component C = null, Next;
+                while (N < Parts.Length - 1 && (Next = RtIO.Units.RtIO.GetComponentFromRef(string.Join(".", Parts, 0, N + 1))) != null) {
+                    C = Next;
+                    N++;
+                }
+                if (C == null) {
+                    continue;
+                }
+                object Obj = C;
+                for (int J = N; J < Parts.Length - 1 && Obj != null; J++) {
+                    System.Reflection.MemberInfo Info = Borland.Vcl.Units.TypInfo.GetPropInfo(Obj, Parts[J], default(Borland.Vcl.TTypeKinds));
+                    Obj = Info == null ? null : Borland.Vcl.Units.TypInfo.GetObjectProp(Obj, Info, null);
+                }
+                if (Obj != null) {
+                    FPropRecs[I].PropInfo = Borland.Vcl.Units.TypInfo.GetPropInfo(Obj, Parts[Parts.Length - 1], default(Borland.Vcl.TTypeKinds));
+                }
+                if (FPropRecs[I].PropInfo != null) {
+                    FPropRecs[I].Instance = Obj;
+                    FPropRecs[I].TheComponent = C;
+                    FPropRecs[I].InstanceName = string.Join(".", Parts, N, Parts.Length - N);
+                }
+            }
+        }
+    }
+    private void SetLinkValue(object Value) {
+        if (FNeedCheck) {
+            FindLinks();
+        }
+        for (int I = 0; I < FPropRecs.Length; I++) {
+            if (FPropRecs[I].Instance != null && FPropRecs[I].PropInfo != null) {
+                Borland.Vcl.Units.TypInfo.SetPropValue(FPropRecs[I].Instance, FPropRecs[I].PropInfo.Name, Value);
+            }
+        }
+    }
+    public void SetLink(int Value) {
+        SetLinkValue(Value);
+    }
+    public void SetLink(double Value) {
+        SetLinkValue(Value);
+    }
+    public void SetLink(string Value) {
+        SetLinkValue(Value);
+    }
     internal void SetItems(Borland.Vcl.TStrings Value) {
         // Any change to the link list marks the links for a rebuild on the next idle pass.
         FNeedCheck = true;
@@ -149,7 +244,7 @@ public partial class TRtPropertyLinks : System.MarshalByRefObject, System.IDispo
     }
     public void UpdateLinkNames() {
         int i = default;
-        if (FNeedCheck || System.IntPtr.Size != FItems.Count) {
+        if (FNeedCheck || FPropRecs.Length != FItems.Count) {
             FNeedCheck = true;
             CheckLink();
         }
@@ -297,6 +392,7 @@ public partial class TRtPropertyLinks : System.MarshalByRefObject, System.IDispo
         public PropertyLinksFactory() {
             FInstanceTypeHandle = typeof(TRtPropertyLinks).TypeHandle;
         }
+        public static PropertyLinksFactory Instance;
         static PropertyLinksFactory() {
             Instance = new TRtPropertyLinks.PropertyLinksFactory();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRtPropertyLinks).TypeHandle);

@@ -12,6 +12,16 @@ namespace RtRichLabel
 	[TUnitName("RtRichLabel")]
 	public partial class TRtRichCaptionRecVector
 	{
+		public class RichCaptionRecVectorFactory : ClassRef
+		{
+			public static RichCaptionRecVectorFactory Instance = new RichCaptionRecVectorFactory();
+
+			public RichCaptionRecVectorFactory()
+			{
+				FInstanceTypeHandle = typeof(TRtRichCaptionRecVector).TypeHandle;
+			}
+		}
+
 		internal int FCount, FCapacity, FIncrement;
 		internal TRtRichCaptionRec[] FArray;
 		internal TRtRichCaptionRec GetValue(int i)

@@ -13,6 +13,8 @@ namespace RtRichLabel
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class FontFactory: Borland.Vcl.TFont.FontClassRef
 		{
+			public static FontFactory jp;
+
 			public  FontFactory()
 			{
 				// Font factory whose parent is the VCL font factory. Each font is given the

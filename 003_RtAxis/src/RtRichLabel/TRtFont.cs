@@ -14,6 +14,7 @@ namespace RtRichLabel
 	public partial class TRtFont : TFont, System.IDisposable
 	{
 		internal TRtCharDrawEffects FDrawEffects;
+		internal RtStyles.TRtGradientSettings FGradient;
 
 		internal TRtTextRenderingHint FRenderingHint;
 

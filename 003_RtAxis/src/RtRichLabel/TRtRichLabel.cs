@@ -3,11 +3,22 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using System.ComponentModel;
 using System.Drawing;
+using Graphics = System.Drawing.Graphics;
 
 namespace RtRichLabel
 {
   public class TRtRichLabel : TCustomLabel
   {
+    public class __n9adb490fae36cd2dc2fbd33f : Borland.Delphi.__na21253d601aa31a4612b438b
+    {
+      public static __n9adb490fae36cd2dc2fbd33f __nb235c1e93c71e7796b98d39c = new __n9adb490fae36cd2dc2fbd33f();
+
+      public __n9adb490fae36cd2dc2fbd33f()
+      {
+        FInstanceTypeHandle = typeof(TRtRichLabel).TypeHandle;
+      }
+    }
+
     private const int CM_TEXTCHANGED = 0xB012;
 
     internal TRtRichCaptionRec FCaptionRec;
@@ -433,6 +444,16 @@ namespace RtRichLabel
       {
         brush.Dispose();
       }
+    }
+
+    public TRtRichLabel(System.ComponentModel.Component AOwner) : base(AOwner)
+    {
+      RtRichLabel.Units.RtRichLabel.TestDemo();
+      FCaptionRec.Caption = "";
+      FCaptionRec.Font = new TRtFont(Invalidate);
+      FBackColor = RtGDI.Units.RtGDI.TColorToARGB(Color);
+      FOnce = true;
+      base.Font.OnChange = FontChanged;
     }
 
     public override void Destroy()

@@ -12,6 +12,18 @@ namespace RtStdLinked
 	[Borland.Delphi.TUnitNameAttribute("RtStdLinked")]
 	public partial class TRtCheckBox : Borland.Vcl.TCheckBox
 	{
+		public class __nfb1c2962f295c927b9e563b3 : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static __nfb1c2962f295c927b9e563b3 __nb235c1e93c71e7796b98d39c = new __nfb1c2962f295c927b9e563b3();
+
+			public __nfb1c2962f295c927b9e563b3()
+			{
+				FInstanceTypeHandle = typeof(TRtCheckBox).TypeHandle;
+			}
+		}
+
+		internal RtPropertyLink.TRtPropertyLinks FLink;
+		internal bool Disposed_;
 		/// <summary>
 		/// Links the Checked property, so linked components follow the check state.
 		/// </summary>
@@ -77,6 +89,18 @@ namespace RtStdLinked
 	[Borland.Delphi.TUnitNameAttribute("RtStdLinked")]
 	public partial class TRtRadioGroup : Borland.Vcl.TRadioGroup
 	{
+		public class __n048a66e718ec3c7e70f3e8bb : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static __n048a66e718ec3c7e70f3e8bb __nb235c1e93c71e7796b98d39c = new __n048a66e718ec3c7e70f3e8bb();
+
+			public __n048a66e718ec3c7e70f3e8bb()
+			{
+				FInstanceTypeHandle = typeof(TRtRadioGroup).TypeHandle;
+			}
+		}
+
+		internal RtPropertyLink.TRtPropertyLinks FLink;
+		internal bool Disposed_;
 		/// <summary>
 		/// Links ItemIndex, so the selected radio button index drives the linked properties.
 		/// </summary>

@@ -14,6 +14,11 @@ namespace RtTuneColorsDialog
     [TUnitName(@"RtTuneColorsDialog")]
     public partial class TRtTuneColorsDialog : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.IVclComponent, Borland.Vcl.IPersistent
     {
+        internal RtPropertyLink.TRtPropertyLinks FLink;
+        internal bool Disposed_;
+        internal int FActiveColor;
+        internal string FTitle;
+        internal bool FEnableAlpha;
 
         /// <summary>
         /// Class reference used by the Delphi for .NET runtime to create this component by type. It
@@ -21,8 +26,10 @@ namespace RtTuneColorsDialog
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class DialogClassRef : Borland.Delphi.ClassRef
+        public class DialogClassRef : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            public static DialogClassRef lg;
+
             public DialogClassRef()
                 : base()
             {
@@ -52,6 +59,11 @@ namespace RtTuneColorsDialog
             {
                 Borland.Vcl.TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
             }
+        }
+
+        public class __n71210371822396f1782599ec : DialogClassRef
+        {
+            public static DialogClassRef __nb235c1e93c71e7796b98d39c = lg;
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Runtime.InteropServices;
+using TRtFontStyles = Borland.Vcl.TFontStyles;
 
 namespace RtRichLabel
 {
@@ -18,6 +19,17 @@ namespace RtRichLabel
 	[StructLayout(LayoutKind.Auto)] [TUnitName("RtRichLabel")]
 	public partial struct TRtRichCaptionRec
 	{
+		[StructLayout(LayoutKind.Auto)]
+		private struct p
+		{
+			public Graphics Gr;
+			public string dS, dThisS, dT, dCol, dFn;
+			public float dX, dY, dSubSuper, dSubInc, dSuperInc, dLineInc;
+			public RectangleF dRect;
+			public Brush dBrush;
+			public int dAttrPos, dRetPos, dBracket, LineIdx;
+		}
+
 		internal string FText;
 		internal string FFontName;
 		internal bool FBold;

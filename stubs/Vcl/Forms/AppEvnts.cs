@@ -54,3 +54,10 @@ namespace Borland.Vcl
 		}
 	}
 }
+
+namespace Borland.Vcl.Units
+{
+	public static class AppEvnts
+	{
+	}
+}

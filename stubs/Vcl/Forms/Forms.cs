@@ -503,7 +503,7 @@ namespace Borland.Vcl
 		}
 
 		public bool HelpJump(string JumpID) { return false; }
-		public bool HelpContext(int Context) { return false; }
+		public bool HelpContext(THelpContext Context) { return false; }
 	}
 
 	public class TScreen : Component

@@ -9,20 +9,6 @@ using System.Runtime.InteropServices;
 
 namespace RtDrawing.Units
 {
-    public enum TRtPointSymbol : byte
-    {
-        Dot,
-        Cross,
-        Ex,
-        Star,
-        FiveStar,
-        Circle,
-        Square,
-        Diamond,
-        Delta,
-        Nabla
-    }
-
 
     #region Global class RtDrawing
     public sealed class RtDrawing 

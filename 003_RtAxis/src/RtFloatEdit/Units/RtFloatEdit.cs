@@ -76,9 +76,9 @@ namespace RtFloatEdit.Units
             /// These fields are typed by and named after the three types of this unit. Renaming one
             /// of those types needs the matching change here.
             /// </summary>
-            private global::RtFloatEdit.Units.TRtCustomDoubleEdit TRtCustomDoubleEdit;
-            private global::RtFloatEdit.Units.TRtDoubleEdit TRtDoubleEdit;
-            private global::RtFloatEdit.Units.TRtNumericUpDn TRtNumericUpDn;
+            private global::RtFloatEdit.TRtCustomDoubleEdit TRtCustomDoubleEdit;
+            private global::RtFloatEdit.TRtDoubleEdit TRtDoubleEdit;
+            private global::RtFloatEdit.TRtNumericUpDn TRtNumericUpDn;
         }
     }
 }

@@ -65,7 +65,7 @@ namespace RtIntegerEdit.Units
             /// Typed by and named after TRtIntegerEdit. A rename of that type needs the same change
             /// here.
             /// </summary>
-            private global::RtIntegerEdit.Units.TRtIntegerEdit TRtIntegerEdit;
+            private global::RtIntegerEdit.TRtIntegerEdit TRtIntegerEdit;
         }
     }
 }

@@ -1305,5 +1305,10 @@ namespace RtLocalize.Units
 		public static void Initialize()
 		{
 		}
+
+		public static string LocalString(string Key)
+		{
+			return global::Borland.Delphi.Units.System.GetResourceString(typeof(RtLocalize), Key);
+		}
 	}
 }

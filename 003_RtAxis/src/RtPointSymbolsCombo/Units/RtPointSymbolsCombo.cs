@@ -20,7 +20,7 @@ namespace RtPointSymbolsCombo.Units
 				// The handle is closed before the dialog, so the mutex is gone once the process
 				// stops.
 				Borland.Vcl.Units.Windows.CloseHandle(LMutexHandle);
-				Borland.Vcl.Units.Dialogs.MessageDlg("Rt-Tools2D - Demo Version!\r" + "only running with Borland - CodeGear IDE", Borland.Vcl.TMsgDlgType.mtError, new Borland.Vcl.TMsgDlgButtons(0x10), 0);
+				Borland.Vcl.Units.Dialogs.MessageDlg("Rt-Tools2D - Demo Version!\r" + "only running with Borland - CodeGear IDE", Borland.Vcl.TMsgDlgType.mtError, (Borland.Vcl.TMsgDlgButtons)0x10, 0);
 				Borland.Delphi.Units.System.__n5880a6bf6dee6806f5c21eb9();
 			}
 		}

@@ -21,7 +21,7 @@ namespace RtPointSymbolsList.Units
 				// process.
 				Borland.Vcl.Units.Windows.CloseHandle(LMutexHandle);
 				// The dialog is modal, so nothing after it runs until the user dismisses it.
-				Borland.Vcl.Units.Dialogs.MessageDlg("Rt-Tools2D - Demo Version!\r" + "only running with Borland - CodeGear IDE", Borland.Vcl.TMsgDlgType.mtError, new Borland.Vcl.TMsgDlgButtons(0x10), 0);
+				Borland.Vcl.Units.Dialogs.MessageDlg("Rt-Tools2D - Demo Version!\r" + "only running with Borland - CodeGear IDE", Borland.Vcl.TMsgDlgType.mtError, (Borland.Vcl.TMsgDlgButtons)0x10, 0);
 				Borland.Delphi.Units.System.__n5880a6bf6dee6806f5c21eb9();
 			}
 		}

@@ -70,7 +70,7 @@ namespace RtPropertyLink.Units
         /// </summary>
         private class PropertyLinkTypes
         {
-            private global::RtPropertyLink.Units.TRtPropertyRec TRtPropertyRec;
+            private global::RtPropertyLink.TRtPropertyRec TRtPropertyRec;
         }
     }
 }

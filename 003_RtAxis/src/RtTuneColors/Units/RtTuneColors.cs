@@ -68,8 +68,8 @@ namespace RtTuneColors.Units
         /// </summary>
         private class TuneColorsTypes
         {
-            private global::RtTuneColors.Units.SetColorsCallback SetColorsCallback;
-            private global::RtTuneColors.Units.TTuneColorsForm TTuneColorsForm;
+            private global::RtTuneColors.SetColorsCallback SetColorsCallback;
+            private global::RtTuneColors.TTuneColorsForm TTuneColorsForm;
         }
     }
 }
