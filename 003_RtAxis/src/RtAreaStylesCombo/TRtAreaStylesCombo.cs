@@ -171,6 +171,17 @@ namespace RtAreaStylesCombo
         /// placed under the combo instead. The form is a single static instance, so every combo
         /// that opens it rewires its OnValueChanged to itself.
         /// </summary>
+        protected internal override void Change() {
+            base.Change();
+            if (ItemIndex >= 0) {
+                AreaStyle = (TRtAreaStyle) ItemIndex;
+                if (mValueChanged != null) {
+                    mValueChanged(this);
+                }
+                FLink.SetLink(AreaStyle);
+            }
+        }
+
         protected internal override void DropDown() {
             int H_;
             TPoint P;

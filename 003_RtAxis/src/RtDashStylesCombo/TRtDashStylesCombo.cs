@@ -148,6 +148,17 @@ namespace RtDashStylesCombo
             SysUtils.FreeAndNil(ref b__temp);
             b = b__temp as System.Drawing.Graphics;
         }
+        protected internal override void Change()
+        {
+            base.Change();
+            if (base.ItemIndex >= 0)
+            {
+                DashStyle = (System.Drawing.Drawing2D.DashStyle)base.ItemIndex;
+                if (mValueChanged != null)
+                    mValueChanged(this);
+                FLink.SetLink(DashStyle);
+            }
+        }
         /// <summary>
         /// Items are added only when the window is created and the list is still empty, because the
         /// list belongs to the window handle. A re-created window with items kept is not filled

@@ -203,6 +203,14 @@ namespace RtDashStylesList
 			Graphics = tempRefParam as System.Drawing.Graphics;
 		}
 		
+		protected internal override void Click()
+		{
+			base.Click();
+			if (mValueChanged != null)
+				mValueChanged(this);
+			FLink.SetLink(DashStyle);
+		}
+		
 		/// <summary>
 		/// Repaints on resize because each preview line spans the full entry width.
 		/// </summary>

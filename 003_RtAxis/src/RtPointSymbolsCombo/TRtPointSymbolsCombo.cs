@@ -176,6 +176,17 @@ namespace RtPointSymbolsCombo
             g = _temp_object__ as System.Drawing.Graphics;
         }
 
+        protected internal override void Change()
+        {
+            base.Change();
+            if (base.ItemIndex >= 0)
+            {
+                Symbol = (RtDrawing.TRtPointSymbol)base.ItemIndex;
+                if (mValueChanged != null) mValueChanged(this);
+                FLink.SetLink(Symbol);
+            }
+        }
+
         protected internal override void DropDown()
         {
             TPoint P = default(TPoint);

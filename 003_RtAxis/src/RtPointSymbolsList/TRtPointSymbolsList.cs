@@ -138,6 +138,15 @@ Invalidate();
 }
 }
 		
+		protected internal override void Click()
+		{
+			base.Click();
+			FPointSymbol = (RtDrawing.TRtPointSymbol) ItemIndex;
+			if (mValueChanged != null)
+				mValueChanged(this);
+			FLink.SetLink(FPointSymbol);
+		}
+		
 		protected internal override void CreateWnd()
 		{
 System.Int32 i;

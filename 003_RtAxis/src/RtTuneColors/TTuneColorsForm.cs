@@ -60,8 +60,8 @@ namespace RtTuneColors
 		internal byte FCurrentG;
 		internal byte FCurrentB;
 		internal int FActiveColor;
-		internal int[] FPreviousColors;
-		internal TBitmap[] FColorsBitmaps;
+		internal int[] FPreviousColors = new int[12];
+		internal TBitmap[] FColorsBitmaps = new TBitmap[12];
 		internal bool FSetting;
 		internal bool FromShow;
 		internal bool FEnableAlpha;
@@ -712,14 +712,10 @@ namespace RtTuneColors
 		}
 		public TTuneColorsForm(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
-			FColorsBitmaps = new TBitmap[12];
-			FPreviousColors = new int[12];
 		}
 		[TIdentifier("CreateNew")]
 		public TTuneColorsForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n42ae3995bb5a27f8201ec102))] TCustomForm.__n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
 		{
-			FColorsBitmaps = new TBitmap[12];
-			FPreviousColors = new int[12];
 		}
 	}
 }
