@@ -161,6 +161,16 @@ namespace RtUndoButtons
     [TUnitName("RtUndoButtons")]
     public class TRtRedoButton : TRtDropDnButton
     {
+        public class __ne1d80dbc5a540721c1c2a76e : TGraphicControl.GraphicControlClassRef
+        {
+            public static __ne1d80dbc5a540721c1c2a76e __nb235c1e93c71e7796b98d39c = new __ne1d80dbc5a540721c1c2a76e();
+
+            public __ne1d80dbc5a540721c1c2a76e()
+            {
+                FInstanceTypeHandle = typeof(TRtRedoButton).TypeHandle;
+            }
+        }
+
         internal override void LeftClick() {
             // A missing stack or an empty redo list makes the click do nothing.
             if ((FUndoStack != null) && (FUndoStack.CanRedo))
@@ -209,6 +219,8 @@ namespace RtAreaStylesList
         internal TNotifyEvent mValueChanged;
         internal int FAreaForeColor;
         internal int FAreaBackColor;
+        internal RtPropertyLink.TRtPropertyLinks FLink;
+        internal bool Disposed_;
         internal RtGDI.TRtAreaStyle GetAreaStyle() {
             RtGDI.TRtAreaStyle Result = new RtGDI.TRtAreaStyle();
             // With no selection this selects the first item as a side effect, so a read can change

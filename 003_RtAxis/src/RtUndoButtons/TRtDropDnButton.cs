@@ -32,6 +32,8 @@ namespace RtUndoButtons
         internal TButtonLayout FLayout;
         internal TNumGlyphs FNumGlyphs;
         internal TApplicationEvents FIdle;
+        internal RtUndoStack.TRtUndoStack FUndoStack;
+        internal bool Disposed_;
 
         internal void ShowListWindow()
         {

@@ -8,6 +8,16 @@ namespace RtUndoButtons
   [TUnitNameAttribute("RtUndoButtons")]
   public class TRtUndoButton : TRtDropDnButton
   {
+    public class __n1dba815801f885dab8bd4b0b : TGraphicControl.GraphicControlClassRef
+    {
+      public static __n1dba815801f885dab8bd4b0b __nb235c1e93c71e7796b98d39c = new __n1dba815801f885dab8bd4b0b();
+
+      public __n1dba815801f885dab8bd4b0b()
+      {
+        FInstanceTypeHandle = typeof(TRtUndoButton).TypeHandle;
+      }
+    }
+
     /// <summary>
     /// Undoes one step, and only when an undo stack is attached and reports something to undo.
     /// </summary>

@@ -12,6 +12,7 @@ namespace RtUndoStack
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class UndoListFactory: Borland.Vcl.TStrings.StringsClassRef
 		{
+			public static UndoListFactory jk;
 			public  UndoListFactory()
 			{
 				// Factory for undo lists. Its parent is the TStrings factory, so class-parent
@@ -42,6 +43,7 @@ namespace RtUndoStack
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class RedoListFactory: TRtUndoList.UndoListFactory
 		{
+			public static RedoListFactory jl;
 			public  RedoListFactory()
 			{
 				// The redo factory's parent is the undo factory instance, matching TRtRedoList

@@ -3,6 +3,7 @@ namespace RtUndoStack
     [Borland.Delphi.TUnitNameAttribute("RtUndoStack")]
     public partial class TRtUndoList : Borland.Vcl.TStrings
     {
+        internal TRtUndoStack FUndoStack;
 
         protected internal override string Get(int Index)
         {

@@ -20,6 +20,41 @@ namespace RtUndoStack {
     [TUnitName("RtUndoStack")]
     public partial class TRtUndoStack : Component, IDisposable, IVclComponent, IPersistent
     {
+        internal TStream FUndoStream;
+        internal TStream FRedoStream;
+        internal TStream FScratch;
+        internal TWriter FUndoWriter;
+        internal TWriter FRedoWriter;
+        internal TReader FUndoReader;
+        internal TReader FRedoReader;
+        internal string FUndoFileName;
+        internal string FRedoFileName;
+        internal string FScratchName;
+        internal TRtIntegerVector FUndoPositions;
+        internal TRtIntegerVector FUndoGroupPositions;
+        internal TRtIntegerVector FRedoPositions;
+        internal TRtIntegerVector FRedoGroupPositions;
+        internal int FCurrentUndoIdx;
+        internal int FUndoGroupIdx;
+        internal int FUndoGroupLevel;
+        internal int FLastUndoEndPosition;
+        internal int FCurrentRedoIdx;
+        internal int FRedoGroupIdx;
+        internal int FRedoGroupLevel;
+        internal int FLastRedoEndPosition;
+        internal int FLimit;
+        internal bool FEnabled;
+        internal bool FRestoring;
+        internal bool FDoRedo;
+        internal bool FToMemoryStream;
+        internal bool Disposed_;
+        internal string FCurrentUndoComment;
+        internal string FCurrentInstanceFullName;
+        internal TRtUndoList FUndoList;
+        internal TRtRedoList FRedoList;
+        internal TNotifyEvent mUndo;
+        internal TNotifyEvent mRedo;
+
         /// <summary>
         /// Instance format: a component reference string. If that string is empty, it is followed
         /// by the object's IUnknown pointer as a 32-bit integer. The pointer is only meaningful
@@ -1687,8 +1722,10 @@ namespace RtUndoStack {
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class UndoStackMetaclass : ClassRef
+        public partial class UndoStackMetaclass : __na21253d601aa31a4612b438b
         {
+            public static UndoStackMetaclass sharedInstance;
+
             public UndoStackMetaclass()
             {
                 FInstanceTypeHandle = typeof(TRtUndoStack).TypeHandle;
@@ -1712,6 +1749,11 @@ namespace RtUndoStack {
                 TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
             }
 
+        }
+
+        public class __n7edcbafb55039b648b9b609c : UndoStackMetaclass
+        {
+            public static UndoStackMetaclass __nb235c1e93c71e7796b98d39c = sharedInstance;
         }
 
     }

@@ -35,7 +35,7 @@ namespace Borland.Vcl
 
 		public Component Root { get { return FRoot; } set { FRoot = value; } }
 
-		public long Position { get { return FStream.Position; } set { FStream.Position = value; } }
+		public int Position { get { return (int)FStream.Position; } set { FStream.Position = value; } }
 
 		public void FlushBuffer() { }
 

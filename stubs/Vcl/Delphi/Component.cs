@@ -612,7 +612,7 @@ namespace Borland.Vcl
 				return I != null && I == (object)Self;
 			}
 
-			public void ReferenceInterface(object I, TOperation Operation)
+			public bool ReferenceInterface(object I, TOperation Operation)
 			{
 				Component C = I as Component;
 				if (C != null)
@@ -620,6 +620,7 @@ namespace Borland.Vcl
 						FreeNotification(C, Self);
 					else
 						RemoveFreeNotification(C, Self);
+				return C != null;
 			}
 
 			public void DefineProperties(TFiler Filer)
