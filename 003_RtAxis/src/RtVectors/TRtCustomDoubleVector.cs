@@ -16,7 +16,8 @@ namespace RtVectors {
 
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public partial class RtCustomDoubleVectorClass : Borland.Delphi.ClassRef {
+		public partial class RtCustomDoubleVectorClass : Borland.Delphi.__na21253d601aa31a4612b438b {
+			public static RtCustomDoubleVectorClass Instance2;
 			static RtCustomDoubleVectorClass() {
 				Instance2 = new RtCustomDoubleVectorClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRtCustomDoubleVector).TypeHandle);
@@ -34,6 +35,27 @@ namespace RtVectors {
 			}
 		}
 		
+		internal double[] FArray;
+		internal int FCount;
+		internal int FCapacity;
+		internal int FIncrement;
+		internal int FLastCount;
+		internal Borland.Vcl.TList FRelatedSeries;
+		internal TRtIntegerVector FOutliers;
+		internal bool FAnyOutliers;
+		internal bool FOnlyAscending;
+		internal double FMinimum;
+		internal double FMaximum;
+		internal double FMinimumIncludingOutliers;
+		internal double FMaximumIncludingOutliers;
+		internal double FSum;
+		internal double FSumIncludingOutliers;
+		internal int FMinimumIdx;
+		internal int FMaximumIdx;
+		internal int FMinimumIncludingOutliersIdx;
+		internal int FMaximumIncludingOutliersIdx;
+		internal bool Disposed_;
+
 		static TRtCustomDoubleVector() {
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RtVectors.Units.RtVectors).TypeHandle);
 		}
@@ -1011,6 +1033,7 @@ namespace RtVectors {
 			[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 			[System.CLSCompliantAttribute(false)]
 			public partial class EnumeratorClass : Borland.Delphi.ClassRef {
+				public static EnumeratorClass Instance2;
 				static EnumeratorClass() {
 					Instance2 = new EnumeratorClass();
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRtCustomDoubleVector.TRtCustomDoubleVectorEnum).TypeHandle);
@@ -1025,6 +1048,9 @@ namespace RtVectors {
 				}
 			}
 		
+			internal int FIndex;
+			internal TRtCustomDoubleVector FVector;
+
 			static TRtCustomDoubleVectorEnum() {
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RtVectors.Units.RtVectors).TypeHandle);
 			}

@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Win32;
-using Borland.Vcl.Design;
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Delphi.System;
@@ -25,6 +24,11 @@ namespace RtVectors
   {
     private const ushort FileModeCreate = 0xFFFF;
     private const ushort FileModeOpenReadDenyWrite = 0x0020;
+    internal TRtListLink FDataLink;
+    internal bool FDBData;
+    internal bool FUpdateDB;
+    internal bool FSetting;
+    internal bool FPersistentValues;
 
     static TRtDoubleVector()
     {
@@ -693,6 +697,16 @@ namespace RtVectors
         return @__result;
       }
 
+    }
+
+    public class __nd253a14c0bb1e77970f75490 : DoubleVectorFactory
+    {
+      public static DoubleVectorFactory __nb235c1e93c71e7796b98d39c = FactoryInstance;
+    }
+
+    public class MetaClass : DoubleVectorFactory
+    {
+      public static DoubleVectorFactory Instance = FactoryInstance;
     }
   }
 

@@ -2,6 +2,7 @@
 namespace RtVectors {
 [Borland.Delphi.TUnitNameAttribute("RtVectors")]
 public partial class TRtIndexer : TRtCustomDoubleVector {
+    internal TRtCustomDoubleVector FRefVector;
     /// <summary>
     /// The smallest index is always 0, even when the vector is empty. Count is recorded so later
     /// change checks compare against it.
@@ -99,7 +100,7 @@ public partial class TRtIndexer : TRtCustomDoubleVector {
     /// <summary>
     /// Returns i itself without checking bounds. It returns 0 when no reference is set.
     /// </summary>
-    public override double GetValue(int i) {
+    protected internal override double GetValue(int i) {
         double result = default;
         if (FRefVector is object) {
             result = i;
@@ -111,7 +112,7 @@ public partial class TRtIndexer : TRtCustomDoubleVector {
     /// <summary>
     /// Indices cannot be written, so every write throws.
     /// </summary>
-    public override void SetValue(int i, double n) {
+    protected internal override void SetValue(int i, double n) {
         throw new Borland.Vcl.EExternal(Borland.Delphi.Units.System.@__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sSetIndexerValueNotSupported"));
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -141,6 +142,7 @@ public partial class TRtIndexer : TRtCustomDoubleVector {
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [System.CLSCompliantAttribute(false)]
     public partial class IndexerFactory : TRtCustomDoubleVector.RtCustomDoubleVectorClass {
+        public static IndexerFactory Instance;
         public IndexerFactory() {
             FInstanceTypeHandle = typeof(TRtIndexer).TypeHandle;
             FClassParent = TRtCustomDoubleVector.RtCustomDoubleVectorClass.Instance2;

@@ -12,6 +12,7 @@ namespace RtVectors
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class IntegerVectorClass: Borland.Delphi.ClassRef
 		{
+			public static IntegerVectorClass jj;
 			/// <summary>
 			/// Class reference for integer vectors. It has no class parent and offers creation
 			/// either empty or with a given count.

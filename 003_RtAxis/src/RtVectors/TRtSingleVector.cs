@@ -19,6 +19,17 @@ public partial class TRtSingleVector
     internal int FCapacity;
     internal int FIncrement;
     internal float[] FArray;
+
+    public class SingleVectorClassRef : ClassRef
+    {
+        public static SingleVectorClassRef Instance = new SingleVectorClassRef();
+
+        public SingleVectorClassRef()
+        {
+            FInstanceTypeHandle = typeof(TRtSingleVector).TypeHandle;
+        }
+    }
+
     internal float GetValue(int i)
     {
         float result;
