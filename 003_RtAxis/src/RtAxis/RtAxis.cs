@@ -42,6 +42,16 @@ namespace RtVectors
         internal int FIncrement;
         internal bool[] FArray;
 
+        public class BooleanVectorMeta : ClassRef
+        {
+            public static BooleanVectorMeta Instance = new BooleanVectorMeta();
+
+            public BooleanVectorMeta()
+            {
+                FInstanceTypeHandle = typeof(TRtBooleanVector).TypeHandle;
+            }
+        }
+
         /// <summary>
         /// Returns a new array of the requested length, with a negative length giving an empty one.
         /// The leading elements are copied over, and with a null source the result is all false.
