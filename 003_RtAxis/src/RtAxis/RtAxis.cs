@@ -44,6 +44,8 @@ namespace RtVectors
 
         public class BooleanVectorMeta : ClassRef
         {
+            public static BooleanVectorMeta Instance = new BooleanVectorMeta();
+
             public BooleanVectorMeta()
             {
                 FInstanceTypeHandle = typeof(TRtBooleanVector).TypeHandle;
