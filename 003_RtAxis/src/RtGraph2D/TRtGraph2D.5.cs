@@ -46,6 +46,9 @@ namespace RtGraph2D
 			FTitleRec.Font.Size = 14;
 			FTitleRec.Font.Style = TFontStyles.fsBold;
 			FTitleRec.Font.FillColor = System.Drawing.Color.Black.ToArgb();
+			FTitleRec.Font.OnChange = new TNotifyEvent(FontChanged);
+			base.Font.OnChange = new TNotifyEvent(ParentFontChanged);
+			ParentFont = false;
 			FTitleRec.Align = TRtContentAlignment.TopCenter;
 			FCaptionAlignment = TAlignment.taCenter;
 			FCaptionVisible = true;
