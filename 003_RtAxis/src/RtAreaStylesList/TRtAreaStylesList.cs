@@ -12,9 +12,6 @@ namespace RtAreaStylesList
             }
         }
 
-        internal RtPropertyLink.TRtPropertyLinks FLink;
-        internal bool Disposed_;
-
         protected internal override void Click()
         {
             base.Click();
