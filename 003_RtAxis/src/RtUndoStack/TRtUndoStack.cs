@@ -122,7 +122,7 @@ namespace RtUndoStack {
             // If undos have moved the current index back, the entries after it are cut off before
             // the new one is appended. The redo history is then dropped because it no longer
             // applies.
-            if (FCurrentUndoIdx < (UndoCount - 1))
+            if (FUndoGroupIdx < (UndoCount - 1))
             {
                 FUndoGroupPositions.Count = FUndoGroupIdx + 1;
                 FUndoPositions.Count = FCurrentUndoIdx + 1;
@@ -936,6 +936,10 @@ namespace RtUndoStack {
                 // The undo entries are still in the undo stream, so redo only moves the index
                 // forward again.
                 FUndoGroupIdx = FUndoGroupIdx + ToIndex + 1;
+                if (FUndoGroupIdx == (UndoCount - 1))
+                    FCurrentUndoIdx = FUndoPositions.Count - 1;
+                else
+                    FCurrentUndoIdx = FUndoGroupPositions[FUndoGroupIdx + 1] - 1;
                 FRestoring = false;
                 if (mRedo != null)
                     mRedo(this);

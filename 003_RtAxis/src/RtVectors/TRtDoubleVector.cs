@@ -273,7 +273,7 @@ namespace RtVectors
         double[] oldArray = this.FArray;
         // A negative stored count is clamped to an empty array, and the loop below then reads no
         // values.
-        double[] newArray = new double[System.Math.Max(0, i)];
+        double[] newArray = new double[System.Math.Max(FCapacity, i)];
         if ( i > 0 && oldArray != null )
         {
           int dy = System.Math.Min(oldArray.Length, i);
@@ -281,6 +281,7 @@ namespace RtVectors
             System.Array.Copy(oldArray, newArray, dy);
         }
         this.FArray = newArray;
+        FCapacity = newArray.Length;
         for (int j = 0; j <= i - 1; ++j)
         {
           Stream.Read(ref FArray[j], 8);
