@@ -69,8 +69,6 @@ namespace Borland.Vcl
 			return Write(b, 0, Count);
 		}
 
-
-
 		public long CopyFrom(TStream Source, long Count)
 		{
 			if (Count == 0)

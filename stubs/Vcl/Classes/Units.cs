@@ -1,6 +1,4 @@
 // Stands in for the Classes, Contnrs and WinUtils units' routines and constants.
-using System;
-
 namespace Borland.Vcl.Units
 {
 	public static class Classes
