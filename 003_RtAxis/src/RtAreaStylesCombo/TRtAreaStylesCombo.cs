@@ -15,7 +15,19 @@ namespace RtAreaStylesCombo
     [TUnitNameAttribute("RtAreaStylesCombo")]
     public partial class TRtAreaStylesCombo : TCustomComboBox 
     {
+        public class __n6b767a40cf3df4ad8b40cdcb : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public static __n6b767a40cf3df4ad8b40cdcb __nb235c1e93c71e7796b98d39c = new __n6b767a40cf3df4ad8b40cdcb();
+
+            public __n6b767a40cf3df4ad8b40cdcb()
+            {
+                FInstanceTypeHandle = typeof(TRtAreaStylesCombo).TypeHandle;
+            }
+        }
+
         internal TNotifyEvent mValueChanged;
+        internal TRtPropertyLinks FLink;
+        internal bool Disposed_;
 
         internal int FAreaForeColor;
         internal int FAreaBackColor;
@@ -159,6 +171,17 @@ namespace RtAreaStylesCombo
         /// placed under the combo instead. The form is a single static instance, so every combo
         /// that opens it rewires its OnValueChanged to itself.
         /// </summary>
+        protected internal override void Change() {
+            base.Change();
+            if (ItemIndex >= 0) {
+                AreaStyle = (TRtAreaStyle) ItemIndex;
+                if (mValueChanged != null) {
+                    mValueChanged(this);
+                }
+                FLink.SetLink(AreaStyle);
+            }
+        }
+
         protected internal override void DropDown() {
             int H_;
             TPoint P;

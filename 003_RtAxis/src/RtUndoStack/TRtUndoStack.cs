@@ -20,6 +20,41 @@ namespace RtUndoStack {
     [TUnitName("RtUndoStack")]
     public partial class TRtUndoStack : Component, IDisposable, IVclComponent, IPersistent
     {
+        internal TStream FUndoStream;
+        internal TStream FRedoStream;
+        internal TStream FScratch;
+        internal TWriter FUndoWriter;
+        internal TWriter FRedoWriter;
+        internal TReader FUndoReader;
+        internal TReader FRedoReader;
+        internal string FUndoFileName;
+        internal string FRedoFileName;
+        internal string FScratchName;
+        internal TRtIntegerVector FUndoPositions;
+        internal TRtIntegerVector FUndoGroupPositions;
+        internal TRtIntegerVector FRedoPositions;
+        internal TRtIntegerVector FRedoGroupPositions;
+        internal int FCurrentUndoIdx;
+        internal int FUndoGroupIdx;
+        internal int FUndoGroupLevel;
+        internal int FLastUndoEndPosition;
+        internal int FCurrentRedoIdx;
+        internal int FRedoGroupIdx;
+        internal int FRedoGroupLevel;
+        internal int FLastRedoEndPosition;
+        internal int FLimit;
+        internal bool FEnabled;
+        internal bool FRestoring;
+        internal bool FDoRedo;
+        internal bool FToMemoryStream;
+        internal bool Disposed_;
+        internal string FCurrentUndoComment;
+        internal string FCurrentInstanceFullName;
+        internal TRtUndoList FUndoList;
+        internal TRtRedoList FRedoList;
+        internal TNotifyEvent mUndo;
+        internal TNotifyEvent mRedo;
+
         /// <summary>
         /// Instance format: a component reference string. If that string is empty, it is followed
         /// by the object's IUnknown pointer as a 32-bit integer. The pointer is only meaningful
@@ -87,7 +122,7 @@ namespace RtUndoStack {
             // If undos have moved the current index back, the entries after it are cut off before
             // the new one is appended. The redo history is then dropped because it no longer
             // applies.
-            if (FCurrentUndoIdx < (UndoCount - 1))
+            if (FUndoGroupIdx < (UndoCount - 1))
             {
                 FUndoGroupPositions.Count = FUndoGroupIdx + 1;
                 FUndoPositions.Count = FCurrentUndoIdx + 1;
@@ -901,6 +936,10 @@ namespace RtUndoStack {
                 // The undo entries are still in the undo stream, so redo only moves the index
                 // forward again.
                 FUndoGroupIdx = FUndoGroupIdx + ToIndex + 1;
+                if (FUndoGroupIdx == (UndoCount - 1))
+                    FCurrentUndoIdx = FUndoPositions.Count - 1;
+                else
+                    FCurrentUndoIdx = FUndoGroupPositions[FUndoGroupIdx + 1] - 1;
                 FRestoring = false;
                 if (mRedo != null)
                     mRedo(this);
@@ -1687,8 +1726,10 @@ namespace RtUndoStack {
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class UndoStackMetaclass : ClassRef
+        public partial class UndoStackMetaclass : __na21253d601aa31a4612b438b
         {
+            public static UndoStackMetaclass sharedInstance;
+
             public UndoStackMetaclass()
             {
                 FInstanceTypeHandle = typeof(TRtUndoStack).TypeHandle;
@@ -1712,6 +1753,11 @@ namespace RtUndoStack {
                 TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
             }
 
+        }
+
+        public class __n7edcbafb55039b648b9b609c : UndoStackMetaclass
+        {
+            public static UndoStackMetaclass __nb235c1e93c71e7796b98d39c = sharedInstance;
         }
 
     }

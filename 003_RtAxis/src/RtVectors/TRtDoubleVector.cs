@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Win32;
-using Borland.Vcl.Design;
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Delphi.System;
@@ -25,6 +24,11 @@ namespace RtVectors
   {
     private const ushort FileModeCreate = 0xFFFF;
     private const ushort FileModeOpenReadDenyWrite = 0x0020;
+    internal TRtListLink FDataLink;
+    internal bool FDBData;
+    internal bool FUpdateDB;
+    internal bool FSetting;
+    internal bool FPersistentValues;
 
     static TRtDoubleVector()
     {
@@ -269,7 +273,7 @@ namespace RtVectors
         double[] oldArray = this.FArray;
         // A negative stored count is clamped to an empty array, and the loop below then reads no
         // values.
-        double[] newArray = new double[System.Math.Max(0, i)];
+        double[] newArray = new double[System.Math.Max(FCapacity, i)];
         if ( i > 0 && oldArray != null )
         {
           int dy = System.Math.Min(oldArray.Length, i);
@@ -277,6 +281,7 @@ namespace RtVectors
             System.Array.Copy(oldArray, newArray, dy);
         }
         this.FArray = newArray;
+        FCapacity = newArray.Length;
         for (int j = 0; j <= i - 1; ++j)
         {
           Stream.Read(ref FArray[j], 8);
@@ -693,6 +698,16 @@ namespace RtVectors
         return @__result;
       }
 
+    }
+
+    public class __nd253a14c0bb1e77970f75490 : DoubleVectorFactory
+    {
+      public static DoubleVectorFactory __nb235c1e93c71e7796b98d39c = FactoryInstance;
+    }
+
+    public class MetaClass : DoubleVectorFactory
+    {
+      public static DoubleVectorFactory Instance = FactoryInstance;
     }
   }
 
