@@ -13,6 +13,15 @@ namespace RtDifferential
 
         public partial class DifferentialFactory: RtInterpolation.TRtInterpolation.InterpolationFactory
         {
+            public static DifferentialFactory mq;
+
+            public static new DifferentialFactory Instance
+            {
+                get
+                {
+                    return mq;
+                }
+            }
 
             public DifferentialFactory()
             {
@@ -30,6 +39,17 @@ namespace RtDifferential
             {
                 object result = new TRtDifferential(AOwner);
                 return result;
+            }
+        }
+
+        public class __n89b0c6954e9ab3a44ad2287d : DifferentialFactory
+        {
+            public static DifferentialFactory __nb235c1e93c71e7796b98d39c
+            {
+                get
+                {
+                    return mq;
+                }
             }
         }
 

@@ -10,9 +10,20 @@ namespace RtFitting
 {
     public partial class TRtFittedLine: RtFunctionSeries.TRtFunctionSeries
     {
+        private TRtSimplexFit FFit;
+        private bool Disposed_;
 
         public partial class FittedLineFactory: RtFunctionSeries.TRtFunctionSeries.FunctionSeriesFactory
         {
+            public static FittedLineFactory ml;
+
+            public static new FittedLineFactory Instance
+            {
+                get
+                {
+                    return ml;
+                }
+            }
 
             public FittedLineFactory()
             {
@@ -35,6 +46,21 @@ namespace RtFitting
                 object result = new TRtFittedLine(AOwner);
                 return result;
             }
+        }
+
+        public class __na27997587df60c3c3bf08d97 : FittedLineFactory
+        {
+            public static FittedLineFactory __nb235c1e93c71e7796b98d39c
+            {
+                get
+                {
+                    return ml;
+                }
+            }
+        }
+
+        public new class MetaClass : FittedLineFactory
+        {
         }
 
 
@@ -717,7 +743,7 @@ namespace RtFitting
                 h1+=(int)1;
                 do
                 {
-                    tmp[t] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(FitNode.GetChildNodes().GetNode(Borland.Vcl.OleVariantHelper.op_Implicit(t)).GetText());
+                    tmp[t] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(FitNode.GetChildNodes().GetNode(t).GetText());
                     t+=(int)1;
                 }
                 while (t!=h1);

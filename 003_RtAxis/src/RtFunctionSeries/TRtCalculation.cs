@@ -6,6 +6,9 @@ namespace RtFunctionSeries
 	[TUnitName("RtFunctionSeries")]
 	public partial class TRtCalculation
 	{
+		public RtVectors.TRtCustomDoubleVector XData;
+		public RtVectors.TRtCustomDoubleVector YData;
+		public RtVectors.TRtCustomDoubleVector Weight;
 		public double Start;
 		public double Stop;
 		public bool OutliersVisible;
@@ -109,6 +112,16 @@ namespace RtFunctionSeries
 
 		public virtual void Calculate()
 		{}
+
+		public class CalculationMeta : ClassRef
+		{
+			public static CalculationMeta Instance = new CalculationMeta();
+
+			public CalculationMeta()
+			{
+				FInstanceTypeHandle = typeof(TRtCalculation).TypeHandle;
+			}
+		}
 
 		public void Free()
 		{   TObjectHelper.Free(this);  }

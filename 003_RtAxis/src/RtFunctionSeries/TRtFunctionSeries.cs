@@ -13,6 +13,20 @@ namespace RtFunctionSeries
   public class TRtFunctionSeries : RtSeries.TRtLineSeries
   {
     private const int ComponentStateDesigning = 16;
+    protected internal TRtCalculation FCalculation;
+    protected internal RtVectors.TRtCustomDoubleVector FWeight;
+    protected internal bool FAutoStart;
+    protected internal bool FAutoStop;
+    protected internal bool FDisplayAutoStart;
+    protected internal bool FDisplayAutoStop;
+    protected internal bool FCoupleCalculationAndDisplay;
+    protected internal bool FClipYValues;
+    protected internal double FCalcStart;
+    protected internal double FCalcStop;
+    protected internal double FDisplayStart;
+    protected internal double FDisplayStop;
+    protected internal Borland.Vcl.TNotifyEvent mCalculated;
+    protected internal TRtCalculationErrorHandler mCalculationError;
 
     /// <summary>
     /// Assigning a different vector resets FLastCount so the next Calculate recomputes with the new
@@ -1095,6 +1109,13 @@ namespace RtFunctionSeries
     public class FunctionSeriesFactory : RtSeries.TRtLineSeries.LineSeriesFactory
     {
       public static FunctionSeriesFactory Instance;
+      public static FunctionSeriesFactory kk
+      {
+        get
+        {
+          return Instance;
+        }
+      }
 
       public FunctionSeriesFactory() : base()
       {

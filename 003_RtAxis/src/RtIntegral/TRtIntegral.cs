@@ -63,6 +63,16 @@ namespace RtIntegral
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class RtIntegralFactory : RtDifferential.TRtDifferential.DifferentialFactory
 		{
+			public static RtIntegralFactory mr;
+
+			public static new RtIntegralFactory Instance
+			{
+				get
+				{
+					return mr;
+				}
+			}
+
 			public  RtIntegralFactory()
 			{
 				// The handle ties this factory to TRtIntegral. The parent factory is the
@@ -84,6 +94,17 @@ namespace RtIntegral
 			{
 				object Result = new TRtIntegral(AOwner);
 				return Result;
+			}
+		}
+
+		public class __ndb9930ba2b6543f14c4b15f5 : RtIntegralFactory
+		{
+			public static RtIntegralFactory __nb235c1e93c71e7796b98d39c
+			{
+				get
+				{
+					return mr;
+				}
 			}
 		}
 		

@@ -8,6 +8,9 @@ namespace RtInterpolation
     [TUnitName("RtInterpolation")]
     public partial class TRtInterpolation : RtFunctionSeries.TRtFunctionSeries
     {
+        protected internal RtInterpolationCalculations.TRtInterpolationCalculation FInterpolation;
+        private bool Disposed_;
+
         /// <summary>
         /// Minima and Maxima come from the last interpolation run, so an index valid before a
         /// recalculation may be out of range after it.
@@ -184,14 +187,14 @@ namespace RtInterpolation
 
         public override void RegisterVariables() {
             base.RegisterVariables();
-            RtParseFkt.Units.RtParseFkt.AddVariableToList("SmoothingRange", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sSmoothingRange"), (object)this, new RtParseFkt.TRtDoubleGetter(GetSmoothM), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
-            RtParseFkt.Units.RtParseFkt.AddVariableToList("ElasticityFactor", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sElasticityFactor"), (object)this, new RtParseFkt.TRtDoubleGetter(GetElasticityFactor), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
+            RtParseFkt.Units.RtParseFkt.AddVariableToList("SmoothingRange", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sSmoothingRange"), this, new RtParseFkt.TRtDoubleGetter(GetSmoothM), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
+            RtParseFkt.Units.RtParseFkt.AddVariableToList("ElasticityFactor", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sElasticityFactor"), this, new RtParseFkt.TRtDoubleGetter(GetElasticityFactor), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
             // The Maxima and Minima arrays are read through GetXMaxima and the related getters,
             // which index the current arrays at call time.
-            RtParseFkt.Units.RtParseFkt.AddArrayToList("Maxima.X", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), (object)this, new RtParseFkt.TRtArrayValGetter(GetXMaxima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
-            RtParseFkt.Units.RtParseFkt.AddArrayToList("Maxima.Y", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), (object)this, new RtParseFkt.TRtArrayValGetter(GetYMaxima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
-            RtParseFkt.Units.RtParseFkt.AddArrayToList("Minima.X", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), (object)this, new RtParseFkt.TRtArrayValGetter(GetXMinima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
-            RtParseFkt.Units.RtParseFkt.AddArrayToList("Minima.Y", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), (object)this, new RtParseFkt.TRtArrayValGetter(GetYMinima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
+            RtParseFkt.Units.RtParseFkt.AddArrayToList("Maxima.X", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetXMaxima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
+            RtParseFkt.Units.RtParseFkt.AddArrayToList("Maxima.Y", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetYMaxima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
+            RtParseFkt.Units.RtParseFkt.AddArrayToList("Minima.X", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetXMinima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
+            RtParseFkt.Units.RtParseFkt.AddArrayToList("Minima.Y", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetYMinima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
         }
 
         /// <summary>
@@ -338,6 +341,16 @@ namespace RtInterpolation
         [System.CLSCompliantAttribute(false)]
         public partial class InterpolationFactory : RtFunctionSeries.TRtFunctionSeries.FunctionSeriesFactory
         {
+            public static InterpolationFactory mh;
+
+            public static new InterpolationFactory Instance
+            {
+                get
+                {
+                    return mh;
+                }
+            }
+
             public InterpolationFactory()  {
                 FInstanceTypeHandle = typeof(TRtInterpolation).TypeHandle;
                 FClassParent = RtFunctionSeries.TRtFunctionSeries.FunctionSeriesFactory.kk;
@@ -354,6 +367,17 @@ namespace RtInterpolation
             {
                 object Result = new TRtInterpolation(AOwner);
                 return Result;
+            }
+        }
+
+        public class __n56388d15b7e4f7671112c9e6 : InterpolationFactory
+        {
+            public static InterpolationFactory __nb235c1e93c71e7796b98d39c
+            {
+                get
+                {
+                    return mh;
+                }
             }
         }
     }

@@ -12,6 +12,9 @@ namespace RtLinearRegression
     [Borland.Delphi.TUnitName("RtLinearRegression")]
     public class TRtLinearRegression : RtFunctionSeries.TRtFunctionSeries
     {
+        private TRtLinearRegressionCalculation FRegr;
+        private bool Disposed_;
+
         internal bool GetFixedOffset()
         {
             bool result = FRegr.FixedOffset;
@@ -165,13 +168,13 @@ namespace RtLinearRegression
                 // A log axis in the asLog to asCLog range with a nonzero LogToNormalScalingLevel
                 // cannot be combined with the regression, so the user is told and the level is
                 // reset before fitting.
-                if ((xs >= RtAxis.TRtAxisScaling.asLog) && (xs < RtAxis.TRtAxisScaling.asCLog) && (XAxis.LogToNormalScalingLevel > 0))
+                if ((xs >= RtAxis.TRtAxisScaling.Log) && (xs < RtAxis.TRtAxisScaling.Seconds) && (XAxis.LogToNormalScalingLevel > 0))
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage(Borland.Delphi.Units.System.__GetResStr(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sLogXandRegr"));
                     XAxis.LogToNormalScalingLevel = 0;
                 }
                 RtAxis.TRtAxisScaling ys = YAxis.Scaling;
-                if ((ys >= RtAxis.TRtAxisScaling.asLog) && (ys < RtAxis.TRtAxisScaling.asCLog) && (YAxis.LogToNormalScalingLevel > 0))
+                if ((ys >= RtAxis.TRtAxisScaling.Log) && (ys < RtAxis.TRtAxisScaling.Seconds) && (YAxis.LogToNormalScalingLevel > 0))
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage(Borland.Delphi.Units.System.__GetResStr(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sLogYandRegr"));
                     YAxis.LogToNormalScalingLevel = 0;
@@ -629,6 +632,14 @@ namespace RtLinearRegression
 
             private static LinearRegressionFactory instance;
 
+            public static new LinearRegressionFactory Instance
+            {
+                get
+                {
+                    return instance;
+                }
+            }
+
             static LinearRegressionFactory()
             {
                 instance = new TRtLinearRegression.LinearRegressionFactory();
@@ -639,6 +650,17 @@ namespace RtLinearRegression
             {
                 object result = new TRtLinearRegression(AOwner);
                 return result;
+            }
+        }
+
+        public class __nfda9edbf1fb3ed3e5cd951e4 : LinearRegressionFactory
+        {
+            public static LinearRegressionFactory __nb235c1e93c71e7796b98d39c
+            {
+                get
+                {
+                    return Instance;
+                }
             }
         }
     }

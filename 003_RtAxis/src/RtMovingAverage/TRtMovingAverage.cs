@@ -8,6 +8,9 @@ namespace RtMovingAverage
     [TUnitName("RtMovingAverage")]
     public partial class TRtMovingAverage : RtFunctionSeries.TRtFunctionSeries
     {
+        private TRtMovingAverageCalculation FAvg;
+        private bool Disposed_;
+
         internal TRtAveragingMethod GetAveragingMethod()  {
             return FAvg.AveragingMethod;
         }
@@ -316,6 +319,16 @@ namespace RtMovingAverage
         [System.CLSCompliantAttribute(false)]
         public partial class MovingAverageFactory : RtFunctionSeries.TRtFunctionSeries.FunctionSeriesFactory
         {
+            public static MovingAverageFactory mj;
+
+            public static new MovingAverageFactory Instance
+            {
+                get
+                {
+                    return mj;
+                }
+            }
+
             public MovingAverageFactory()  {
                 FInstanceTypeHandle = typeof(TRtMovingAverage).TypeHandle;
                 FClassParent = RtFunctionSeries.TRtFunctionSeries.FunctionSeriesFactory.kk;
@@ -332,6 +345,17 @@ namespace RtMovingAverage
             {
                 object Result = new TRtMovingAverage(AOwner);
                 return Result;
+            }
+        }
+
+        public class __n1e37a9fbe4159956424bf9dc : MovingAverageFactory
+        {
+            public static MovingAverageFactory __nb235c1e93c71e7796b98d39c
+            {
+                get
+                {
+                    return mj;
+                }
             }
         }
     }

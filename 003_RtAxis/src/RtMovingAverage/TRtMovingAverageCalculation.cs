@@ -5,6 +5,8 @@ namespace RtMovingAverage {
     public class TRtMovingAverageCalculation : RtFunctionSeries.TRtCalculation {
         internal bool FRecalculate;
         internal RtInterpolationCalculations.TRtInterpolationCalculation FInterpolation;
+        internal RtVectors.TRtCustomDoubleVector IntX;
+        internal RtVectors.TRtCustomDoubleVector IntA;
         public double WindowSize;
         public double ExponentialFactorForN;
         public TRtAveragingMethod AveragingMethod;

@@ -11,6 +11,9 @@ namespace RtPolynomial
     [Borland.Delphi.TUnitName("RtPolynomial")]
     public class TRtPolynomial : RtFunctionSeries.TRtFunctionSeries
     {
+        private TRtPolynomialCalculation FPoly;
+        private bool Disposed_;
+
         internal void SetOrder(int Value)
         {
             if (FPoly.Order != Value)
@@ -347,6 +350,14 @@ namespace RtPolynomial
 
             private static PolynomialFactory instance;
 
+            public static new PolynomialFactory Instance
+            {
+                get
+                {
+                    return instance;
+                }
+            }
+
             static PolynomialFactory()
             {
                 instance = new TRtPolynomial.PolynomialFactory();
@@ -357,6 +368,17 @@ namespace RtPolynomial
             {
                 object result = new TRtPolynomial(AOwner);
                 return result;
+            }
+        }
+
+        public class __nee10658d10c5b1a7a9e5524a : PolynomialFactory
+        {
+            public static PolynomialFactory __nb235c1e93c71e7796b98d39c
+            {
+                get
+                {
+                    return Instance;
+                }
             }
         }
     }
