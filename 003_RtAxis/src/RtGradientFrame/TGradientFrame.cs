@@ -51,6 +51,8 @@ namespace RtGradientFrame {
 		internal bool FCanSet;
 		internal bool FDragging;
 		internal TNotifyEvent mChanged;
+		internal TRtGradientSettings FGradient;
+		internal RtUndoStack.TRtUndoStack FUndoStack;
 		public void RadioChanged(Object Sender)
 		{
 			TRtGradientStyle GS;

@@ -3,7 +3,6 @@ namespace RtGraphEdit {
 using System; using System.Drawing;
 using System.Collections; using System.ComponentModel;
 using Borland.Vcl; using RtAxis;
-using RtLocalize.Units;
 
 using RtSeries; using RtVectors;
 using RtOHLC; using RtBubbles; using RtArrows;

@@ -372,9 +372,9 @@ namespace RtGraphEdit
 			if (FUndoStack != null)
 			{
 				if (mOldUndo != null)
-					FUndoStack.OnUndo = mOldUndo;
+					FUndoStack.set_OnUndo(mOldUndo);
 				if (mOldRedo != null)
-					FUndoStack.OnRedo = mOldRedo;
+					FUndoStack.set_OnRedo(mOldRedo);
 			}
 			if (FSelectedSeries is TRtFunctionSeries)
 			{
@@ -384,7 +384,7 @@ namespace RtGraphEdit
 				if (FOnErrorSet)
 				{
 					FOnErrorSet = false;
-					Series.OnCalculationError = null;
+					Series.set_OnCalculationError(null);
 				}
 			}
 		}

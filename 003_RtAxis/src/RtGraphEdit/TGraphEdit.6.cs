@@ -284,8 +284,8 @@ public partial class TGraphEdit : TForm
       // Tag carries the coefficient index that FitVariableChanged writes back to.
       FitVarEdit.Tag = i;
       FitVarEdit.Value = FitSer.Coefficients[i];
-      FitVarEdit.set_OnDblClick(new TNotifyEvent(FitVariableChanged));
-      FitVarEdit.set_OnExit(new TNotifyEvent(FitVariableChanged));
+      FitVarEdit.OnDblClick = new TNotifyEvent(FitVariableChanged);
+      FitVarEdit.OnExit = new TNotifyEvent(FitVariableChanged);
       FitVarLabel.Parent = FitVarsScroll;
       FitVarEdit.Parent = FitVarsScroll;
     }
@@ -387,7 +387,7 @@ public partial class TGraphEdit : TForm
       AxMinorTicksLengthUpDown.Value = FSelectedAxis.TickLength;
       AxAutoPartCheck.Checked = FSelectedAxis.AutoTickParts;
       // Automatic tick parts only apply to scalings ordered before Time in the enumeration.
-      AxAutoPartCheck.Enabled = FSelectedAxis.Scaling < RtAxis.TRtAxisScaling.Time;
+      AxAutoPartCheck.Enabled = FSelectedAxis.Scaling < RtAxis.TRtAxisScaling.Seconds;
       AxMajorTicksPartEdit.Enabled = !FSelectedAxis.AutoTickParts;
       AxMinorTicksPartEdit.Enabled = !FSelectedAxis.AutoTickParts;
       AxNumbersPartEdit.Enabled = !FSelectedAxis.AutoTickParts;

@@ -375,9 +375,35 @@ public partial class TGraphEdit : TForm
   }
 
   [TIdentifier("CreateNew")]
-  public TGraphEdit(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(0)] TCustomForm.CreateNewUnnamedParameter2 a)
+  public TGraphEdit(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.CreateNewUnnamedParameter2))] TCustomForm.CreateNewUnnamedParameter2 a)
     : base(AOwner, Dummy, a)
   {
+  }
+
+  public TGraphEdit(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 a)
+    : base(AOwner, Dummy, a)
+  {
+  }
+
+  public class __n31f0c02c6d16ba3472a1123c : TForm.__n5b1e0a34e8ae09a62a0eb5a3
+  {
+    public static new __n31f0c02c6d16ba3472a1123c __nb235c1e93c71e7796b98d39c = new __n31f0c02c6d16ba3472a1123c();
+
+    public __n31f0c02c6d16ba3472a1123c()
+    {
+      FInstanceTypeHandle = typeof(TGraphEdit).TypeHandle;
+      FClassParent = TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+    }
+
+    public override object __n44d8890f883820620ec58307(Component AOwner)
+    {
+      return new TGraphEdit(AOwner);
+    }
+
+    public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 a)
+    {
+      return new TGraphEdit(AOwner, Dummy, a);
+    }
   }
   
   [Browsable(false)]

@@ -327,6 +327,7 @@ namespace RtGraphEdit
         public TRtRichLabel AssErrXMinusLab;
         public TRtRichLabel AssErrYPlusLab;
         public TRtRichLabel AssErrYMinusLab;
+        public RtFontDialog.TRtFontDialog FontDialog;
         public Borland.Vcl.TApplicationEvents ApplicationEvents;
         public Borland.Vcl.TStatusBar ErrorStatus;
         public Borland.Vcl.TTimer ErrorTimer;
@@ -389,6 +390,8 @@ namespace RtGraphEdit
             internal RtCaptionEdit.TRtCaptionEdit FSelectedEdit;
             internal Borland.Vcl.TNotifyEvent mOldUndo;
             internal Borland.Vcl.TNotifyEvent mOldRedo;
+            internal RtSeries.TRtSeries FSelectedSeries;
+            protected internal RtUndoStack.TRtUndoStack FUndoStack;
             /// <summary>
             /// Copies the formatting at the caret of the caption editor that raised the event into
             /// the shared style toolbar. FCanSet is cleared for the whole copy so handlers on those
@@ -470,7 +473,7 @@ namespace RtGraphEdit
                 R1.Height = Rect.Bottom - Rect.Top;
                 // GDI+ draws straight onto the canvas's device context, so the clip keeps a long
                 // caption inside this item and off its neighbours.
-                Graphg = System.Drawing.Graphics.FromHdc(C.Handle);
+                Graphg = System.Drawing.Graphics.FromHdc((IntPtr)C.Handle);
                 Graphg.SetClip(R1);
                 try
                 {
@@ -516,7 +519,7 @@ namespace RtGraphEdit
             System.Drawing.Rectangle R1 = default(System.Drawing.Rectangle);
             // Control is always cast to TListBox, so this handler fits list boxes only, and every
             // item must carry a TRtSeries object.
-            graf = System.Drawing.Graphics.FromHdc(((TListBox)Control).Canvas.Handle);
+            graf = System.Drawing.Graphics.FromHdc((IntPtr)((TListBox)Control).Canvas.Handle);
             graf.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             try
             {

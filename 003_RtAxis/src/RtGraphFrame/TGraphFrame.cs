@@ -6,7 +6,6 @@ using Borland.Vcl;
 
 namespace RtGraphFrame
 {
-	using RtGraphFrame.Units;
 	[TUnitName("RtGraphFrame")]
 	public partial class TGraphFrame : TFrame
 	{
@@ -111,6 +110,7 @@ namespace RtGraphFrame
 		public TLabel Label1;
 		public TRadioButton ZoomCircularRadio;
 		public TRadioButton ZoomStackRadio;
+		public RtFontDialog.TRtFontDialog FontDialog;
 		
 		/// <summary>
 		/// The chart being edited. Handlers use it without a null check, so a chart must be
@@ -122,6 +122,7 @@ namespace RtGraphFrame
 		/// into the controls without each change being written back.
 		/// </summary>
 		internal bool FCanSet;
+		internal RtUndoStack.TRtUndoStack FUndoStack;
 		public void TitleVisibleCheckClick(Object Sender)
 		{
 			if (FCanSet)
@@ -1015,6 +1016,7 @@ namespace RtGraphFrame
 		public TGraphFrame(Component AOwner)
 			: base(AOwner)
 		{
+			FontDialog = new RtFontDialog.TRtFontDialog(this);
 		}
 		
 		static TGraphFrame()

@@ -10,6 +10,17 @@ namespace RtGraphSettingsTool
 	[Borland.Delphi.TUnitNameAttribute("RtGraphSettingsTool")]
 	public partial class TRtGraphSettingsTool : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.IVclComponent, Borland.Vcl.IPersistent
 	{
+		internal TGraphEdit FDialog;
+		internal TRtGraph2D FGraph;
+		internal string FCaption = "";
+		internal bool FExtendedAxisOptions;
+		internal bool FExtendedBarLabelOptions;
+		internal bool FInteractiveCalculationRanges;
+		internal bool FShowFitCovariance;
+		internal bool FShowOutliersSupport;
+		internal bool FZoomScrollPanningOptions;
+		internal bool Disposed_;
+
 		/// <summary>
 		/// Each setter stores the value in its field and pushes it to the dialog only if one
 		/// already exists. Show copies every field again, so settings made before the dialog is
@@ -731,8 +742,10 @@ namespace RtGraphSettingsTool
 
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public partial class GraphSettingsToolFactory : Borland.Delphi.ClassRef
+		public partial class GraphSettingsToolFactory : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			public static GraphSettingsToolFactory mv;
+
 			/// <summary>
 			/// Class reference for the settings tool. It sets no class parent.
 			/// </summary>
@@ -754,11 +767,24 @@ namespace RtGraphSettingsTool
 				return Result;
 			}
 
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			{
+				return CreateInstance(AOwner);
+			}
+
 			protected internal virtual void UpdateRegistry(bool Register, [System.Runtime.InteropServices.In] string ClassID, [System.Runtime.InteropServices.In] string ProgID)
 			{
 				Borland.Vcl.TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
 			}
 			
+		}
+
+		public class __n3bae20d3f7f23cac1fa60354 : GraphSettingsToolFactory
+		{
+			public static GraphSettingsToolFactory __nb235c1e93c71e7796b98d39c
+			{
+				get { return mv; }
+			}
 		}
 		#endregion
 

@@ -69,6 +69,7 @@ public class TLegendFrame : TFrame
 	public TCheckBox FrameGradientCheck;
 	public RtGradientFrame.TGradientFrame FrameGradientFrame;
 	public RtGradientFrame.TGradientFrame BackGradientFrame;
+	public RtFontDialog.TRtFontDialog FontDialog;
 	internal TRtLegend FLegend;
 	internal TRect FDragRect;
 	internal bool FDragging;
@@ -81,6 +82,8 @@ public class TLegendFrame : TFrame
 	internal int FDragOverIdx;
 	internal int FDragStartIdx;
 	internal TList FDefaultOrder;
+	internal RtUndoStack.TRtUndoStack FUndoStack;
+	internal bool Disposed_;
 	public void TopButtonClick(System.Object Sender)
 	{
 		int i;
@@ -691,6 +694,7 @@ public class TLegendFrame : TFrame
 	public TLegendFrame(Component AOwner) : base(AOwner)
 	{
 		FDefaultOrder = new TList();
+		FontDialog = new RtFontDialog.TRtFontDialog(this);
 	}
 	
 	public override void Destroy()
@@ -852,7 +856,7 @@ public class TLegendFrame : TFrame
 			FrameGradientFrame.FUndoStack = FUndoStack;
 			FrameGradientFrame.Gradient = qLegend.Frame.Gradient;
 			BorderDashStyles.UseLineSettings = qLegend.Frame;
-			FrameGradientFrame.OnChanged = DoBorderStylesInvalidate;
+			FrameGradientFrame.set_OnChanged(DoBorderStylesInvalidate);
 			DoBorderStylesInvalidate(this);
 			GradientCheck.Checked = qLegend.BackgroundGradient.Visible;
 			BackGradientFrame.FUndoStack = FUndoStack;

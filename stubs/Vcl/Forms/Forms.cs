@@ -517,7 +517,11 @@ namespace Borland.Vcl
 		public int CustomFormCount { get { return FForms.Count; } }
 		public TCustomForm get_CustomForms(int Index) { return FForms[Index]; }
 		public int DataModuleCount { get { return 0; } }
-		public Component get_DataModules(int Index) { throw new ArgumentOutOfRangeException("Index"); }
+		public TDataModule get_DataModules(int Index) { throw new ArgumentOutOfRangeException("Index"); }
+	}
+
+	public class TDataModule : Component
+	{
 	}
 }
 
