@@ -57,7 +57,7 @@ namespace RtUndoStack {
 
         /// <summary>
         /// Instance format: a component reference string. If that string is empty, it is followed
-        /// by the object's IUnknown pointer as a 32-bit integer. The pointer is only meaningful
+        /// by the object's IUnknown pointer as an integer. The pointer is only meaningful
         /// inside this process while the object lives.
         /// </summary>
         internal void WriteObjectInstance(object AObject, TWriter ToWriter)
@@ -69,8 +69,8 @@ namespace RtUndoStack {
             if (string.IsNullOrEmpty(ObjName))
             {
                 IntPtr IUnknownPtr = Marshal.GetIUnknownForObject(AObject);
-                // The cast keeps only 32 bits of the pointer.
-                ToWriter.WriteInteger((int)IUnknownPtr);
+                // The whole pointer is kept, so 64-bit processes work too.
+                ToWriter.WriteInteger((long)IUnknownPtr);
             }
         }
 
@@ -82,7 +82,7 @@ namespace RtUndoStack {
             FCurrentInstanceFullName = FromReader.ReadString();
             if (string.IsNullOrEmpty(FCurrentInstanceFullName))
             {
-                int InstPtr = FromReader.ReadInteger();
+                long InstPtr = FromReader.ReadInt64();
                 IntPtr ObjPtr = (IntPtr)InstPtr;
                 Result = Marshal.GetObjectForIUnknown(ObjPtr);
             }
