@@ -201,6 +201,8 @@ namespace Borland.Vcl
 			DefaultValueAttribute d = (DefaultValueAttribute)Attribute.GetCustomAttribute(P, typeof(DefaultValueAttribute));
 			if (d != null && object.Equals(d.Value, v))
 				return;
+			if (v is string && ((string)v).Length == 0)
+				return;
 			Type t = P.PropertyType;
 			if (typeof(Component).IsAssignableFrom(t))
 			{
