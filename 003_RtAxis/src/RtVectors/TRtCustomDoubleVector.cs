@@ -46,14 +46,14 @@ namespace RtVectors {
 		internal bool FOnlyAscending;
 		internal double FMinimum;
 		internal double FMaximum;
-		internal double FMinimumIncludingOutliers;
-		internal double FMaximumIncludingOutliers;
+		internal double FMinimumIncludingOutliers = Borland.Vcl.Units.Math.MaxDouble;
+		internal double FMaximumIncludingOutliers = -Borland.Vcl.Units.Math.MaxDouble;
 		internal double FSum;
 		internal double FSumIncludingOutliers;
-		internal int FMinimumIdx;
-		internal int FMaximumIdx;
-		internal int FMinimumIncludingOutliersIdx;
-		internal int FMaximumIncludingOutliersIdx;
+		internal int FMinimumIdx = -1;
+		internal int FMaximumIdx = -1;
+		internal int FMinimumIncludingOutliersIdx = -1;
+		internal int FMaximumIncludingOutliersIdx = -1;
 		internal bool Disposed_;
 
 		static TRtCustomDoubleVector() {
