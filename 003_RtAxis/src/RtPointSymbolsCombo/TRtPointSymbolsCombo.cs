@@ -18,6 +18,18 @@ namespace RtPointSymbolsCombo
     [TUnitNameAttribute("RtPointSymbolsCombo")]
     public partial class TRtPointSymbolsCombo : TCustomComboBox
     {
+        public class __n12d1cf61b8669403990e2fbd : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public static __n12d1cf61b8669403990e2fbd __nb235c1e93c71e7796b98d39c = new __n12d1cf61b8669403990e2fbd();
+
+            public __n12d1cf61b8669403990e2fbd()
+            {
+                FInstanceTypeHandle = typeof(TRtPointSymbolsCombo).TypeHandle;
+            }
+        }
+
+        internal RtPropertyLink.TRtPropertyLinks FLink;
+        internal bool Disposed_;
 
         internal bool FDropPickList;
 
@@ -162,6 +174,17 @@ namespace RtPointSymbolsCombo
             object _temp_object__ = g;
             SysUtils.FreeAndNil(ref _temp_object__);
             g = _temp_object__ as System.Drawing.Graphics;
+        }
+
+        protected internal override void Change()
+        {
+            base.Change();
+            if (base.ItemIndex >= 0)
+            {
+                Symbol = (RtDrawing.TRtPointSymbol)base.ItemIndex;
+                if (mValueChanged != null) mValueChanged(this);
+                FLink.SetLink(Symbol);
+            }
         }
 
         protected internal override void DropDown()
