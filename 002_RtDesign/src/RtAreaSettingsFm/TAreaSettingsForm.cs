@@ -22,7 +22,7 @@ namespace RtAreaSettingsFm
     /// change the copy, and the getter returns that copy, never the caller's object.
     /// </summary>
     [TUnitName("RtAreaSettingsFm")]
-    public class TAreaSettingsForm : TForm
+    public partial class TAreaSettingsForm : TForm
     {
         internal TRtAreaSettings FAreaSettings;
 

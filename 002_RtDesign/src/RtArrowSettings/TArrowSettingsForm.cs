@@ -18,7 +18,7 @@ namespace RtArrowSettings
    /// settings unit throughout.
    /// </summary>
    [TUnitName("RtArrowSettings")]
-   public class TArrowSettingsForm : TForm
+   public partial class TArrowSettingsForm : TForm
    {
       public void FormCreate(object Sender)
       {

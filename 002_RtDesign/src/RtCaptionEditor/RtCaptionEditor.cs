@@ -12,31 +12,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
 namespace RtCaptionEditor {
-    namespace Units {
-        /// <summary>
-        /// Separator rules used to cut a formula into variable tokens. "=", "&lt;" and "&gt;" end a
-        /// token only on its left side, while space and both parentheses end it on either side.
-        /// </summary>
-        [TUnitNameAttribute("RtCaptionEditor")]
-        public sealed class RtCaptionEditor
-        {
-            static private bool IsSeparator(char AChar)
-            {
-                return (object.Equals((object) AChar, (object) ' ') || object.Equals((object) AChar, (object) '(')) || object.Equals((object) AChar, (object) ')');
-            }
-
-            static public bool IsLeftSeparator(char AChar)
-            {
-                return ((object.Equals((object) AChar, (object) '=') || object.Equals((object) AChar, (object) '<')) || object.Equals((object) AChar, (object) '>')) || IsSeparator(AChar);
-            }
-
-            static public bool IsRightSeparator(char AChar)
-            {
-                return IsSeparator(AChar);
-            }
-        }
-    }
-
     [TUnitNameAttribute("RtCaptionEditor"), StructLayout(LayoutKind.Auto)]
     public struct TRtFormulaSelRec
     {
@@ -47,7 +22,7 @@ namespace RtCaptionEditor {
     }
 
     [TUnitNameAttribute("RtCaptionEditor")]
-    public class TCaptionEditFrm : TForm
+    public partial class TCaptionEditFrm : TForm
     {
         public TImageList ButtonImages;
         public TBitBtn OKButton;

@@ -29,7 +29,7 @@ namespace RtDesign
 
 	// ***************************** TRtDashStyleEditor *****************************
 	[TUnitName("RtDesign")]
-	public class TRtDashStyleEditor : TEnumProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
+	public partial class TRtDashStyleEditor : TEnumProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
 	{
 		static TRtDashStyleEditor()
 		{
@@ -308,7 +308,7 @@ namespace RtDesign
 
 	// ***************************** TRtAreaStyleEditor *****************************
 	[TUnitName("RtDesign")]
-	public class TRtAreaStyleEditor : TEnumProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
+	public partial class TRtAreaStyleEditor : TEnumProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
 	{
 		static TRtAreaStyleEditor()
 		{
@@ -416,7 +416,7 @@ namespace RtDesign
 
 	// ***************************** TRtPointSymbolEditor *****************************
 	[TUnitName("RtDesign")]
-	public class TRtPointSymbolEditor : TEnumProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
+	public partial class TRtPointSymbolEditor : TEnumProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
 	{
 		static TRtPointSymbolEditor()
 		{
@@ -551,7 +551,7 @@ namespace RtDesign
 
 	// ***************************** TRtRichCaptionEditor *****************************
 	[TUnitName("RtDesign")]
-	public class TRtRichCaptionEditor : TStringProperty
+	public partial class TRtRichCaptionEditor : TStringProperty
 	{
 		private const int ModalResultOk = 1;
 

@@ -18,7 +18,7 @@ using RtFloatEdit;
 namespace RtDesign
 {
 	[TUnitName("RtDesign")]
-	public class TRtPropLinkEditor : TPropertyEditor
+	public partial class TRtPropLinkEditor : TPropertyEditor
 	{
 		TStringList FCompList;
 
@@ -155,7 +155,7 @@ namespace RtDesign
 	///            
 	/// </summary>
 	[TUnitName("RtDesign")]
-	public class TRtRealOrDateTimeProperty : TFloatProperty
+	public partial class TRtRealOrDateTimeProperty : TFloatProperty
 	{
 		public TRtRealOrDateTimeProperty(IDesigner ADesigner, int APropCount)
 			: base(ADesigner, APropCount)
@@ -249,7 +249,7 @@ namespace RtDesign
 	/// </summary>
 
 	[TUnitName("RtDesign")]
-	public class TRtRealOrTimeSpanProperty : TFloatProperty
+	public partial class TRtRealOrTimeSpanProperty : TFloatProperty
 	{
 		public TRtRealOrTimeSpanProperty(IDesigner ADesigner, int APropCount)
 			: base(ADesigner, APropCount)
@@ -322,7 +322,7 @@ namespace RtDesign
 	/// 
 	/// </summary>
 	[TUnitName("RtDesign")]
-	public class TRtReal3StateProperty : TFloatProperty
+	public partial class TRtReal3StateProperty : TFloatProperty
 	{
 		public TRtReal3StateProperty(IDesigner ADesigner, int APropCount)
 			: base(ADesigner, APropCount)
@@ -407,7 +407,7 @@ namespace RtDesign
 	///            
 	/// </summary>
 	[TUnitName("RtDesign")]
-	public class TRtColorEditor : TIntegerProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
+	public partial class TRtColorEditor : TIntegerProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
 	{
 		public TRtColorEditor(IDesigner ADesigner, int APropCount)
 			: base(ADesigner, APropCount)

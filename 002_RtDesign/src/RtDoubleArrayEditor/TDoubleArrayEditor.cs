@@ -8,7 +8,7 @@ namespace RtDoubleArrayEditor
    using Borland.Vcl.Units;
 
    [TUnitName("RtDoubleArrayEditor")]
-   public class TDoubleArrayEditor : TForm
+   public partial class TDoubleArrayEditor : TForm
    {
       /// <summary>
       /// Lets through only characters of a number in floating-point form: digits, exponent, signs,

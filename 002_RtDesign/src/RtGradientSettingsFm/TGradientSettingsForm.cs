@@ -16,7 +16,7 @@ namespace RtGradientSettingsFm
     /// setter.
     /// </summary>
     [TUnitName("RtGradientSettingsFm")]
-    public class TGradientSettingsForm : TForm
+    public partial class TGradientSettingsForm : TForm
     {
         internal bool FSetting;
 

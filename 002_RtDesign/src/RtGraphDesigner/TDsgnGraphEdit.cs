@@ -40,7 +40,7 @@ using RtUndo;
 namespace RtGraphDesigner
 {
     [Borland.Delphi.TUnitNameAttribute("RtGraphDesigner")]
-    public class TDsgnGraphEdit : TGraphEdit
+    public partial class TDsgnGraphEdit : TGraphEdit
     {
         public IDesigner FormsDesigner;
 

@@ -14,7 +14,7 @@ using RtRichLabel;
 namespace RtLegendOrder
 {
     [Borland.Delphi.TUnitNameAttribute("RtLegendOrder")]
-    public class TLegendOrderForm : TForm
+    public partial class TLegendOrderForm : TForm
     {
         /// <summary>
         /// Kept as fields so the highlight drawing in SeriesListBoxDrawItem uses the same pair

@@ -19,7 +19,7 @@ namespace RtLineSettingsFm
     /// Same editing scheme as the simple line form, plus a Visible flag for the line.
     /// </summary>
     [TUnitName("RtLineSettingsFm")]
-    public class TLineSettingsForm : TForm
+    public partial class TLineSettingsForm : TForm
     {
         internal bool FCanSet;
 

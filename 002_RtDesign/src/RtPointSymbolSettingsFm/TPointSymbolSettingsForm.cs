@@ -11,7 +11,7 @@ using RtStyles;
 namespace RtPointSymbolSettingsFm
 {
 	[TUnitName("RtPointSymbolSettingsFm")]
-	public class TPointSymbolSettingsForm : TForm
+	public partial class TPointSymbolSettingsForm : TForm
 	{
 		public TBitBtn OKBtn;
 		public TBitBtn CancelBtn;

@@ -8,7 +8,7 @@ using RtPropertyLink;
 namespace RtPropertyTree
 {
 	[TUnitName("RtPropertyTree")]
-	public class TRtPropertyTreeForm : TForm
+	public partial class TRtPropertyTreeForm : TForm
 	{
 		public TBitBtn BitBtn1;
 		public TTreeView PropertyView;

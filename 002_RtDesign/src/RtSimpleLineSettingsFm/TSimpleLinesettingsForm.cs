@@ -20,7 +20,7 @@ namespace RtSimpleLineSettingsFm
     /// forms: handlers only write when it is true.
     /// </summary>
     [TUnitName("RtSimpleLineSettingsFm")]
-    public class TSimpleLinesettingsForm : TForm
+    public partial class TSimpleLinesettingsForm : TForm
     {
         internal bool FCanSet;
 

@@ -14,7 +14,7 @@ namespace RtStringListEditor
    /// mirror its selection.
    /// </summary>
    [TUnitName("RtStringListEditor")]
-   public class TStringListEditor : TForm
+   public partial class TStringListEditor : TForm
    {
       public void BoldButtonClick(object Sender)
       {

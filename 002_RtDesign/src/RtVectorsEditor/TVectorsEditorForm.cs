@@ -9,7 +9,7 @@ using SysUtils = Borland.Vcl.Units.SysUtils;
 namespace RtVectorsEditor
 {
 	[Borland.Delphi.TUnitNameAttribute("RtVectorsEditor")]
-	public class TVectorsEditorForm : TForm
+	public partial class TVectorsEditorForm : TForm
 	{
 		internal RtVectors.TRtDoubleVector[] FDataArray;
 		internal bool[] FIsDateTime;

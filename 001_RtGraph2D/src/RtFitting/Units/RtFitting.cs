@@ -18,7 +18,7 @@ namespace RtFitting.Units
     using RtLocalize.Units;
     using RtAxis.Units;
 
-    public sealed class RtFitting
+    public sealed partial class RtFitting
     {
         static RtFitting()
         {
