@@ -157,6 +157,20 @@ namespace RtVectorsEditor
 				InvalidateParent();
 			}
 		}
+		public void DataGridSetEditText(TObject Sender, int ACol, int ARow, string Value)
+		{
+			try
+			{
+				if (FIsDateTime[ACol - 1])
+				    FDataArray[ACol - 1].set_Items(ARow - 1, (double)SysUtils.StrToDateTime(Value));
+				else
+				    FDataArray[ACol - 1].set_Items(ARow - 1, SysUtils.StrToFloat(Value));
+				InvalidateParent();
+			}
+			catch (Exception)
+			{
+			}
+		}
 		public void FromEditValueChanged(TObject Sender)
 		{
 			// Keeps 0 <= From <= To by pushing the other bound, not by rejecting the edit.
@@ -273,12 +287,12 @@ namespace RtVectorsEditor
 						// while it is null.
 						if (Object.Equals(TComponentHelper.get_Components(TComponentHelper.get_Owner(AComponent), j), FDataArray[SelCol - 1]))
 						    FParent = (RtGraph2D.TRtGraph2D)Series.XAxis.Parent;
-						if (Series.XAxis.Scaling == RtAxis.TRtAxisScaling.asDateTime)
+						if (Series.XAxis.Scaling == RtAxis.TRtAxisScaling.DateTime)
 						{
 							System.Array.Resize(ref d.DateTimeCols, (d.DateTimeCols != null ? d.DateTimeCols.Length : 0) + 1);
 							d.DateTimeCols[d.DateTimeCols.Length - 1] = Series.XData;
 						}
-						if (Series.YAxis.Scaling == RtAxis.TRtAxisScaling.asDateTime)
+						if (Series.YAxis.Scaling == RtAxis.TRtAxisScaling.DateTime)
 						{
 							System.Array.Resize(ref d.DateTimeCols, (d.DateTimeCols != null ? d.DateTimeCols.Length : 0) + 1);
 							d.DateTimeCols[d.DateTimeCols.Length - 1] = Series.YData;

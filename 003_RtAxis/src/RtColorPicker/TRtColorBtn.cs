@@ -6,16 +6,14 @@ using Borland.Vcl.Units;
 using RtColorPicker.Units;
 using RtGDI;
 using RtGDI.Units;
-using RtStrUtils.Units;
 using RtPropertyLink;
-using RtReflection.Units;
-using RtParser.Units;
 
 namespace RtColorPicker
 {
     [TUnitName("RtColorPicker")]
     public class TRtColorBtn: TSpeedButton
     {
+        internal bool Disposed_;
         internal int
         FSqareColor;
         internal TBitmap

@@ -5,7 +5,6 @@ using Borland.Delphi.System;
 namespace RtParseFkt
 {
 	using RtLocalize.Units;
-	using RtGeneral;
 	[Borland.Delphi.TUnitNameAttribute("RtParseFkt")]
 	public partial class TRtFunctionParser : System.IDisposable
 	{
@@ -13,6 +12,8 @@ namespace RtParseFkt
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class ClassRef : Borland.Delphi.ClassRef
 		{
+			public static ClassRef jq;
+
 			public ClassRef()
 			{
 				// Class reference for the function parser. It sets no class parent.

@@ -18,6 +18,18 @@ namespace RtPointSymbolsCombo
     [TUnitNameAttribute("RtPointSymbolsCombo")]
     public partial class TRtPointSymbolsCombo : TCustomComboBox
     {
+        public class __n12d1cf61b8669403990e2fbd : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public static __n12d1cf61b8669403990e2fbd __nb235c1e93c71e7796b98d39c = new __n12d1cf61b8669403990e2fbd();
+
+            public __n12d1cf61b8669403990e2fbd()
+            {
+                FInstanceTypeHandle = typeof(TRtPointSymbolsCombo).TypeHandle;
+            }
+        }
+
+        internal RtPropertyLink.TRtPropertyLinks FLink;
+        internal bool Disposed_;
 
         internal bool FDropPickList;
 
@@ -115,7 +127,7 @@ namespace RtPointSymbolsCombo
             base.CNDrawItem(ref Msg);
         }
 
-        protected override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
+        protected internal override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
         {
             if (!FDrawingEdit)
             {
@@ -164,7 +176,18 @@ namespace RtPointSymbolsCombo
             g = _temp_object__ as System.Drawing.Graphics;
         }
 
-        protected override void DropDown()
+        protected internal override void Change()
+        {
+            base.Change();
+            if (base.ItemIndex >= 0)
+            {
+                Symbol = (RtDrawing.TRtPointSymbol)base.ItemIndex;
+                if (mValueChanged != null) mValueChanged(this);
+                FLink.SetLink(Symbol);
+            }
+        }
+
+        protected internal override void DropDown()
         {
             TPoint P = default(TPoint);
 
@@ -223,7 +246,7 @@ namespace RtPointSymbolsCombo
 
         }
 
-        protected override void SetDropDownCount([In] int Value)
+        protected internal override void SetDropDownCount([In] int Value)
         {
             // The requested count is always kept, even in picker mode, so that turning the picker
             // off restores it.
@@ -234,7 +257,7 @@ namespace RtPointSymbolsCombo
                 base.SetDropDownCount(Value);
         }
 
-        protected override void CreateWnd()
+        protected internal override void CreateWnd()
         {
 
             int I = 0;
@@ -257,7 +280,7 @@ namespace RtPointSymbolsCombo
 
         }
 
-        protected override void Loaded()
+        protected internal override void Loaded()
         {
             base.Loaded();
             // After streaming has finished, the links are marked modified and checked, so the

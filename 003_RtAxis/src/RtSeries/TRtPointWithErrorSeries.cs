@@ -2,19 +2,12 @@ using System;
 using System.Drawing;
 using Borland.Delphi;
 using Borland.Vcl;
-using RtComponents.Units;
 using RtIO.Units;
-using RtPoints.Units;
-using RtResources.Units;
-using RtGraph.Units;
 using RtGDI.Units;
 using RtVectors.Units;
-using RtAxes.Units;
 using RtSeries.Units;
 using RtUndoStack.Units;
-using RtHints.Units;
 using RtStyles.Units;
-using RtGraphic.Units;
 using RtMath.Units;
 using RtLocalize.Units;
 using System.Runtime.InteropServices;
@@ -24,6 +17,23 @@ namespace RtSeries
 {
 	public partial class TRtPointWithErrorSeries : TRtPointSeries
 	{
+		internal RtVectors.TRtCustomDoubleVector FdXPlus;
+		internal RtVectors.TRtCustomDoubleVector FdXMinus;
+		internal RtVectors.TRtCustomDoubleVector FdYPlus;
+		internal RtVectors.TRtCustomDoubleVector FdYMinus;
+		internal RtVectors.TRtSingleVector FWdXPlus;
+		internal RtVectors.TRtSingleVector FWdXMinus;
+		internal RtVectors.TRtSingleVector FWdYPlus;
+		internal RtVectors.TRtSingleVector FWdYMinus;
+		internal RtStyles.TRtLineSettings FErrorIndicator;
+		internal System.Drawing.Pen FErrorIndicatorsPen;
+		internal bool FLastIndicatorsVisible;
+		internal TRtValueTransformation mGetDxPlusTransformation;
+		internal TRtValueTransformation mGetDxMinusTransformation;
+		internal TRtValueTransformation mGetDyPlusTransformation;
+		internal TRtValueTransformation mGetDyMinusTransformation;
+		internal TRtPenEventHandler mOnGetIndicatorsPen;
+		private bool Disposed_;
 		internal void SetErrorIndicator(RtStyles.TRtLineSettings Value)
 		{
 			this.FErrorIndicator.Assign(Value);
@@ -807,7 +817,7 @@ FOriginalClip = Gr.Clip.Clone();
 
 		public override void DrawListItem(RtLegend.TRtLegendItemDrawArgs e)
 		{
-			this.DrawListItem(e, LegendItemStyle.Default);
+			this.DrawListItem(e, LegendItemStyle.Filled);
 		}
 
 
@@ -835,7 +845,7 @@ float Cap = ((float) (((this.FPointSymbolSettings.Size - 1) / 2.0)));
 					System.Drawing.PointF ctr = new System.Drawing.PointF();
 					ctr.X = ((float) (e.Rect.X + (e.Rect.Width / 2.0)));
 					ctr.Y = ((float) (e.Rect.Y + (e.Rect.Height / 2.0)));
-					if (Style == LegendItemStyle.Default)
+					if (Style == LegendItemStyle.Filled)
 					{
 
 						// With horizontal errors, the default legend style switches to the
@@ -1442,6 +1452,13 @@ if (FdXPlus != null && FdXPlus is RtVectors.TRtDoubleVector)
 		[CLSCompliant(false)]
 		public class PointWithErrorSeriesClass : TRtPointSeries.PointSeriesFactory
 		{
+			public static PointWithErrorSeriesClass ky;
+
+			public new static PointWithErrorSeriesClass Instance
+			{
+				get { return ky; }
+			}
+
 			public PointWithErrorSeriesClass() 
 			{
 				FInstanceTypeHandle = typeof(TRtPointWithErrorSeries).TypeHandle;
@@ -1464,6 +1481,14 @@ if (FdXPlus != null && FdXPlus is RtVectors.TRtDoubleVector)
 			object Result = new TRtPointWithErrorSeries(AOwner);
 			return Result;
 		}
+		}
+
+		public class __n1890da77411d1b790940fff2 : PointWithErrorSeriesClass
+		{
+			public static PointWithErrorSeriesClass __nb235c1e93c71e7796b98d39c
+			{
+				get { return ky; }
+			}
 		}
 
 

@@ -10,13 +10,7 @@ using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
 using RtUndoStack;
-using RtErrors;
-using LargeFileSupport;
-using RtTextStyles;
 using RtLocalize;
-using RtParsing;
-using ISO_639_LanguageNames;
-using RtCharUnicode;
 
 
 namespace RtStyles
@@ -25,6 +19,10 @@ namespace RtStyles
 	[TUnitNameAttribute("RtStyles")]
 	public partial class TRtArrowSettings : TRtLineSettings
 	{
+		internal Single FPointLength;
+		internal Single FInnerLength;
+		internal Single FPointHeight;
+
 		[CLSCompliantAttribute(false)]
 		[ComVisibleAttribute(false)]
 		public partial class ArrowSettingsFactory : TRtLineSettings.LineSettingsMetaclass
@@ -43,6 +41,8 @@ namespace RtStyles
 			/// Creates the single shared factory instance, then forces TRtArrowSettings' static
 			/// constructor to run.
 			/// </summary>
+			public static ArrowSettingsFactory ka;
+
 			static ArrowSettingsFactory()
 			{
 				ka = new ArrowSettingsFactory();
@@ -208,6 +208,13 @@ namespace RtStyles
 	[TUnitNameAttribute("RtStyles")]
 	public partial class TRtAxisArrowPoint : System.MarshalByRefObject, Borland.Vcl.IPersistent
 	{
+		internal TRtUndoStack FUndoStack;
+		internal Single FPointLength;
+		internal Single FInnerLength;
+		internal Single FPointHeight;
+		internal Boolean FVisible;
+		internal ModifiedCallback mModifiedCallBack;
+
 		[CLSCompliantAttribute(false)]
 		[ComVisibleAttribute(false)]
 		public partial class AxisArrowPointFactory : ClassRef
@@ -225,6 +232,8 @@ namespace RtStyles
 			/// Creates the shared factory instance, then runs TRtAxisArrowPoint's static
 			/// constructor.
 			/// </summary>
+			public static AxisArrowPointFactory kb;
+
 			static AxisArrowPointFactory()
 			{
 				kb = new AxisArrowPointFactory();

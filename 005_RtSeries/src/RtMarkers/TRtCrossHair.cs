@@ -11,17 +11,10 @@ using ExtCtrls = Borland.Vcl.ExtCtrls;
 
 using RtLocalize.Units;
 using RtIO.Units;
-using RtStateEvents.Units;
 using RtRichLabel;
-using RtTypeEditors.Units;
 using RtStringFunctions.Units;
 using RtStyles;
-using RtSavePaint.Units;
 using RtAxis;
-using RtLabels;
-using RtPens;
-using RtVector;
-using RtLabelsEditor;
 using static RtIO.Units.RtIO;
 using static RtStringFunctions.Units.RtStringFunctions;
 
@@ -35,6 +28,7 @@ namespace RtMarkers {
         internal TRtVHelper   FVHelper;
 
         internal TRtXHairCaptionPosition FCaptionQadrant;
+        internal int FThick;
 
         /// <summary>
         /// The helpers are created in this class's constructor, after the base constructor has run,

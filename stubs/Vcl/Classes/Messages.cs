@@ -1,0 +1,73 @@
+// Stands in for the Messages unit: the message records (TMessage, TWM*) and the message constants the code reads from it.
+using System;
+
+namespace Borland.Vcl
+{
+	public struct TMessage
+	{
+		public int Msg;
+		public int WParam;
+		public int LParam;
+		public int Result;
+	}
+
+	public struct TWMNoParams
+	{
+		public int Msg;
+		public int Unused;
+		public int Result;
+	}
+
+	public struct TWMPosition
+	{
+		public int Msg;
+		public int Unused;
+		public short XPos;
+		public short YPos;
+		public int Result;
+
+		public TSmallPoint Pos { get { TSmallPoint p; p.x = XPos; p.y = YPos; return p; } set { XPos = value.x; YPos = value.y; } }
+	}
+
+	public struct TWMEraseBkgnd
+	{
+		public int Msg;
+		public uint DC;
+		public int Unused;
+		public int Result;
+	}
+
+	public struct TWMSize
+	{
+		public int Msg;
+		public int SizeType;
+		public short Width;
+		public short Height;
+		public int Result;
+	}
+
+	public struct TWMKey
+	{
+		public int Msg;
+		public short CharCode;
+		public short Unused;
+		public int KeyData;
+		public int Result;
+	}
+
+	public struct TWMDrawItem
+	{
+		public int Msg;
+		public int Ctl;
+		public tagDRAWITEMSTRUCT DrawItemStruct;
+		public int Result;
+	}
+}
+
+namespace Borland.Vcl.Units
+{
+	public static class Messages
+	{
+		public const int CM_VISIBLECHANGED = 0xB00B;
+	}
+}
