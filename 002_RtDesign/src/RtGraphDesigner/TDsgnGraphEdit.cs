@@ -29,7 +29,7 @@ using RtLocalize;
 namespace RtGraphDesigner
 {
     [Borland.Delphi.TUnitNameAttribute("RtGraphDesigner")]
-    public class TDsgnGraphEdit : TGraphEdit
+    public partial class TDsgnGraphEdit : TGraphEdit
     {
         public IDesigner FormsDesigner;
 
