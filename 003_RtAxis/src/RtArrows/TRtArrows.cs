@@ -9,6 +9,13 @@ using Borland.Vcl;
 namespace RtArrows {
 [Borland.Delphi.TUnitNameAttribute("RtArrows")]
 public partial class TRtArrows : RtSeries.TRtSeries {
+   protected internal RtStyles.TRtArrowSettings FArrow;
+   protected internal RtVectors.TRtCustomDoubleVector FdX;
+   protected internal RtVectors.TRtCustomDoubleVector FdY;
+   protected internal RtVectors.TRtPointVector FTips;
+   protected internal RtSeries.TRtValueTransformation mXDeltaTransformation;
+   protected internal RtSeries.TRtValueTransformation mYDeltaTransformation;
+   private bool Disposed_;
 
    /// <summary>
    /// Assigning the same vector again does nothing, so no undo entry is pushed and no notification
@@ -740,6 +747,10 @@ public partial class TRtArrows : RtSeries.TRtSeries {
          return new TRtArrows(AOwner);
       }
    };// ArrowsFactory 
+
+   public class __n1e85ce911d23b6e858bd380d : ArrowsFactory {
+      public static ArrowsFactory __nb235c1e93c71e7796b98d39c { get { return Instance; } }
+   }
 
    /// <summary>
    /// The result is in degrees. dX = 0 gives 270. Otherwise it is atan(−dY/dX), for example dX=10,

@@ -22,6 +22,12 @@ namespace RtBubbles
 	public class TRtBubbles :
 		TRtSeries
 	{
+		protected internal TRtCustomDoubleVector FRadius;
+		protected internal bool FElliptical;
+		protected internal TRtPointVector FSize;
+		protected internal TRtValueTransformation mRadiusTransformation;
+		private bool Disposed_;
+
 		/// <summary>
 		/// The undo entry is pushed before FRadius changes so it can record the old vector.
 		/// </summary>
@@ -1135,6 +1141,13 @@ namespace RtBubbles
 		[CLSCompliant(false), ComVisible(false)]
 		public class BubblesFactory : TRtSeries.SeriesFactory
 		{
+			public static BubblesFactory lq;
+
+			public static BubblesFactory Instance
+			{
+				get { return lq; }
+			}
+
 		#region Class Constructors
 			/// <summary>
 			/// The factory singleton is created, then the series class is initialised so it can be
@@ -1163,6 +1176,14 @@ namespace RtBubbles
 				return result;
 			}
 		#endregion
+		}
+
+		public class __n60d6966cad1657693565cf5d : BubblesFactory
+		{
+			public static BubblesFactory __nb235c1e93c71e7796b98d39c
+			{
+				get { return lq; }
+			}
 		}
 	}
 }

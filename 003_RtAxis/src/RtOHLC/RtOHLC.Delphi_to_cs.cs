@@ -21,6 +21,18 @@ namespace RtOHLC
     [TUnitName("RtOHLC")]
     public partial class TRtCustomOHLC : TRtSeries
     {
+        protected internal TRtCustomDoubleVector FLowData;
+        protected internal TRtCustomDoubleVector FOpenData;
+        protected internal TRtCustomDoubleVector FHighData;
+        protected internal TRtSingleVector FLowPoint;
+        protected internal TRtSingleVector FOpenPoint;
+        protected internal TRtSingleVector FHighPoint;
+        protected internal float FBarWidth;
+        protected internal TRtValueTransformation mLowValueTransformation;
+        protected internal TRtValueTransformation mOpenValueTransformation;
+        protected internal TRtValueTransformation mHighValueTransformation;
+        private bool Disposed_;
+
         /// <summary>
         /// Set width of OHLC bar.
         /// </summary>
@@ -1113,6 +1125,8 @@ namespace RtOHLC
         [global::System.Runtime.InteropServices.ComVisible(false)]
         public class ClassFactory : TRtSeries.SeriesFactory
         {
+            public static ClassFactory lo;
+
             public ClassFactory() : base()
             {
                 this.FInstanceTypeHandle = typeof(TRtCustomOHLC).TypeHandle;

@@ -16,6 +16,10 @@ Version 3.0 First Built
 [Borland.Delphi.TUnitName("RtOHLC")]
 public class TRtCandleSticks : TRtCustomOHLC
 {
+  protected internal int FBullColor;
+  protected internal int FBearColor;
+  protected internal bool FShadowsSameColorAsFill;
+
   internal void SetBullColor([RtGDI.TRtColorAttribute()] int Value)
   {
     if (FBullColor != Value)
@@ -394,6 +398,8 @@ public class TRtCandleSticks : TRtCustomOHLC
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public class CandleSticksClassInfo : TRtCustomOHLC.ClassFactory
     {
+        public static CandleSticksClassInfo mb;
+        public static CandleSticksClassInfo Instance { get { return mb; } }
         public CandleSticksClassInfo()
         {
             FInstanceTypeHandle = typeof(TRtCandleSticks).TypeHandle;
@@ -409,6 +415,10 @@ public class TRtCandleSticks : TRtCustomOHLC
             object __result = new TRtCandleSticks(AOwner);
             return __result;
         }
+    }
+    public class __nd8f3e27fb15f52a45238771a : CandleSticksClassInfo
+    {
+        public static CandleSticksClassInfo __nb235c1e93c71e7796b98d39c { get { return mb; } }
     }
 }
 }

@@ -15,6 +15,8 @@ namespace RtOHLC
 	[TUnitName("RtOHLC")]
 	public class TRtOHLC : TRtCustomOHLC
 	{
+		protected internal float FIndicatorLength;
+
 		internal void SetIndicatorLength(float Value)
 		{
 			// Only a real change pushes undo, repaints and refreshes legends; setting the same
@@ -310,6 +312,8 @@ namespace RtOHLC
 		[System.CLSCompliant(false)]
     	[System.Runtime.InteropServices.ComVisible(false)]
 		public class OhlcFactory:TRtCustomOHLC.ClassFactory{
+			public static OhlcFactory lp;
+			public static OhlcFactory Instance { get { return lp; } }
 			public OhlcFactory():base()
 			{
 				FInstanceTypeHandle=typeof(TRtOHLC).TypeHandle;
@@ -325,6 +329,9 @@ namespace RtOHLC
 				object __Result=(object)new TRtOHLC(AOwner);
 				return __Result;
 			}
+		}
+		public class __n806eb473f2d22d6569ee316b:OhlcFactory{
+			public static OhlcFactory __nb235c1e93c71e7796b98d39c { get { return lp; } }
 		}
 	}
 }
