@@ -18,6 +18,35 @@ namespace RtBars
     [TUnitNameAttribute("RtBars")]
     public class TRtBars : RtSeries.TRtSeries
     {
+        protected internal TStrings FCaptions;
+        protected internal bool FOwnsCaptions = true;
+        protected internal TNotifyEvent mOldCaptionsChanged;
+        protected internal TNotifyEvent mOldCaptionsChanging;
+        protected internal TRtListLink FDataLink;
+        protected internal bool FDBData;
+        protected internal bool FDBModified;
+        protected internal bool FSetting;
+        protected internal TRtBarStyle FBarStyle;
+        protected internal TRtBarsOverlayStyle FOverlayStyle;
+        protected internal bool FBarsHorizontal;
+        protected internal double F3DDepth;
+        protected internal double FClassesDistance;
+        protected internal float FDepthX;
+        protected internal float FDepthY;
+        protected internal float FZylShift;
+        protected internal TList FOtherBars;
+        protected internal bool FTopMost;
+        protected internal TRtPointVector FBottomRight;
+        protected internal RtRichLabel.TRtFont FFont;
+        protected internal RtRichLabel.TRtRichCaptionRecVector FLabels;
+        protected internal TRtBarLabelPosition FLabelPosition;
+        protected internal TRtBarLabelFrom FLabelFrom;
+        protected internal string FLabelFormat;
+        protected internal float FLabelSize;
+        protected internal bool FLabelVertical;
+        protected internal TRtBarLabelEventHandler mGetLabel;
+        private bool Disposed_;
+
         /// <summary>
         /// FDBModified marks the database captions for reloading on the next UpdateDB.
         /// </summary>
@@ -2844,6 +2873,7 @@ namespace RtBars
         [System.CLSCompliantAttribute(false)]
         public class BarsClassInfo : TRtSeries.SeriesFactory
         {
+            public static BarsClassInfo ma;
 
             public BarsClassInfo()
             {
@@ -2861,6 +2891,22 @@ namespace RtBars
                 object Result = default;
                 Result = new TRtBars(AOwner);
                 return Result;
+            }
+        }
+
+        public class __n8b208b396877850f9dd0590e : BarsClassInfo
+        {
+            public static BarsClassInfo __nb235c1e93c71e7796b98d39c
+            {
+                get { return ma; }
+            }
+        }
+
+        public new class MetaClass : BarsClassInfo
+        {
+            public static BarsClassInfo Instance
+            {
+                get { return ma; }
             }
         }
     }
