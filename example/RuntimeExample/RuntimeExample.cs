@@ -1,0 +1,90 @@
+// The run-time example: what a host program does with the library, no more.
+using System;
+using System.ComponentModel;
+using Borland.Vcl;
+using RtAxis;
+using RtBars;
+using RtGraph2D;
+using RtGraphSettingsTool;
+using RtLegend;
+using RtLinearRegression;
+using RtMarkers;
+using RtSeries;
+using RtUndoButtons;
+using RtUndoStack;
+using RtVectors;
+
+static class RuntimeExample
+{
+	static TRtDoubleVector Vector(Component Owner, Func<int, double> Value)
+	{
+		TRtDoubleVector Result = new TRtDoubleVector(Owner);
+		for (int I = 0; I <= 20; I++)
+			Result.Add(Value(I));
+		return Result;
+	}
+
+	[STAThread]
+	static void Main()
+	{
+		Borland.Vcl.Units.Forms.Application.Initialize();
+		TForm Form = new TForm(null);
+		Form.Caption = "Graph";
+		Form.SetBounds(0, 0, 760, 560);
+
+		TRtUndoStack Undo = new TRtUndoStack(Form);
+		TRtGraph2D Graph = new TRtGraph2D(Form);
+		Graph.Parent = Form;
+		Graph.SetBounds(8, 40, 740, 480);
+		Graph.UndoStack = Undo;
+		TRtAxis XAxis = new TRtAxis(Form);
+		XAxis.Parent = Graph;
+		XAxis.Position = TRtAxisPosition.Bottom;
+		TRtAxis YAxis = new TRtAxis(Form);
+		YAxis.Parent = Graph;
+		YAxis.Position = TRtAxisPosition.Left;
+		Graph.PrimaryXAxis = XAxis;
+		Graph.PrimaryYAxis = YAxis;
+
+		TRtDoubleVector X = Vector(Form, I => I);
+		TRtDoubleVector Sine = Vector(Form, I => 5 + 4 * Math.Sin(I / 3.0));
+		TRtDoubleVector Line = Vector(Form, I => 1 + 0.4 * I + Math.Cos(I));
+		TRtDoubleVector Errors = Vector(Form, I => 0.5);
+
+		TRtLineSeries LineSeries = new TRtLineSeries(Form);
+		LineSeries.XAxis = XAxis; LineSeries.YAxis = YAxis;
+		LineSeries.XData = X; LineSeries.YData = Sine;
+		TRtPointWithErrorSeries Points = new TRtPointWithErrorSeries(Form);
+		Points.XAxis = XAxis; Points.YAxis = YAxis;
+		Points.XData = X; Points.YData = Line;
+		Points.DeltaYPlus = Errors; Points.DeltaYMinus = Errors;
+		TRtBars Bars = new TRtBars(Form);
+		Bars.XAxis = XAxis; Bars.YAxis = YAxis;
+		Bars.XData = X; Bars.YData = Errors;
+		TRtLinearRegression Regression = new TRtLinearRegression(Form);
+		Regression.XAxis = XAxis; Regression.YAxis = YAxis;
+		Regression.XData = X; Regression.YData = Line;
+
+		TRtLegend Legend = new TRtLegend(Form);
+		Legend.Graph = Graph;
+		TRtVerticalMarker Marker = new TRtVerticalMarker(Form);
+		Marker.Parent = Graph; Marker.XAxis = XAxis; Marker.X = 10;
+		TRtCrossHair CrossHair = new TRtCrossHair(Form);
+		CrossHair.Parent = Graph; CrossHair.XAxis = XAxis; CrossHair.YAxis = YAxis;
+		CrossHair.SnapToSeriesValues = true; CrossHair.SnappedSeries = LineSeries;
+
+		TRtUndoButton UndoButton = new TRtUndoButton(Form);
+		UndoButton.Parent = Form; UndoButton.SetBounds(8, 8, 40, 24); UndoButton.UndoStack = Undo;
+		TRtRedoButton RedoButton = new TRtRedoButton(Form);
+		RedoButton.Parent = Form; RedoButton.SetBounds(52, 8, 40, 24); RedoButton.UndoStack = Undo;
+		TRtGraphSettingsTool Settings = new TRtGraphSettingsTool(Form);
+		Settings.Graph = Graph;
+		TButton Edit = new TButton(Form);
+		Edit.Parent = Form; Edit.SetBounds(100, 8, 90, 24); Edit.Caption = "Settings…";
+		Edit.OnClick = delegate { Settings.Show(); };
+
+		Borland.Vcl.Units.Forms.Application.MainForm = Form;
+		Form.Show();
+		Borland.Vcl.Units.Forms.Application.Run();
+	}
+}
