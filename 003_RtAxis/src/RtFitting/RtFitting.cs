@@ -24,19 +24,5 @@ namespace RtFitting.Units
   [Borland.Vcl.EditorBrowsable(Borland.Vcl.EditorBrowsableState.Never)]
   public partial class RtFitting
   {
-    internal static bool IsSeparator(char Ch)
-    {
-      return Ch == '+' || Ch == '-' || Ch == '*' || Ch == '/' || Ch == '^';
-    }
-
-    internal static bool IsLeftSeparator(char Ch)
-    {
-      return IsSeparator(Ch) || Ch == '(';
-    }
-
-    internal static bool IsRightSeparator(char Ch)
-    {
-      return IsSeparator(Ch) || Ch == ')';
-    }
   }
 }
