@@ -95,7 +95,7 @@ object GraphEdit: TGraphEdit
     Height = 30
     object StyleToolBar: TToolBar
       Height = 26
-      ButtonWidth = 30
+      ButtonWidth = 34
       object BoldButton: TToolButton
         Left = 0
         Caption = 'B'
@@ -104,46 +104,46 @@ object GraphEdit: TGraphEdit
         OnClick = BoldButtonClick
       end
       object ItalicButton: TToolButton
-        Left = 30
+        Left = 34
         Caption = 'I'
         Hint = 'Italic'
         Style = tbsCheck
         OnClick = ItalicButtonClick
       end
       object UnderlineButton: TToolButton
-        Left = 60
+        Left = 68
         Caption = 'U'
         Hint = 'Underline'
         Style = tbsCheck
         OnClick = UnderlineButtonClick
       end
       object StrikeoutButton: TToolButton
-        Left = 90
+        Left = 102
         Caption = 'S'
         Hint = 'Strikeout'
         Style = tbsCheck
         OnClick = StrikeoutButtonClick
       end
       object SubscriptButton: TToolButton
-        Left = 120
+        Left = 136
         Caption = 'Sub'
         Hint = 'Subscript'
         Style = tbsCheck
         OnClick = SubscriptButtonClick
       end
       object SuperScriptButton: TToolButton
-        Left = 150
+        Left = 170
         Caption = 'Sup'
         Hint = 'Superscript'
         Style = tbsCheck
         OnClick = SuperScriptButtonClick
       end
       object ToolButton1: TToolButton
-        Left = 180
+        Left = 204
         Style = tbsSeparator
       end
       object FontsCombo: TComboBox
-        Left = 188
+        Left = 212
         Top = 1
         Width = 150
         Style = csOwnerDrawFixed
@@ -152,7 +152,7 @@ object GraphEdit: TGraphEdit
         OnSelect = FontsComboSelect
       end
       object SelColorPick: TRtColorPickCombo
-        Left = 342
+        Left = 366
         Top = 1
         Hint = 'Text color'
         OnChanged = SelColorPickChanged
@@ -166,9 +166,9 @@ object GraphEdit: TGraphEdit
     BevelOuter = bvNone
     object DesignToolBar: TToolBar
       Left = 0
-      Width = 166
+      Width = 186
       Align = alLeft
-      ButtonWidth = 70
+      ButtonWidth = 80
       object AxisButton: TToolButton
         Left = 0
         Caption = 'Add axis'
@@ -176,28 +176,28 @@ object GraphEdit: TGraphEdit
         Style = tbsDropDown
       end
       object SeriesButton: TToolButton
-        Left = 83
+        Left = 93
         Caption = 'Add series'
         DropdownMenu = SeriesMenu
         Style = tbsDropDown
       end
     end
     object AddToolBar: TToolBar
-      Left = 166
-      Width = 140
+      Left = 186
+      Width = 160
       Align = alLeft
-      ButtonWidth = 70
+      ButtonWidth = 80
       object AddVectorButton: TToolButton
         Left = 0
         Caption = 'Add vector'
       end
       object AddLegendButton: TToolButton
-        Left = 70
+        Left = 80
         Caption = 'Add legend'
       end
     end
     object UndolBar: TToolBar
-      Left = 306
+      Left = 346
       Width = 80
       Align = alLeft
       object UndoBtn: TRtUndoButton
@@ -292,9 +292,9 @@ object GraphEdit: TGraphEdit
             Caption = 'Start'
           end
           object AxStartEdit: TRtDoubleEdit
-            Left = 44
+            Left = 48
             Top = 34
-            Width = 86
+            Width = 82
             OnDblClick = AxStartEditDblClick
           end
           object AxStartAutoCombo: TComboBox
@@ -311,14 +311,14 @@ object GraphEdit: TGraphEdit
             OnSelect = AxStartAutoComboSelect
           end
           object AxStopLab: TLabel
-            Left = 216
+            Left = 214
             Top = 37
             Caption = 'Stop'
           end
           object AxStopEdit: TRtDoubleEdit
-            Left = 248
+            Left = 252
             Top = 34
-            Width = 86
+            Width = 82
             OnDblClick = AxStopEditDblClick
           end
           object AxStopAutoCombo: TComboBox
@@ -436,7 +436,7 @@ object GraphEdit: TGraphEdit
             object AxScalingCombo: TComboBox
               Left = 8
               Top = 4
-              Width = 150
+              Width = 140
               Style = csDropDownList
               Items.Strings = (
                 'Linear'
@@ -448,9 +448,9 @@ object GraphEdit: TGraphEdit
               OnChange = AxScalingComboChange
             end
             object AxShowNumbersCheck: TCheckBox
-              Left = 168
+              Left = 156
               Top = 6
-              Width = 106
+              Width = 116
               Caption = 'Show numbers'
               OnClick = AxShowNumbersCheckClick
             end
@@ -616,7 +616,7 @@ object GraphEdit: TGraphEdit
             object AxAutoPartCheck: TCheckBox
               Left = 150
               Top = 100
-              Width = 80
+              Width = 90
               Caption = 'Auto parts'
               OnClick = AxAutoPartCheckClick
             end
@@ -671,7 +671,7 @@ object GraphEdit: TGraphEdit
           object ArrPointCheck: TCheckBox
             Left = 8
             Top = 20
-            Width = 90
+            Width = 100
             Caption = 'Show arrow'
             OnClick = ArrPointCheckClick
           end
@@ -995,23 +995,23 @@ object GraphEdit: TGraphEdit
             BevelOuter = bvNone
             object SeriesAreaCheck: TCheckBox
               Left = 8
-              Top = 5
+              Top = 3
               Width = 60
               Caption = 'Area'
               OnClick = SeriesAreaCheckClick
             end
             object NormalRadio: TRadioButton
               Left = 90
-              Top = 5
+              Top = 3
               Width = 80
               Caption = 'Plain fill'
               OnClick = NormalRadioClick
             end
             inline AreaGradientFrame: TGradientFrame
               Left = 0
-              Top = 25
+              Top = 21
               Width = 412
-              Height = 142
+              Height = 146
               inherited LinearRadio: TRadioButton
                 OnClick = GradientRadioClick
               end
@@ -1024,9 +1024,9 @@ object GraphEdit: TGraphEdit
             end
             object NormalFillPanel: TPanel
               Left = 0
-              Top = 47
+              Top = 43
               Width = 412
-              Height = 120
+              Height = 124
               BevelOuter = bvNone
               object Label11: TLabel
                 Left = 8
@@ -1531,7 +1531,7 @@ object GraphEdit: TGraphEdit
           object RangeCalcStartAutoCheck: TCheckBox
             Left = 170
             Top = 38
-            Width = 50
+            Width = 54
             Caption = 'Auto'
             OnClick = RangeCalcStartAutoCheckClick
           end
@@ -1544,17 +1544,17 @@ object GraphEdit: TGraphEdit
           object RangeCalcStopAutoCheck: TCheckBox
             Left = 320
             Top = 38
-            Width = 50
+            Width = 54
             Caption = 'Auto'
             OnClick = RangeCalcStopAutoCheckClick
           end
           object InteractiveCalcRangeBar: TToolBar
-            Left = 376
+            Left = 374
             Top = 35
-            Width = 40
+            Width = 42
             Height = 22
             Align = alNone
-            ButtonWidth = 38
+            ButtonWidth = 40
             object InteractiveCalcRangeBtn: TToolButton
               Left = 0
               Caption = 'Drag'
@@ -1577,7 +1577,7 @@ object GraphEdit: TGraphEdit
           object RangeDispStartAutoCheck: TCheckBox
             Left = 170
             Top = 64
-            Width = 50
+            Width = 54
             Caption = 'Auto'
             OnClick = RangeDispStartAutoCheckClick
           end
@@ -1590,17 +1590,17 @@ object GraphEdit: TGraphEdit
           object RangeDispStopAutoCheck: TCheckBox
             Left = 320
             Top = 64
-            Width = 50
+            Width = 54
             Caption = 'Auto'
             OnClick = RangeDispStopAutoCheckClick
           end
           object InteractiveDispRangeBar: TToolBar
-            Left = 376
+            Left = 374
             Top = 61
-            Width = 40
+            Width = 42
             Height = 22
             Align = alNone
-            ButtonWidth = 38
+            ButtonWidth = 40
             object InteractiveDispRangeBtn: TToolButton
               Left = 0
               Caption = 'Drag'
@@ -1777,12 +1777,12 @@ object GraphEdit: TGraphEdit
             object NAsCountRadio: TRadioButton
               Left = 4
               Top = 4
-              Width = 110
+              Width = 130
               Caption = 'Number of points'
               OnClick = NAsCountRadioClick
             end
             object NAsDistanceRadio: TRadioButton
-              Left = 124
+              Left = 140
               Top = 4
               Width = 100
               Caption = 'X distance'
@@ -1821,9 +1821,9 @@ object GraphEdit: TGraphEdit
               Caption = 'Expression'
             end
             object ExpressionEdit: TEdit
-              Left = 76
+              Left = 84
               Top = 4
-              Width = 330
+              Width = 322
               OnDblClick = ExpressionEditDblClick
               OnKeyPress = SomeEditReturnPress
             end
