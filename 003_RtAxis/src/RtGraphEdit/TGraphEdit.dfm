@@ -791,6 +791,7 @@ object GraphEdit: TGraphEdit
             Left = 90
             Top = 20
             Width = 200
+            ItemHeight = 16
             Style = csOwnerDrawFixed
             OnDrawItem = AxisItemDraw
             OnSelect = MasterAxisComboSelect
@@ -929,8 +930,9 @@ object GraphEdit: TGraphEdit
           end
           object MergeLegendItemCombo: TComboBox
             Left = 90
-            Top = 70
+            Top = 68
             Width = 200
+            ItemHeight = 20
             Style = csOwnerDrawFixed
             OnDrawItem = MergeLegendItemComboDrawItem
             OnSelect = MergeLegendItemComboSelect
@@ -1074,8 +1076,9 @@ object GraphEdit: TGraphEdit
             end
             object BandToCombo: TComboBox
               Left = 90
-              Top = 3
+              Top = 1
               Width = 200
+              ItemHeight = 20
               Style = csOwnerDrawFixed
               OnDrawItem = MergeLegendItemComboDrawItem
               OnSelect = BandToComboSelect
@@ -1915,6 +1918,7 @@ object GraphEdit: TGraphEdit
               Left = 90
               Top = 1
               Width = 200
+              ItemHeight = 16
               Style = csOwnerDrawFixed
               OnDrawItem = AxisItemDraw
               OnSelect = AssXComboSelect
@@ -1928,6 +1932,7 @@ object GraphEdit: TGraphEdit
               Left = 90
               Top = 25
               Width = 200
+              ItemHeight = 16
               Style = csOwnerDrawFixed
               OnDrawItem = AxisItemDraw
               OnSelect = AssYComboSelect
