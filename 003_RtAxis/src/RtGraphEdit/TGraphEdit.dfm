@@ -215,6 +215,7 @@ object GraphEdit: TGraphEdit
   object ErrorStatus: TStatusBar
     Top = 580
     Height = 20
+    SimplePanel = True
   end
   object SettingsTab: TPageControl
     Top = 56
