@@ -17,6 +17,23 @@ namespace RtSeries
 {
 	public partial class TRtPointWithErrorSeries : TRtPointSeries
 	{
+		internal RtVectors.TRtCustomDoubleVector FdXPlus;
+		internal RtVectors.TRtCustomDoubleVector FdXMinus;
+		internal RtVectors.TRtCustomDoubleVector FdYPlus;
+		internal RtVectors.TRtCustomDoubleVector FdYMinus;
+		internal RtVectors.TRtSingleVector FWdXPlus;
+		internal RtVectors.TRtSingleVector FWdXMinus;
+		internal RtVectors.TRtSingleVector FWdYPlus;
+		internal RtVectors.TRtSingleVector FWdYMinus;
+		internal RtStyles.TRtLineSettings FErrorIndicator;
+		internal System.Drawing.Pen FErrorIndicatorsPen;
+		internal bool FLastIndicatorsVisible;
+		internal TRtValueTransformation mGetDxPlusTransformation;
+		internal TRtValueTransformation mGetDxMinusTransformation;
+		internal TRtValueTransformation mGetDyPlusTransformation;
+		internal TRtValueTransformation mGetDyMinusTransformation;
+		internal TRtPenEventHandler mOnGetIndicatorsPen;
+		private bool Disposed_;
 		internal void SetErrorIndicator(RtStyles.TRtLineSettings Value)
 		{
 			this.FErrorIndicator.Assign(Value);
@@ -1435,6 +1452,13 @@ if (FdXPlus != null && FdXPlus is RtVectors.TRtDoubleVector)
 		[CLSCompliant(false)]
 		public class PointWithErrorSeriesClass : TRtPointSeries.PointSeriesFactory
 		{
+			public static PointWithErrorSeriesClass ky;
+
+			public new static PointWithErrorSeriesClass Instance
+			{
+				get { return ky; }
+			}
+
 			public PointWithErrorSeriesClass() 
 			{
 				FInstanceTypeHandle = typeof(TRtPointWithErrorSeries).TypeHandle;
@@ -1457,6 +1481,14 @@ if (FdXPlus != null && FdXPlus is RtVectors.TRtDoubleVector)
 			object Result = new TRtPointWithErrorSeries(AOwner);
 			return Result;
 		}
+		}
+
+		public class __n1890da77411d1b790940fff2 : PointWithErrorSeriesClass
+		{
+			public static PointWithErrorSeriesClass __nb235c1e93c71e7796b98d39c
+			{
+				get { return ky; }
+			}
 		}
 
 

@@ -35,7 +35,7 @@ namespace Borland.Vcl
 
 		public Component Root { get { return FRoot; } set { FRoot = value; } }
 
-		public long Position { get { return FStream.Position; } set { FStream.Position = value; } }
+		public int Position { get { return (int)FStream.Position; } set { FStream.Position = value; } }
 
 		public void FlushBuffer() { }
 
@@ -200,6 +200,8 @@ namespace Borland.Vcl
 			object v = P.GetValue(Instance, null);
 			DefaultValueAttribute d = (DefaultValueAttribute)Attribute.GetCustomAttribute(P, typeof(DefaultValueAttribute));
 			if (d != null && object.Equals(d.Value, v))
+				return;
+			if (v is string && ((string)v).Length == 0)
 				return;
 			Type t = P.PropertyType;
 			if (typeof(Component).IsAssignableFrom(t))
