@@ -3,7 +3,7 @@ namespace RtPropertyLink {
 [Borland.Delphi.TUnitNameAttribute("RtPropertyLink")]
 public partial class TRtPropertyLinks : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistent {
     internal TRtPropertyRec[] FPropRecs = new TRtPropertyRec[0];
-    internal Borland.Vcl.TStrings FItems;
+    internal Borland.Vcl.TStringList FItems;
     internal bool FNeedCheck;
     internal Borland.Vcl.TApplicationEvents FIdle;
     internal System.ComponentModel.Component FManagedInstance;
@@ -218,6 +218,7 @@ public partial class TRtPropertyLinks : System.MarshalByRefObject, System.IDispo
         RtPropertyLink.Units.RtPropertyLink.TestDemo();
         Borland.Vcl.TPersistentHelper.Create(this);
         FItems = new Borland.Vcl.TStringList();
+        FItems.OnChange = delegate { Modified(); };
         FNeedCheck = true;
         FManagedProperty = ManagedProperty;
         FManagedInstance = ManagedInstance;
