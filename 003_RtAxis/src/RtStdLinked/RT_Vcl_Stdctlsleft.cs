@@ -48,6 +48,12 @@ namespace RtStdLinked
 			}
 		}
 		
+		protected internal override void Click()
+		{
+			base.Click();
+			FLink.SetLink(Checked);
+		}
+		
 		/// <summary>
 		/// After loading, the link is refreshed so the streamed value reaches the linked
 		/// properties.
@@ -123,6 +129,12 @@ namespace RtStdLinked
 				base.Destroy();
 				Disposed_ = true;
 			}
+		}
+		
+		protected internal override void Click()
+		{
+			base.Click();
+			FLink.SetLink(ItemIndex);
 		}
 		
 		/// <summary>

@@ -370,7 +370,7 @@ namespace Borland.Vcl
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
 		public TCanvas Canvas { get { return FCanvas.Get(); } }
-		public int ItemIndex { get { HandleNeeded(); return List.SelectedIndex; } set { HandleNeeded(); FSetting = true; try { List.SelectedIndex = value; } finally { FSetting = false; } } }
+		public int ItemIndex { get { HandleNeeded(); return List.SelectedIndex; } set { HandleNeeded(); FSetting = true; try { List.SelectedIndex = value < List.Items.Count ? value : -1; } finally { FSetting = false; } } }
 		public int Count { get { return List.Items.Count; } }
 		public int TopIndex { get { return List.TopIndex; } set { List.TopIndex = value; } }
 		public int ItemHeight { get { return List.ItemHeight; } set { if (value > 0) List.ItemHeight = value; } }
@@ -513,7 +513,7 @@ namespace Borland.Vcl
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
 		bool FSetting;
-		public int ItemIndex { get { HandleNeeded(); return Combo.SelectedIndex; } set { HandleNeeded(); FSetting = true; try { Combo.SelectedIndex = value; } finally { FSetting = false; } } }
+		public int ItemIndex { get { HandleNeeded(); return Combo.SelectedIndex; } set { HandleNeeded(); FSetting = true; try { Combo.SelectedIndex = value < Combo.Items.Count ? value : -1; } finally { FSetting = false; } } }
 		public int ItemHeight { get { return Combo.ItemHeight; } set { if (value > 0) Combo.ItemHeight = value; } }
 		public int MaxLength { get { return Combo.MaxLength; } set { Combo.MaxLength = value; } }
 		public bool Sorted { get { return Combo.Sorted; } set { Combo.Sorted = value; } }
