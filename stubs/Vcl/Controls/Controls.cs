@@ -1365,9 +1365,11 @@ namespace Borland.Vcl
 		void ReleaseGraphics()
 		{
 			if (FOwnGraphics != null)
+			{
 				FOwnGraphics.Dispose();
+				FCanvas.Graphics = null;
+			}
 			FOwnGraphics = null;
-			FCanvas.Graphics = null;
 		}
 
 		public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
