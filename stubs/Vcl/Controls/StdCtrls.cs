@@ -360,6 +360,7 @@ namespace Borland.Vcl
 			List.MeasureItem += ListMeasureItem;
 			List.SelectedIndexChanged += delegate { if (!FSetting && WF.Control.MouseButtons == WF.MouseButtons.None) Click(); };
 			List.MouseUp += delegate (object s, WF.MouseEventArgs e) { if (e.Button == WF.MouseButtons.Left && List.IndexFromPoint(e.X, e.Y) != WF.ListBox.NoMatches) Click(); };
+			List.ClientSizeChanged += delegate { SetColumnWidth(); };
 		}
 
 		bool FSetting;
@@ -379,7 +380,9 @@ namespace Borland.Vcl
 		public bool MultiSelect { get { return List.SelectionMode == WF.SelectionMode.MultiExtended; } set { List.SelectionMode = value ? WF.SelectionMode.MultiExtended : WF.SelectionMode.One; } }
 		public bool ExtendedSelect { get; set; } = true;
 		public int SelCount { get { return List.SelectedIndices.Count; } }
-		public int Columns { get { return List.MultiColumn ? 1 : 0; } set { List.MultiColumn = value > 0; } }
+		int FColumns;
+		public int Columns { get { return FColumns; } set { FColumns = value; List.MultiColumn = value > 0; SetColumnWidth(); } }
+		void SetColumnWidth() { if (FColumns > 0) List.ColumnWidth = Math.Max(List.ClientSize.Width / FColumns, 1); }
 		public TBorderStyle BorderStyle
 		{
 			get { return List.BorderStyle == WF.BorderStyle.None ? TBorderStyle.bsNone : TBorderStyle.bsSingle; }
