@@ -3,7 +3,6 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using System.ComponentModel;
 using System.Drawing;
-using Graphics = System.Drawing.Graphics;
 
 namespace RtRichLabel
 {
