@@ -94,9 +94,6 @@ public partial class TRtPropertyLinks : System.MarshalByRefObject, System.IDispo
     public void SetLink(double Value) {
         SetLinkValue(Value);
     }
-    public void SetLink(string Value) {
-        SetLinkValue(Value);
-    }
     internal void SetItems(Borland.Vcl.TStrings Value) {
         // Any change to the link list marks the links for a rebuild on the next idle pass.
         FNeedCheck = true;
