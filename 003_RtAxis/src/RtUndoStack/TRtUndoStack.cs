@@ -68,7 +68,7 @@ namespace RtUndoStack {
             ToWriter.WriteString(ObjName);
             if (string.IsNullOrEmpty(ObjName))
             {
-                IntPtr IUnknownPtr = Marshal.GetIUnknownForObject(AObject);
+                IntPtr IUnknownPtr = GCHandle.ToIntPtr(GCHandle.Alloc(AObject));
                 // The whole pointer is kept, so 64-bit processes work too.
                 ToWriter.WriteInteger((long)IUnknownPtr);
             }
@@ -84,7 +84,7 @@ namespace RtUndoStack {
             {
                 long InstPtr = FromReader.ReadInt64();
                 IntPtr ObjPtr = (IntPtr)InstPtr;
-                Result = Marshal.GetObjectForIUnknown(ObjPtr);
+                Result = GCHandle.FromIntPtr(ObjPtr).Target;
             }
             else
                 Result = rtio.GetComponentFromRef(FCurrentInstanceFullName);
