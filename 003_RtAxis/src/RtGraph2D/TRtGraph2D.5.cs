@@ -269,6 +269,10 @@ namespace RtGraph2D
 					break;
 				}
 			}
+			for (int i = 0; i < FRelatedSeries.Count; i++)
+			{
+				((RtSeries.TRtSeries)FRelatedSeries[i]).TestVisbleChanged();
+			}
 		}
 
 		/// <summary>
