@@ -1,0 +1,127 @@
+using System.Drawing;
+using System.IO;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using RtGraph2D;
+using Xunit;
+
+[Collection("Demo")]
+public class RtGraph2DTests
+{
+	[Fact]
+	public void PaintingDrawsTheSeriesOverTheBackground()
+	{
+		var C = new Chart();
+		C.Graph.DataAreaColor = unchecked((int)0xFFFFFFFF);
+		Bitmap Image = C.Paint();
+		Assert.Equal(0.0, C.XAxis.Start);
+		Assert.Equal(20.0, C.XAxis.Stop);
+		Assert.True(C.YAxis.Stop >= 41);
+		Point P = Point.Round(new PointF(C.XAxis.NumberToWorld(10), C.YAxis.NumberToWorld(21)));
+		Assert.NotEqual(Color.White.ToArgb(), Image.GetPixel(P.X, P.Y).ToArgb());
+	}
+
+	static TPoint At(Chart C, double X, double Y)
+	{
+		Point P = Point.Round(new PointF(C.XAxis.NumberToWorld(X), C.YAxis.NumberToWorld(Y)));
+		return new TPoint(P.X, P.Y);
+	}
+
+	[Fact]
+	public void DraggingARectangleZoomsAndStepsGoBackAndForth()
+	{
+		var C = new Chart();
+		C.Paint();
+		C.Graph.Zoom.StartZoom = TShiftState.ssLeft;
+		TPoint A = At(C, 5, 30), B = At(C, 10, 10);
+		C.Graph.MouseDown(TMouseButton.mbLeft, TShiftState.ssLeft, A.X, A.Y);
+		C.Graph.MouseMove(TShiftState.ssLeft, B.X, B.Y);
+		C.Graph.MouseUp(TMouseButton.mbLeft, TShiftState.ssLeft, B.X, B.Y);
+		Assert.Equal(5, C.XAxis.Start, 0);
+		Assert.Equal(10, C.XAxis.Stop, 0);
+		Assert.True(C.Graph.Zoom.CanZoomBack);
+		C.Graph.Zoom.ZoomBack();
+		Assert.Equal(20.0, C.XAxis.Stop);
+		C.Graph.Zoom.RedoZoom();
+		Assert.Equal(10, C.XAxis.Stop, 0);
+		C.Graph.Zoom.ZoomReset();
+		C.Paint();
+		Assert.Equal(0.0, C.XAxis.Start);
+		Assert.Equal(20.0, C.XAxis.Stop);
+	}
+
+	[Fact]
+	public void PanningShiftsTheZoomedView()
+	{
+		var C = new Chart();
+		C.Paint();
+		C.Graph.Zoom.StartPanning = TShiftState.ssRight;
+		C.Graph.ZoomTo(At(C, 5, 30), At(C, 10, 10));
+		double Start = C.XAxis.Start, Width = C.XAxis.Stop - C.XAxis.Start;
+		TPoint A = At(C, 8, 20), B = At(C, 7, 19);
+		C.Graph.MouseDown(TMouseButton.mbRight, TShiftState.ssRight, A.X, A.Y);
+		C.Graph.MouseMove(TShiftState.ssRight, B.X, B.Y);
+		C.Graph.MouseUp(TMouseButton.mbRight, TShiftState.ssRight, B.X, B.Y);
+		Assert.Equal(Start + 1, C.XAxis.Start, 1);
+		Assert.Equal(Width, C.XAxis.Stop - C.XAxis.Start, 6);
+	}
+
+	[Fact]
+	public void FindingAPointReturnsTheSeriesAndIndex()
+	{
+		var C = new Chart();
+		C.Paint();
+		TPoint P = At(C, 7, 15);
+		TRtFindSeriesPointResult R = C.Graph.FindSeriesPoint(P.X, P.Y);
+		Assert.True(R.Found);
+		Assert.Same(C.Line, R.InSeries);
+		Assert.Equal(7, R.Index);
+	}
+
+	[Fact]
+	public void ImageExportWritesAPng()
+	{
+		var C = new Chart();
+		var S = new TMemoryStream();
+		C.Graph.SaveImage(S, TRtImageFileFormat.PNG, false, Colors.clWhite);
+		S.Position = 0;
+		using (var Image = new Bitmap((Stream)S))
+			Assert.Equal(C.Graph.Width, Image.Width);
+	}
+
+	[Fact]
+	public void SettingsRoundTripThroughAFile()
+	{
+		var C = new Chart();
+		string File = Path.GetTempFileName();
+		C.Graph.Caption = "Saved";
+		C.Graph.WriteTo(File, true);
+		C.Graph.Caption = "Changed";
+		C.Graph.ReadFrom(File);
+		Assert.Equal("Saved", C.Graph.Caption);
+	}
+
+	[Fact]
+	public void SettingsRoundTripThroughXml()
+	{
+		var C = new Chart();
+		IXMLNode Node = XmlDoc.NewXMLDocument().AddChild("Graph");
+		C.Graph.Caption = "Saved";
+		C.Graph.WriteTo(Node, true);
+		C.Graph.Caption = "Changed";
+		C.Graph.ReadFrom(Node.GetChildNodes().GetNode(0));
+		Assert.Equal("Saved", C.Graph.Caption);
+	}
+
+	[Fact]
+	public void SettingsRoundTripThroughIni()
+	{
+		var C = new Chart();
+		var Ini = new TMemIniFile(Path.GetTempFileName());
+		C.Graph.Caption = "Saved";
+		C.Graph.WriteTo(Ini, "Graph", true);
+		C.Graph.Caption = "Changed";
+		C.Graph.ReadFrom(Ini, "Graph");
+		Assert.Equal("Saved", C.Graph.Caption);
+	}
+}
