@@ -1,0 +1,126 @@
+using System.Collections.Generic;
+using RtAxis;
+using Xunit;
+
+[Collection("Demo")]
+public class RtAxisTests
+{
+	static List<TRtScaleLabelEventArgs> Labels(TRtAxis Axis)
+	{
+		var Result = new List<TRtScaleLabelEventArgs>();
+		Axis.OnGetScaleLabel += (object Sender, ref TRtScaleLabelEventArgs e) => Result.Add(e);
+		return Result;
+	}
+
+	[Fact]
+	public void FixedRangeStaysWhileAutoRangeRoundsToTicks()
+	{
+		var C = new Chart();
+		C.XAxis.StartEnd = TRtAxisEnd.Fixed;
+		C.XAxis.StopEnd = TRtAxisEnd.Fixed;
+		C.XAxis.Start = 2;
+		C.XAxis.Stop = 7;
+		C.YAxis.EndRounding = TRtAxisEndRounding.RndToMajor;
+		C.Paint();
+		Assert.Equal(2.0, C.XAxis.Start);
+		Assert.Equal(7.0, C.XAxis.Stop);
+		Assert.Equal(0.0, C.YAxis.Start);
+		Assert.True(C.YAxis.Stop > 41 && C.YAxis.Stop % C.YAxis.MajorIncrement() == 0);
+	}
+
+	[Fact]
+	public void MovingSlitShowsTheLastWindowOfData()
+	{
+		var C = new Chart();
+		C.XAxis.StopEnd = TRtAxisEnd.MovingSlit;
+		C.XAxis.MovingSlitWidth = 5;
+		C.Paint();
+		Assert.Equal(5.0, C.XAxis.Stop - C.XAxis.Start, 6);
+		Assert.True(C.XAxis.Stop >= 20);
+	}
+
+	[Fact]
+	public void LogScalingPutsTicksOnDecades()
+	{
+		var C = new Chart();
+		for (int I = 0; I < C.Y.Count; I++)
+			C.Y[I] = System.Math.Pow(10, I / 4.0);
+		C.Paint();
+		C.YAxis.Scaling = TRtAxisScaling.Log;
+		var L = Labels(C.YAxis);
+		C.Paint();
+		Assert.Contains(L, e => e.Value == 100 && e.Caption == "100");
+		Assert.DoesNotContain(L, e => e.Value == 50);
+	}
+
+	[Fact]
+	public void DateTimeScalingWritesDates()
+	{
+		var C = new Chart();
+		for (int I = 0; I < C.X.Count; I++)
+			C.X[I] = 45000 + I;
+		C.XAxis.Scaling = TRtAxisScaling.DateTime;
+		var L = Labels(C.XAxis);
+		C.Paint();
+		Assert.Contains(L, e => e.Value == 45020 && e.Caption.StartsWith("04/4/23"));
+	}
+
+	[Fact]
+	public void ScaleLabelHandlerGetsEachTickValueAndText()
+	{
+		var C = new Chart();
+		var L = Labels(C.XAxis);
+		C.Paint();
+		Assert.Contains(L, e => e.Value == 10 && e.Caption == "10");
+	}
+
+	[Fact]
+	public void RubricsLabelTheIntegerPositions()
+	{
+		var C = new Chart();
+		C.XAxis.Scaling = TRtAxisScaling.Rubrics;
+		C.XAxis.Rubrics.Add("Zero");
+		C.XAxis.Rubrics.Add("One");
+		var L = Labels(C.XAxis);
+		C.Paint();
+		Assert.Contains(L, e => e.Value == 1 && e.Caption == "One");
+	}
+
+	[Fact]
+	public void SlaveAxisFollowsItsMasterLinearly()
+	{
+		var C = new Chart();
+		var Slave = new TRtAxis(C.Form);
+		Slave.Parent = C.Graph;
+		Slave.Position = TRtAxisPosition.Right;
+		Slave.MasterAxis = C.YAxis;
+		Slave.SlaveSlope = 2;
+		Slave.SlaveOffset = 1;
+		Slave.IsSlaveAxis = true;
+		C.Paint();
+		Assert.Equal(2 * C.YAxis.Start + 1, Slave.Start, 6);
+		Assert.Equal(2 * C.YAxis.Stop + 1, Slave.Stop, 6);
+	}
+
+	[Fact]
+	public void AxisZoomHistoryStepsBackAndRedoes()
+	{
+		var C = new Chart();
+		C.Paint();
+		C.XAxis.ZoomIn(2, 8);
+		C.XAxis.ZoomIn(3, 5);
+		C.XAxis.ZoomBack();
+		Assert.Equal(8.0, C.XAxis.Stop);
+		C.XAxis.RedoZoom();
+		Assert.Equal(5.0, C.XAxis.Stop);
+	}
+
+	[Fact]
+	public void ValuesAndPixelsConvertBothWays()
+	{
+		var C = new Chart();
+		C.Paint();
+		Assert.Equal(12.5, C.XAxis.WorldToNumber(C.XAxis.NumberToWorld(12.5)), 3);
+		Assert.True(C.YAxis.NumberToWorld(30) < C.YAxis.NumberToWorld(10));
+	}
+}
