@@ -15,7 +15,7 @@ public class Chart
 	public TRtDoubleVector X, Y;
 	public TRtLineSeries Line;
 
-	public Chart()
+	public Chart(bool WithLine = true)
 	{
 		Form = new TForm(null);
 		Form.SetBounds(0, 0, 640, 480);
@@ -32,11 +32,32 @@ public class Chart
 		Graph.PrimaryYAxis = YAxis;
 		X = Vector(I => I);
 		Y = Vector(I => 2 * I + 1);
-		Line = new TRtLineSeries(Form);
-		Line.XAxis = XAxis;
-		Line.YAxis = YAxis;
-		Line.XData = X;
-		Line.YData = Y;
+		if (WithLine)
+			Line = Add(new TRtLineSeries(Form));
+	}
+
+	public T Add<T>(T Series) where T : TRtSeries
+	{
+		Series.XAxis = XAxis;
+		Series.YAxis = YAxis;
+		Series.XData = X;
+		Series.YData = Y;
+		return Series;
+	}
+
+	// The number of pixels the series changes in the painted graph.
+	public int Drawn(TRtSeries Series)
+	{
+		Series.Visible = false;
+		System.Drawing.Bitmap Without = Paint();
+		Series.Visible = true;
+		System.Drawing.Bitmap With = Paint();
+		int Result = 0;
+		for (int I = 0; I < With.Width; I++)
+			for (int J = 0; J < With.Height; J++)
+				if (With.GetPixel(I, J) != Without.GetPixel(I, J))
+					Result++;
+		return Result;
 	}
 
 	public TRtDoubleVector Vector(Func<int, double> Value)

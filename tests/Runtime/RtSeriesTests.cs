@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using RtArrows;
+using RtBars;
+using RtBubbles;
+using RtOHLC;
+using RtSeries;
+using Xunit;
+
+[Collection("Demo")]
+public class RtSeriesTests
+{
+	[Fact]
+	public void LineSeriesDrawsItsData()
+	{
+		var C = new Chart();
+		Assert.True(C.Drawn(C.Line) > 100);
+	}
+
+	[Fact]
+	public void PointSeriesDrawsItsSymbols()
+	{
+		var C = new Chart(false);
+		Assert.True(C.Drawn(C.Add(new TRtPointSeries(C.Form))) > 100);
+	}
+
+	[Fact]
+	public void ErrorBarsWidenTheRange()
+	{
+		var C = new Chart(false);
+		var S = C.Add(new TRtPointWithErrorSeries(C.Form));
+		S.DeltaYPlus = C.Vector(I => 10);
+		S.DeltaYMinus = C.Vector(I => 10);
+		Assert.True(C.Drawn(S) > 100);
+		Assert.True(C.YAxis.Start <= -10 && C.YAxis.Stop >= 51);
+	}
+
+	[Fact]
+	public void StackedBarsStartAtZeroAndAddUp()
+	{
+		var C = new Chart(false);
+		var A = C.Add(new TRtBars(C.Form));
+		var B = C.Add(new TRtBars(C.Form));
+		A.OverlayStyle = TRtBarsOverlayStyle.Stack;
+		B.OverlayStyle = TRtBarsOverlayStyle.Stack;
+		Assert.True(C.Drawn(B) > 100);
+		Assert.Equal(0.0, C.YAxis.Start);
+		Assert.True(C.YAxis.Stop >= 78);
+	}
+
+	[Fact]
+	public void BarLabelsComeFromTheCaptionsThroughTheHandler()
+	{
+		var C = new Chart(false);
+		var B = C.Add(new TRtBars(C.Form));
+		B.LabelFrom = TRtBarLabelFrom.CaptionsList;
+		B.LabelPosition = TRtBarLabelPosition.Centered;
+		B.Captions.Add("first");
+		var Seen = new List<string>();
+		B.OnGetLabel += (object Sender, ref TRtBarLabelEventArgs e) => Seen.Add(e.Index + e.Caption);
+		C.Paint();
+		Assert.Contains("0first", Seen);
+	}
+
+	[Fact]
+	public void CylinderBarsDrawIn3D()
+	{
+		var C = new Chart(false);
+		var B = C.Add(new TRtBars(C.Form));
+		B.BarStyle = TRtBarStyle.Cylinder;
+		B.BarsHorizontal = true;
+		Assert.True(C.Drawn(B) > 100);
+	}
+
+	[Fact]
+	public void BubblesAreSizedByTheRadiusVector()
+	{
+		var C = new Chart(false);
+		var B = C.Add(new TRtBubbles(C.Form));
+		B.RadiusData = C.Vector(I => 1);
+		int Small = C.Drawn(B);
+		B.RadiusData = C.Vector(I => 2);
+		Assert.True(C.Drawn(B) > Small);
+	}
+
+	[Fact]
+	public void ArrowsPointByTheirDeltas()
+	{
+		var C = new Chart(false);
+		var A = C.Add(new TRtArrows(C.Form));
+		A.DeltaX = C.Vector(I => 1);
+		A.DeltaY = C.Vector(I => 5);
+		Assert.True(C.Drawn(A) > 100);
+		Assert.True(C.YAxis.Stop >= 46);
+	}
+
+	[Fact]
+	public void OhlcAndCandlesSpanHighToLow()
+	{
+		var C = new Chart(false);
+		var O = new TRtOHLC(C.Form);
+		var K = new TRtCandleSticks(C.Form);
+		foreach (TRtCustomOHLC S in new TRtCustomOHLC[] { O, K })
+		{
+			C.Add(S);
+			S.OpenData = C.Vector(I => 10);
+			S.CloseData = C.Vector(I => 12 + I % 2 * -4);
+			S.HighData = C.Vector(I => 50);
+			S.LowData = C.Vector(I => -5);
+		}
+		Assert.True(C.Drawn(O) > 100);
+		Assert.True(C.Drawn(K) > 100);
+		Assert.True(C.YAxis.Start <= -5 && C.YAxis.Stop >= 50);
+	}
+
+	[Fact]
+	public void HiddenOutliersAreLeftOutOfTheRange()
+	{
+		var C = new Chart();
+		C.Y[20] = 1000;
+		C.Y.AddOutlier(20);
+		C.Line.OutliersVisible = false;
+		C.Paint();
+		Assert.True(C.YAxis.Stop < 100);
+		C.Line.OutliersVisible = true;
+		C.Paint();
+		Assert.True(C.YAxis.Stop >= 1000);
+	}
+}
