@@ -1,0 +1,98 @@
+using System;
+using RtDifferential;
+using RtFitting;
+using RtIntegral;
+using RtInterpolation;
+using RtInterpolationCalculations;
+using RtLinearRegression;
+using RtMovingAverage;
+using RtPolynomial;
+using Xunit;
+
+[Collection("Demo")]
+public class CalculationTests
+{
+	static Chart Data(Func<int, double> Y)
+	{
+		var C = new Chart();
+		for (int I = 0; I < C.Y.Count; I++)
+			C.Y[I] = Y(I);
+		return C;
+	}
+
+	[Fact]
+	public void LinearRegressionFindsSlopeAndOffset()
+	{
+		var C = Data(I => 2 * I + 1);
+		var R = C.Add(new TRtLinearRegression(C.Form));
+		C.Paint();
+		Assert.Equal(2, R.Slope, 9);
+		Assert.Equal(1, R.Offset, 9);
+		Assert.Equal(1, R.Correlation, 9);
+		Assert.Equal(21, R.GetY(10), 9);
+	}
+
+	[Fact]
+	public void PolynomialFitsAParabola()
+	{
+		var C = Data(I => I * I - 3);
+		var P = C.Add(new TRtPolynomial(C.Form));
+		P.Order = 2;
+		C.Paint();
+		Assert.Equal(-3, P[0], 6);
+		Assert.Equal(1, P[2], 6);
+		Assert.Equal(6, P.GetY(3), 6);
+	}
+
+	[Fact]
+	public void FitOfAnExpressionFindsItsCoefficients()
+	{
+		var C = Data(I => 3 * Math.Exp(-0.1 * I));
+		var F = C.Add(new TRtFittedLine(C.Form));
+		F.Expression = "A*exp(B*X)";
+		F.Coefficients = new double[] { 1, -1 };
+		C.Paint();
+		Assert.Equal(3, F.Coefficients[0], 3);
+		Assert.Equal(-0.1, F.Coefficients[1], 3);
+	}
+
+	[Fact]
+	public void MovingAverageSmoothsAnAlternatingSeries()
+	{
+		var C = Data(I => I % 2 * 2);
+		var M = C.Add(new TRtMovingAverage(C.Form));
+		M.AveragingMethod = TRtAveragingMethod.Simple;
+		M.N = 1;
+		C.Paint();
+		Assert.Equal(1, M.GetY(10), 6);
+	}
+
+	[Fact]
+	public void InterpolationPassesThroughThePointsAndFindsTheMaximum()
+	{
+		var C = Data(I => -(I - 10.5) * (I - 10.5));
+		var S = C.Add(new TRtInterpolation(C.Form));
+		S.InterpolationMethod = TRtInterpolationMethod.CubicSpline;
+		C.Paint();
+		Assert.Equal(-0.25, S.GetY(10), 6);
+		Assert.Equal(10.5, S.Maxima[0].X, 2);
+	}
+
+	[Fact]
+	public void DifferentialIsTheSlope()
+	{
+		var C = Data(I => I * I);
+		var D = C.Add(new TRtDifferential(C.Form));
+		C.Paint();
+		Assert.Equal(10, D.GetY(5), 1);
+	}
+
+	[Fact]
+	public void IntegralIsTheAreaFromTheStart()
+	{
+		var C = Data(I => 2 * I);
+		var S = C.Add(new TRtIntegral(C.Form));
+		C.Paint();
+		Assert.Equal(25, S.GetY(5), 1);
+	}
+}
