@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Reflection;
+using System.Windows.Forms;
 using Borland.Vcl;
 using RtAxis;
 using RtGraph2D;
@@ -48,9 +50,14 @@ public class Chart
 	// The number of pixels the series changes in the painted graph.
 	public int Drawn(TRtSeries Series)
 	{
-		Series.Visible = false;
+		return Drawn(Visible => Series.Visible = Visible);
+	}
+
+	public int Drawn(Action<bool> Show)
+	{
+		Show(false);
 		System.Drawing.Bitmap Without = Paint();
-		Series.Visible = true;
+		Show(true);
 		System.Drawing.Bitmap With = Paint();
 		int Result = 0;
 		for (int I = 0; I < With.Width; I++)
@@ -66,6 +73,13 @@ public class Chart
 		for (int I = 0; I <= 20; I++)
 			Result.Add(Value(I));
 		return Result;
+	}
+
+	// A mouse event on the graph's window, as the user makes it.
+	public void Mouse(string Event, double AtX, double AtY, MouseButtons Button = MouseButtons.Left)
+	{
+		int X = (int)Math.Round(XAxis.NumberToWorld(AtX)), Y = (int)Math.Round(YAxis.NumberToWorld(AtY));
+		typeof(Control).GetMethod("OnMouse" + Event, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Graph.Window, new object[] { new MouseEventArgs(Button, 1, X, Y, 0) });
 	}
 
 	public System.Drawing.Bitmap Paint()
