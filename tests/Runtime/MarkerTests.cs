@@ -60,6 +60,25 @@ public class MarkerTests
 	}
 
 	[Fact]
+	public void ArrowLabelIsDraggedByItsHotspot()
+	{
+		var C = new Chart();
+		var M = new TRtLabelWithArrowMarker(C.Form);
+		M.Parent = C.Graph;
+		M.XAxis = C.XAxis;
+		M.YAxis = C.YAxis;
+		M.Caption = "Peak";
+		M.X = 10;
+		M.Y = 21;
+		C.Paint();
+		C.Mouse("Down", 10, 21);
+		C.Mouse("Move", 12, 31);
+		C.Mouse("Up", 12, 31);
+		Assert.Equal(12, M.X, 0);
+		Assert.Equal(31, M.Y, 0);
+	}
+
+	[Fact]
 	public void LegendListsTheSeries()
 	{
 		var C = new Chart();
