@@ -78,8 +78,12 @@ public class Chart
 	// A mouse event on the graph's window, as the user makes it.
 	public void Mouse(string Event, double AtX, double AtY, MouseButtons Button = MouseButtons.Left)
 	{
-		int X = (int)Math.Round(XAxis.NumberToWorld(AtX)), Y = (int)Math.Round(YAxis.NumberToWorld(AtY));
-		typeof(Control).GetMethod("OnMouse" + Event, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Graph.Window, new object[] { new MouseEventArgs(Button, 1, X, Y, 0) });
+		MouseAt(Graph, Event, (int)Math.Round(XAxis.NumberToWorld(AtX)), (int)Math.Round(YAxis.NumberToWorld(AtY)), Button);
+	}
+
+	public static void MouseAt(TWinControl On, string Event, int X, int Y, MouseButtons Button = MouseButtons.Left)
+	{
+		typeof(Control).GetMethod("OnMouse" + Event, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(On.Window, new object[] { new MouseEventArgs(Button, 1, X, Y, 0) });
 	}
 
 	public System.Drawing.Bitmap Paint()

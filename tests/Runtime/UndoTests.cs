@@ -1,0 +1,76 @@
+using Borland.Vcl;
+using RtUndoButtons;
+using RtUndoStack;
+using Xunit;
+
+[Collection("Demo")]
+public class UndoTests
+{
+	static Chart WithUndo(out TRtUndoStack Undo)
+	{
+		var C = new Chart();
+		Undo = new TRtUndoStack(C.Form);
+		C.Graph.UndoStack = Undo;
+		return C;
+	}
+
+	[Fact]
+	public void PropertyChangeIsUndoneAndRedone()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		Undo.PushProperty(C.Graph, "Caption", "Caption");
+		C.Graph.Caption = "New";
+		Undo.Undo();
+		Assert.Equal("", C.Graph.Caption);
+		Assert.True(Undo.CanRedo);
+		Undo.Redo();
+		Assert.Equal("New", C.Graph.Caption);
+	}
+
+	[Fact]
+	public void ChartPartsRecordTheirChangesAsOneGroup()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		Undo.StartGroup("Range");
+		C.XAxis.StartEnd = RtAxis.TRtAxisEnd.Fixed;
+		C.XAxis.Start = 3;
+		C.Line.Visible = false;
+		Undo.StopGroup();
+		Undo.Undo();
+		Assert.Equal(RtAxis.TRtAxisEnd.AutoRange, C.XAxis.StartEnd);
+		Assert.True(C.Line.Visible);
+		Assert.False(Undo.CanUndo);
+	}
+
+	[Fact]
+	public void VectorStateIsRestored()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		Undo.PushVectorState(C.Y, "Data");
+		C.Y.Clear();
+		Undo.Undo();
+		Assert.Equal(21, C.Y.Count);
+		Assert.Equal(41.0, C.Y[20]);
+	}
+
+	[Fact]
+	public void ButtonsUndoAndRedo()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		var UndoButton = new TRtUndoButton(C.Form);
+		UndoButton.Parent = C.Form;
+		UndoButton.SetBounds(0, 410, 60, 24);
+		UndoButton.UndoStack = Undo;
+		var RedoButton = new TRtRedoButton(C.Form);
+		RedoButton.Parent = C.Form;
+		RedoButton.SetBounds(70, 410, 60, 24);
+		RedoButton.UndoStack = Undo;
+		C.Line.Visible = false;
+		Chart.MouseAt(C.Form, "Down", 10, 420);
+		Chart.MouseAt(C.Form, "Up", 10, 420);
+		Assert.True(C.Line.Visible);
+		Chart.MouseAt(C.Form, "Down", 80, 420);
+		Chart.MouseAt(C.Form, "Up", 80, 420);
+		Assert.False(C.Line.Visible);
+	}
+}

@@ -1,0 +1,68 @@
+using System.Data;
+using Borland.Vcl;
+using RtVectors;
+using Xunit;
+
+[Collection("Demo")]
+public class VectorTests
+{
+	[Fact]
+	public void EditingKeepsTheStatistics()
+	{
+		var C = new Chart();
+		TRtDoubleVector V = C.Vector(I => I);
+		V.Insert(0, 50);
+		V.Delete(21);
+		V[5] = -3;
+		Assert.Equal(21, V.Count);
+		Assert.Equal(50.0, V.Maximum);
+		Assert.Equal(-3.0, V.Minimum);
+		Assert.Equal(5, V.MinimumIdx);
+		Assert.False(V.OnlyAscending);
+		Assert.Equal(50 + 190 - 4 - 3, V.Sum);
+		V.Clear();
+		Assert.Equal(0, V.Count);
+	}
+
+	[Fact]
+	public void ChangedDataRefitsTheSeriesAxis()
+	{
+		var C = new Chart();
+		C.Paint();
+		C.Y.Add(100);
+		C.X.Add(21);
+		C.Paint();
+		Assert.True(C.YAxis.Stop >= 100);
+	}
+
+	[Fact]
+	public void DatabaseFieldFillsTheVector()
+	{
+		var C = new Chart();
+		var Set = new TDataSet(C.Form);
+		Set.Table.Columns.Add("Price", typeof(double));
+		foreach (double P in new[] { 3.5, 4.5, 2.0 })
+			Set.Table.Rows.Add(P);
+		var Source = new TDataSource(C.Form);
+		Source.DataSet = Set;
+		var V = new TRtDoubleVector(C.Form);
+		V.DataSource = Source;
+		V.DataField = "Price";
+		Set.Open();
+		V.UpdateDB();
+		Assert.Equal(new[] { 3.5, 4.5, 2.0 }, new[] { V[0], V[1], V[2] });
+		Assert.Equal(3, V.Count);
+	}
+
+	[Fact]
+	public void MissingVectorBecomesThePointIndex()
+	{
+		var C = new Chart();
+		C.Line.XData = null;
+		C.Paint();
+		Assert.Equal(0.0, C.XAxis.Start);
+		Assert.Equal(20.0, C.XAxis.Stop);
+		Assert.IsType<TRtIndexer>(C.Line.XData);
+		Assert.Equal(7.0, C.Line.XData[7]);
+	}
+}
