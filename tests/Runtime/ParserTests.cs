@@ -1,0 +1,43 @@
+using System;
+using Borland.Vcl;
+using RtLinearRegression;
+using RtParseFkt;
+using Xunit;
+using Parse = RtParseFkt.Units.RtParseFkt;
+
+[Collection("Demo")]
+public class ParserTests
+{
+	static double Eval(string Expression)
+	{
+		var P = new TRtFunctionParser();
+		P.Expression = Expression;
+		return P.Result;
+	}
+
+	[Fact]
+	public void ExpressionIsEvaluated()
+	{
+		Assert.Equal(6, Eval("2*sin(pi/2)+sqrt(16)"), 12);
+		Assert.Equal(-7, Eval("-(3+4)"), 12);
+		Assert.Equal(8, Eval("2^3"), 12);
+	}
+
+	[Fact]
+	public void NonFiniteResultIsRefused()
+	{
+		Assert.Throws<OverflowException>(() => Eval("1/0"));
+	}
+
+	[Fact]
+	public void CaptionVariablesShowLiveValues()
+	{
+		var C = new Chart();
+		TComponentHelper.set_Name(C.Form, "Form1");
+		var R = C.Add(new TRtLinearRegression(C.Form));
+		TComponentHelper.set_Name(R, "Reg1");
+		C.Paint();
+		Assert.Equal("Slope 2.00", Parse.ParseVariables("Slope <%Form1.Reg1.Slope;0.00%>", C.Graph));
+		Assert.Equal("7", Parse.ParseVariables("<%3+4%>", C.Graph));
+	}
+}
