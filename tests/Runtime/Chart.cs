@@ -83,7 +83,13 @@ public class Chart
 
 	public static void MouseAt(TWinControl On, string Event, int X, int Y, MouseButtons Button = MouseButtons.Left)
 	{
-		typeof(Control).GetMethod("OnMouse" + Event, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(On.Window, new object[] { new MouseEventArgs(Button, 1, X, Y, 0) });
+		Raise(On, "Mouse" + Event, new MouseEventArgs(Button, 1, X, Y, 0));
+	}
+
+	// A Windows Forms event on the control's window, as the user raises it.
+	public static void Raise(TWinControl On, string Event, EventArgs Args)
+	{
+		typeof(Control).GetMethod("On" + Event, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { Args.GetType() }, null).Invoke(On.Window, new object[] { Args });
 	}
 
 	public System.Drawing.Bitmap Paint()
