@@ -160,6 +160,12 @@ namespace Borland.Vcl.Design
 
 	public class TClassProperty : TPropertyEditor
 	{
+		public class TClassPropertyClass : __n669fd21aba9707c2e809415d
+		{
+			public static TClassPropertyClass Instance = new TClassPropertyClass();
+			public TClassPropertyClass() { FInstanceTypeHandle = typeof(TClassProperty).TypeHandle; FClassParent = __n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c; }
+		}
+
 		public TClassProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) { }
 		public override TPropertyAttributes GetAttributes() { return TPropertyAttributes.paMultiSelect | TPropertyAttributes.paSubProperties | TPropertyAttributes.paReadOnly; }
 		public override string GetValue() { return "(" + GetPropType().Name + ")"; }
@@ -167,6 +173,12 @@ namespace Borland.Vcl.Design
 
 	public class TComponentProperty : TPropertyEditor
 	{
+		public class TComponentPropertyClass : __n669fd21aba9707c2e809415d
+		{
+			public static TComponentPropertyClass Instance = new TComponentPropertyClass();
+			public TComponentPropertyClass() { FInstanceTypeHandle = typeof(TComponentProperty).TypeHandle; FClassParent = __n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c; }
+		}
+
 		public TComponentProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) { }
 		public override TPropertyAttributes GetAttributes() { return TPropertyAttributes.paMultiSelect | TPropertyAttributes.paValueList | TPropertyAttributes.paSortList | TPropertyAttributes.paRevertable; }
 		public Component GetComponentReference() { return GetObjValue() as Component; }
@@ -177,6 +189,12 @@ namespace Borland.Vcl.Design
 
 	public class TComponentEditor
 	{
+		public class TComponentEditorClass : ClassRef
+		{
+			public static TComponentEditorClass Instance = new TComponentEditorClass();
+			public TComponentEditorClass() { FInstanceTypeHandle = typeof(TComponentEditor).TypeHandle; }
+		}
+
 		readonly Component FComponent;
 		readonly IDesigner FDesigner;
 

@@ -18,6 +18,12 @@ namespace Borland.Vcl.Design
 
 	public class TFontProperty : TClassProperty
 	{
+		public class TFontPropertyClass : TClassPropertyClass
+		{
+			public static new TFontPropertyClass Instance = new TFontPropertyClass();
+			public TFontPropertyClass() { FInstanceTypeHandle = typeof(TFontProperty).TypeHandle; FClassParent = TClassPropertyClass.Instance; }
+		}
+
 		public TFontProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) { }
 	}
 }

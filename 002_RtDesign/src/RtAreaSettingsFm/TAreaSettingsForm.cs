@@ -142,6 +142,10 @@ namespace RtAreaSettingsFm
         {
         }
 
+        public TAreaSettingsForm(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+        {
+        }
+
         public void FormCreate(System.Object Sender)
         {
             // AreaChanged is handed in as the modified callback, so every change to FAreaSettings

@@ -313,6 +313,10 @@ namespace RtArrowSettings
       {
       }
 
+      public TArrowSettingsForm(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+      {
+      }
+
       #region fields
 
       public TImage ResultImage;

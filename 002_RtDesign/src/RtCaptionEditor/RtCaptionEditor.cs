@@ -551,5 +551,9 @@ namespace RtCaptionEditor {
                 base(AOwner)
         {
         }
+
+        public TCaptionEditFrm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+        {
+        }
     }
 }

@@ -688,6 +688,22 @@ namespace RtDesign
 	[TUnitName("RtDesign")]
 	public class TRtContentAlignmentEditor : TEnumProperty
 	{
+		public class MetaClass : TEnumProperty.__n5d2f161a97f4a093cc998533
+		{
+			public static MetaClass Instance = new MetaClass();
+
+			public MetaClass()
+			{
+				FInstanceTypeHandle = typeof(TRtContentAlignmentEditor).TypeHandle;
+				FClassParent = TEnumProperty.__n5d2f161a97f4a093cc998533.__nb235c1e93c71e7796b98d39c;
+			}
+
+			public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+			{
+				return new TRtContentAlignmentEditor(ADesigner, APropCount);
+			}
+		}
+
 		static TRtContentAlignmentEditor()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RtDesign.Units.RtDesign).TypeHandle);

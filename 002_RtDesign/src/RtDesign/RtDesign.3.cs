@@ -19,6 +19,22 @@ namespace RtDesign
 	[TUnitName("RtDesign")]
 	public class TRtLegendOrderPropEditor : TPropertyEditor
 	{
+		public class MetaClass : TPropertyEditor.__n669fd21aba9707c2e809415d
+		{
+			public static MetaClass Instance = new MetaClass();
+
+			public MetaClass()
+			{
+				FInstanceTypeHandle = typeof(TRtLegendOrderPropEditor).TypeHandle;
+				FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+			}
+
+			public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+			{
+				return new TRtLegendOrderPropEditor(ADesigner, APropCount);
+			}
+		}
+
 		/// <summary>
 		/// This must equal the modal result the dialog returns for OK, or confirmed edits are never
 		/// recorded.
@@ -116,6 +132,22 @@ namespace RtDesign
 	[TUnitName("RtDesign")]
 	public class TRtFieldProperty : TPropertyEditor
 	{
+		public class MetaClass : TPropertyEditor.__n669fd21aba9707c2e809415d
+		{
+			public static MetaClass Instance = new MetaClass();
+
+			public MetaClass()
+			{
+				FInstanceTypeHandle = typeof(TRtFieldProperty).TypeHandle;
+				FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+			}
+
+			public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+			{
+				return new TRtFieldProperty(ADesigner, APropCount);
+			}
+		}
+
 		public override void SetValue([In] string Value)
 		{
 			SetStrValue(Value);
@@ -168,6 +200,22 @@ namespace RtDesign
 	[TUnitName("RtDesign")]
 	public class TRtNumberFieldProperty : TRtFieldProperty
 	{
+		public new class MetaClass : TRtFieldProperty.MetaClass
+		{
+			public static new MetaClass Instance = new MetaClass();
+
+			public MetaClass()
+			{
+				FInstanceTypeHandle = typeof(TRtNumberFieldProperty).TypeHandle;
+				FClassParent = TRtFieldProperty.MetaClass.Instance;
+			}
+
+			public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+			{
+				return new TRtNumberFieldProperty(ADesigner, APropCount);
+			}
+		}
+
 		/// <summary>
 		/// Offers only fields that can feed a double vector. Date, time, variant and interface
 		/// fields are let through as well as plain numeric ones.
@@ -204,6 +252,17 @@ namespace RtDesign
 	[TUnitName("RtDesign")]
 	public class TRtGraphEditor : TComponentEditor
 	{
+		public class MetaClass : TComponentEditor.TComponentEditorClass
+		{
+			public static MetaClass Instance = new MetaClass();
+
+			public MetaClass()
+			{
+				FInstanceTypeHandle = typeof(TRtGraphEditor).TypeHandle;
+				FClassParent = TComponentEditor.TComponentEditorClass.Instance;
+			}
+		}
+
 		public override void Edit()
 		{
 			var Form = new TDsgnGraphEdit(null);
@@ -275,6 +334,17 @@ namespace RtDesign
 	[TUnitName("RtDesign")]
 	public class TRtAxisEditor : TComponentEditor
 	{
+		public class MetaClass : TComponentEditor.TComponentEditorClass
+		{
+			public static MetaClass Instance = new MetaClass();
+
+			public MetaClass()
+			{
+				FInstanceTypeHandle = typeof(TRtAxisEditor).TypeHandle;
+				FClassParent = TComponentEditor.TComponentEditorClass.Instance;
+			}
+		}
+
 		public override void Edit()
 		{
 			TRtAxis Axis = Component as TRtAxis;
@@ -340,6 +410,17 @@ namespace RtDesign
 	[TUnitName("RtDesign")]
 	public class TRtLegendEditor : TRtAxisEditor
 	{
+		public new class MetaClass : TRtAxisEditor.MetaClass
+		{
+			public static new MetaClass Instance = new MetaClass();
+
+			public MetaClass()
+			{
+				FInstanceTypeHandle = typeof(TRtLegendEditor).TypeHandle;
+				FClassParent = TRtAxisEditor.MetaClass.Instance;
+			}
+		}
+
 		public override void Edit()
 		{
 			TRtLegend Legend = Component as TRtLegend;
@@ -371,6 +452,17 @@ namespace RtDesign
 	[TUnitName("RtDesign")]
 	public class TRtSeriesEditor : TRtAxisEditor
 	{
+		public new class MetaClass : TRtAxisEditor.MetaClass
+		{
+			public static new MetaClass Instance = new MetaClass();
+
+			public MetaClass()
+			{
+				FInstanceTypeHandle = typeof(TRtSeriesEditor).TypeHandle;
+				FClassParent = TRtAxisEditor.MetaClass.Instance;
+			}
+		}
+
 		public override void Edit()
 		{
 			TRtSeries series = Component as TRtSeries;
@@ -411,6 +503,17 @@ namespace RtDesign
 	[TUnitName("RtDesign")]
 	public class TRtVectorsEditor : TComponentEditor
 	{
+		public class MetaClass : TComponentEditor.TComponentEditorClass
+		{
+			public static MetaClass Instance = new MetaClass();
+
+			public MetaClass()
+			{
+				FInstanceTypeHandle = typeof(TRtVectorsEditor).TypeHandle;
+				FClassParent = TComponentEditor.TComponentEditorClass.Instance;
+			}
+		}
+
 		public override void Edit()
 		{
 			var Form = new TVectorsEditorForm(null);

@@ -15,6 +15,19 @@ namespace RtDesign {
   /// </summary>
   [TUnitName("RtDesign")]
   public class TRtArrowSettingsEditor : TClassProperty {
+    public class MetaClass : TClassProperty.TClassPropertyClass {
+      public static MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtArrowSettingsEditor).TypeHandle;
+        FClassParent = TClassProperty.TClassPropertyClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtArrowSettingsEditor(ADesigner, APropCount);
+      }
+    }
+    
     public TRtArrowSettingsEditor([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {
     }
     
@@ -98,6 +111,19 @@ namespace RtDesign {
   /// </summary>
   [TUnitName("RtDesign")]
   public class TRtAxisArrowEditor : TRtArrowSettingsEditor {
+    public new class MetaClass : TRtArrowSettingsEditor.MetaClass {
+      public static new MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtAxisArrowEditor).TypeHandle;
+        FClassParent = TRtArrowSettingsEditor.MetaClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtAxisArrowEditor(ADesigner, APropCount);
+      }
+    }
+    
     public TRtAxisArrowEditor([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {
     }
     
@@ -170,6 +196,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtAreaSettingsEditor : TRtArrowSettingsEditor {
+    public new class MetaClass : TRtArrowSettingsEditor.MetaClass {
+      public static new MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtAreaSettingsEditor).TypeHandle;
+        FClassParent = TRtArrowSettingsEditor.MetaClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtAreaSettingsEditor(ADesigner, APropCount);
+      }
+    }
+    
     public TRtAreaSettingsEditor([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {
     }
     
@@ -205,6 +244,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtGradientSettingsEditor : TRtArrowSettingsEditor {
+    public new class MetaClass : TRtArrowSettingsEditor.MetaClass {
+      public static new MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtGradientSettingsEditor).TypeHandle;
+        FClassParent = TRtArrowSettingsEditor.MetaClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtGradientSettingsEditor(ADesigner, APropCount);
+      }
+    }
+    
     public TRtGradientSettingsEditor([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {
     }
     
@@ -238,6 +290,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtSimpleLineSettingsEditor : TRtArrowSettingsEditor {
+    public new class MetaClass : TRtArrowSettingsEditor.MetaClass {
+      public static new MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtSimpleLineSettingsEditor).TypeHandle;
+        FClassParent = TRtArrowSettingsEditor.MetaClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtSimpleLineSettingsEditor(ADesigner, APropCount);
+      }
+    }
+    
     public TRtSimpleLineSettingsEditor([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {
     }
     
@@ -271,6 +336,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtLineSettingsEditor : TRtArrowSettingsEditor {
+    public new class MetaClass : TRtArrowSettingsEditor.MetaClass {
+      public static new MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtLineSettingsEditor).TypeHandle;
+        FClassParent = TRtArrowSettingsEditor.MetaClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtLineSettingsEditor(ADesigner, APropCount);
+      }
+    }
+    
     public TRtLineSettingsEditor([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {
     }
     
@@ -304,6 +382,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtPointSymbolSettingsEditor : TRtArrowSettingsEditor {
+    public new class MetaClass : TRtArrowSettingsEditor.MetaClass {
+      public static new MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtPointSymbolSettingsEditor).TypeHandle;
+        FClassParent = TRtArrowSettingsEditor.MetaClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtPointSymbolSettingsEditor(ADesigner, APropCount);
+      }
+    }
+    
     public TRtPointSymbolSettingsEditor([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {
     }
     
@@ -336,6 +427,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtCaptionListEditor : TClassProperty {
+    public class MetaClass : TClassProperty.TClassPropertyClass {
+      public static MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtCaptionListEditor).TypeHandle;
+        FClassParent = TClassProperty.TClassPropertyClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtCaptionListEditor(ADesigner, APropCount);
+      }
+    }
+    
     public TRtCaptionListEditor([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {
     }
     
@@ -437,6 +541,19 @@ namespace RtDesign {
   /// </summary>
   [TUnitName("RtDesign")]
   public class TRtNotSortedEnum : TEnumProperty {
+    public class MetaClass : TEnumProperty.__n5d2f161a97f4a093cc998533 {
+      public static MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtNotSortedEnum).TypeHandle;
+        FClassParent = TEnumProperty.__n5d2f161a97f4a093cc998533.__nb235c1e93c71e7796b98d39c;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtNotSortedEnum(ADesigner, APropCount);
+      }
+    }
+    
     public TRtNotSortedEnum([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {
     }
     
@@ -453,6 +570,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtMasterAxisProperty : TComponentProperty {
+    public class MetaClass : TComponentProperty.TComponentPropertyClass {
+      public static MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtMasterAxisProperty).TypeHandle;
+        FClassParent = TComponentProperty.TComponentPropertyClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtMasterAxisProperty(ADesigner, APropCount);
+      }
+    }
+    
     internal TGetStrProc FGetValuesStrProc;
     
     /// <summary>
@@ -516,6 +646,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtXAxisProperty : TComponentProperty {
+    public class MetaClass : TComponentProperty.TComponentPropertyClass {
+      public static MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtXAxisProperty).TypeHandle;
+        FClassParent = TComponentProperty.TComponentPropertyClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtXAxisProperty(ADesigner, APropCount);
+      }
+    }
+    
     internal TGetStrProc FGetValuesStrProc;
     
     /// <summary>
@@ -575,6 +718,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtYAxisProperty : TComponentProperty {
+    public class MetaClass : TComponentProperty.TComponentPropertyClass {
+      public static MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtYAxisProperty).TypeHandle;
+        FClassParent = TComponentProperty.TComponentPropertyClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtYAxisProperty(ADesigner, APropCount);
+      }
+    }
+    
     internal TGetStrProc FGetValuesStrProc;
     
     /// <summary>
@@ -629,6 +785,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtNotMeComponentsProperty : TComponentProperty {
+    public class MetaClass : TComponentProperty.TComponentPropertyClass {
+      public static MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtNotMeComponentsProperty).TypeHandle;
+        FClassParent = TComponentProperty.TComponentPropertyClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtNotMeComponentsProperty(ADesigner, APropCount);
+      }
+    }
+    
     internal TGetStrProc FGetValuesStrProc;
     
     /// <summary>
@@ -667,6 +836,19 @@ namespace RtDesign {
 
   [TUnitName("RtDesign")]
   public class TRtDoubleVectorProperty : TComponentProperty {
+    public class MetaClass : TComponentProperty.TComponentPropertyClass {
+      public static MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtDoubleVectorProperty).TypeHandle;
+        FClassParent = TComponentProperty.TComponentPropertyClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtDoubleVectorProperty(ADesigner, APropCount);
+      }
+    }
+    
     public override string GetValue() {
       string result;
       RtVectors.TRtCustomDoubleVector TempValue = null;
@@ -698,6 +880,19 @@ namespace RtDesign {
   
   [TUnitName("RtDesign")]
   public class TRtFontProperty : TFontProperty {
+    public class MetaClass : TFontProperty.TFontPropertyClass {
+      public static MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtFontProperty).TypeHandle;
+        FClassParent = TFontProperty.TFontPropertyClass.Instance;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtFontProperty(ADesigner, APropCount);
+      }
+    }
+    
     /// <summary>
     /// The dialog edits the font object; the result is assigned back and re-set only when Execute
     /// returns true.
@@ -732,6 +927,19 @@ namespace RtDesign {
 
   [TUnitName("RtDesign")]
   public class TRtVariablesPropEditor : TPropertyEditor {
+    public class MetaClass : TPropertyEditor.__n669fd21aba9707c2e809415d {
+      public static MetaClass Instance = new MetaClass();
+
+      public MetaClass() {
+        FInstanceTypeHandle = typeof(TRtVariablesPropEditor).TypeHandle;
+        FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+      }
+
+      public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount) {
+        return new TRtVariablesPropEditor(ADesigner, APropCount);
+      }
+    }
+    
     public override void Edit() {
       double[] FromDest, ToDest;
       int ToInit, ToHigh, toindex;

@@ -70,6 +70,10 @@ namespace RtDoubleArrayEditor
       {
       }
 
+      public TDoubleArrayEditor(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+      {
+      }
+
       #region fields
 
       public TMemo Memo1;

@@ -60,6 +60,10 @@ namespace RtGradientSettingsFm
         {
         }
 
+        public TGradientSettingsForm(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+        {
+        }
+
         public void FormCreate(System.Object Sender)
         {
             // No modified callback: this form has nothing to re-sync when the gradient changes.

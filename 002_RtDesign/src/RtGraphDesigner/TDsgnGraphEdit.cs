@@ -37,6 +37,10 @@ namespace RtGraphDesigner
         {
         }
 
+        public TDsgnGraphEdit(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+        {
+        }
+
         public void DropDnClick(object Sender)
         {
           (Sender as TToolButton).CheckMenuDropdown();
@@ -181,24 +185,24 @@ namespace RtGraphDesigner
           AxisA.Parent = Graph;
           if (Sender == (Object) AxLeft)
           {
-            AxisA.Position = RtAxis.TRtAxisPosition.apLeftAxis;
+            AxisA.Position = RtAxis.TRtAxisPosition.Left;
             AxisA.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"LeftAxis");
           }
           else
           if (Sender == (Object) AxBottom)
           {
-            AxisA.Position = RtAxis.TRtAxisPosition.apBottomAxis;
+            AxisA.Position = RtAxis.TRtAxisPosition.Bottom;
             AxisA.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"BottomAxis");
           }
           else
           if (Sender == (Object) AxTop)
           {
-            AxisA.Position = RtAxis.TRtAxisPosition.apTopAxis;
+            AxisA.Position = RtAxis.TRtAxisPosition.Top;
             AxisA.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"TopAxis");
           }
           else
           {
-            AxisA.Position = RtAxis.TRtAxisPosition.apRightAxis;
+            AxisA.Position = RtAxis.TRtAxisPosition.Right;
             AxisA.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"RightAxis");
           }
           // The axis is added to FAxes of base.Graph, not of the local Graph from GetActiveGraph.

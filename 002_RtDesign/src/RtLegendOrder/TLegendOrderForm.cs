@@ -55,6 +55,10 @@ namespace RtLegendOrder
         {
         }
 
+        public TLegendOrderForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+        {
+        }
+
         public void TopButtonClick(object Sender)
         {
           int Pos;

@@ -24,6 +24,7 @@ namespace RtLineSettingsFm
         internal bool FCanSet;
 
         internal TRtLineSettings FSettings;
+        bool Disposed_;
 
         public TLabel Label1;
 
@@ -76,6 +77,10 @@ namespace RtLineSettingsFm
 
         [TIdentifier("CreateNew")]
         public TLineSettingsForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [In][DefaultParameterValue(TFormStyle.fsNormal)]TFormStyle AFormStyle) : base(AOwner, Dummy, @AFormStyle)
+        {
+        }
+
+        public TLineSettingsForm(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
         {
         }
 
@@ -171,7 +176,7 @@ namespace RtLineSettingsFm
             GradientFrame.Gradient = FSettings.Gradient;
             // Set after the gradient is assigned; from then on every gradient edit in the frame
             // repaints the dash samples.
-            GradientFrame.OnChanged = InvalidateDashStyles;
+            GradientFrame.OnChanged += InvalidateDashStyles;
             FCanSet = true;
         }
     }

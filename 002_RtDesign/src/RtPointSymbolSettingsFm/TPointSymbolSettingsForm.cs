@@ -28,6 +28,7 @@ namespace RtPointSymbolSettingsFm
 		public TRtPointSymbolsList SymbolsList;
 		bool FCanSet;
 		TRtPointSymbolSettings FSettings;
+		bool Disposed_;
 
 		public void VisibleCheckClick(object Sender)
 		{
@@ -110,6 +111,10 @@ namespace RtPointSymbolSettingsFm
 		{
 			// Created with no owner, so Destroy frees it explicitly.
 			FSettings = new TRtPointSymbolSettings(null);
+		}
+
+		public TPointSymbolSettingsForm(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+		{
 		}
 
 		public override void Destroy()

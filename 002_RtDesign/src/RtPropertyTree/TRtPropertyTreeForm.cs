@@ -188,6 +188,10 @@ namespace RtPropertyTree
 		{
 		}
 
+		public TRtPropertyTreeForm(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+		{
+		}
+
 		[System.ComponentModel.Browsable(false)]
 		public TRtPropertyLinks PropertyLinks { get { { TRtPropertyLinks Result = FPropertyLink; return Result; } } set { SetPropertyLink(value); } }
 	}

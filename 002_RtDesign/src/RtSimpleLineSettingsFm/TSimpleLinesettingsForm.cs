@@ -25,6 +25,7 @@ namespace RtSimpleLineSettingsFm
         internal bool FCanSet;
 
         internal TRtSimpleLineSettings FSettings;
+        bool Disposed_;
 
         public TGradientFrame GradientFrame;
 
@@ -76,6 +77,10 @@ namespace RtSimpleLineSettingsFm
 
         [TIdentifier("CreateNew")]
         public TSimpleLinesettingsForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [In][DefaultParameterValue(TFormStyle.fsNormal)]TFormStyle AFormStyle) : base(AOwner, Dummy, @AFormStyle)
+        {
+        }
+
+        public TSimpleLinesettingsForm(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
         {
         }
 
@@ -164,7 +169,7 @@ namespace RtSimpleLineSettingsFm
             GradientFrame.Gradient = FSettings.Gradient;
             // Hooked after the frame gets its gradient, so gradient edits in the frame repaint the
             // dash-style samples.
-            GradientFrame.OnChanged = InvalidateDashStyles;
+            GradientFrame.OnChanged += InvalidateDashStyles;
             FCanSet = true;
         }
     }

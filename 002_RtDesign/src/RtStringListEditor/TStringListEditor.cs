@@ -125,6 +125,10 @@ namespace RtStringListEditor
       {
       }
 
+      public TStringListEditor(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+      {
+      }
+
       #region fields
 
       public TToolBar StyleToolBar;

@@ -94,11 +94,11 @@ namespace RtVectorsEditor
 			if (FIsDateTime[DataGrid.Col - 1])
 			{
 				for (int k = 0, Last = FDataArray[DataGrid.Col - 1].Count - 1 ; k <= Last; k++)
-				    DataGrid.set_Cells(DataGrid.Col, k + 1, SysUtils.DateTimeToStr((TDateTime)FDataArray[DataGrid.Col - 1].get_Items(k)));
+				    DataGrid.set_Cells(DataGrid.Col, k + 1, SysUtils.DateTimeToStr((TDateTime)FDataArray[DataGrid.Col - 1][k]));
 			}
 			else
 			    for (int k = 0, Last = FDataArray[DataGrid.Col - 1].Count - 1; k <= Last; k++)
-				    DataGrid.set_Cells(DataGrid.Col, k + 1, SysUtils.FloatToStr(FDataArray[DataGrid.Col - 1].get_Items(k)));
+				    DataGrid.set_Cells(DataGrid.Col, k + 1, SysUtils.FloatToStr(FDataArray[DataGrid.Col - 1][k]));
 		}
 		public void PersistentCheckClick(TObject Sender)
 		{
@@ -148,11 +148,11 @@ namespace RtVectorsEditor
 						DataGrid.set_ColWidths(0, DataGrid.Canvas.TextWidth(SysUtils.IntToStr(I)) + 5);
 					}
 					// Writing past Count is left to set_Items.
-					FDataArray[DataGrid.Col - 1].set_Items(I, FParser.Result);
+					FDataArray[DataGrid.Col - 1][I] = FParser.Result;
 					if (FIsDateTime[DataGrid.Col - 1])
-					    DataGrid.set_Cells(DataGrid.Col, I + 1, SysUtils.DateTimeToStr((TDateTime)FDataArray[DataGrid.Col - 1].get_Items(I)));
+					    DataGrid.set_Cells(DataGrid.Col, I + 1, SysUtils.DateTimeToStr((TDateTime)FDataArray[DataGrid.Col - 1][I]));
 					else
-					    DataGrid.set_Cells(DataGrid.Col, I + 1, SysUtils.FloatToStr(FDataArray[DataGrid.Col - 1].get_Items(I)));
+					    DataGrid.set_Cells(DataGrid.Col, I + 1, SysUtils.FloatToStr(FDataArray[DataGrid.Col - 1][I]));
 				}
 				InvalidateParent();
 			}
@@ -162,9 +162,9 @@ namespace RtVectorsEditor
 			try
 			{
 				if (FIsDateTime[ACol - 1])
-				    FDataArray[ACol - 1].set_Items(ARow - 1, (double)SysUtils.StrToDateTime(Value));
+				    FDataArray[ACol - 1][ARow - 1] = (double)SysUtils.StrToDateTime(Value);
 				else
-				    FDataArray[ACol - 1].set_Items(ARow - 1, SysUtils.StrToFloat(Value));
+				    FDataArray[ACol - 1][ARow - 1] = SysUtils.StrToFloat(Value);
 				InvalidateParent();
 			}
 			catch (Exception)
@@ -317,9 +317,9 @@ namespace RtVectorsEditor
 				for (Row = 0; Row <= FDataArray[j].Count - 1; Row++)
 				{
 					if (FIsDateTime[j])
-					    DataGrid.set_Cells(j + 1, Row + 1, SysUtils.DateTimeToStr((TDateTime)FDataArray[j].get_Items(Row)));
+					    DataGrid.set_Cells(j + 1, Row + 1, SysUtils.DateTimeToStr((TDateTime)FDataArray[j][Row]));
 					else
-					    DataGrid.set_Cells(j + 1, Row + 1, SysUtils.FloatToStr(FDataArray[j].get_Items(Row)));
+					    DataGrid.set_Cells(j + 1, Row + 1, SysUtils.FloatToStr(FDataArray[j][Row]));
 					if (ColWidth < DataGrid.Canvas.TextWidth(DataGrid.get_Cells(j + 1, Row + 1)) + 5)
 					    ColWidth = DataGrid.Canvas.TextWidth(DataGrid.get_Cells(j + 1, Row + 1)) + 5;
 				}
@@ -352,6 +352,10 @@ namespace RtVectorsEditor
 		}
 		[Borland.Delphi.TIdentifierAttribute("CreateNew")]
 		public TVectorsEditorForm(TComponent AOwner, int Dummy = 0, TCustomForm.__n42ae3995bb5a27f8201ec102 _Dummy_ = 0):base(AOwner, Dummy, _Dummy_)
+		{
+		}
+
+		public TVectorsEditorForm(TComponent AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
 		{
 		}
 

@@ -81,6 +81,8 @@ namespace RtCaptionEditor
         /// </summary>
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
         {
+            public static MetaClass MetaClassInstance;
+
             public MetaClass()
             {
                 // The type handle ties this MetaClass to exactly this form type. A MetaClass
@@ -138,6 +140,8 @@ namespace RtArrowSettings
     {
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
         {
+            public static MetaClass MetaClassInstance;
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TArrowSettingsForm).TypeHandle;
@@ -175,6 +179,8 @@ namespace RtStringListEditor
     {
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
         {
+            public static MetaClass MetaClassInstance;
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TStringListEditor).TypeHandle;
@@ -212,6 +218,8 @@ namespace RtDoubleArrayEditor
     {
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
         {
+            public static MetaClass MetaClassInstance;
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TDoubleArrayEditor).TypeHandle;
@@ -249,6 +257,8 @@ namespace RtLegendOrder
     {
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
         {
+            public static MetaClass MetaClassInstance;
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TLegendOrderForm).TypeHandle;
@@ -290,6 +300,8 @@ namespace RtGraphDesigner
         /// </summary>
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : RtGraphEdit.TGraphEdit.__n31f0c02c6d16ba3472a1123c
         {
+            public static MetaClass MetaClassInstance;
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TDsgnGraphEdit).TypeHandle;
@@ -330,6 +342,8 @@ namespace RtVectorsEditor
         {
             [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
             {
+                public static MetaClass MetaClassInstance;
+
                 public MetaClass()
                 {
                     FInstanceTypeHandle = typeof(TVectorsEditorForm).TypeHandle;
@@ -366,6 +380,8 @@ namespace RtAreaSettingsFm
     {
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
         {
+            public static MetaClass MetaClassInstance;
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TAreaSettingsForm).TypeHandle;
@@ -402,6 +418,8 @@ namespace RtGradientSettingsFm
         {
             [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
             {
+                public static MetaClass MetaClassInstance;
+
                 public MetaClass()
                 {
                     FInstanceTypeHandle = typeof(TGradientSettingsForm).TypeHandle;
@@ -436,6 +454,8 @@ namespace RtSimpleLineSettingsFm
     {
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
         {
+            public static MetaClass MetaClassInstance;
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TSimpleLinesettingsForm).TypeHandle;
@@ -472,6 +492,8 @@ namespace RtLineSettingsFm
     {
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
         {
+            public static MetaClass MetaClassInstance;
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TLineSettingsForm).TypeHandle;
@@ -508,6 +530,8 @@ namespace RtPointSymbolSettingsFm
         {
             [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
             {
+                public static MetaClass MetaClassInstance;
+
                 public MetaClass()
                 {
                     FInstanceTypeHandle = typeof(TPointSymbolSettingsForm).TypeHandle;
@@ -542,6 +566,8 @@ namespace RtPropertyTree
     {
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
         {
+            public static MetaClass MetaClassInstance;
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRtPropertyTreeForm).TypeHandle;
@@ -582,6 +608,9 @@ namespace RtDesign
         /// </summary>
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TPropertyEditor.__n669fd21aba9707c2e809415d
         {
+            public static MetaClass MetaClassInstance;
+            public static MetaClass Instance { get { return MetaClassInstance; } }
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRtPropLinkEditor).TypeHandle;
@@ -619,6 +648,9 @@ namespace RtDesign
         /// </summary>
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TFloatProperty.__nbe6604469b01db5774b0bd80
         {
+            public static MetaClass MetaClassInstance;
+            public static MetaClass Instance { get { return MetaClassInstance; } }
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRtRealOrDateTimeProperty).TypeHandle;
@@ -650,6 +682,9 @@ namespace RtDesign
         /// </summary>
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TFloatProperty.__nbe6604469b01db5774b0bd80
         {
+            public static MetaClass MetaClassInstance;
+            public static MetaClass Instance { get { return MetaClassInstance; } }
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRtRealOrTimeSpanProperty).TypeHandle;
@@ -681,6 +716,9 @@ namespace RtDesign
         /// </summary>
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TFloatProperty.__nbe6604469b01db5774b0bd80
         {
+            public static MetaClass MetaClassInstance;
+            public static MetaClass Instance { get { return MetaClassInstance; } }
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRtReal3StateProperty).TypeHandle;
@@ -712,6 +750,9 @@ namespace RtDesign
         /// </summary>
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TIntegerProperty.__nf758f2b1a95f4261a56d12e7
         {
+            public static MetaClass MetaClassInstance;
+            public static MetaClass Instance { get { return MetaClassInstance; } }
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRtColorEditor).TypeHandle;
@@ -743,6 +784,9 @@ namespace RtDesign
         /// </summary>
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TEnumProperty.__n5d2f161a97f4a093cc998533
         {
+            public static MetaClass MetaClassInstance;
+            public static MetaClass Instance { get { return MetaClassInstance; } }
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRtDashStyleEditor).TypeHandle;
@@ -770,6 +814,9 @@ namespace RtDesign
     {
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TEnumProperty.__n5d2f161a97f4a093cc998533
         {
+            public static MetaClass MetaClassInstance;
+            public static MetaClass Instance { get { return MetaClassInstance; } }
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRtAreaStyleEditor).TypeHandle;
@@ -797,6 +844,9 @@ namespace RtDesign
     {
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TEnumProperty.__n5d2f161a97f4a093cc998533
         {
+            public static MetaClass MetaClassInstance;
+            public static MetaClass Instance { get { return MetaClassInstance; } }
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRtPointSymbolEditor).TypeHandle;
@@ -827,6 +877,9 @@ namespace RtDesign
         /// </summary>
         [ComVisible(false)][CLSCompliant(false)] public class MetaClass : TStringProperty.__n6641fd3fad43f804001c9f63
         {
+            public static MetaClass MetaClassInstance;
+            public static MetaClass Instance { get { return MetaClassInstance; } }
+
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRtRichCaptionEditor).TypeHandle;

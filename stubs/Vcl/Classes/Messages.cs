@@ -69,5 +69,20 @@ namespace Borland.Vcl.Units
 	public static class Messages
 	{
 		public const int CM_VISIBLECHANGED = 0xB00B;
+
+		public static int SendStructMessage(uint Handle, int Msg, int WParam, object LParam)
+		{
+			System.Windows.Forms.TextBoxBase Edit = System.Windows.Forms.Control.FromHandle((IntPtr)Handle) as System.Windows.Forms.TextBoxBase;
+			if (Edit == null)
+				return 0;
+			if (Msg == 215)
+				return Edit.GetCharIndexFromPosition(new System.Drawing.Point(((TPoint)LParam).X, ((TPoint)LParam).Y));
+			if (Msg == 214)
+			{
+				System.Drawing.Point P = Edit.GetPositionFromCharIndex(WParam);
+				return P.Y << 16 | P.X & 0xFFFF;
+			}
+			return 0;
+		}
 	}
 }

@@ -203,6 +203,17 @@ namespace Borland.Vcl
 			if (OnPaint != null) OnPaint(this);
 		}
 
+		TWindowCanvas FCanvas;
+
+		public TCanvas Canvas
+		{
+			get
+			{
+				if (FCanvas == null) FCanvas = new TWindowCanvas(this);
+				return FCanvas.Get();
+			}
+		}
+
 		public TModalResult ModalResult
 		{
 			get { return FModalResult; }

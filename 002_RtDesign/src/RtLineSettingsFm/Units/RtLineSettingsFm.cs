@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Controls;
 using Borland.Vcl.Forms;
-using Borland.Vcl.Graphics;
 using System.Drawing;
 using Borland.Vcl;
 using Borland.Vcl.Buttons;
