@@ -88,6 +88,14 @@ namespace Borland.Vcl
 			if (OnClick != null)
 				OnClick(this);
 		}
+
+		public void SetParentComponent(Component Value)
+		{
+			if (Value is TMenuItem)
+				((TMenuItem)Value).Add(this);
+			else if (Value is TPopupMenu)
+				((TPopupMenu)Value).Items.Add(this);
+		}
 	}
 
 	class TRootMenuItem : TMenuItem
