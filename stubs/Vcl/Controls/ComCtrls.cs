@@ -178,8 +178,8 @@ namespace Borland.Vcl
 		{
 			SetBounds(0, 0, 289, 193);
 			TabStop = true;
-			Tabs.Selecting += delegate (object s, WF.TabControlCancelEventArgs e) { bool allow = true; if (OnChanging != null) OnChanging(this, ref allow); e.Cancel = !allow; };
-			Tabs.SelectedIndexChanged += delegate { if (!FSetting) Change(); };
+			Tabs.Selecting += delegate (object s, WF.TabControlCancelEventArgs e) { bool allow = true; if (OnChanging != null) OnChanging(this, ref allow); e.Cancel = !allow; FSelecting = allow; };
+			Tabs.SelectedIndexChanged += delegate { if (!FSetting && FSelecting) Change(); FSelecting = false; };
 		}
 
 		internal WF.TabControl Tabs { get { return (WF.TabControl)FWindow; } }
@@ -187,7 +187,7 @@ namespace Borland.Vcl
 
 		public int PageCount { get { return Tabs.TabPages.Count; } }
 		public TTabSheet get_Pages(int Index) { return (TTabSheet)Tabs.TabPages[Index].Tag; }
-		bool FSetting;
+		bool FSetting, FSelecting;
 		public TTabSheet ActivePage
 		{
 			get { return Tabs.SelectedTab == null ? null : (TTabSheet)Tabs.SelectedTab.Tag; }
