@@ -1,11 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using Borland.Vcl.Classes;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
 using System.Drawing;
 using Borland.Vcl;
-using Borland.Vcl.Buttons;
 using System.Windows.Forms;
 
 namespace RtLineSettingsFm.Units
