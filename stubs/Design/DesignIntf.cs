@@ -38,6 +38,8 @@ namespace Borland.Vcl.Design
 		public TDesigner(Component ARoot)
 		{
 			Root = ARoot;
+			if (TComponentHelper.get_Name(Root) == "")
+				TComponentHelper.SetName(Root, Root.GetType().Name.Substring(1) + "1");
 		}
 
 		public Component GetRoot()
