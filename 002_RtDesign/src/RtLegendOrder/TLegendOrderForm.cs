@@ -215,6 +215,7 @@ namespace RtLegendOrder
               
               Caption.Angle = 0;
               Caption.Align = TRtContentAlignment.MiddleLeft;
+              Caption.Font = new TRtFont(null);
               Caption.Font.Assign(SeriesListBox.Font);
               Caption.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(fontcolor);
               Caption.Caption = (SeriesListBox.Items.get_Objects(Index) as TRtSeries).ToString();

@@ -160,6 +160,7 @@ namespace Borland.Vcl
 		public TEndDragEvent OnEndDock { get; set; }
 		public TContextPopupEvent OnContextPopup { get; set; }
 
+		[Browsable(false)]
 		public TWinControl Parent { get { return FParent; } set { if (FParent != value) SetParent(value); } }
 
 		protected internal virtual void SetParent(TWinControl AParent)
@@ -705,6 +706,7 @@ namespace Borland.Vcl
 			FWindow.Layout += delegate { AlignControls(); };
 		}
 
+		[Browsable(false)]
 		public WF.Control Window { get { return FWindow; } }
 
 		protected internal virtual WF.Control MakeWindow() { return new TControlWindow(); }
