@@ -23,6 +23,11 @@ namespace Borland.Vcl
 		public EReadError(string Msg) : base(Msg) { }
 	}
 
+	public class EMethodNotFound : EStreamError
+	{
+		public EMethodNotFound(string Msg) : base(Msg) { }
+	}
+
 	public abstract class TFiler
 	{
 		protected TStream FStream;

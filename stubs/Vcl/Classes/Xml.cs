@@ -26,6 +26,7 @@ namespace Borland.Vcl
 		IXMLNode GetNode(int Index);
 		IXMLNode GetNode(string Name);
 		IXMLNode GetNode(object IndexOrName);
+		IXMLNode GetNode(OleVariant IndexOrName);
 		IXMLNode Last();
 	}
 
@@ -143,6 +144,11 @@ namespace Borland.Vcl
 			if (int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
 				return GetNode(i);
 			return GetNode(s);
+		}
+
+		public IXMLNode GetNode(OleVariant IndexOrName)
+		{
+			return GetNode((object)IndexOrName);
 		}
 
 		public IXMLNode Last()
