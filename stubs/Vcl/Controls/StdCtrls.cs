@@ -360,6 +360,7 @@ namespace Borland.Vcl
 			List.MeasureItem += ListMeasureItem;
 			List.SelectedIndexChanged += delegate { if (!FSetting && WF.Control.MouseButtons == WF.MouseButtons.None) Click(); };
 			List.MouseUp += delegate (object s, WF.MouseEventArgs e) { if (e.Button == WF.MouseButtons.Left && List.IndexFromPoint(e.X, e.Y) != WF.ListBox.NoMatches) Click(); };
+			List.ClientSizeChanged += delegate { SetColumnWidth(); };
 		}
 
 		bool FSetting;
@@ -370,7 +371,7 @@ namespace Borland.Vcl
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
 		public TCanvas Canvas { get { return FCanvas.Get(); } }
-		public int ItemIndex { get { return List.SelectedIndex; } set { FSetting = true; try { List.SelectedIndex = value; } finally { FSetting = false; } } }
+		public int ItemIndex { get { HandleNeeded(); return List.SelectedIndex; } set { HandleNeeded(); FSetting = true; try { List.SelectedIndex = value < List.Items.Count ? value : -1; } finally { FSetting = false; } } }
 		public int Count { get { return List.Items.Count; } }
 		public int TopIndex { get { return List.TopIndex; } set { List.TopIndex = value; } }
 		public int ItemHeight { get { return List.ItemHeight; } set { if (value > 0) List.ItemHeight = value; } }
@@ -379,7 +380,9 @@ namespace Borland.Vcl
 		public bool MultiSelect { get { return List.SelectionMode == WF.SelectionMode.MultiExtended; } set { List.SelectionMode = value ? WF.SelectionMode.MultiExtended : WF.SelectionMode.One; } }
 		public bool ExtendedSelect { get; set; } = true;
 		public int SelCount { get { return List.SelectedIndices.Count; } }
-		public int Columns { get { return List.MultiColumn ? 1 : 0; } set { List.MultiColumn = value > 0; } }
+		int FColumns;
+		public int Columns { get { return FColumns; } set { FColumns = value; List.MultiColumn = value > 0; SetColumnWidth(); } }
+		void SetColumnWidth() { if (FColumns > 0) List.ColumnWidth = Math.Max(List.ClientSize.Width / FColumns, 1); }
 		public TBorderStyle BorderStyle
 		{
 			get { return List.BorderStyle == WF.BorderStyle.None ? TBorderStyle.bsNone : TBorderStyle.bsSingle; }
@@ -513,7 +516,7 @@ namespace Borland.Vcl
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
 		bool FSetting;
-		public int ItemIndex { get { return Combo.SelectedIndex; } set { FSetting = true; try { Combo.SelectedIndex = value; } finally { FSetting = false; } } }
+		public int ItemIndex { get { HandleNeeded(); return Combo.SelectedIndex; } set { HandleNeeded(); FSetting = true; try { Combo.SelectedIndex = value < Combo.Items.Count ? value : -1; } finally { FSetting = false; } } }
 		public int ItemHeight { get { return Combo.ItemHeight; } set { if (value > 0) Combo.ItemHeight = value; } }
 		public int MaxLength { get { return Combo.MaxLength; } set { Combo.MaxLength = value; } }
 		public bool Sorted { get { return Combo.Sorted; } set { Combo.Sorted = value; } }
