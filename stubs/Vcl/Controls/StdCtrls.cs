@@ -615,7 +615,10 @@ namespace Borland.Vcl
 		[Borland.Delphi.MessageMethod(CN_DRAWITEM)]
 		public virtual void CNDrawItem(ref TWMDrawItem Message)
 		{
-			DrawItem(FDrawIndex, FDrawRect, FDrawState);
+			if (FDrawIndex >= 0)
+				DrawItem(FDrawIndex, FDrawRect, FDrawState);
+			else
+				FCanvas.FillRect(FDrawRect);
 		}
 
 		protected internal virtual void DrawItem(int Index, TRect Rect, TOwnerDrawState State)

@@ -127,6 +127,8 @@ namespace Borland.Vcl.Units
 		{
 			if ((int)Color < 0)
 			{
+				if (((int)Color & 0xFF) >= SysColors.Length)
+					return 0;
 				System.Drawing.Color c = System.Drawing.Color.FromKnownColor(SysColors[(int)Color & 0xFF]);
 				return c.R | c.G << 8 | c.B << 16;
 			}
