@@ -150,6 +150,13 @@ namespace RtCaptionEdit
 			}
 		}
 
+		protected internal override void KeyPress(ref char Key)
+		{
+			base.KeyPress(ref Key);
+			if (Key == '\r')
+				Key = '\0';
+		}
+
 		public override void CMFontChanged(ref TMessage Message)
 		{
 			Render(FBox.SelectionStart, FBox.SelectionLength);

@@ -13,6 +13,10 @@ object GraphEdit: TGraphEdit
   object ApplicationEvents: TApplicationEvents
     OnActionUpdate = ApplicationEventsActionUpdate
   end
+  object StyleActions: TActionList
+    object StyleAction: TAction
+    end
+  end
   object ErrorTimer: TTimer
     Enabled = False
     Interval = 3000
