@@ -222,6 +222,7 @@ namespace RtGraph2D
 			{
 				FDoingPrimary = false;
 			}
+			Calculate();
 		}
 
 		TRtAxis FirstAxis(TRtAxisPosition Position)
