@@ -66,7 +66,7 @@ static class RuntimeExample
 		Regression.XData = X; Regression.YData = Line;
 
 		TRtLegend Legend = new TRtLegend(Form);
-		Legend.Graph = Graph;
+		Legend.Parent = Graph;
 		TRtVerticalMarker Marker = new TRtVerticalMarker(Form);
 		Marker.Parent = Graph; Marker.XAxis = XAxis; Marker.X = 10;
 		TRtCrossHair CrossHair = new TRtCrossHair(Form);
