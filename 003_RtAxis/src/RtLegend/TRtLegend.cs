@@ -436,6 +436,7 @@ namespace RtLegend
 			float X;
 			float Y;
 			TRtLegendItemDrawArgs Args;
+			Gr.ResetClip();
 			if (FRecalculate)
 			{
 				PreparePaint();
