@@ -687,7 +687,7 @@ namespace Borland.Vcl
 			}
 		}
 		public int Min { get { return Bar.Minimum; } set { Bar.Minimum = value; } }
-		public int Max { get { return Bar.Maximum - Math.Max(FPageSize - 1, 0); } set { Bar.Maximum = value + Math.Max(FPageSize - 1, 0); } }
+		public int Max { get { return Bar.Maximum; } set { Bar.Maximum = value; } }
 		public int Position
 		{
 			get { return Bar.Value; }
@@ -698,7 +698,7 @@ namespace Borland.Vcl
 		public int PageSize
 		{
 			get { return FPageSize; }
-			set { int max = Max; FPageSize = value; Bar.LargeChange = Math.Max(value, 1); Max = max; }
+			set { FPageSize = value; Bar.LargeChange = Math.Max(value, 1); }
 		}
 		public TNotifyEvent OnChange { get; set; }
 		public TScrollEvent OnScroll { get; set; }
