@@ -222,6 +222,7 @@ namespace RtGraph2D
 			{
 				FDoingPrimary = false;
 			}
+			Calculate();
 		}
 
 		TRtAxis FirstAxis(TRtAxisPosition Position)
@@ -268,6 +269,10 @@ namespace RtGraph2D
 					((TRtAxis)FAxes[i]).Calculate();
 					break;
 				}
+			}
+			for (int i = 0; i < FRelatedSeries.Count; i++)
+			{
+				((RtSeries.TRtSeries)FRelatedSeries[i]).TestVisbleChanged();
 			}
 		}
 
