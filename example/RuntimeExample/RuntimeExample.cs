@@ -16,9 +16,10 @@ using RtVectors;
 
 static class RuntimeExample
 {
-	static TRtDoubleVector Vector(Component Owner, Func<int, double> Value)
+	static TRtDoubleVector Vector(Component Owner, string Name, Func<int, double> Value)
 	{
 		TRtDoubleVector Result = new TRtDoubleVector(Owner);
+		Result.Name = Name;
 		for (int I = 0; I <= 20; I++)
 			Result.Add(Value(I));
 		return Result;
@@ -29,47 +30,47 @@ static class RuntimeExample
 	{
 		Borland.Vcl.Units.Forms.Application.Initialize();
 		TForm Form = new TForm(null);
-		Form.Caption = "Graph";
+		Form.Name = "MainForm"; Form.Caption = "Graph";
 		Form.SetBounds(0, 0, 760, 560);
 
-		TRtUndoStack Undo = new TRtUndoStack(Form);
-		TRtGraph2D Graph = new TRtGraph2D(Form);
+		TRtUndoStack Undo = new TRtUndoStack(Form); Undo.Name = "Undo";
+		TRtGraph2D Graph = new TRtGraph2D(Form); Graph.Name = "Graph";
 		Graph.Parent = Form;
 		Graph.SetBounds(8, 40, 740, 480);
 		Graph.UndoStack = Undo;
-		TRtAxis XAxis = new TRtAxis(Form);
+		TRtAxis XAxis = new TRtAxis(Form); XAxis.Name = "XAxis";
 		XAxis.Parent = Graph;
 		XAxis.Position = TRtAxisPosition.Bottom;
-		TRtAxis YAxis = new TRtAxis(Form);
+		TRtAxis YAxis = new TRtAxis(Form); YAxis.Name = "YAxis";
 		YAxis.Parent = Graph;
 		YAxis.Position = TRtAxisPosition.Left;
 		Graph.PrimaryXAxis = XAxis;
 		Graph.PrimaryYAxis = YAxis;
 
-		TRtDoubleVector X = Vector(Form, I => I);
-		TRtDoubleVector Sine = Vector(Form, I => 5 + 4 * Math.Sin(I / 3.0));
-		TRtDoubleVector Line = Vector(Form, I => 1 + 0.4 * I + Math.Cos(I));
-		TRtDoubleVector Errors = Vector(Form, I => 0.5);
+		TRtDoubleVector X = Vector(Form, "X", I => I);
+		TRtDoubleVector Sine = Vector(Form, "Sine", I => 5 + 4 * Math.Sin(I / 3.0));
+		TRtDoubleVector Line = Vector(Form, "Line", I => 1 + 0.4 * I + Math.Cos(I));
+		TRtDoubleVector Errors = Vector(Form, "Errors", I => 0.5);
 
-		TRtLineSeries LineSeries = new TRtLineSeries(Form);
+		TRtLineSeries LineSeries = new TRtLineSeries(Form); LineSeries.Name = "LineSeries";
 		LineSeries.XAxis = XAxis; LineSeries.YAxis = YAxis;
 		LineSeries.XData = X; LineSeries.YData = Sine;
-		TRtPointWithErrorSeries Points = new TRtPointWithErrorSeries(Form);
+		TRtPointWithErrorSeries Points = new TRtPointWithErrorSeries(Form); Points.Name = "Points";
 		Points.XAxis = XAxis; Points.YAxis = YAxis;
 		Points.XData = X; Points.YData = Line;
 		Points.DeltaYPlus = Errors; Points.DeltaYMinus = Errors;
-		TRtBars Bars = new TRtBars(Form);
+		TRtBars Bars = new TRtBars(Form); Bars.Name = "Bars";
 		Bars.XAxis = XAxis; Bars.YAxis = YAxis;
 		Bars.XData = X; Bars.YData = Errors;
-		TRtLinearRegression Regression = new TRtLinearRegression(Form);
+		TRtLinearRegression Regression = new TRtLinearRegression(Form); Regression.Name = "Regression";
 		Regression.XAxis = XAxis; Regression.YAxis = YAxis;
 		Regression.XData = X; Regression.YData = Line;
 
-		TRtLegend Legend = new TRtLegend(Form);
+		TRtLegend Legend = new TRtLegend(Form); Legend.Name = "Legend";
 		Legend.Parent = Graph;
-		TRtVerticalMarker Marker = new TRtVerticalMarker(Form);
+		TRtVerticalMarker Marker = new TRtVerticalMarker(Form); Marker.Name = "Marker";
 		Marker.Parent = Graph; Marker.XAxis = XAxis; Marker.X = 10;
-		TRtCrossHair CrossHair = new TRtCrossHair(Form);
+		TRtCrossHair CrossHair = new TRtCrossHair(Form); CrossHair.Name = "CrossHair";
 		CrossHair.Parent = Graph; CrossHair.XAxis = XAxis; CrossHair.YAxis = YAxis;
 		CrossHair.SnapToSeriesValues = true; CrossHair.SnappedSeries = LineSeries;
 

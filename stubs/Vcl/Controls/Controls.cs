@@ -107,7 +107,7 @@ namespace Borland.Vcl
 		public string Hint { get; set; } = "";
 		public bool DesktopFont { get; set; }
 		bool FShowHint;
-		public bool ShowHint { get { return FShowHint; } set { FShowHint = value; ParentShowHint = false; } }
+		public bool ShowHint { get { return FShowHint; } set { if (FShowHint != value) { FShowHint = value; ParentShowHint = false; } } }
 		internal bool HintShown() { return ParentShowHint && FParent != null ? FParent.HintShown() : FShowHint; }
 		public bool ParentShowHint { get; set; } = true;
 		public bool ParentColor { get; set; }

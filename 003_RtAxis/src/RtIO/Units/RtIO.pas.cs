@@ -256,7 +256,7 @@ public static void StringToStream(
   // string.
   L = Value == null ? 0 : Value.Length;
   Stream.Write(L, 4);
-  b= Borland.Delphi.Units.System.AnsiEncoding.GetBytes(Value);
+  b= Borland.Delphi.Units.System.AnsiEncoding.GetBytes(Value ?? "");
   Stream.Write(b, L);
 }
 
