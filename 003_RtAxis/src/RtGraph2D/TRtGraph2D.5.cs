@@ -222,7 +222,6 @@ namespace RtGraph2D
 			{
 				FDoingPrimary = false;
 			}
-			Calculate();
 		}
 
 		TRtAxis FirstAxis(TRtAxisPosition Position)
@@ -248,6 +247,11 @@ namespace RtGraph2D
 		/// </summary>
 		internal void Calculate()
 		{
+			TList known = new TList();
+			for (int i = 0; i < FAxes.Count; i++)
+			{
+				known.Add(FAxes[i]);
+			}
 			FAxes.Clear();
 			for (int i = 0; i < ControlCount; i++)
 			{
@@ -270,6 +274,14 @@ namespace RtGraph2D
 					break;
 				}
 			}
+			for (int i = 0; i < FAxes.Count; i++)
+			{
+				if (known.IndexOf(FAxes[i]) < 0)
+				{
+					((TRtAxis)FAxes[i]).RangeModified();
+				}
+			}
+			known.Free();
 			for (int i = 0; i < FRelatedSeries.Count; i++)
 			{
 				((RtSeries.TRtSeries)FRelatedSeries[i]).TestVisbleChanged();
