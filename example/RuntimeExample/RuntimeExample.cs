@@ -37,7 +37,6 @@ static class RuntimeExample
 		TRtGraph2D Graph = new TRtGraph2D(Form); Graph.Name = "Graph";
 		Graph.Parent = Form;
 		Graph.SetBounds(8, 40, 740, 480);
-		Graph.UndoStack = Undo;
 		TRtAxis XAxis = new TRtAxis(Form); XAxis.Name = "XAxis";
 		XAxis.Parent = Graph;
 		XAxis.Position = TRtAxisPosition.Bottom;
@@ -73,6 +72,7 @@ static class RuntimeExample
 		TRtCrossHair CrossHair = new TRtCrossHair(Form); CrossHair.Name = "CrossHair";
 		CrossHair.Parent = Graph; CrossHair.XAxis = XAxis; CrossHair.YAxis = YAxis;
 		CrossHair.SnapToSeriesValues = true; CrossHair.SnappedSeries = LineSeries;
+		Graph.UndoStack = Undo;
 
 		TRtUndoButton UndoButton = new TRtUndoButton(Form);
 		UndoButton.Parent = Form; UndoButton.SetBounds(8, 8, 40, 24); UndoButton.UndoStack = Undo;
