@@ -40,9 +40,9 @@ public partial class TRtAxis : TGraphicControl {
     TickThicknes = (float)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("TickThicknes"))));
     MajorTickLength = (float)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MajorTickLength"))));
     TickLength = (float)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("TickLength"))));
-    ForeColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToInt32(N.GetAttribute("AxisColor")));
-    MajorTickColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToInt32(N.GetAttribute("MajorTickColor")));
-    TickColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToInt32(N.GetAttribute("TickColor")));
+    ForeColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToString(N.GetAttribute("AxisColor")));
+    MajorTickColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToString(N.GetAttribute("MajorTickColor")));
+    TickColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToString(N.GetAttribute("TickColor")));
 
     // Caption is a child of the axis element, and its own Properties child holds the caption
     // settings.
@@ -52,7 +52,7 @@ public partial class TRtAxis : TGraphicControl {
     CaptionVisible = Convert.ToBoolean(N.GetAttribute("Visible"));
     CaptionHorizontalOnVerticalAxis = Convert.ToBoolean(N.GetAttribute("HorizontalOnVerticalAxis"));
     CaptionAlignment = (TAlignment)(Convert.ToByte(N.GetAttribute("Alignment")));
-    CaptionColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToInt32(N.GetAttribute("Color")));
+    CaptionColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToString(N.GetAttribute("Color")));
     CaptionDistanceBefore = (float)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("DistanceBefore"))));
     CaptionDistanceAfter = (float)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("DistanceAfter"))));
     // Step back up to the Caption element, because the caption font is stored there and not in
@@ -68,7 +68,7 @@ public partial class TRtAxis : TGraphicControl {
     TicksPointToData = Convert.ToBoolean(N.GetAttribute("TicksPointToData"));
     Twisted = Convert.ToBoolean(N.GetAttribute("Twisted"));
     NumbersVisible = Convert.ToBoolean(N.GetAttribute("NumbersVisible"));
-    NumbersColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToInt32(N.GetAttribute("NumbersColor")));
+    NumbersColor = RtGDI.Units.RtGDI.ColorToARGB(Convert.ToString(N.GetAttribute("NumbersColor")));
     RubricsAngle = (float)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("RubricsAngle"))));
     MovingSlitWidth = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MovingSlitWidth")))));
     MovingSlitIncrement = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MovingSlitIncrement")))));

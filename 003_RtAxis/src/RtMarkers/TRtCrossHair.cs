@@ -417,7 +417,7 @@ public override void ReadFrom( IXMLNode Node) {
   locnode = Node.GetChildNodes().GetNode("Caption");
   // The XML reader expects both Caption and Location nodes to exist; it has no fallback when
   // either is absent.
-  CaptionPosition = (TRtXHairCaptionPosition)locnode.GetAttribute("Position");
+  CaptionPosition = (TRtXHairCaptionPosition)Convert.ToByte(locnode.GetAttribute("Position"));
   locnode = Node.GetChildNodes().GetNode("Location");
   XAxis = RtIO.Units.RtIO.GetComponentFromRef(Convert.ToString(locnode.GetAttribute("XAxis"))) as RtAxis.TRtAxis;
   X = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Convert.ToString(locnode.GetAttribute("X")));
