@@ -274,14 +274,22 @@ namespace RtGraph2D
 					break;
 				}
 			}
+			bool refit = false;
 			for (int i = 0; i < FAxes.Count; i++)
 			{
 				if (known.IndexOf(FAxes[i]) < 0)
 				{
 					((TRtAxis)FAxes[i]).RangeModified();
+					((TRtAxis)FAxes[i]).GetNewRanges();
+					refit = true;
 				}
 			}
 			known.Free();
+			if (refit)
+			{
+				Calculate();
+				return;
+			}
 			for (int i = 0; i < FRelatedSeries.Count; i++)
 			{
 				((RtSeries.TRtSeries)FRelatedSeries[i]).TestVisbleChanged();
