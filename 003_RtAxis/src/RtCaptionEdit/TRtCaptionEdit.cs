@@ -69,7 +69,7 @@ namespace RtCaptionEdit
 
 		protected internal override WF.Control MakeWindow()
 		{
-			FBox = new WF.RichTextBox();
+			FBox = new WF.RichTextBox { ScrollBars = WF.RichTextBoxScrollBars.None };
 			return FBox;
 		}
 

@@ -399,7 +399,7 @@ object GraphEdit: TGraphEdit
             Left = 8
             Top = 46
             Width = 404
-            Height = 24
+            Height = 28
             OnDblClick = AxCaptionEditDblClick
             OnEnter = CaptionEditSelectionChange
             OnKeyPress = AxCaptionEditKeyPress

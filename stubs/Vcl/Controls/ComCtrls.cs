@@ -401,6 +401,8 @@ namespace Borland.Vcl
 			Align = TAlign.alTop;
 		}
 
+		protected internal override WF.Control MakeWindow() { TControlWindow w = new TControlWindow(); w.NoFocus(); return w; }
+
 		public int ButtonWidth { get { return FButtonWidth; } set { FButtonWidth = value; ArrangeButtons(); } }
 		public int ButtonHeight { get { return FButtonHeight; } set { FButtonHeight = value; ArrangeButtons(); } }
 		public TCustomImageList Images { get { return FImages; } set { FImages = value; Invalidate(); } }

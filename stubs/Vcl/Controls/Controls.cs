@@ -1269,6 +1269,8 @@ namespace Borland.Vcl
 			SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw | WF.ControlStyles.Selectable, true);
 		}
 
+		internal void NoFocus() { SetStyle(WF.ControlStyles.Selectable, false); }
+
 		// The background is erased through the control's WM_ERASEBKGND handler when it has one.
 		protected override void OnPaintBackground(WF.PaintEventArgs e)
 		{
