@@ -506,7 +506,7 @@ namespace Borland.Vcl
 			Combo.MeasureItem += ComboMeasureItem;
 			Combo.SelectedIndexChanged += delegate { if (!FSetting) { Change(); Click(); } };
 			Combo.TextUpdate += delegate { Change(); };
-			Combo.DropDown += delegate { DropDown(); };
+			Combo.DropDown += delegate { DropDown(); Combo.BeginInvoke((Action)delegate { if (!Combo.Focused) Combo.DroppedDown = false; }); };
 			Combo.DropDownClosed += delegate { CloseUp(); };
 		}
 
