@@ -58,8 +58,8 @@ namespace Borland.Vcl
 		public void set_Objects(int Index, object Value) { PutObject(Index, Value); }
 
 		public virtual int Add(string S) { Insert(Count, S); return Count - 1; }
-		public int AddObject(string S, object AObject) { int i = Add(S); PutObject(i, AObject); return i; }
-		public void InsertObject(int Index, string S, object AObject) { Insert(Index, S); PutObject(Index, AObject); }
+		public virtual int AddObject(string S, object AObject) { int i = Add(S); PutObject(i, AObject); return i; }
+		public virtual void InsertObject(int Index, string S, object AObject) { Insert(Index, S); PutObject(Index, AObject); }
 		public virtual int IndexOf(string S) { for (int i = 0; i < Count; i++) if (string.Compare(Get(i), S, StringComparison.OrdinalIgnoreCase) == 0) return i; return -1; }
 		public int IndexOfObject(object AObject) { for (int i = 0; i < Count; i++) if (object.Equals(GetObject(i), AObject)) return i; return -1; }
 		public virtual void Move(int CurIndex, int NewIndex) { if (CurIndex == NewIndex) return; string s = Get(CurIndex); object o = GetObject(CurIndex); Delete(CurIndex); InsertObject(NewIndex, s, o); }

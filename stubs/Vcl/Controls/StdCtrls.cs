@@ -122,6 +122,8 @@ namespace Borland.Vcl
 		protected internal override object GetObject(int Index) { return ((Item)FList[Index]).O; }
 		protected internal override void PutObject(int Index, object AObject) { ((Item)FList[Index]).O = AObject; }
 		public override void Insert(int Index, string S) { FList.Insert(Index, new Item { S = S ?? "" }); }
+		public override int AddObject(string S, object AObject) { return FList.Add(new Item { S = S ?? "", O = AObject }); }
+		public override void InsertObject(int Index, string S, object AObject) { FList.Insert(Index, new Item { S = S ?? "", O = AObject }); }
 		public override void Delete(int Index) { FList.RemoveAt(Index); }
 		public override void Clear() { FList.Clear(); }
 	}
