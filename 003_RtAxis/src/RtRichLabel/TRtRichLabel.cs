@@ -450,6 +450,7 @@ namespace RtRichLabel
       RtRichLabel.Units.RtRichLabel.TestDemo();
       FCaptionRec.Caption = "";
       FCaptionRec.Font = new TRtFont(Invalidate);
+      FCaptionRec.Font.set_OnNeedsResize(Resize);
       FBackColor = RtGDI.Units.RtGDI.TColorToARGB(Color);
       FOnce = true;
       base.Font.OnChange = FontChanged;
