@@ -107,7 +107,7 @@ namespace Borland.Vcl
 		public string Hint { get; set; } = "";
 		public bool DesktopFont { get; set; }
 		bool FShowHint;
-		public bool ShowHint { get { return FShowHint; } set { FShowHint = value; ParentShowHint = false; } }
+		public bool ShowHint { get { return FShowHint; } set { if (FShowHint != value) { FShowHint = value; ParentShowHint = false; } } }
 		internal bool HintShown() { return ParentShowHint && FParent != null ? FParent.HintShown() : FShowHint; }
 		public bool ParentShowHint { get; set; } = true;
 		public bool ParentColor { get; set; }
@@ -1270,6 +1270,8 @@ namespace Borland.Vcl
 		{
 			SetStyle(WF.ControlStyles.UserPaint | WF.ControlStyles.AllPaintingInWmPaint | WF.ControlStyles.OptimizedDoubleBuffer | WF.ControlStyles.ResizeRedraw | WF.ControlStyles.Selectable, true);
 		}
+
+		internal void NoFocus() { SetStyle(WF.ControlStyles.Selectable, false); }
 
 		// The background is erased through the control's WM_ERASEBKGND handler when it has one.
 		protected override void OnPaintBackground(WF.PaintEventArgs e)
