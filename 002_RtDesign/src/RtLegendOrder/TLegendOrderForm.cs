@@ -55,6 +55,10 @@ namespace RtLegendOrder
         {
         }
 
+        public TLegendOrderForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 h) : base(AOwner, Dummy, h)
+        {
+        }
+
         public void TopButtonClick(object Sender)
         {
           int Pos;
@@ -211,6 +215,7 @@ namespace RtLegendOrder
               
               Caption.Angle = 0;
               Caption.Align = TRtContentAlignment.MiddleLeft;
+              Caption.Font = new TRtFont(null);
               Caption.Font.Assign(SeriesListBox.Font);
               Caption.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(fontcolor);
               Caption.Caption = (SeriesListBox.Items.get_Objects(Index) as TRtSeries).ToString();

@@ -69,7 +69,7 @@ namespace RtCaptionEdit
 
 		protected internal override WF.Control MakeWindow()
 		{
-			FBox = new WF.RichTextBox();
+			FBox = new WF.RichTextBox { ScrollBars = WF.RichTextBoxScrollBars.None };
 			return FBox;
 		}
 
@@ -148,6 +148,13 @@ namespace RtCaptionEdit
 				Render(s, 0);
 				base.Change();
 			}
+		}
+
+		protected internal override void KeyPress(ref char Key)
+		{
+			base.KeyPress(ref Key);
+			if (Key == '\r')
+				Key = '\0';
 		}
 
 		public override void CMFontChanged(ref TMessage Message)

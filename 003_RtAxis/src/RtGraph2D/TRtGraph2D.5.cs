@@ -247,6 +247,11 @@ namespace RtGraph2D
 		/// </summary>
 		internal void Calculate()
 		{
+			TList known = new TList();
+			for (int i = 0; i < FAxes.Count; i++)
+			{
+				known.Add(FAxes[i]);
+			}
 			FAxes.Clear();
 			for (int i = 0; i < ControlCount; i++)
 			{
@@ -268,6 +273,22 @@ namespace RtGraph2D
 					((TRtAxis)FAxes[i]).Calculate();
 					break;
 				}
+			}
+			bool refit = false;
+			for (int i = 0; i < FAxes.Count; i++)
+			{
+				if (known.IndexOf(FAxes[i]) < 0)
+				{
+					((TRtAxis)FAxes[i]).RangeModified();
+					((TRtAxis)FAxes[i]).GetNewRanges();
+					refit = true;
+				}
+			}
+			known.Free();
+			if (refit)
+			{
+				Calculate();
+				return;
 			}
 			for (int i = 0; i < FRelatedSeries.Count; i++)
 			{

@@ -13,6 +13,10 @@ object GraphEdit: TGraphEdit
   object ApplicationEvents: TApplicationEvents
     OnActionUpdate = ApplicationEventsActionUpdate
   end
+  object StyleActions: TActionList
+    object StyleAction: TAction
+    end
+  end
   object ErrorTimer: TTimer
     Enabled = False
     Interval = 3000
@@ -395,7 +399,7 @@ object GraphEdit: TGraphEdit
             Left = 8
             Top = 46
             Width = 404
-            Height = 24
+            Height = 28
             OnDblClick = AxCaptionEditDblClick
             OnEnter = CaptionEditSelectionChange
             OnKeyPress = AxCaptionEditKeyPress

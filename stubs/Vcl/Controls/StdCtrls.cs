@@ -122,6 +122,8 @@ namespace Borland.Vcl
 		protected internal override object GetObject(int Index) { return ((Item)FList[Index]).O; }
 		protected internal override void PutObject(int Index, object AObject) { ((Item)FList[Index]).O = AObject; }
 		public override void Insert(int Index, string S) { FList.Insert(Index, new Item { S = S ?? "" }); }
+		public override int AddObject(string S, object AObject) { return FList.Add(new Item { S = S ?? "", O = AObject }); }
+		public override void InsertObject(int Index, string S, object AObject) { FList.Insert(Index, new Item { S = S ?? "", O = AObject }); }
 		public override void Delete(int Index) { FList.RemoveAt(Index); }
 		public override void Clear() { FList.Clear(); }
 	}
@@ -506,7 +508,7 @@ namespace Borland.Vcl
 			Combo.MeasureItem += ComboMeasureItem;
 			Combo.SelectedIndexChanged += delegate { if (!FSetting) { Change(); Click(); } };
 			Combo.TextUpdate += delegate { Change(); };
-			Combo.DropDown += delegate { DropDown(); };
+			Combo.DropDown += delegate { DropDown(); Combo.BeginInvoke((Action)delegate { if (!Combo.Focused) Combo.DroppedDown = false; }); };
 			Combo.DropDownClosed += delegate { CloseUp(); };
 		}
 
@@ -615,7 +617,10 @@ namespace Borland.Vcl
 		[Borland.Delphi.MessageMethod(CN_DRAWITEM)]
 		public virtual void CNDrawItem(ref TWMDrawItem Message)
 		{
-			DrawItem(FDrawIndex, FDrawRect, FDrawState);
+			if (FDrawIndex >= 0)
+				DrawItem(FDrawIndex, FDrawRect, FDrawState);
+			else
+				FCanvas.FillRect(FDrawRect);
 		}
 
 		protected internal virtual void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
@@ -687,7 +692,7 @@ namespace Borland.Vcl
 			}
 		}
 		public int Min { get { return Bar.Minimum; } set { Bar.Minimum = value; } }
-		public int Max { get { return Bar.Maximum - Math.Max(FPageSize - 1, 0); } set { Bar.Maximum = value + Math.Max(FPageSize - 1, 0); } }
+		public int Max { get { return Bar.Maximum; } set { Bar.Maximum = value; } }
 		public int Position
 		{
 			get { return Bar.Value; }
@@ -698,7 +703,7 @@ namespace Borland.Vcl
 		public int PageSize
 		{
 			get { return FPageSize; }
-			set { int max = Max; FPageSize = value; Bar.LargeChange = Math.Max(value, 1); Max = max; }
+			set { FPageSize = value; Bar.LargeChange = Math.Max(value, 1); }
 		}
 		public TNotifyEvent OnChange { get; set; }
 		public TScrollEvent OnScroll { get; set; }
