@@ -7,6 +7,7 @@ object AreaStylesFrm: TAreaStylesFrm
   ClientWidth = 162
   OnDeactivate = FormDeactivate
   object AreaStylesList: TRtAreaStylesList
+    BorderStyle = bsNone
     Left = 0
     Top = 0
     Width = 162

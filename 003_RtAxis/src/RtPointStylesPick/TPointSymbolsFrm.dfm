@@ -7,6 +7,7 @@ object PointSymbolsFrm: TPointSymbolsFrm
   ClientWidth = 102
   OnDeactivate = FormDeactivate
   object PointSymbolsList: TRtPointSymbolsList
+    BorderStyle = bsNone
     Left = 0
     Top = 0
     Width = 102

@@ -360,7 +360,7 @@ namespace Borland.Vcl
 			FItems = new TItemStrings(List.Items);
 			List.DrawItem += ListDrawItem;
 			List.MeasureItem += ListMeasureItem;
-			List.SelectedIndexChanged += delegate { if (!FSetting && WF.Control.MouseButtons == WF.MouseButtons.None) Click(); };
+			List.SelectedIndexChanged += delegate { if (!FSetting && !((TListWindow)List).FInMouse && WF.Control.MouseButtons == WF.MouseButtons.None) Click(); };
 			List.MouseUp += delegate (object s, WF.MouseEventArgs e) { if (e.Button == WF.MouseButtons.Left && List.IndexFromPoint(e.X, e.Y) != WF.ListBox.NoMatches) Click(); };
 			List.ClientSizeChanged += delegate { SetColumnWidth(); };
 		}
@@ -368,8 +368,21 @@ namespace Borland.Vcl
 		bool FSetting;
 
 		internal WF.ListBox List { get { return (WF.ListBox)FWindow; } }
-		protected internal override WF.Control MakeWindow() { return new WF.ListBox(); }
+		protected internal override WF.Control MakeWindow() { return new TListWindow(); }
 		internal override bool OwnMouseClicks { get { return false; } }
+
+		// A selection made with the mouse counts as one click, raised when the button is released.
+		class TListWindow : WF.ListBox
+		{
+			internal bool FInMouse;
+
+			protected override void WndProc(ref WF.Message m)
+			{
+				FInMouse = m.Msg >= 0x201 && m.Msg <= 0x203;
+				try { base.WndProc(ref m); }
+				finally { FInMouse = false; }
+			}
+		}
 
 		public TStrings Items { get { return FItems; } set { FItems.Assign(value); } }
 		public TCanvas Canvas { get { return FCanvas.Get(); } }
