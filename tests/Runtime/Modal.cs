@@ -1,0 +1,30 @@
+using System;
+using Borland.Vcl;
+using WF = System.Windows.Forms;
+
+// Answers the next modal form of type T as the user would, while its modal loop runs.
+public static class Modal
+{
+	public static void Answer<T>(Action<T> Act) where T : TCustomForm
+	{
+		var Timer = new WF.Timer { Interval = 50 };
+		int Ticks = 0;
+		Timer.Tick += delegate
+		{
+			var Screen = Borland.Vcl.Units.Forms.Screen;
+			for (int I = 0; I < Screen.CustomFormCount; I++)
+				if (Screen.get_CustomForms(I) is T Form && Form.Visible)
+				{
+					Timer.Dispose();
+					Act(Form);
+					return;
+				}
+			if (++Ticks > 100)
+			{
+				Timer.Dispose();
+				WF.Form.ActiveForm?.Close();
+			}
+		};
+		Timer.Start();
+	}
+}
