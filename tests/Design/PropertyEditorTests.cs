@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using Borland.Vcl;
+using Borland.Vcl.Design;
+using RtAxis;
+using RtCaptionEditor;
+using RtDesign;
+using RtFloatEdit;
+using RtFontDialog;
+using RtLineSettingsFm;
+using RtSeries;
+using RtStringListEditor;
+using RtVectors;
+using Xunit;
+
+[Collection("Demo")]
+public class PropertyEditorTests
+{
+	static TPropertyEditor Editor<T>(Designed D, MarshalByRefObject C, string Name) where T : TPropertyEditor
+	{
+		var Result = (TPropertyEditor)Activator.CreateInstance(typeof(T), D.Designer, 1);
+		Result.SetPropEntry(0, C, C.GetType().GetProperty(Name));
+		return Result;
+	}
+
+	[Fact]
+	public void AxisStartIsADateOnADateAxis()
+	{
+		var D = new Designed();
+		D.XAxis.StartEnd = TRtAxisEnd.Fixed;
+		D.XAxis.Scaling = TRtAxisScaling.DateTime;
+		var E = D.PropertyEditor(D.XAxis, "Start");
+		D.XAxis.Start = 45001.5;
+		string Text = E.GetValue();
+		Assert.DoesNotContain("45001", Text);
+		D.XAxis.Start = 2;
+		E.SetValue(Text);
+		Assert.Equal(45001.5, D.XAxis.Start, 6);
+	}
+
+	[Fact]
+	public void MovingSlitWidthIsATimeSpan()
+	{
+		var D = new Designed();
+		D.XAxis.Scaling = TRtAxisScaling.DateTime;
+		var E = D.PropertyEditor(D.XAxis, "MovingSlitWidth");
+		E.SetValue("02:30:00");
+		Assert.Equal("02:30:00.000", E.GetValue());
+		E.SetValue("");
+		Assert.Equal(0.0, D.XAxis.MovingSlitWidth);
+	}
+
+	[Fact]
+	public void EditValueFollowsItsTimeSpanMode()
+	{
+		var D = new Designed();
+		var Edit = D.Create<TRtDoubleEdit>(D.Form);
+		Edit.AsTimeSpan = true;
+		var E = D.PropertyEditor(Edit, "Value");
+		E.SetValue("01:00:00");
+		Assert.Equal("01:00:00.000", E.GetValue());
+		Assert.NotEqual(0.0, Edit.Value);
+	}
+
+	[Fact]
+	public void ColourIsNamedOrWrittenInHex()
+	{
+		var D = new Designed();
+		var E = Editor<TRtColorEditor>(D, D.Graph, "BackColor");
+		E.SetValue("Red");
+		Assert.Equal(System.Drawing.Color.Red.ToArgb(), D.Graph.BackColor);
+		D.Graph.BackColor = 0x12345678;
+		Assert.Equal("$12345678", E.GetValue());
+		Assert.Contains("SteelBlue", Designed.Values(E));
+	}
+
+	[Fact]
+	public void DashStylesAreListedByName()
+	{
+		var D = new Designed();
+		var E = D.PropertyEditor(D.Line.Line, "DashStyle");
+		Assert.Equal(new List<string> { "Solid", "Dash", "Dot", "DashDot", "DashDotDot" }, Designed.Values(E));
+		E.SetValue("Dot");
+		Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dot, D.Line.Line.DashStyle);
+	}
+
+	[Fact]
+	public void EnumsKeepTheirDeclaredOrder()
+	{
+		var D = new Designed();
+		var E = D.PropertyEditor(D.XAxis, "Scaling");
+		Assert.IsType<TRtNotSortedEnum>(E);
+		Assert.Equal(new List<string>(Enum.GetNames(typeof(TRtAxisScaling))), Designed.Values(E));
+	}
+
+	[Fact]
+	public void AxisPropertiesListOnlyFittingAxes()
+	{
+		var D = new Designed();
+		var Right = D.Create<TRtAxis>(D.Graph);
+		Right.Position = TRtAxisPosition.Right;
+		string X = TComponentHelper.get_Name(D.XAxis), Y = TComponentHelper.get_Name(D.YAxis), R = TComponentHelper.get_Name(Right);
+		Assert.Equal(new List<string> { X }, Designed.Values(D.PropertyEditor(D.Line, "XAxis")));
+		Assert.Equal(new List<string> { Y, R }, Designed.Values(D.PropertyEditor(D.Line, "YAxis")));
+		Assert.Equal(new List<string> { Y }, Designed.Values(D.PropertyEditor(Right, "MasterAxis")));
+	}
+
+	[Fact]
+	public void MergeTargetsLeaveOutTheSeriesItself()
+	{
+		var D = new Designed();
+		var Other = D.Create<TRtLineSeries>(D.Form);
+		var Names = Designed.Values(D.PropertyEditor(D.Line, "MergeLegendItemWith"));
+		Assert.Contains(TComponentHelper.get_Name(Other), Names);
+		Assert.DoesNotContain(TComponentHelper.get_Name(D.Line), Names);
+	}
+
+	[Fact]
+	public void IndexerVectorIsShownAsIndex()
+	{
+		var D = new Designed();
+		D.Line.XData = null;
+		Assert.Equal("(Index)", D.PropertyEditor(D.Line, "XData").GetValue());
+		Assert.Equal(TComponentHelper.get_Name(D.Y), D.PropertyEditor(D.Line, "YData").GetValue());
+	}
+
+	[Fact]
+	public void DataFieldListsOnlyNumberFields()
+	{
+		var D = new Designed();
+		var Set = new TDataSet(D.Form);
+		Set.Table.Columns.Add("Price", typeof(double));
+		Set.Table.Columns.Add("Name", typeof(string));
+		var Source = new TDataSource(D.Form);
+		Source.DataSet = Set;
+		D.X.DataSource = Source;
+		D.XAxis.DataSource = Source;
+		Set.Open();
+		Assert.Equal(new List<string> { "Price" }, Designed.Values(D.PropertyEditor(D.X, "DataField")));
+		Assert.Equal(new List<string> { "Price", "Name" }, Designed.Values(D.PropertyEditor(D.XAxis, "RubricsField")));
+	}
+
+	[Fact]
+	public void FontEditorRunsTheFontDialog()
+	{
+		var D = new Designed();
+		Modal.Answer<TFontDialogForm>(F =>
+		{
+			F.SizeEdit.Value = 22;
+			Chart.Raise(F.OkBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.Graph, "CaptionFont").Edit();
+		Assert.Equal(22, D.Graph.CaptionFont.Size);
+		Assert.True(D.Modified > 0);
+	}
+
+	[Fact]
+	public void LineSettingsEditorWritesBackOnOk()
+	{
+		var D = new Designed();
+		Modal.Answer<TLineSettingsForm>(F =>
+		{
+			F.WidthUpDn.Value = 4;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.Line, "Line").Edit();
+		Assert.Equal(4f, D.Line.Line.Width);
+	}
+
+	[Fact]
+	public void RubricsAreEditedAsLines()
+	{
+		var D = new Designed();
+		D.XAxis.Rubrics.Add("A");
+		Modal.Answer<TStringListEditor>(F =>
+		{
+			F.CaptionEdit.Caption = "A\rB";
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.XAxis, "Rubrics").Edit();
+		Assert.Equal(2, D.XAxis.Rubrics.Count);
+		Assert.Equal("B", D.XAxis.Rubrics[1]);
+	}
+
+	[Fact]
+	public void RichCaptionEditorSetsTheCaption()
+	{
+		var D = new Designed();
+		Modal.Answer<TCaptionEditFrm>(F =>
+		{
+			F.CaptionEdit.Caption = "Title \\bbold";
+			Chart.Raise(F.OKButton, "Click", EventArgs.Empty);
+		});
+		Editor<TRtRichCaptionEditor>(D, D.Graph, "Caption").Edit();
+		Assert.Equal("Title \\bbold", D.Graph.Caption);
+	}
+}
