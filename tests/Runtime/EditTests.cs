@@ -68,10 +68,10 @@ public class EditTests
 	public void PropertyLinksCarryTheValueBothWays()
 	{
 		var C = new Chart();
-		TComponentHelper.set_Name(C.Form, "Form1");
+		TComponentHelper.set_Name(C.Form, "LinkForm");
 		TComponentHelper.set_Name(C.Graph, "Graph1");
 		var E = Place(C, new TRtDoubleEdit(C.Form));
-		E.PropertyLinks.Items.Add("Form1.Graph1.DistanceBorderAxisTop");
+		E.PropertyLinks.Items.Add("LinkForm.Graph1.DistanceBorderAxisTop");
 		E.Text = "25";
 		Assert.Equal(25f, C.Graph.DistanceBorderAxisTop);
 		C.Graph.DistanceBorderAxisTop = 30;

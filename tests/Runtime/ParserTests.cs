@@ -33,11 +33,11 @@ public class ParserTests
 	public void CaptionVariablesShowLiveValues()
 	{
 		var C = new Chart();
-		TComponentHelper.set_Name(C.Form, "Form1");
+		TComponentHelper.set_Name(C.Form, "ParserForm");
 		var R = C.Add(new TRtLinearRegression(C.Form));
 		TComponentHelper.set_Name(R, "Reg1");
 		C.Paint();
-		Assert.Equal("Slope 2.00", Parse.ParseVariables("Slope <%Form1.Reg1.Slope;0.00%>", C.Graph));
+		Assert.Equal("Slope 2.00", Parse.ParseVariables("Slope <%ParserForm.Reg1.Slope;0.00%>", C.Graph));
 		Assert.Equal("7", Parse.ParseVariables("<%3+4%>", C.Graph));
 	}
 }
