@@ -89,7 +89,7 @@ public class Chart
 	// A Windows Forms event on the control's window, as the user raises it.
 	public static void Raise(TWinControl On, string Event, EventArgs Args)
 	{
-		typeof(Control).GetMethod("On" + Event, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { Args.GetType() }, null).Invoke(On.Window, new object[] { Args });
+		On.Window.GetType().GetMethod("On" + Event, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { Args.GetType() }, null).Invoke(On.Window, new object[] { Args });
 	}
 
 	public System.Drawing.Bitmap Paint()
