@@ -96,3 +96,53 @@ public class CalculationTests
 		Assert.Equal(25, S.GetY(5), 1);
 	}
 }
+
+[Collection("Demo")]
+public class CalculationRuleTests
+{
+	[Fact]
+	public void FitUsesOnlyTheCalculationRange()
+	{
+		var C = new Chart();
+		for (int I = 0; I < 10; I++)
+			C.Y[I] = 0;
+		var R = C.Add(new TRtLinearRegression(C.Form));
+		R.AutoStart = false;
+		R.CalculationStart = 10;
+		C.Paint();
+		Assert.Equal(2, R.Slope, 9);
+	}
+
+	static Chart ThreePoints()
+	{
+		var C = new Chart();
+		for (int I = 20; I > 2; I--)
+		{
+			C.X.Delete(I);
+			C.Y.Delete(I);
+		}
+		return C;
+	}
+
+	[Fact]
+	public void TooFewPointsForTheOrderDrawNoCurve()
+	{
+		var C = ThreePoints();
+		var P = C.Add(new TRtPolynomial(C.Form));
+		P.Order = 5;
+		Assert.Equal(0, C.Drawn(P));
+	}
+
+	[Fact]
+	public void RepeatedXInAnExactFitRaisesTheCalculationError()
+	{
+		var C = ThreePoints();
+		C.X[1] = 0;
+		var P = C.Add(new TRtPolynomial(C.Form));
+		P.Order = 2;
+		string Error = null;
+		P.OnCalculationError += (object Sender, System.Exception E) => Error = E.Message;
+		C.Paint();
+		Assert.NotNull(Error);
+	}
+}

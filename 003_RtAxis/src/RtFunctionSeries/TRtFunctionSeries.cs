@@ -717,7 +717,9 @@ namespace RtFunctionSeries
     public override void PaintGr(System.Drawing.Graphics Gr)
     {
       System.Drawing.Region Region = default(System.Drawing.Region);
-      if (this.Visible)
+      if (this.Visible && this.FRecalculatePoints)
+        this.CalculatePoints();
+      if (this.Visible && this.FPointCount > 1)
       {
         if (this.FClipYValues)
         {

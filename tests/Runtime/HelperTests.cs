@@ -1,0 +1,115 @@
+using System;
+using System.IO;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using RtAxis;
+using RtMarkers;
+using RtVectors;
+using Xunit;
+using IO = RtIO.Units.RtIO;
+using Str = RtStringFunctions.Units.RtStringFunctions;
+using Dt = RtDateTime.Units.RtDateTime;
+
+[Collection("Demo")]
+public class HelperTests
+{
+	[Fact]
+	public void ComponentReferencesResolveByOwnerPath()
+	{
+		var C = new Chart();
+		TComponentHelper.set_Name(C.Form, "RefForm");
+		TComponentHelper.set_Name(C.Line, "Line1");
+		Assert.Equal("RefForm.Line1", IO.GetComponentRef(C.Line));
+		Assert.Same(C.Line, IO.GetComponentFromRef("RefForm.Line1"));
+		Assert.Null(IO.GetComponentFromRef("RefForm.Nothing"));
+		Assert.Equal("Line2", IO.UniqueName(C.Form, "Line"));
+	}
+
+	[Fact]
+	public void TextRoundTripsThroughAStreamAsUtf8()
+	{
+		var S = new TMemoryStream();
+		IO.EncodeToStream(S, "Größe µm");
+		S.Position = 0;
+		Assert.Equal("Größe µm", IO.DecodeFromStream(S));
+	}
+
+	[Fact]
+	public void NumbersAreWrittenAndReadWithADot()
+	{
+		Assert.Equal("1.5", Str.DoubleToStr(1.5));
+		Assert.Equal(2.25, Str.DoubleFromStr("2.25"));
+		Assert.Equal(new[] { 1.5, -2.0, 3.0 }, Str.StringToDoubleArray("1.5;-2;3"));
+	}
+
+	[Fact]
+	public void TimeSpansRoundTrip()
+	{
+		double Span = (2 * 3600 + 5 * 60 + 7) / 86400.0;
+		string Text = Dt.DoubleToTimeSpanStr(Span);
+		Assert.StartsWith("02:05:07", Text);
+		Assert.Equal(Span, Dt.DoubleFomTimeSpanStr(Text), 9);
+	}
+
+	[Fact]
+	public void AxisIsRestoredFromAFileWithOrWithoutItsRange()
+	{
+		var C = new Chart();
+		C.XAxis.StartEnd = TRtAxisEnd.Fixed;
+		C.XAxis.StopEnd = TRtAxisEnd.Fixed;
+		C.XAxis.Start = 3;
+		C.XAxis.Stop = 9;
+		C.XAxis.Caption = "Time";
+		string File = Path.GetTempFileName();
+		C.XAxis.WriteTo(File);
+		C.XAxis.Caption = "Other";
+		C.XAxis.Start = 1;
+		C.XAxis.ReadFrom(File, false);
+		Assert.Equal("Time", C.XAxis.Caption);
+		Assert.Equal(1.0, C.XAxis.Start);
+		C.XAxis.ReadFrom(File, true);
+		Assert.Equal(3.0, C.XAxis.Start);
+	}
+
+	[Fact]
+	public void VectorIsRestoredFromStreamXmlAndIni()
+	{
+		var C = new Chart();
+		var S = new TMemoryStream();
+		C.Y.WriteTo(S);
+		IXMLNode Node = XmlDoc.NewXMLDocument().AddChild("V");
+		C.Y.WriteTo(Node);
+		var Ini = new TMemIniFile(Path.GetTempFileName());
+		C.Y.WriteTo(Ini, "V");
+		foreach (Action<TRtDoubleVector> Read in new Action<TRtDoubleVector>[] {
+			V => { S.Position = 0; V.ReadFrom(S); },
+			V => V.ReadFrom(Node.GetChildNodes().GetNode(0)),
+			V => V.ReadFrom(Ini, "V") })
+		{
+			var V = new TRtDoubleVector(C.Form);
+			Read(V);
+			Assert.Equal(21, V.Count);
+			Assert.Equal(41.0, V[20]);
+		}
+	}
+
+	[Fact]
+	public void SeriesAndMarkerAreRestoredFromIni()
+	{
+		var C = new Chart();
+		var M = new TRtVerticalMarker(C.Form);
+		M.Parent = C.Graph;
+		M.XAxis = C.XAxis;
+		M.X = 7;
+		C.Line.Caption = "Saved";
+		var Ini = new TMemIniFile(Path.GetTempFileName());
+		C.Line.WriteTo(Ini, "S");
+		M.WriteTo(Ini, "M");
+		C.Line.Caption = "Other";
+		M.X = 2;
+		C.Line.ReadFrom(Ini, "S");
+		M.ReadFrom(Ini, "M");
+		Assert.Equal("Saved", C.Line.Caption);
+		Assert.Equal(7.0, M.X);
+	}
+}
