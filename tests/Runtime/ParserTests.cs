@@ -40,4 +40,21 @@ public class ParserTests
 		Assert.Equal("Slope 2.00", Parse.ParseVariables("Slope <%ParserForm.Reg1.Slope;0.00%>", C.Graph));
 		Assert.Equal("7", Parse.ParseVariables("<%3+4%>", C.Graph));
 	}
+
+	[Fact]
+	public void MalformedExpressionsAreRefused()
+	{
+		Assert.ThrowsAny<Exception>(() => Eval("2*(3"));
+		Assert.ThrowsAny<Exception>(() => Eval("nofunction(1)"));
+		Assert.ThrowsAny<Exception>(() => Eval("3+"));
+	}
+
+	[Fact]
+	public void OperatorsBindByPrecedence()
+	{
+		Assert.Equal(14, Eval("2+3*4"), 12);
+		Assert.Equal(-8, Eval("-2^3"), 12);
+		Assert.Equal(2, Eval("8/2/2"), 12);
+		Assert.Equal(1, Eval("2-1"), 12);
+	}
 }

@@ -73,4 +73,43 @@ public class UndoTests
 		Chart.MouseAt(C.Form, "Up", 80, 420);
 		Assert.False(C.Line.Visible);
 	}
+
+	[Fact]
+	public void LimitDropsTheOldestSteps()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		Undo.Limit = 2;
+		C.Graph.Caption = "A";
+		C.Graph.Caption = "B";
+		C.Graph.Caption = "C";
+		Undo.Undo();
+		Undo.Undo();
+		Assert.Equal("A", C.Graph.Caption);
+		Assert.False(Undo.CanUndo);
+	}
+
+	[Fact]
+	public void NewChangeAfterUndoClearsTheRedoSteps()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		C.Graph.Caption = "A";
+		Undo.Undo();
+		C.Graph.Caption = "B";
+		Assert.False(Undo.CanRedo);
+	}
+
+	[Fact]
+	public void StepsKeptInTemporaryFilesAreRestoredToo()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		Undo.ToMemoryStream = false;
+		C.XAxis.Caption = "Time";
+		C.Y.Clear();
+		Undo.PushVectorState(C.Y, "Data");
+		C.Y.Add(5);
+		Undo.Undo();
+		Undo.Undo();
+		Assert.Equal(0, C.Y.Count);
+		Assert.Equal("", C.XAxis.Caption);
+	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using Borland.Vcl;
 using RtVectors;
@@ -64,5 +65,35 @@ public class VectorTests
 		Assert.Equal(20.0, C.XAxis.Stop);
 		Assert.IsType<TRtIndexer>(C.Line.XData);
 		Assert.Equal(7.0, C.Line.XData[7]);
+	}
+
+	[Fact]
+	public void OutliersAreLeftOutOfTheStatisticsUnlessAsked()
+	{
+		var C = new Chart();
+		Assert.Equal(41.0, C.Y.Maximum);
+		C.Y.AddOutlier(20);
+		Assert.Equal(39.0, C.Y.Maximum);
+		Assert.Equal(41.0, C.Y.MaximumIncludingOutliers);
+		C.Y.RemoveOutlier(20);
+		Assert.Equal(41.0, C.Y.Maximum);
+	}
+
+	[Fact]
+	public void ReadingOutsideTheVectorIsRefusedAndDeletingIgnored()
+	{
+		var C = new Chart();
+		Assert.ThrowsAny<Exception>(() => C.Y[21]);
+		C.Y.Delete(21);
+		Assert.Equal(21, C.Y.Count);
+	}
+
+	[Fact]
+	public void IndexerRefusesWrites()
+	{
+		var C = new Chart();
+		C.Line.XData = null;
+		C.Paint();
+		Assert.ThrowsAny<Exception>(() => C.Line.XData[0] = 5);
 	}
 }

@@ -624,8 +624,8 @@ namespace RtVectors {
 			return __result;
 		}
 		/// <summary>
-		/// Adding an index that is already an outlier does nothing. If its value lies outside the
-		/// current plain range, the statistics are rebuilt. Otherwise only the linked series are
+		/// Adding an index that is already an outlier does nothing. If its value is the current
+		/// minimum or maximum, the statistics are rebuilt. Otherwise only the linked series are
 		/// reset.
 		/// </summary>
 		public void AddOutlier(int Idx) {
@@ -633,7 +633,7 @@ namespace RtVectors {
 			{
 				FAnyOutliers = true;
 				FOutliers.Add(Idx);
-				if (((FArray[Idx] < FMinimum)) || ((FArray[Idx] > FMaximum)))
+				if (((FArray[Idx] == FMinimum)) || ((FArray[Idx] == FMaximum)))
 				{
 					OutOfRange();
 				}
@@ -645,7 +645,7 @@ namespace RtVectors {
 		}
 		/// <summary>
 		/// An index that is not in the list is ignored. The statistics are rebuilt only when the
-		/// value equals the current minimum or maximum, because only then can the plain range
+		/// value lies outside the current plain range, because only then does that range
 		/// change.
 		/// </summary>
 		public void RemoveOutlier(int Idx) {
@@ -657,7 +657,7 @@ namespace RtVectors {
 					{
 						FOutliers.Delete(a);
 						FAnyOutliers = (FOutliers.Count > 0);
-						if (((FArray[Idx] == FMaximum)) || ((FArray[Idx] == FMinimum)))
+						if (((FArray[Idx] > FMaximum)) || ((FArray[Idx] < FMinimum)))
 						{
 							OutOfRange();
 						}
