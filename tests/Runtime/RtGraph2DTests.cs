@@ -124,4 +124,65 @@ public class RtGraph2DTests
 		C.Graph.ReadFrom(Ini, "Graph");
 		Assert.Equal("Saved", C.Graph.Caption);
 	}
+
+	[Fact]
+	public void AllDataVectorsAreOneUndoStep()
+	{
+		var C = new Chart();
+		var Undo = new RtUndoStack.TRtUndoStack(C.Form);
+		C.Graph.UndoStack = Undo;
+		TComponentHelper.set_Name(C.X, "XData");
+		TComponentHelper.set_Name(C.Y, "YData");
+		TComponentHelper.set_Name(C.Line, "Line");
+		C.Graph.UndoPushSeriesVectors();
+		C.X.Clear();
+		C.Y.Clear();
+		Undo.Undo();
+		Assert.Equal(21, C.X.Count);
+		Assert.Equal(41.0, C.Y[20]);
+		Assert.False(Undo.CanUndo);
+	}
+
+	[Fact]
+	public void ChildGraphSharingTheXAxisZoomsAlong()
+	{
+		var C = new Chart();
+		var Child = new TRtGraph2D(C.Form);
+		Child.Parent = C.Form;
+		Child.SetBounds(0, 400, 600, 200);
+		var Y2 = new RtAxis.TRtAxis(C.Form);
+		Y2.Parent = Child;
+		Y2.Position = RtAxis.TRtAxisPosition.Left;
+		Child.PrimaryXAxis = C.XAxis;
+		Child.PrimaryYAxis = Y2;
+		var S = new RtSeries.TRtLineSeries(C.Form);
+		S.XAxis = C.XAxis;
+		S.YAxis = Y2;
+		S.XData = C.X;
+		S.YData = C.Vector(I => -I);
+		C.Paint();
+		using (var Gr = System.Drawing.Graphics.FromImage(new Bitmap(600, 200)))
+			Child.PaintGr(Gr);
+		Assert.True(C.Graph.HasChildGraphs);
+		Assert.True(Child.IsCoupledGraph);
+		C.Graph.ZoomTo(At(C, 5, 30), At(C, 10, 10));
+		Assert.True(Child.Zoom.CanZoomBack);
+	}
+
+	[Fact]
+	public void HigherLayerIsPaintedOnTop()
+	{
+		var C = new Chart();
+		var Other = C.Add(new RtSeries.TRtLineSeries(C.Form));
+		Other.Line.Color = unchecked((int)0xFF00FF00);
+		C.Line.Line.Width = 6;
+		Other.Line.Width = 6;
+		C.Line.Layer = 2;
+		Other.Layer = 1;
+		C.Graph.SortLayers();
+		int OnTop = C.Drawn(C.Line);
+		Other.Layer = 5;
+		C.Graph.SortLayers();
+		Assert.True(OnTop > 2 * C.Drawn(C.Line));
+	}
 }
