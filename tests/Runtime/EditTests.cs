@@ -78,4 +78,24 @@ public class EditTests
 		E.PropertyLinks.CheckLink();
 		Assert.Equal(30.0, E.Value);
 	}
+
+	[Fact]
+	public void CheckBoxAndRadioGroupSetTheirLinkedProperties()
+	{
+		var C = new Chart();
+		TComponentHelper.set_Name(C.Form, "StdForm");
+		TComponentHelper.set_Name(C.Graph, "Graph1");
+		var Box = Place(C, new RtStdLinked.TRtCheckBox(C.Form));
+		Box.PropertyLinks.Items.Add("StdForm.Graph1.ZeroOrigin");
+		Box.Checked = true;
+		Assert.True(C.Graph.ZeroOrigin);
+		var Group = Place(C, new RtStdLinked.TRtRadioGroup(C.Form));
+		Group.SetBounds(0, 300, 200, 100);
+		Group.Items.Add("A");
+		Group.Items.Add("B");
+		Group.Items.Add("C");
+		Group.PropertyLinks.Items.Add("StdForm.Graph1.SmoothingMode");
+		Group.ItemIndex = 2;
+		Assert.Equal(2, (int)C.Graph.SmoothingMode);
+	}
 }
