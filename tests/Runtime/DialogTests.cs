@@ -41,20 +41,60 @@ public class DialogTests
 		Assert.Equal(unchecked((int)0xFFFF0080), D.ActiveColor);
 	}
 
-	[Fact]
-	public void SettingsToolShowsTheGraphEditor()
+	static TGraphEdit ShowEditor(Chart C)
 	{
-		var C = new Chart();
 		var T = new TRtGraphSettingsTool(C.Form);
 		T.Graph = C.Graph;
 		T.Show();
 		var Screen = Borland.Vcl.Units.Forms.Screen;
 		TGraphEdit Edit = null;
 		for (int I = 0; I < Screen.CustomFormCount; I++)
-			if (Screen.get_CustomForms(I) is TGraphEdit E && E.Visible)
+			if (Screen.get_CustomForms(I) is TGraphEdit E && E.Visible && E.Graph == C.Graph)
 				Edit = E;
+		return Edit;
+	}
+
+	[Fact]
+	public void SettingsToolShowsTheGraphEditor()
+	{
+		var C = new Chart();
+		TGraphEdit Edit = ShowEditor(C);
 		Assert.NotNull(Edit);
 		Assert.Same(C.Graph, Edit.Graph);
+		Edit.Close();
+	}
+
+	[Fact]
+	public void EditorHidesAllSelectedAxesAsOneUndoStep()
+	{
+		var C = new Chart();
+		var Undo = new RtUndoStack.TRtUndoStack(C.Form);
+		C.Graph.UndoStack = Undo;
+		TGraphEdit Edit = ShowEditor(C);
+		var List = (System.Windows.Forms.ListBox)Edit.AxesList.Window;
+		for (int I = 0; I < List.Items.Count; I++)
+			List.SetSelected(I, true);
+		Edit.AxVisibleCheck.Checked = false;
+		Assert.False(C.XAxis.Visible);
+		Assert.False(C.YAxis.Visible);
+		Undo.Undo();
+		Assert.True(C.XAxis.Visible && C.YAxis.Visible);
+		Edit.Close();
+	}
+
+	[Fact]
+	public void EditorMovesASeriesToTheTopLayer()
+	{
+		var C = new Chart();
+		var Other = C.Add(new RtSeries.TRtLineSeries(C.Form));
+		C.Graph.SortLayers();
+		TGraphEdit Edit = ShowEditor(C);
+		bool OtherAbove = Other.Layer > C.Line.Layer;
+		((System.Windows.Forms.ListBox)Edit.SeriesListBox.Window).SelectedIndex = 1;
+		var B = Edit.TopButton;
+		Chart.MouseAt(B.Parent, "Down", B.Left + 3, B.Top + 3);
+		Chart.MouseAt(B.Parent, "Up", B.Left + 3, B.Top + 3);
+		Assert.NotEqual(OtherAbove, Other.Layer > C.Line.Layer);
 		Edit.Close();
 	}
 }
