@@ -77,7 +77,7 @@ public class Designed
 		PropertyInfo P = C.GetType().GetProperty(Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) ?? C.GetType().GetProperty(Name);
 		TClass Editor = null;
 		foreach (var R in DesignIntf.PropertyEditors)
-			if ((R.PropertyType == P.PropertyType || R.PropertyType.IsClass && R.PropertyType.IsAssignableFrom(P.PropertyType))
+			if ((R.PropertyType == P.PropertyType || R.PropertyType.IsClass && R.PropertyType.IsAssignableFrom(P.PropertyType) && (Editor == null || !DesignIntf.PropertyEditors.Exists(E => E.EditorClass == Editor && E.PropertyType == P.PropertyType)))
 				&& (R.ComponentClass == null || R.ComponentClass.InstanceType.IsInstanceOfType(C))
 				&& (R.PropertyName == "" || string.Equals(R.PropertyName, P.Name, StringComparison.OrdinalIgnoreCase)))
 				Editor = R.EditorClass;

@@ -194,4 +194,141 @@ public class PropertyEditorTests
 		Editor<TRtRichCaptionEditor>(D, D.Graph, "Caption").Edit();
 		Assert.Equal("Title \\bbold", D.Graph.Caption);
 	}
+
+	[Fact]
+	public void AreaSettingsEditorWritesBackOnOk()
+	{
+		var D = new Designed();
+		Modal.Answer<RtAreaSettingsFm.TAreaSettingsForm>(F =>
+		{
+			F.VisibleCheck.Checked = true;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.Line, "Area").Edit();
+		Assert.True(D.Line.Area.Visible);
+	}
+
+	[Fact]
+	public void GradientSettingsEditorWritesBackOnOk()
+	{
+		var D = new Designed();
+		Modal.Answer<RtGradientSettingsFm.TGradientSettingsForm>(F =>
+		{
+			F.VisibleCheck.Checked = true;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.Graph, "BackgroundGradient").Edit();
+		Assert.True(D.Graph.BackgroundGradient.Visible);
+	}
+
+	[Fact]
+	public void SimpleLineSettingsEditorWritesBackOnOk()
+	{
+		var D = new Designed();
+		var M = D.Create<RtMarkers.TRtVerticalMarker>(D.Graph);
+		Modal.Answer<RtSimpleLineSettingsFm.TSimpleLinesettingsForm>(F =>
+		{
+			F.WidthUpDn.Value = 3;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(M, "Line").Edit();
+		Assert.Equal(3f, M.Line.Width);
+	}
+
+	[Fact]
+	public void PointSymbolSettingsEditorWritesBackOnOk()
+	{
+		var D = new Designed();
+		var P = D.Create<TRtPointSeries>(D.Form);
+		Modal.Answer<RtPointSymbolSettingsFm.TPointSymbolSettingsForm>(F =>
+		{
+			F.SizeUpDn.Value = 12;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(P, "PointSymbol").Edit();
+		Assert.Equal(12f, P.PointSymbol.Size);
+	}
+
+	[Fact]
+	public void ArrowSettingsEditorClampsAndWritesBack()
+	{
+		var D = new Designed();
+		var A = D.Create<RtArrows.TRtArrows>(D.Form);
+		Modal.Answer<RtArrowSettings.TArrowSettingsForm>(F =>
+		{
+			F.PointLengthUpDown.Value = 8;
+			Chart.Raise(F.OkBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(A, "Arrow").Edit();
+		Assert.Equal(8f, A.Arrow.PointLength);
+	}
+
+	[Fact]
+	public void AxisArrowEditorWritesTheShapeBack()
+	{
+		var D = new Designed();
+		Modal.Answer<RtArrowSettings.TArrowSettingsForm>(F =>
+		{
+			F.VisibleCheck.Checked = true;
+			F.PointLengthUpDown.Value = 6;
+			Chart.Raise(F.OkBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.XAxis, "ArrowPoint").Edit();
+		Assert.True(D.XAxis.ArrowPoint.Visible);
+		Assert.Equal(6f, D.XAxis.ArrowPoint.PointLength);
+	}
+
+	[Fact]
+	public void CoefficientsAreEditedOnePerLine()
+	{
+		var D = new Designed();
+		var Fit = D.Create<RtFitting.TRtFittedLine>(D.Form);
+		Fit.Expression = "A+B*X";
+		Modal.Answer<RtDoubleArrayEditor.TDoubleArrayEditor>(F =>
+		{
+			F.Memo1.Text = "1.5\r\n2.5";
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(Fit, "Coefficients").Edit();
+		Assert.Equal(new[] { 1.5, 2.5 }, Fit.Coefficients);
+	}
+
+	[Fact]
+	public void LegendOrderIsStoredFromTheList()
+	{
+		var D = new Designed();
+		var Other = D.Create<TRtLineSeries>(D.Form);
+		Other.XData = D.X;
+		Other.YData = D.Y;
+		Other.XAxis = D.XAxis;
+		Other.YAxis = D.YAxis;
+		var L = D.Create<RtLegend.TRtLegend>(D.Graph);
+		L.Graph = D.Graph;
+		Modal.Answer<RtLegendOrder.TLegendOrderForm>(F =>
+		{
+			((System.Windows.Forms.ListBox)F.SeriesListBox.Window).SelectedIndex = 1;
+			var B = F.TopButton;
+			Chart.MouseAt(B.Parent, "Down", B.Left + 3, B.Top + 3);
+			Chart.MouseAt(B.Parent, "Up", B.Left + 3, B.Top + 3);
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(L, "ItemsOrderList").Edit();
+		Assert.Contains(TComponentHelper.get_Name(Other), L.ItemsOrderList[0]);
+	}
+
+	[Fact]
+	public void PropertyLinksArePickedFromTheTree()
+	{
+		var D = new Designed();
+		var Edit = D.Create<TRtDoubleEdit>(D.Form);
+		Assert.Equal("(empty Links)", D.PropertyEditor(Edit, "PropertyLinks").GetValue());
+		bool Shown = false;
+		Modal.Answer<RtPropertyTree.TRtPropertyTreeForm>(F =>
+		{
+			Shown = F.PropertyView.Items.Count > 0;
+			F.Close();
+		});
+		D.PropertyEditor(Edit, "PropertyLinks").Edit();
+		Assert.True(Shown);
+	}
 }

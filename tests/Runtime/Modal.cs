@@ -16,13 +16,21 @@ public static class Modal
 				if (Screen.get_CustomForms(I) is T Form && Form.Visible)
 				{
 					Timer.Dispose();
-					Act(Form);
+					try
+					{
+						Act(Form);
+					}
+					finally
+					{
+						if (Form.Visible && Form.ModalResult == 0)
+							Form.Close();
+					}
 					return;
 				}
-			if (++Ticks > 100)
+			if (++Ticks > 60)
 			{
 				Timer.Dispose();
-				WF.Form.ActiveForm?.Close();
+				WF.Application.OpenForms[WF.Application.OpenForms.Count - 1].Close();
 			}
 		};
 		Timer.Start();
