@@ -146,3 +146,106 @@ public class CalculationRuleTests
 		Assert.NotNull(Error);
 	}
 }
+
+[Collection("Demo")]
+public class CalculationVariantTests
+{
+	static Chart Data(Func<int, double> Y)
+	{
+		var C = new Chart();
+		for (int I = 0; I < C.Y.Count; I++)
+			C.Y[I] = Y(I);
+		return C;
+	}
+
+	[Fact]
+	public void FixedOffsetRegressionGoesThroughTheOffset()
+	{
+		var C = Data(I => 2 * I + 1);
+		var R = C.Add(new TRtLinearRegression(C.Form));
+		R.FixedOffset = true;
+		R.Offset = 1;
+		C.Paint();
+		Assert.Equal(2, R.Slope, 9);
+		Assert.Equal(1, R.GetY(0), 9);
+	}
+
+	[Fact]
+	public void ZeroWeightsLeavePointsOutOfTheFit()
+	{
+		var C = Data(I => I < 10 ? 100 : 2 * I + 1);
+		var R = C.Add(new TRtLinearRegression(C.Form));
+		R.Weight = C.Vector(I => I < 10 ? 0 : 1);
+		C.Paint();
+		Assert.Equal(2, R.Slope, 9);
+	}
+
+	[Fact]
+	public void CenteredAverageOfALineIsTheLine()
+	{
+		var C = Data(I => 2 * I + 1);
+		var M = C.Add(new TRtMovingAverage(C.Form));
+		M.AveragingMethod = TRtAveragingMethod.LinearWeighted;
+		M.AveragingDirection = TRtAveragingDirection.UpAndDownwards;
+		M.N = 3;
+		C.Paint();
+		Assert.Equal(21, M.GetY(10), 6);
+	}
+
+	[Fact]
+	public void AverageOverAnXDistanceCountsThePointsInIt()
+	{
+		var C = Data(I => I % 2 * 2);
+		var M = C.Add(new TRtMovingAverage(C.Form));
+		M.AveragingMethod = TRtAveragingMethod.Simple;
+		M.AveragingRangeMethod = TRtAveragingRangeMethod.NasXDistance;
+		M.N = 1;
+		C.Paint();
+		Assert.Equal(1, M.GetY(11), 6);
+	}
+
+	[Fact]
+	public void ExponentialAverageWeighsTheLatestMost()
+	{
+		var C = Data(I => I == 20 ? 10 : 0);
+		var M = C.Add(new TRtMovingAverage(C.Form));
+		M.AveragingMethod = TRtAveragingMethod.ExponentiallyWeighted;
+		M.N = 5;
+		C.Paint();
+		double Last = M.GetY(20);
+		Assert.True(Last > 10.0 / 6 && Last < 10);
+	}
+
+	[Fact]
+	public void AkimaPassesThroughThePoints()
+	{
+		var C = Data(I => Math.Sin(I / 3.0));
+		var S = C.Add(new TRtInterpolation(C.Form));
+		S.InterpolationMethod = TRtInterpolationMethod.Akima;
+		C.Paint();
+		Assert.Equal(Math.Sin(7 / 3.0), S.GetY(7), 9);
+		Assert.Equal(Math.Sin(7.5 / 3.0), S.GetY(7.5), 2);
+	}
+
+	[Fact]
+	public void ApproximativeSplineSmoothsNoise()
+	{
+		var C = Data(I => I % 2 == 0 ? 1 : -1);
+		var S = C.Add(new TRtInterpolation(C.Form));
+		S.InterpolationMethod = TRtInterpolationMethod.ApproximativeSpline;
+		C.Paint();
+		Assert.True(Math.Abs(S.GetY(10)) < 1);
+	}
+
+	[Fact]
+	public void FitCallbackReplacesTheExpression()
+	{
+		var C = Data(I => 4 - 0.5 * I);
+		var F = C.Add(new TRtFittedLine(C.Form));
+		F.Coefficients = new double[] { 1, 1 };
+		F.FittingFunction += (Sender, E) => E.Coefficients[0] + E.Coefficients[1] * E.X;
+		C.Paint();
+		Assert.Equal(4, F.Coefficients[0], 3);
+		Assert.Equal(-0.5, F.Coefficients[1], 3);
+	}
+}
