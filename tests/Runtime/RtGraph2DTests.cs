@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using Borland.Vcl;
@@ -184,5 +185,34 @@ public class RtGraph2DTests
 		Other.Layer = 5;
 		C.Graph.SortLayers();
 		Assert.True(OnTop > 2 * C.Drawn(C.Line));
+	}
+
+	[Fact]
+	public void LoadingRecreatesTheSeriesWithTheirDataFromFileAndIni()
+	{
+		string File = Path.GetTempFileName();
+		var Ini = new TMemIniFile(Path.GetTempFileName());
+		var Formats = new (Action<TRtGraph2D> Write, Action<TRtGraph2D> Read)[] {
+			(G => G.WriteTo(File, true), G => G.ReadFrom(File)),
+			(G => G.WriteTo(Ini, "Graph", true), G => G.ReadFrom(Ini, "Graph")) };
+		int N = 0;
+		foreach (var F in Formats)
+		{
+			var C = new Chart();
+			TComponentHelper.set_Name(C.Form, "SaveForm" + N++);
+			TComponentHelper.set_Name(C.Graph, "Graph1");
+			TComponentHelper.set_Name(C.XAxis, "XAxis1");
+			TComponentHelper.set_Name(C.YAxis, "YAxis1");
+			TComponentHelper.set_Name(C.X, "X1");
+			TComponentHelper.set_Name(C.Y, "Y1");
+			TComponentHelper.set_Name(C.Line, "Line1");
+			F.Write(C.Graph);
+			C.Line.Free();
+			C.Y.Clear();
+			F.Read(C.Graph);
+			var Line = (RtSeries.TRtLineSeries)TComponentHelper.FindComponent(C.Form, "Line1");
+			Assert.NotNull(Line);
+			Assert.Equal(41.0, Line.YData[20]);
+		}
 	}
 }
