@@ -1160,7 +1160,7 @@ namespace Borland.Vcl
 			if (dbl)
 			{
 				shift |= TShiftState.ssDouble;
-				if ((c.ControlStyle & TControlStyle.csClickEvents) != 0 && (c != this || OwnMouseClicks))
+				if ((c.ControlStyle & TControlStyle.csClickEvents) != 0)
 					c.DoDblClick();
 			}
 			c.DoMouseDown(Button(e.Button), shift, x, y);
