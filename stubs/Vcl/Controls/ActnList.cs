@@ -42,6 +42,12 @@ namespace Borland.Vcl
 		public int ImageIndex { get; set; } = -1;
 		public TShortCut ShortCut { get; set; }
 		public TActionList ActionList { get; set; }
+
+		public void SetParentComponent(Component Value)
+		{
+			if (Value is TActionList)
+				ActionList = (TActionList)Value;
+		}
 	}
 
 	public enum TShortCut : ushort { }
@@ -49,6 +55,8 @@ namespace Borland.Vcl
 	public class TActionList : Component
 	{
 		public TActionList(Component AOwner) { TComponentHelper.Create(this, AOwner); }
+
+		public TActionEvent OnUpdate { get; set; }
 
 	}
 }

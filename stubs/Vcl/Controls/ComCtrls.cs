@@ -148,7 +148,10 @@ namespace Borland.Vcl
 		public TTabSheet(Component AOwner) : base(AOwner)
 		{
 			FControlStyle |= TControlStyle.csAcceptsControls;
+			FWindow.VisibleChanged += delegate { if (FWindow.Visible && OnShow != null) OnShow(this); };
 		}
+
+		public TNotifyEvent OnShow { get; set; }
 
 		protected internal override WF.Control MakeWindow() { return new WF.TabPage { UseVisualStyleBackColor = true }; }
 

@@ -167,7 +167,18 @@ namespace Borland.Vcl
 			if (FParent != null)
 				FParent.RemoveControl(this);
 			if (AParent != null)
+			{
 				AParent.InsertControl(this);
+				TakeParentFont();
+			}
+		}
+
+		internal void TakeParentFont()
+		{
+			if (!ParentFont || FParent == null)
+				return;
+			FFont.Assign(FParent.Font);
+			ParentFont = true;
 		}
 
 		public virtual int Left { get { return FLeft; } set { SetBounds(value, Top, Width, Height); } }
@@ -962,6 +973,10 @@ namespace Borland.Vcl
 		internal override void FontChanged()
 		{
 			FWindow.Font = Font.ToFont();
+			foreach (TControl c in FControls.ToArray())
+				c.TakeParentFont();
+			foreach (TControl c in FWinControls.ToArray())
+				c.TakeParentFont();
 		}
 
 		internal override void CursorChanged()

@@ -123,9 +123,16 @@ namespace Borland.Vcl
 		public void set_RowHeights(int Index, int Value) { Grid.Rows[Index].Height = Math.Max(Value, 2); }
 	}
 
+	public delegate void TSetEditEvent(object Sender, int ACol, int ARow, string Value);
+
 	public class TDrawGrid : TCustomGrid
 	{
-		public TDrawGrid(Component AOwner) : base(AOwner) { }
+		public TDrawGrid(Component AOwner) : base(AOwner)
+		{
+			Grid.CellEndEdit += delegate (object s, WF.DataGridViewCellEventArgs e) { if (OnSetEditText != null) OnSetEditText(this, e.ColumnIndex, e.RowIndex, Convert.ToString(Grid[e.ColumnIndex, e.RowIndex].Value)); };
+		}
+
+		public TSetEditEvent OnSetEditText { get; set; }
 	}
 
 	public class TStringGrid : TDrawGrid

@@ -486,6 +486,9 @@ namespace Borland.Vcl
 		void UpdateAction(TBasicAction Action)
 		{
 			bool Handled = false;
+			TAction A = Action as TAction;
+			if (A != null && A.ActionList != null && A.ActionList.OnUpdate != null)
+				A.ActionList.OnUpdate(Action, ref Handled);
 			foreach (TApplicationEvents E in TApplicationEvents.FAll.ToArray())
 				if (E.OnActionUpdate != null && !Handled) E.OnActionUpdate(Action, ref Handled);
 			if (!Handled) Action.Update();

@@ -88,6 +88,8 @@ namespace Borland.Vcl
 				base.Assign(Source);
 				return;
 			}
+			if (FName == F.GetName() && FSize == F.GetSize() && FColor == F.GetColor() && FStyle == F.GetStyle() && FCharset == F.GetCharset())
+				return;
 			FName = F.GetName();
 			FSize = F.GetSize();
 			FColor = F.GetColor();

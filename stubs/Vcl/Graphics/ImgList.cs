@@ -14,6 +14,7 @@ namespace Borland.Vcl
 
 		public TCustomImageList(Component AOwner)
 		{
+			TComponentHelper.Create(this, AOwner);
 		}
 
 		public int Count { get { return FImages.Count; } }
