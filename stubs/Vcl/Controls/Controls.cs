@@ -107,7 +107,7 @@ namespace Borland.Vcl
 		public string Hint { get; set; } = "";
 		public bool DesktopFont { get; set; }
 		bool FShowHint;
-		public bool ShowHint { get { return FShowHint; } set { FShowHint = value; ParentShowHint = false; } }
+		public bool ShowHint { get { return FShowHint; } set { if (FShowHint != value) { FShowHint = value; ParentShowHint = false; } } }
 		internal bool HintShown() { return ParentShowHint && FParent != null ? FParent.HintShown() : FShowHint; }
 		public bool ParentShowHint { get; set; } = true;
 		public bool ParentColor { get; set; }
@@ -160,6 +160,7 @@ namespace Borland.Vcl
 		public TEndDragEvent OnEndDock { get; set; }
 		public TContextPopupEvent OnContextPopup { get; set; }
 
+		[Browsable(false)]
 		public TWinControl Parent { get { return FParent; } set { if (FParent != value) SetParent(value); } }
 
 		protected internal virtual void SetParent(TWinControl AParent)
@@ -716,6 +717,7 @@ namespace Borland.Vcl
 			FWindow.Layout += delegate { AlignControls(); };
 		}
 
+		[Browsable(false)]
 		public WF.Control Window { get { return FWindow; } }
 
 		protected internal virtual WF.Control MakeWindow() { return new TControlWindow(); }
