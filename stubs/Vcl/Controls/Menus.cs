@@ -83,14 +83,6 @@ namespace Borland.Vcl
 				Remove(m);
 		}
 
-		public void SetParentComponent(Component Value)
-		{
-			if (Value is TPopupMenu)
-				((TPopupMenu)Value).Items.Add(this);
-			else if (Value is TMenuItem)
-				((TMenuItem)Value).Add(this);
-		}
-
 		public virtual void Click()
 		{
 			if (OnClick != null)
