@@ -1063,8 +1063,9 @@ object GraphEdit: TGraphEdit
               object SeriesHatchStyles: TRtAreaStylesList
                 Left = 180
                 Top = 0
-                Width = 164
+                Width = 224
                 Height = 116
+                Columns = 11
                 OnValueChanged = SeriesHatchStylesValueChanged
               end
             end
