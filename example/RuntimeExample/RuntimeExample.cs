@@ -4,6 +4,9 @@ using System.ComponentModel;
 using Borland.Vcl;
 using RtAxis;
 using RtBars;
+using RtColorPicker;
+using RtDashStylesCombo;
+using RtFloatEdit;
 using RtGraph2D;
 using RtGraphSettingsTool;
 using RtLegend;
@@ -83,6 +86,12 @@ static class RuntimeExample
 		TButton Edit = new TButton(Form);
 		Edit.Parent = Form; Edit.SetBounds(100, 8, 90, 24); Edit.Caption = "Settings…";
 		Edit.OnClick = delegate { Settings.Show(); };
+		TRtDoubleEdit StartEdit = new TRtDoubleEdit(Form);
+		StartEdit.Parent = Form; StartEdit.SetBounds(200, 8, 70, 24); StartEdit.PropertyLinks.Items.Add("MainForm.XAxis.Start");
+		TRtDashStylesCombo DashCombo = new TRtDashStylesCombo(Form);
+		DashCombo.Parent = Form; DashCombo.SetBounds(280, 8, 100, 24); DashCombo.PropertyLinks.Items.Add("MainForm.LineSeries.Line.DashStyle");
+		TRtColorPickCombo ColorPick = new TRtColorPickCombo(Form);
+		ColorPick.Parent = Form; ColorPick.SetBounds(390, 8, 60, 24); ColorPick.PropertyLinks.Items.Add("MainForm.LineSeries.Line.Color");
 
 		Borland.Vcl.Units.Forms.Application.MainForm = Form;
 		Form.Show();
