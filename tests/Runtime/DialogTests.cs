@@ -1,0 +1,100 @@
+using System;
+using Borland.Vcl;
+using RtFontDialog;
+using RtGraphEdit;
+using RtGraphSettingsTool;
+using RtTuneColors;
+using RtTuneColorsDialog;
+using Xunit;
+
+[Collection("Demo")]
+public class DialogTests
+{
+	[Fact]
+	public void FontDialogReturnsTheChosenFont()
+	{
+		var C = new Chart();
+		var D = new TRtFontDialog(C.Form);
+		D.Font.Size = 10;
+		Modal.Answer<TFontDialogForm>(F =>
+		{
+			F.SizeEdit.Value = 20;
+			Chart.Raise(F.OkBtn, "Click", EventArgs.Empty);
+		});
+		Assert.True(D.Execute());
+		Assert.Equal(20, D.Font.Size);
+	}
+
+	[Fact]
+	public void TuneColorsDialogReturnsTheMixedColour()
+	{
+		var C = new Chart();
+		var D = new TRtTuneColorsDialog(C.Form);
+		D.ActiveColor = unchecked((int)0xFF000000);
+		Modal.Answer<TTuneColorsForm>(F =>
+		{
+			F.REdit.Value = 255;
+			F.BEdit.Value = 128;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		Assert.True(D.Execute());
+		Assert.Equal(unchecked((int)0xFFFF0080), D.ActiveColor);
+	}
+
+	static TGraphEdit ShowEditor(Chart C)
+	{
+		var T = new TRtGraphSettingsTool(C.Form);
+		T.Graph = C.Graph;
+		T.Show();
+		var Screen = Borland.Vcl.Units.Forms.Screen;
+		TGraphEdit Edit = null;
+		for (int I = 0; I < Screen.CustomFormCount; I++)
+			if (Screen.get_CustomForms(I) is TGraphEdit E && E.Visible && E.Graph == C.Graph)
+				Edit = E;
+		return Edit;
+	}
+
+	[Fact]
+	public void SettingsToolShowsTheGraphEditor()
+	{
+		var C = new Chart();
+		TGraphEdit Edit = ShowEditor(C);
+		Assert.NotNull(Edit);
+		Assert.Same(C.Graph, Edit.Graph);
+		Edit.Close();
+	}
+
+	[Fact]
+	public void EditorHidesAllSelectedAxesAsOneUndoStep()
+	{
+		var C = new Chart();
+		var Undo = new RtUndoStack.TRtUndoStack(C.Form);
+		C.Graph.UndoStack = Undo;
+		TGraphEdit Edit = ShowEditor(C);
+		var List = (System.Windows.Forms.ListBox)Edit.AxesList.Window;
+		for (int I = 0; I < List.Items.Count; I++)
+			List.SetSelected(I, true);
+		Edit.AxVisibleCheck.Checked = false;
+		Assert.False(C.XAxis.Visible);
+		Assert.False(C.YAxis.Visible);
+		Undo.Undo();
+		Assert.True(C.XAxis.Visible && C.YAxis.Visible);
+		Edit.Close();
+	}
+
+	[Fact]
+	public void EditorMovesASeriesToTheTopLayer()
+	{
+		var C = new Chart();
+		var Other = C.Add(new RtSeries.TRtLineSeries(C.Form));
+		C.Graph.SortLayers();
+		TGraphEdit Edit = ShowEditor(C);
+		bool OtherAbove = Other.Layer > C.Line.Layer;
+		((System.Windows.Forms.ListBox)Edit.SeriesListBox.Window).SelectedIndex = 1;
+		var B = Edit.TopButton;
+		Chart.MouseAt(B.Parent, "Down", B.Left + 3, B.Top + 3);
+		Chart.MouseAt(B.Parent, "Up", B.Left + 3, B.Top + 3);
+		Assert.NotEqual(OtherAbove, Other.Layer > C.Line.Layer);
+		Edit.Close();
+	}
+}
