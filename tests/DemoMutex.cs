@@ -1,5 +1,5 @@
 using System;
-using System.Reflection;
+using System.Runtime.CompilerServices;
 using Xunit;
 
 // Holds the demo mutex for the whole run, as the IDE does while the design package is loaded.
@@ -7,9 +7,7 @@ public class DemoMutex
 {
 	public DemoMutex()
 	{
-		Type Windows = typeof(RtGraph2D.TRtGraph2D).Assembly.GetType("Borland.Vcl.Units.Windows");
-		MethodInfo CreateMutex = Windows.GetMethod("CreateMutex", BindingFlags.Static | BindingFlags.NonPublic);
-		CreateMutex.Invoke(null, new object[] { IntPtr.Zero, (Borland.Delphi.LongBool)false, "Ms990469566" });
+		RuntimeHelpers.RunClassConstructor(typeof(RtDesign.Units.RtDesign).TypeHandle);
 	}
 }
 
