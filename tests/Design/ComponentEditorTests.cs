@@ -89,7 +89,7 @@ public class ComponentEditorTests
 			F.CalcFn.Execute();
 			F.FromEdit.Value = 2;
 			F.ToEdit.Value = 4;
-			F.FunctionEdit.Text = "#*#";
+			F.FunctionEdit.Text = F.Name + ".#*" + F.Name + ".#";
 			Chart.Raise(F.CalcExecuteBtn, "Click", System.EventArgs.Empty);
 			Assert.Equal("16", F.DataGrid.get_Cells(2, 5));
 		});

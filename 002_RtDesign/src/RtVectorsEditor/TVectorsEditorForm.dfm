@@ -56,7 +56,7 @@ object VectorsEditorForm: TVectorsEditorForm
     object Label1: TLabel
       Left = 8
       Top = 6
-      Caption = 'Formula (# = row):'
+      Caption = 'Formula (VectorsEditorForm.# = row):'
     end
     object FunctionEdit: TEdit
       Left = 8

@@ -36,7 +36,31 @@ namespace Borland.Vcl
 		}
 
 		internal WF.DataGridView Grid { get { return (WF.DataGridView)FWindow; } }
-		protected internal override WF.Control MakeWindow() { return new WF.DataGridView(); }
+		protected internal override WF.Control MakeWindow() { return new GridWindow(); }
+
+		// Keeps the current cell when the window is made or bound, where the data grid view would move it to the first cell.
+		class GridWindow : WF.DataGridView
+		{
+			protected override void OnHandleCreated(EventArgs e)
+			{
+				Point Cell = CurrentCellAddress;
+				base.OnHandleCreated(e);
+				Restore(Cell);
+			}
+
+			protected override void OnBindingContextChanged(EventArgs e)
+			{
+				Point Cell = CurrentCellAddress;
+				base.OnBindingContextChanged(e);
+				Restore(Cell);
+			}
+
+			void Restore(Point Cell)
+			{
+				if (Cell.X >= 0 && Cell.X < ColumnCount && Cell.Y >= 0 && Cell.Y < RowCount)
+					CurrentCell = this[Cell.X, Cell.Y];
+			}
+		}
 
 		public TCanvas Canvas { get { return FCanvas.Get(); } }
 
