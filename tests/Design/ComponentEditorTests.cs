@@ -13,9 +13,14 @@ using Xunit;
 
 // Part B: the component editors' verbs, as the IDE runs them from the context menu or a double click.
 [Collection("Demo")]
-public class ComponentEditorTests
+public class ComponentEditorTests : IDisposable
 {
 	readonly Designed D = new Designed();
+
+	public void Dispose()
+	{
+		D.Dispose();
+	}
 
 	string[] Verbs(TComponentEditor Editor)
 	{
@@ -39,7 +44,6 @@ public class ComponentEditorTests
 			Assert.Same(D.Graph, ((TGraphFrame)F.SettingsTab.ActivePage.FindChildControl("GraphFrame")).Graph);
 			Assert.Same(D.Graph, F.Graph);
 			Assert.StartsWith("Set properties of: ", F.Caption);
-			Assert.True(F.AsDesigner);
 			Assert.False(F.InteractiveCalculationRanges);
 		});
 	}

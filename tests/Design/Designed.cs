@@ -11,7 +11,7 @@ using RtVectors;
 using WF = System.Windows.Forms;
 
 // A design form as the IDE holds it: the package registered once, a designer, a graph with two axes and a line series over two vectors.
-public class Designed
+public class Designed : IDisposable
 {
 	static bool Registered;
 
@@ -60,6 +60,12 @@ public class Designed
 		Line.XAxis = XAxis;
 		Line.YAxis = YAxis;
 		Modifications = 0;
+	}
+
+	// Closes the design form, as the IDE does with its module, so that references by form name find the next one.
+	public void Dispose()
+	{
+		Form.Free();
 	}
 
 	public T Create<T>(Component Parent) where T : Component

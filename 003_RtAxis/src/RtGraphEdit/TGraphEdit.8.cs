@@ -274,8 +274,6 @@ public partial class TGraphEdit : TForm
   /// </summary>
   public TGraphEdit(Component AOwner) : base(AOwner)
   {
-    this.FShowOutliersSupport = false;
-    this.FInteractiveCalculationRanges = true;
     this.FSelectedEdit = null;
     if (this.FontsCombo != null)
     {

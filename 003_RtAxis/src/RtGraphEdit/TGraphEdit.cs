@@ -376,7 +376,7 @@ namespace RtGraphEdit
             internal Boolean FDragging;
             internal Boolean FExtendedAxisOptions;
             internal Boolean FExtendedBarLabelOptions;
-            internal Boolean FInteractiveCalculationRanges;
+            internal Boolean FInteractiveCalculationRanges = true;
             internal Boolean FShowOutliersSupport;
             internal Boolean FShowFitCovariance;
             internal Boolean FZoomScrollPanningOptions;
