@@ -1,7 +1,8 @@
+using System;
 using System.Runtime.CompilerServices;
 using Xunit;
 
-// Holds the demo mutex for the whole run, as the IDE does: by loading the design package's RtDesign unit.
+// Holds the demo mutex for the whole run, as the IDE does while the design package is loaded.
 public class DemoMutex
 {
 	public DemoMutex()

@@ -36,7 +36,31 @@ namespace Borland.Vcl
 		}
 
 		internal WF.DataGridView Grid { get { return (WF.DataGridView)FWindow; } }
-		protected internal override WF.Control MakeWindow() { return new WF.DataGridView(); }
+		protected internal override WF.Control MakeWindow() { return new GridWindow(); }
+
+		// Keeps the current cell when the window is made or bound, where the data grid view would move it to the first cell.
+		class GridWindow : WF.DataGridView
+		{
+			protected override void OnHandleCreated(EventArgs e)
+			{
+				Point Cell = CurrentCellAddress;
+				base.OnHandleCreated(e);
+				Restore(Cell);
+			}
+
+			protected override void OnBindingContextChanged(EventArgs e)
+			{
+				Point Cell = CurrentCellAddress;
+				base.OnBindingContextChanged(e);
+				Restore(Cell);
+			}
+
+			void Restore(Point Cell)
+			{
+				if (Cell.X >= 0 && Cell.X < ColumnCount && Cell.Y >= 0 && Cell.Y < RowCount)
+					CurrentCell = this[Cell.X, Cell.Y];
+			}
+		}
 
 		public TCanvas Canvas { get { return FCanvas.Get(); } }
 
@@ -123,9 +147,16 @@ namespace Borland.Vcl
 		public void set_RowHeights(int Index, int Value) { Grid.Rows[Index].Height = Math.Max(Value, 2); }
 	}
 
+	public delegate void TSetEditEvent(object Sender, int ACol, int ARow, string Value);
+
 	public class TDrawGrid : TCustomGrid
 	{
-		public TDrawGrid(Component AOwner) : base(AOwner) { }
+		public TDrawGrid(Component AOwner) : base(AOwner)
+		{
+			Grid.CellEndEdit += delegate (object s, WF.DataGridViewCellEventArgs e) { if (OnSetEditText != null) OnSetEditText(this, e.ColumnIndex, e.RowIndex, Convert.ToString(Grid[e.ColumnIndex, e.RowIndex].Value)); };
+		}
+
+		public TSetEditEvent OnSetEditText { get; set; }
 	}
 
 	public class TStringGrid : TDrawGrid
