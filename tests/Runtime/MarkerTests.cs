@@ -1,3 +1,4 @@
+using System.Linq;
 using RtLegend;
 using RtMarkers;
 using Xunit;
@@ -86,5 +87,28 @@ public class MarkerTests
 		L.Parent = C.Graph;
 		L.Graph = C.Graph;
 		Assert.True(C.Drawn(Visible => L.Visible = Visible) > 50);
+	}
+
+	[Fact]
+	public void SnappedMarkerFollowsItsValueWhenDataIsInsertedOrDeleted()
+	{
+		var C = new Chart();
+		var M = new TRtCrossHair(C.Form);
+		M.Parent = C.Graph;
+		M.XAxis = C.XAxis;
+		M.YAxis = C.YAxis;
+		M.SnapToSeriesValues = true;
+		M.SnappedSeries = C.Line;
+		M.SnappedIdx = 5;
+		C.Paint();
+		C.X.Insert(0, -1);
+		C.Y.Insert(0, -1);
+		Assert.Equal(6, M.SnappedIdx);
+		C.Paint();
+		Assert.Equal(5.0, M.X);
+		Assert.Equal(11.0, M.Y);
+		C.Y.Delete(6);
+		C.X.Delete(6);
+		Assert.DoesNotContain(M, System.Linq.Enumerable.Range(0, C.Graph.ControlCount).Select(I => C.Graph.get_Controls(I)));
 	}
 }
