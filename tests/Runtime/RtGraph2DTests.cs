@@ -215,4 +215,24 @@ public class RtGraph2DTests
 			Assert.Equal(41.0, Line.YData[20]);
 		}
 	}
+
+	[Fact]
+	public void ScrollBarShiftsTheZoomedView()
+	{
+		var C = new Chart();
+		C.Graph.Zoom.HScrollbarVisible = true;
+		C.Paint();
+		C.Graph.ZoomTo(At(C, 5, 30), At(C, 10, 10));
+		C.Paint();
+		TScrollBar Bar = null;
+		for (int I = 0; I < C.Graph.ControlCount; I++)
+			if (C.Graph.get_Controls(I) is TScrollBar B && B.Kind == TScrollBarKind.sbHorizontal)
+				Bar = B;
+		Assert.True(Bar.Visible);
+		double Start = C.XAxis.Start, Width = C.XAxis.Stop - C.XAxis.Start;
+		Chart.Raise(Bar, "Scroll", new System.Windows.Forms.ScrollEventArgs(System.Windows.Forms.ScrollEventType.LargeIncrement, Bar.Position));
+		Assert.True(C.XAxis.Start > Start);
+		Assert.Equal(Width, C.XAxis.Stop - C.XAxis.Start, 6);
+		Assert.True(C.Graph.Zoom.CanZoomBack);
+	}
 }
