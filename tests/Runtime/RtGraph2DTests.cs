@@ -235,4 +235,27 @@ public class RtGraph2DTests
 		Assert.Equal(Width, C.XAxis.Stop - C.XAxis.Start, 6);
 		Assert.True(C.Graph.Zoom.CanZoomBack);
 	}
+
+	[Fact]
+	public void PollingReloadsDatabaseVectors()
+	{
+		var C = new Chart();
+		var Set = new TDataSet(C.Form);
+		Set.Table.Columns.Add("V", typeof(double));
+		for (int I = 0; I <= 20; I++)
+			Set.Table.Rows.Add((double)I);
+		var Source = new TDataSource(C.Form);
+		Source.DataSet = Set;
+		C.Y.DataSource = Source;
+		C.Y.DataField = "V";
+		Set.Open();
+		C.Line.AutoUpdate = true;
+		C.Paint();
+		Set.Table.Rows[20][0] = 100.0;
+		Set.First();
+		var Until = DateTime.Now.AddSeconds(2);
+		while (C.Y[20] != 100 && DateTime.Now < Until)
+			System.Windows.Forms.Application.DoEvents();
+		Assert.Equal(100.0, C.Y[20]);
+	}
 }
