@@ -331,4 +331,21 @@ public class PropertyEditorTests
 		D.PropertyEditor(Edit, "PropertyLinks").Edit();
 		Assert.True(Shown);
 	}
+
+	[Fact]
+	public void SymbolAndAreaStyleEditorsListAndSetTheirValues()
+	{
+		var D = new Designed();
+		var P = D.Create<TRtPointSeries>(D.Form);
+		var Symbols = D.PropertyEditor(P.PointSymbol, "PointSymbol");
+		Assert.IsType<TRtPointSymbolEditor>(Symbols);
+		var Names = Designed.Values(Symbols);
+		Assert.Equal(Enum.GetNames(typeof(RtDrawing.TRtPointSymbol)).Length, Names.Count);
+		Symbols.SetValue(Names[3]);
+		Assert.Equal((RtDrawing.TRtPointSymbol)3, P.PointSymbol.PointSymbol);
+		var Areas = D.PropertyEditor(D.Line.Area, "AreaStyle");
+		Assert.IsType<TRtAreaStyleEditor>(Areas);
+		Areas.SetValue(Designed.Values(Areas)[2]);
+		Assert.Equal((RtGDI.TRtAreaStyle)2, D.Line.Area.AreaStyle);
+	}
 }
