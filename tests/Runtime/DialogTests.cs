@@ -97,4 +97,35 @@ public class DialogTests
 		Assert.NotEqual(OtherAbove, Other.Layer > C.Line.Layer);
 		Edit.Close();
 	}
+
+	[Fact]
+	public void EditorSwitchesTheInterpolationMethod()
+	{
+		var C = new Chart(false);
+		var S = C.Add(new RtInterpolation.TRtInterpolation(C.Form));
+		S.SmoothPoints = true;
+		TGraphEdit Edit = ShowEditor(C);
+		((System.Windows.Forms.ListBox)Edit.SeriesListBox.Window).SelectedIndex = 0;
+		((System.Windows.Forms.ComboBox)Edit.IntMethCombo.Window).SelectedIndex = 2;
+		Assert.Equal(RtInterpolationCalculations.TRtInterpolationMethod.ApproximativeSpline, S.InterpolationMethod);
+		Assert.False(S.SmoothPoints);
+		Edit.Close();
+	}
+
+	[Fact]
+	public void GraphPageSetsTheTitleOnEnter()
+	{
+		var C = new Chart();
+		TGraphEdit Edit = ShowEditor(C);
+		RtGraphFrame.TGraphFrame Frame = null;
+		for (int I = 0; I < TComponentHelper.get_ComponentCount(Edit); I++)
+			if (TComponentHelper.get_Components(Edit, I) is TTabSheet Page)
+				for (int J = 0; J < TComponentHelper.get_ComponentCount(Page); J++)
+					if (TComponentHelper.get_Components(Page, J) is RtGraphFrame.TGraphFrame F)
+						Frame = F;
+		Frame.TitleEdit.Caption = "Title";
+		Chart.Raise(Frame.TitleEdit, "KeyPress", new System.Windows.Forms.KeyPressEventArgs('\r'));
+		Assert.Equal("Title", C.Graph.Caption);
+		Edit.Close();
+	}
 }
