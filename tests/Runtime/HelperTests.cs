@@ -113,3 +113,33 @@ public class HelperTests
 		Assert.Equal(7.0, M.X);
 	}
 }
+
+[Collection("Demo")]
+public class StyleTests
+{
+	[Fact]
+	public void AreaBrushFollowsItsGradientStyle()
+	{
+		var C = new Chart();
+		var Area = C.Line.Area;
+		var View = new System.Drawing.RectangleF(0, 0, 100, 50);
+		Area.AreaStyle = RtGDI.TRtAreaStyle.Cross;
+		Assert.IsType<System.Drawing.Drawing2D.HatchBrush>(Area.GetBrush(View));
+		Area.Gradient.Visible = true;
+		Area.Gradient.Style = RtStyles.TRtGradientStyle.Linear;
+		Assert.IsType<System.Drawing.Drawing2D.LinearGradientBrush>(Area.GetBrush(View));
+		Area.Gradient.Style = RtStyles.TRtGradientStyle.Radial;
+		Assert.IsType<System.Drawing.Drawing2D.PathGradientBrush>(Area.GetBrush(View));
+	}
+
+	[Fact]
+	public void LinePenCarriesWidthAndDash()
+	{
+		var C = new Chart();
+		C.Line.Line.Width = 3;
+		C.Line.Line.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+		var Pen = C.Line.Line.GetPen(new System.Drawing.Rectangle(0, 0, 100, 50), 0f);
+		Assert.Equal(3f, Pen.Width);
+		Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dash, Pen.DashStyle);
+	}
+}
