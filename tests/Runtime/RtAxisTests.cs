@@ -123,4 +123,15 @@ public class RtAxisTests
 		Assert.Equal(12.5, C.XAxis.WorldToNumber(C.XAxis.NumberToWorld(12.5)), 3);
 		Assert.True(C.YAxis.NumberToWorld(30) < C.YAxis.NumberToWorld(10));
 	}
+
+	[Fact]
+	public void TwistedAxisOnTopRunsTheOtherWay()
+	{
+		var C = new Chart();
+		C.XAxis.Twisted = true;
+		C.XAxis.Position = TRtAxisPosition.Top;
+		C.Paint();
+		Assert.True(C.XAxis.NumberToWorld(0) > C.XAxis.NumberToWorld(20));
+		Assert.True(C.XAxis.Top < C.Graph.Height / 2);
+	}
 }
