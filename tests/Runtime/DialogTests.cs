@@ -112,17 +112,38 @@ public class DialogTests
 		Edit.Close();
 	}
 
+	static T Page<T>(TGraphEdit Edit) where T : class
+	{
+		for (int I = 0; I < TComponentHelper.get_ComponentCount(Edit); I++)
+			if (TComponentHelper.get_Components(Edit, I) is TTabSheet Page)
+				for (int J = 0; J < TComponentHelper.get_ComponentCount(Page); J++)
+					if (TComponentHelper.get_Components(Page, J) is T F)
+						return F;
+		return null;
+	}
+
+	[Fact]
+	public void LegendPageSetsColumnsAndPosition()
+	{
+		var C = new Chart();
+		var L = new RtLegend.TRtLegend(C.Form);
+		L.Parent = C.Graph;
+		L.Graph = C.Graph;
+		TGraphEdit Edit = ShowEditor(C);
+		var Frame = Page<RtLegendEdit.TLegendFrame>(Edit);
+		Frame.ColumnsUpDown.Value = 3;
+		Assert.Equal(3, L.Columns);
+		((System.Windows.Forms.ComboBox)Frame.PositionCombo.Window).SelectedIndex = 2;
+		Assert.Equal((RtLegend.TRtLegendPosition)2, L.Position);
+		Edit.Close();
+	}
+
 	[Fact]
 	public void GraphPageSetsTheTitleOnEnter()
 	{
 		var C = new Chart();
 		TGraphEdit Edit = ShowEditor(C);
-		RtGraphFrame.TGraphFrame Frame = null;
-		for (int I = 0; I < TComponentHelper.get_ComponentCount(Edit); I++)
-			if (TComponentHelper.get_Components(Edit, I) is TTabSheet Page)
-				for (int J = 0; J < TComponentHelper.get_ComponentCount(Page); J++)
-					if (TComponentHelper.get_Components(Page, J) is RtGraphFrame.TGraphFrame F)
-						Frame = F;
+		var Frame = Page<RtGraphFrame.TGraphFrame>(Edit);
 		Frame.TitleEdit.Caption = "Title";
 		Chart.Raise(Frame.TitleEdit, "KeyPress", new System.Windows.Forms.KeyPressEventArgs('\r'));
 		Assert.Equal("Title", C.Graph.Caption);
