@@ -149,4 +149,31 @@ public class DialogTests
 		Assert.Equal("Title", C.Graph.Caption);
 		Edit.Close();
 	}
+
+	[Fact]
+	public void CalculationRangeIsDraggedWithMarkers()
+	{
+		var C = new Chart(false);
+		var R = C.Add(new RtLinearRegression.TRtLinearRegression(C.Form));
+		R.AutoStart = false;
+		R.CalculationStart = 2;
+		C.Paint();
+		TGraphEdit Edit = ShowEditor(C);
+		((System.Windows.Forms.ListBox)Edit.SeriesListBox.Window).SelectedIndex = 0;
+		var B = Edit.InteractiveCalcRangeBtn;
+		Chart.MouseAt(B.Parent, "Down", B.Left + 3, B.Top + 3);
+		Chart.MouseAt(B.Parent, "Up", B.Left + 3, B.Top + 3);
+		C.Paint();
+		RtMarkers.TRtVerticalMarker Start = null;
+		for (int I = 0; I < C.Graph.ControlCount; I++)
+			if (C.Graph.get_Controls(I) is RtMarkers.TRtVerticalMarker M && M.Visible && (Start == null || M.X < Start.X))
+				Start = M;
+		Assert.NotNull(Start);
+		Assert.Equal(2.0, Start.X);
+		C.Mouse("Down", 2, 20);
+		C.Mouse("Move", 4, 20);
+		C.Mouse("Up", 4, 20);
+		Assert.Equal(4, R.CalculationStart, 0);
+		Edit.Close();
+	}
 }
