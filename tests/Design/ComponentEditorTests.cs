@@ -25,6 +25,8 @@ public class ComponentEditorTests
 		Modal.Answer<TDsgnGraphEdit>(F =>
 		{
 			Assert.Same(D.Graph, F.Graph);
+			Assert.True(F.AsDesigner && F.ExtendedAxisOptions && F.ShowOutliersSupport && F.ShowFitCovariance && F.ZoomScrollPanningOptions);
+			Assert.False(F.InteractiveCalculationRanges);
 			F.AddLine.Click();
 			F.Close();
 		});
