@@ -151,7 +151,7 @@ public partial class TGraphEdit : TForm
     }
     for (i = 0; i <= this.SettingsTab.PageCount - 1; i++)
     {
-      vControl = this.SettingsTab.get_Pages(i).FindChildControl("GraphEdit");
+      vControl = this.SettingsTab.get_Pages(i).FindChildControl("GraphFrame");
       if (vControl != null)
       {
         (vControl as TGraphFrame).UpdateCombos();
