@@ -91,6 +91,26 @@ public class RtGraph2DTests
 	}
 
 	[Fact]
+	public void NestedUpdatesEndWithTheOutermost()
+	{
+		var C = new Chart();
+		C.Graph.BeginUpdate();
+		C.Graph.BeginUpdate();
+		C.Graph.EndUpdate();
+		Assert.True(C.Graph.Updating());
+		C.Graph.EndUpdate();
+		Assert.False(C.Graph.Updating());
+	}
+
+	[Fact]
+	public void PrintingRendersIntoThePage()
+	{
+		var C = new Chart();
+		C.Paint();
+		C.Graph.PrintTo(new TPrinter(), new TRect(10, 10, 400, 300));
+	}
+
+	[Fact]
 	public void SettingsRoundTripThroughAFile()
 	{
 		var C = new Chart();
