@@ -112,4 +112,42 @@ public class UndoTests
 		Assert.Equal(0, C.Y.Count);
 		Assert.Equal("", C.XAxis.Caption);
 	}
+
+	[Fact]
+	public void DeletedComponentComesBackAndCreatedOneGoes()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		TComponentHelper.set_Name(C.Form, "UndoForm");
+		TComponentHelper.set_Name(C.Line, "Line1");
+		Undo.PushComponent(C.Line, "Delete");
+		C.Line.Free();
+		Assert.Null(TComponentHelper.FindComponent(C.Form, "Line1"));
+		Undo.Undo();
+		Assert.IsType<RtSeries.TRtLineSeries>(TComponentHelper.FindComponent(C.Form, "Line1"));
+		var Added = new RtSeries.TRtPointSeries(C.Form);
+		TComponentHelper.set_Name(Added, "Points1");
+		Undo.PushFreeComponent(Added, "Add");
+		Undo.Undo();
+		Assert.Null(TComponentHelper.FindComponent(C.Form, "Points1"));
+	}
+
+	[Fact]
+	public void DisabledStackRecordsNothingAndListsNameTheSteps()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		int Undone = 0;
+		Undo.OnUndo += Sender => Undone++;
+		Undo.StartGroup("First");
+		C.Graph.Caption = "A";
+		Undo.StopGroup();
+		Undo.Enabled = false;
+		C.Graph.Caption = "B";
+		Undo.Enabled = true;
+		Assert.Equal(1, Undo.UndoList.Count);
+		Assert.Equal("First", Undo.UndoList[0]);
+		Undo.Undo();
+		Assert.Equal("", C.Graph.Caption);
+		Assert.Equal(1, Undone);
+		Assert.Equal("First", Undo.RedoList[0]);
+	}
 }
