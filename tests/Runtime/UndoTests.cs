@@ -119,11 +119,13 @@ public class UndoTests
 		var C = WithUndo(out TRtUndoStack Undo);
 		TComponentHelper.set_Name(C.Form, "UndoForm");
 		TComponentHelper.set_Name(C.Line, "Line1");
+		TComponentHelper.set_Name(C.Y, "Y1");
 		Undo.PushComponent(C.Line, "Delete");
 		C.Line.Free();
 		Assert.Null(TComponentHelper.FindComponent(C.Form, "Line1"));
 		Undo.Undo();
-		Assert.IsType<RtSeries.TRtLineSeries>(TComponentHelper.FindComponent(C.Form, "Line1"));
+		var Back = Assert.IsType<RtSeries.TRtLineSeries>(TComponentHelper.FindComponent(C.Form, "Line1"));
+		Assert.Same(C.Y, Back.YData);
 		var Added = new RtSeries.TRtPointSeries(C.Form);
 		TComponentHelper.set_Name(Added, "Points1");
 		Undo.PushFreeComponent(Added, "Add");

@@ -475,7 +475,7 @@ namespace Borland.Vcl
 			{
 				Component n = TComponentHelper.FindComponent(c, p);
 				if (n == null && c == Start)
-					n = FindDeep(Start, p);
+					n = p == NameOf(Start) ? Start : FindDeep(Start, p);
 				if (n == null)
 					return null;
 				c = n;
