@@ -115,6 +115,49 @@ public class HelperTests
 }
 
 [Collection("Demo")]
+public class StyleIOTests
+{
+	[Fact]
+	public void StylesRoundTripThroughStreamXmlAndIni()
+	{
+		var C = new Chart();
+		var Source = C.Line.Area;
+		Source.AreaStyle = RtGDI.TRtAreaStyle.Cross;
+		Source.Gradient.Visible = true;
+		Source.Gradient.Style = RtStyles.TRtGradientStyle.Radial;
+		Source.Gradient.FirstColor = unchecked((int)0xFF102030);
+		C.Graph.CaptionFont.Size = 17;
+		var S = new TMemoryStream();
+		IO.ToStream(S, Source);
+		IO.ToStream(S, C.Graph.CaptionFont);
+		IXMLNode Node = XmlDoc.NewXMLDocument().AddChild("S");
+		IO.ToNode(Node, Source);
+		IO.ToNode(Node, C.Graph.CaptionFont);
+		var Ini = new TMemIniFile(Path.GetTempFileName());
+		IO.ToIni(Ini, "S", "Area", Source);
+		IO.ToIni(Ini, "S", "Font", C.Graph.CaptionFont);
+		S.Position = 0;
+		var Other = new Chart();
+		foreach (Action<RtStyles.TRtAreaSettings, RtRichLabel.TRtFont> Read in new Action<RtStyles.TRtAreaSettings, RtRichLabel.TRtFont>[] {
+			(A, F) => { IO.FromStream(S, A); IO.FromStream(S, F); },
+			(A, F) => { IO.FromNode(Node, A); IO.FromNode(Node, F); },
+			(A, F) => { IO.FromIni(Ini, "S", "Area", A); IO.FromIni(Ini, "S", "Font", F); } })
+		{
+			var Area = Other.Line.Area;
+			Area.AreaStyle = RtGDI.TRtAreaStyle.Total;
+			Area.Gradient.Visible = false;
+			Other.Graph.CaptionFont.Size = 8;
+			Read(Area, Other.Graph.CaptionFont);
+			Assert.Equal(RtGDI.TRtAreaStyle.Cross, Area.AreaStyle);
+			Assert.True(Area.Gradient.Visible);
+			Assert.Equal(RtStyles.TRtGradientStyle.Radial, Area.Gradient.Style);
+			Assert.Equal(unchecked((int)0xFF102030), Area.Gradient.FirstColor);
+			Assert.Equal(17, Other.Graph.CaptionFont.Size);
+		}
+	}
+}
+
+[Collection("Demo")]
 public class StyleTests
 {
 	[Fact]
