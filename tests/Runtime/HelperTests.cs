@@ -94,6 +94,47 @@ public class HelperTests
 	}
 
 	[Fact]
+	public void SeriesIsRestoredFromXmlAndStream()
+	{
+		var C = new Chart();
+		C.Line.Caption = "Saved";
+		C.Line.Line.Width = 4;
+		IXMLNode Node = XmlDoc.NewXMLDocument().AddChild("S");
+		C.Line.WriteTo(Node);
+		var S = new TMemoryStream();
+		C.Line.WriteTo(S);
+		C.Line.Caption = "Other";
+		C.Line.Line.Width = 1;
+		C.Line.ReadFrom(Node.GetChildNodes().GetNode(0));
+		Assert.Equal("Saved", C.Line.Caption);
+		Assert.Equal(4f, C.Line.Line.Width);
+		C.Line.Caption = "Other";
+		S.Position = 0;
+		C.Line.ReadFrom(S);
+		Assert.Equal("Saved", C.Line.Caption);
+	}
+
+	[Fact]
+	public void MarkerIsRestoredFromXmlAndFile()
+	{
+		var C = new Chart();
+		var M = new TRtVerticalMarker(C.Form);
+		M.Parent = C.Graph;
+		M.XAxis = C.XAxis;
+		M.X = 7;
+		IXMLNode Node = XmlDoc.NewXMLDocument().AddChild("M");
+		M.WriteTo(Node);
+		string File = Path.GetTempFileName();
+		M.WriteTo(File);
+		M.X = 2;
+		M.ReadFrom(Node.GetChildNodes().GetNode(0));
+		Assert.Equal(7.0, M.X);
+		M.X = 2;
+		M.ReadFrom(File);
+		Assert.Equal(7.0, M.X);
+	}
+
+	[Fact]
 	public void SeriesAndMarkerAreRestoredFromIni()
 	{
 		var C = new Chart();
