@@ -1,4 +1,4 @@
-// Stands in, until their owners declare them, for VCL for .NET types that the delphi part refers to.
+// Stands in for the VCL for .NET Classes unit's IDesignerNotify and EComponentError.
 namespace Borland.Vcl
 {
 	public interface IDesignerNotify { }
