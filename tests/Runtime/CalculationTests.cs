@@ -145,6 +145,17 @@ public class CalculationRuleTests
 		C.Paint();
 		Assert.NotNull(Error);
 	}
+
+	[Fact]
+	public void FailedFitDrawsNoCurve()
+	{
+		var C = ThreePoints();
+		C.X[1] = 0;
+		var P = C.Add(new TRtPolynomial(C.Form));
+		P.Order = 2;
+		P.OnCalculationError += (object Sender, System.Exception E) => { };
+		Assert.Equal(0, C.Drawn(P));
+	}
 }
 
 [Collection("Demo")]

@@ -26,6 +26,21 @@ public class DialogTests
 	}
 
 	[Fact]
+	public void CancelledFontDialogKeepsTheFont()
+	{
+		var C = new Chart();
+		var D = new TRtFontDialog(C.Form);
+		D.Font.Size = 10;
+		Modal.Answer<TFontDialogForm>(F =>
+		{
+			F.SizeEdit.Value = 20;
+			Chart.Raise(F.CancelBtn, "Click", EventArgs.Empty);
+		});
+		Assert.False(D.Execute());
+		Assert.Equal(10, D.Font.Size);
+	}
+
+	[Fact]
 	public void TuneColorsDialogReturnsTheMixedColour()
 	{
 		var C = new Chart();

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using RtAxis;
 using Xunit;
 
@@ -51,6 +53,18 @@ public class RtAxisTests
 		C.Paint();
 		Assert.Contains(L, e => e.Value == 100 && e.Caption == "100");
 		Assert.DoesNotContain(L, e => e.Value == 50);
+	}
+
+	[Fact]
+	public void LogScalingPaintsAtOnce()
+	{
+		var C = new Chart();
+		for (int I = 0; I < C.Y.Count; I++)
+			C.Y[I] = System.Math.Pow(10, I / 4.0);
+		C.YAxis.Scaling = TRtAxisScaling.Log;
+		var L = Labels(C.YAxis);
+		C.Paint();
+		Assert.Contains(L, e => e.Value == 100);
 	}
 
 	[Fact]
@@ -133,5 +147,34 @@ public class RtAxisTests
 		C.Paint();
 		Assert.True(C.XAxis.NumberToWorld(0) > C.XAxis.NumberToWorld(20));
 		Assert.True(C.XAxis.Top < C.Graph.Height / 2);
+	}
+
+	[Fact]
+	public void NamedAxisWithoutCaptionSavesToXml()
+	{
+		var C = new Chart();
+		C.XAxis.Name = "XAxis";
+		IXMLDocument Doc = XmlDoc.NewXMLDocument();
+		C.Graph.WriteTo(Doc.AddChild("Graph"), true);
+		Assert.Contains("XAxis", Doc.XML);
+	}
+
+	[Fact]
+	public void RubricsComeFromTheDatabaseField()
+	{
+		var C = new Chart();
+		var Set = new TDataSet(C.Form);
+		Set.Table.Columns.Add("Name", typeof(string));
+		foreach (string N in new[] { "Zero", "One", "Two" })
+			Set.Table.Rows.Add(N);
+		var Source = new TDataSource(C.Form);
+		Source.DataSet = Set;
+		C.XAxis.Scaling = TRtAxisScaling.Rubrics;
+		C.XAxis.DataSource = Source;
+		C.XAxis.RubricsField = "Name";
+		Set.Open();
+		var L = Labels(C.XAxis);
+		C.Paint();
+		Assert.Contains(L, e => e.Value == 1 && e.Caption == "One");
 	}
 }

@@ -125,4 +125,26 @@ public class RtSeriesTests
 		C.Paint();
 		Assert.True(C.YAxis.Stop >= 1000);
 	}
+
+	[Fact]
+	public void BarCaptionsComeFromTheDatabaseField()
+	{
+		var C = new Chart(false);
+		var B = C.Add(new TRtBars(C.Form));
+		var Set = new Borland.Vcl.TDataSet(C.Form);
+		Set.Table.Columns.Add("Name", typeof(string));
+		foreach (string N in new[] { "Zero", "One", "Two" })
+			Set.Table.Rows.Add(N);
+		var Source = new Borland.Vcl.TDataSource(C.Form);
+		Source.DataSet = Set;
+		B.LabelFrom = TRtBarLabelFrom.CaptionsList;
+		B.LabelPosition = TRtBarLabelPosition.Centered;
+		B.DataSource = Source;
+		B.CaptionsField = "Name";
+		Set.Open();
+		var Seen = new List<string>();
+		B.OnGetLabel += (object Sender, ref TRtBarLabelEventArgs e) => Seen.Add(e.Index + e.Caption);
+		C.Paint();
+		Assert.Contains("1One", Seen);
+	}
 }

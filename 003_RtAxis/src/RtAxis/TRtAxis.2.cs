@@ -404,7 +404,7 @@ namespace RtAxis
 				// Each label is counted at about half its estimated length, with 30 px times
 				// FLabelDistanceFactor between labels.
 				LabelsLength = Borland.Vcl.Units.Math.Max(ApproxLabelLength(this, AStart), ApproxLabelLength(this, AStop)) * 0.51 * LabelCount + (LabelCount - 1) * 30.0 * FLabelDistanceFactor;
-				if(LabelsLength <= AxisLength)  break; 
+				if(LabelsLength <= AxisLength || LabelCount <= 1)  break; 
 				FLabelPart = FLabelPart + 1;
 			};
 			if(FLabelPart == 1)

@@ -455,7 +455,7 @@ namespace RtAxis
 			// The round trip through the default ANSI encoding replaces characters that the system
 			// code page cannot represent. The XML text therefore matches what that code page can
 			// hold.
-			i12.SetAttribute(s2, System.Text.Encoding.Default.GetString(System.Text.Encoding.Default.GetBytes(this.Caption)));
+			i12.SetAttribute(s2, System.Text.Encoding.Default.GetString(System.Text.Encoding.Default.GetBytes(this.Caption ?? "")));
 			i11 = i11.AddChild("Properties", -1);
 			i11.SetAttribute("Visible", this.FCaptionVisible);
 			i11.SetAttribute("HorizontalOnVerticalAxis", this.FHorizontalCaptionOnVerticalAxis);

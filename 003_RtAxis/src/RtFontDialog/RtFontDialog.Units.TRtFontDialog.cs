@@ -70,13 +70,13 @@ namespace RtFontDialog
 		}
 		
 		/// <summary>
-		/// Once the form exists, the Font property reads the form's font rather than FFont, so the
+		/// While the form is shown, the Font property reads the form's font rather than FFont, so the
 		/// value returned can reflect edits made in the dialog before they are confirmed.
 		/// </summary>
 		internal RtRichLabel.TRtFont GetFont()
 		{
 			RtRichLabel.TRtFont Result;
-			if (this.FForm == null)
+			if (this.FForm == null || !this.FForm.Visible)
 			{
 				Result = this.FFont;
 			}

@@ -27,6 +27,7 @@ namespace RtFunctionSeries
     protected internal double FDisplayStop;
     protected internal Borland.Vcl.TNotifyEvent mCalculated;
     protected internal TRtCalculationErrorHandler mCalculationError;
+    internal bool FCalculationFailed;
 
     /// <summary>
     /// Assigning a different vector resets FLastCount so the next Calculate recomputes with the new
@@ -493,7 +494,7 @@ namespace RtFunctionSeries
       this.FPoints.Clear();
       this.FPointIndex.Clear();
       this.FPointCount = 0;
-      if (this.FCount >= this.FMinCount)
+      if (this.FCount >= this.FMinCount && !this.FCalculationFailed)
       {
         double displayStart = default(double);
         double displayStop = default(double);
@@ -692,12 +693,15 @@ namespace RtFunctionSeries
                 RtParseFkt.Units.RtParseFkt.UpdateVariablesObjects(this.FObjectsToUpdate);
               this.YAxis.RangeModified();
               this.FRecalculatePoints = true;
+              this.FCalculationFailed = false;
             }
             catch (System.Exception E)
             {
               this.FLastPointsCount = this.FCount;
               this.FPoints.Clear();
               this.FPointIndex.Clear();
+              this.FPointCount = 0;
+              this.FCalculationFailed = true;
               if (this.mCalculationError != null)
                 ((TRtCalculationErrorHandler)(this.mCalculationError))((System.Object)this, E);
               else
