@@ -62,6 +62,16 @@ public class RtSeriesTests
 	}
 
 	[Fact]
+	public void BarLabelsOnTopLeaveTheRangesCurrentWhenPainted()
+	{
+		var C = new Chart(false);
+		var B = C.Add(new TRtBars(C.Form));
+		B.LabelPosition = TRtBarLabelPosition.OnTopOfBar;
+		C.Paint();
+		Assert.NotEqual(0, B.LastCount);
+	}
+
+	[Fact]
 	public void CylinderBarsDrawIn3D()
 	{
 		var C = new Chart(false);

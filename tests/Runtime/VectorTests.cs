@@ -80,6 +80,18 @@ public class VectorTests
 	}
 
 	[Fact]
+	public void OutliersLeaveTheSumAndComeBack()
+	{
+		var C = new Chart();
+		Assert.Equal(441.0, C.Y.Sum);
+		C.Y.AddOutlier(5);
+		Assert.Equal(430.0, C.Y.Sum);
+		Assert.Equal(441.0, C.Y.SumIncludingOutliers);
+		C.Y.RemoveOutlier(5);
+		Assert.Equal(441.0, C.Y.Sum);
+	}
+
+	[Fact]
 	public void ReadingOutsideTheVectorIsRefusedAndDeletingIgnored()
 	{
 		var C = new Chart();

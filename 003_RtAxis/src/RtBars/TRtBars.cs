@@ -383,7 +383,7 @@ namespace RtBars
         /// </summary>
         internal void LabelModified()
         {
-            if (FLabelPosition != TRtBarLabelPosition.Invisible)
+            if (FLabelPosition != TRtBarLabelPosition.Invisible && !FSetting)
             {
                 switch (FLabelPosition)
                 {

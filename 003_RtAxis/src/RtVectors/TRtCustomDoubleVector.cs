@@ -625,8 +625,9 @@ namespace RtVectors {
 		}
 		/// <summary>
 		/// Adding an index that is already an outlier does nothing. If its value is the current
-		/// minimum or maximum, the statistics are rebuilt. Otherwise only the linked series are
+		/// minimum or maximum, the statistics are rebuilt. Otherwise the linked series are
 		/// reset.
+		/// A value already scanned is then taken out of the sum.
 		/// </summary>
 		public void AddOutlier(int Idx) {
 			if (!IsOutlier(Idx))
@@ -639,6 +640,10 @@ namespace RtVectors {
 				}
 				else
 				{
+					if (Idx < FLastCount)
+					{
+						FSum = CheckFinite(FSum - FArray[Idx]);
+					}
 					ResetRelatedSeries();
 				}
 			}
@@ -647,6 +652,7 @@ namespace RtVectors {
 		/// An index that is not in the list is ignored. The statistics are rebuilt only when the
 		/// value lies outside the current plain range, because only then does that range
 		/// change.
+		/// Otherwise a value already scanned is only added back to the sum.
 		/// </summary>
 		public void RemoveOutlier(int Idx) {
 		
@@ -663,6 +669,10 @@ namespace RtVectors {
 						}
 						else
 						{
+							if (Idx < FLastCount)
+							{
+								FSum = CheckFinite(FSum + FArray[Idx]);
+							}
 							ResetRelatedSeries();
 						}
 						break;
