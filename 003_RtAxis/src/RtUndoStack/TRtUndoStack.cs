@@ -69,7 +69,6 @@ namespace RtUndoStack {
             if (string.IsNullOrEmpty(ObjName))
             {
                 IntPtr IUnknownPtr = GCHandle.ToIntPtr(GCHandle.Alloc(AObject));
-                // The whole pointer is kept, so 64-bit processes work too.
                 ToWriter.WriteInteger((long)IUnknownPtr);
             }
         }
