@@ -1,4 +1,4 @@
-// Stands in for the VCL for .NET Classes unit's IDesignerNotify and EComponentError.
+// Stands in for the Classes unit's IDesignerNotify and EComponentError.
 namespace Borland.Vcl
 {
 	public interface IDesignerNotify { }

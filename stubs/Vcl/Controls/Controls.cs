@@ -916,7 +916,7 @@ namespace Borland.Vcl
 
 		static readonly TAlign[] AlignOrder = { TAlign.alTop, TAlign.alBottom, TAlign.alLeft, TAlign.alRight, TAlign.alClient };
 
-		// Lays out the aligned children, windowed or not, as VCL does: top, bottom, left, right, then client, each kind in the order of its place.
+		// Lays out the aligned children, windowed or not: top, bottom, left, right, then client, each kind in the order of its place.
 		internal void AlignControls()
 		{
 			if (FAligning || (ComponentState & TComponentState.csLoading) != 0)

@@ -1,4 +1,4 @@
-// Stands in for VCL for .NET's class references (TClass, ClassRef, the TComponent metaclass) and TObjectHelper.
+// Stands in for the class references (TClass, ClassRef, the TComponent metaclass) and TObjectHelper.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Stands in for VCL for .NET's TComponent and TPersistent behaviour: IPersistent, IVclComponent, TComponentHelper (state kept in a side table), TPersistentHelper.
+// Stands in for the TComponent and TPersistent behaviour: IPersistent, IVclComponent, TComponentHelper (state kept in a side table), TPersistentHelper.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for VCL for .NET's DateUtils unit (Borland.Vcl.Units.DateUtils).
+// Stands in for the DateUtils unit (Borland.Vcl.Units.DateUtils).
 using System;
 using Borland.Delphi;
 

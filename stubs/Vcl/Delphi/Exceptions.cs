@@ -1,4 +1,4 @@
-// Stands in for VCL for .NET's exception classes (ERangeError, EConvertError, EExternal) and ExceptionHelper.
+// Stands in for the exception classes (ERangeError, EConvertError, EExternal) and ExceptionHelper.
 using System;
 using Borland.Delphi;
 

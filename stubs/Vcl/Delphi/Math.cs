@@ -1,4 +1,4 @@
-// Stands in for VCL for .NET's Math unit (Borland.Vcl.Units.Math).
+// Stands in for the Math unit (Borland.Vcl.Units.Math).
 using System;
 
 namespace Borland.Vcl.Units

@@ -1,4 +1,4 @@
-// Stands in for VCL for .NET's StrUtils unit (Borland.Vcl.Units.StrUtils).
+// Stands in for the StrUtils unit (Borland.Vcl.Units.StrUtils).
 using System;
 
 namespace Borland.Vcl.Units

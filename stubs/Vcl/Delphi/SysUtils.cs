@@ -1,4 +1,4 @@
-// Stands in for VCL for .NET's SysUtils unit (Borland.Vcl.Units.SysUtils) and TDateTime: conversions, Format, FormatFloat, date and time routines.
+// Stands in for the SysUtils unit (Borland.Vcl.Units.SysUtils) and TDateTime: conversions, Format, FormatFloat, date and time routines.
 using System;
 using System.Globalization;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stands in for VCL for .NET's System unit (Borland.Delphi.Units.System): string and math routines, Halt, resource-string loaders, LongBool, AnsiString.
+// Stands in for the System unit (Borland.Delphi.Units.System): string and math routines, Halt, resource-string loaders, LongBool, AnsiString.
 using System;
 using System.Globalization;
 using System.Resources;

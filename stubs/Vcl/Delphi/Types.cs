@@ -1,4 +1,4 @@
-// Stands in for VCL for .NET's Types unit: TRect, TPoint, TSize, TSmallPoint and Borland.Vcl.Units.Types.
+// Stands in for the Types unit: TRect, TPoint, TSize, TSmallPoint and Borland.Vcl.Units.Types.
 using System.Runtime.InteropServices;
 
 namespace Borland.Vcl

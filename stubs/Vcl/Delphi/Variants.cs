@@ -1,4 +1,4 @@
-// Stands in for VCL for .NET's Variants unit (Borland.Vcl.Units.Variants) and OleVariantHelper: variants are plain objects.
+// Stands in for the Variants unit (Borland.Vcl.Units.Variants) and OleVariantHelper: variants are plain objects.
 using System;
 
 namespace Borland.Vcl

@@ -1,4 +1,4 @@
-// Stands in for the VCL AppEvnts unit (TApplicationEvents) and TTimer.
+// Stands in for the AppEvnts unit (TApplicationEvents) and TTimer.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Stands in for the VCL Dialogs unit: message dialogs.
+// Stands in for the Dialogs unit: message dialogs.
 using System;
 using System.Drawing;
 using WF = System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Stands in for the VCL Forms unit: forms, frames, scrolling controls, Application and Screen.
+// Stands in for the Forms unit: forms, frames, scrolling controls, Application and Screen.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

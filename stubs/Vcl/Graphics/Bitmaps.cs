@@ -1,4 +1,4 @@
-// Stands in for the VCL Graphics unit's TGraphic, TBitmap, TMetafile and TPicture over System.Drawing images.
+// Stands in for the Graphics unit's TGraphic, TBitmap, TMetafile and TPicture over System.Drawing images.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -1,4 +1,4 @@
-// Stands in for the VCL Graphics unit's TCanvas, drawing on a System.Drawing.Graphics.
+// Stands in for the Graphics unit's TCanvas, drawing on a System.Drawing.Graphics.
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Stands in for the VCL Clipbrd unit: the clipboard object, keeping the handles put on it by format.
+// Stands in for the Clipbrd unit: the clipboard object, keeping the handles put on it by format.
 using System.Collections.Generic;
 
 namespace Borland.Vcl

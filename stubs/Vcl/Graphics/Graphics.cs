@@ -1,4 +1,4 @@
-// Stands in for the VCL Graphics unit: TColor, the colour constants and the unit's routines.
+// Stands in for the Graphics unit: TColor, the colour constants and the unit's routines.
 using System.Drawing;
 
 namespace Borland.Vcl

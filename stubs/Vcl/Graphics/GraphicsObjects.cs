@@ -1,4 +1,4 @@
-// Stands in for the VCL Graphics unit's TGraphicsObject, TFont, TPen and TBrush.
+// Stands in for the Graphics unit's TGraphicsObject, TFont, TPen and TBrush.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -1,4 +1,4 @@
-// Stands in for the VCL ImgList unit: TCustomImageList and TImageList, a list of equal-sized images.
+// Stands in for the ImgList unit: TCustomImageList and TImageList, a list of equal-sized images.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

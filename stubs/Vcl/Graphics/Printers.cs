@@ -1,4 +1,4 @@
-// Stands in for the VCL Printers unit: a printer whose page is a bitmap, as there is no printer.
+// Stands in for the Printers unit: a printer whose page is a bitmap, as there is no printer.
 namespace Borland.Vcl
 {
 	public enum TPrinterOrientation

@@ -1,4 +1,4 @@
-// Stands in for the VCL Themes unit: theme services that report themes as off.
+// Stands in for the Themes unit: theme services that report themes as off.
 using System;
 
 namespace Borland.Vcl
