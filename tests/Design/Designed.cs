@@ -73,16 +73,21 @@ public class Designed : IDisposable
 		return (T)Designer.CreateComponent(typeof(T), Parent, 0, 0, 0, 0);
 	}
 
-	// The property editor the package registered for the property, on the given components, as the Object Inspector makes it.
+	// The property editor the package registered for the property (by its type or its type modifier), on the given components, as the Object Inspector makes it.
 	public TPropertyEditor Editor(string Property, params MarshalByRefObject[] Components)
 	{
 		PropertyInfo Info = Components[0].GetType().GetProperty(Property);
 		TClass EditorClass = null;
+		Type Matched = null;
 		foreach (var R in Borland.Vcl.Design.Units.DesignIntf.PropertyEditors)
-			if ((R.PropertyType == Info.PropertyType || R.PropertyType.IsClass && R.PropertyType.IsAssignableFrom(Info.PropertyType))
+			if ((R.PropertyType == Info.PropertyType || R.PropertyType.IsClass && R.PropertyType.IsAssignableFrom(Info.PropertyType) || Info.IsDefined(R.PropertyType, true))
 				&& (R.ComponentClass == null || R.ComponentClass.InstanceType.IsInstanceOfType(Components[0]))
-				&& (R.PropertyName == "" || string.Equals(R.PropertyName, Property, StringComparison.OrdinalIgnoreCase)))
+				&& (R.PropertyName == "" || string.Equals(R.PropertyName, Property, StringComparison.OrdinalIgnoreCase))
+				&& (Matched == null || Matched.IsAssignableFrom(R.PropertyType)))
+			{
 				EditorClass = R.EditorClass;
+				Matched = R.PropertyType;
+			}
 		TPropertyEditor Result = (TPropertyEditor)((TPropertyEditor.__n669fd21aba9707c2e809415d)EditorClass).__n44d8890f883820620ec58307(Designer, Components.Length);
 		for (int I = 0; I < Components.Length; I++)
 			Result.SetPropEntry(I, Components[I], Info);
@@ -99,14 +104,23 @@ public class Designed : IDisposable
 		return (TComponentEditor)Activator.CreateInstance(EditorClass.InstanceType, C, Designer);
 	}
 
-	// Runs Show, which opens a modal form of type T; once the form shows, the user does Act on it and closes it with Result.
+	// Runs Show, which opens a modal form of type T; once the form shows, the user does Act on it and, unless Act closed it, closes it with Result.
 	public static void Answer<T>(Action Show, Action<T> Act, TModalResult Result = TModalResult.mrOk) where T : TCustomForm
 	{
 		WF.Timer Timer = new WF.Timer { Interval = 50 };
 		Exception Failure = null;
 		bool Seen = false;
+		int Ticks = 0;
 		Timer.Tick += delegate
 		{
+			if (++Ticks == 100)
+				for (int I = Borland.Vcl.Units.Forms.Screen.CustomFormCount - 1; I >= 0; I--)
+					if (Borland.Vcl.Units.Forms.Screen.get_CustomForms(I).Visible)
+					{
+						Timer.Stop();
+						Borland.Vcl.Units.Forms.Screen.get_CustomForms(I).ModalResult = TModalResult.mrCancel;
+						return;
+					}
 			for (int I = 0; I < Borland.Vcl.Units.Forms.Screen.CustomFormCount; I++)
 			{
 				T Form = Borland.Vcl.Units.Forms.Screen.get_CustomForms(I) as T;
@@ -122,7 +136,8 @@ public class Designed : IDisposable
 					{
 						Failure = E;
 					}
-					Form.ModalResult = Result;
+					if (Form.ModalResult == TModalResult.mrNone)
+						Form.ModalResult = Result;
 					return;
 				}
 			}
