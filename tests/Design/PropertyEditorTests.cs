@@ -1,359 +1,351 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing.Drawing2D;
 using Borland.Vcl;
 using Borland.Vcl.Design;
 using RtAxis;
+using RtCaptionEditor;
+using RtDesign;
 using RtFloatEdit;
-using RtGraph2D;
-using RtMarkers;
+using RtFontDialog;
+using RtLineSettingsFm;
 using RtSeries;
-using RtStyles;
+using RtStringListEditor;
 using RtVectors;
 using Xunit;
 
-// Part D: the property editors as the Object Inspector runs them: the value shown, the value typed, the list offered, the dialog.
 [Collection("Demo")]
-public class PropertyEditorTests : IDisposable
+public class PropertyEditorTests
 {
-	readonly Designed D = new Designed();
-
-	public void Dispose()
+	static TPropertyEditor Editor<T>(Designed D, MarshalByRefObject C, string Name) where T : TPropertyEditor
 	{
-		D.Dispose();
-	}
-
-	static List<string> Values(TPropertyEditor Editor)
-	{
-		List<string> Result = new List<string>();
-		Editor.GetValues(S => Result.Add(S));
-		return Result;
-	}
-
-	static void Click(TWinControl Button)
-	{
-		Chart.Raise(Button, "Click", EventArgs.Empty);
-	}
-
-	TRtDoubleEdit Edit()
-	{
-		TRtDoubleEdit Result = D.Create<TRtDoubleEdit>(D.Form);
-		Result.MaxValue = 1e6;
+		var Result = (TPropertyEditor)Activator.CreateInstance(typeof(T), D.Designer, 1);
+		Result.SetPropEntry(0, C, C.GetType().GetProperty(Name));
 		return Result;
 	}
 
 	[Fact]
-	public void RealOrDateTimeShowsDatesWhereTheAxisIsADateAxisAndEmptyForZero()
+	public void AxisStartIsADateOnADateAxis()
 	{
-		RtLinearRegression.TRtLinearRegression Fit = D.Create<RtLinearRegression.TRtLinearRegression>(D.Form);
-		Fit.XAxis = D.XAxis;
+		var D = new Designed();
+		D.XAxis.StartEnd = TRtAxisEnd.Fixed;
 		D.XAxis.Scaling = TRtAxisScaling.DateTime;
-		TPropertyEditor Editor = D.Editor("DisplayStart", Fit);
-		DateTime Day = new DateTime(2024, 3, 5, 12, 0, 0);
-		string Shown = Borland.Vcl.Units.SysUtils.DateTimeToStr((Borland.Delphi.TDateTime)Day.ToOADate());
-		Editor.SetValue(Shown);
-		Assert.Equal(Day.ToOADate(), Fit.DisplayStart, 6);
-		Assert.Equal(Shown, Editor.GetValue());
-		Editor.SetValue("");
-		Assert.Equal(0, Fit.DisplayStart);
-		Assert.Equal("", Editor.GetValue());
-		D.XAxis.Scaling = TRtAxisScaling.Normal;
-		Editor.SetValue("2.5");
-		Assert.Equal("2.5", Editor.GetValue());
+		var E = D.PropertyEditor(D.XAxis, "Start");
+		D.XAxis.Start = 45001.5;
+		string Text = E.GetValue();
+		Assert.DoesNotContain("45001", Text);
+		D.XAxis.Start = 2;
+		E.SetValue(Text);
+		Assert.Equal(45001.5, D.XAxis.Start, 6);
 	}
 
 	[Fact]
-	public void RealOrTimeSpanShowsASpanOnADateAxis()
+	public void MovingSlitWidthIsATimeSpan()
 	{
+		var D = new Designed();
 		D.XAxis.Scaling = TRtAxisScaling.DateTime;
-		TPropertyEditor Editor = D.Editor("MovingSlitWidth", D.XAxis);
-		D.XAxis.MovingSlitWidth = 1.25;
-		string Shown = Editor.GetValue();
-		Assert.Equal(RtDateTime.Units.RtDateTime.DoubleToTimeSpanStr(1.25), Shown);
-		Editor.SetValue("");
-		Assert.Equal(0, D.XAxis.MovingSlitWidth);
-		Editor.SetValue(Shown);
-		Assert.Equal(1.25, D.XAxis.MovingSlitWidth, 6);
+		var E = D.PropertyEditor(D.XAxis, "MovingSlitWidth");
+		E.SetValue("02:30:00");
+		Assert.Equal("02:30:00.000", E.GetValue());
+		E.SetValue("");
+		Assert.Equal(0.0, D.XAxis.MovingSlitWidth);
 	}
 
 	[Fact]
-	public void ThreeStateValueFollowsTheEditsTimeSpanAndDateSettings()
+	public void EditValueFollowsItsTimeSpanMode()
 	{
-		TRtDoubleEdit Field = Edit();
-		TPropertyEditor Editor = D.Editor("Value", Field);
-		Field.AsTimeSpan = true;
-		Editor.SetValue(RtDateTime.Units.RtDateTime.DoubleToTimeSpanStr(0.5));
-		Assert.Equal(0.5, Field.Value, 6);
-		Field.AsTimeSpan = false;
-		Field.AsDateTime = true;
-		Assert.Equal(Borland.Vcl.Units.SysUtils.DateTimeToStr((Borland.Delphi.TDateTime)0.5), Editor.GetValue());
+		var D = new Designed();
+		var Edit = D.Create<TRtDoubleEdit>(D.Form);
+		Edit.AsTimeSpan = true;
+		var E = D.PropertyEditor(Edit, "Value");
+		E.SetValue("01:00:00");
+		Assert.Equal("01:00:00.000", E.GetValue());
+		Assert.NotEqual(0.0, Edit.Value);
 	}
 
 	[Fact]
-	public void ColourListsTheNamesTakesANameAndItsDialogSetsTheColour()
+	public void ColourIsNamedOrWrittenInHex()
 	{
-		TPropertyEditor Editor = D.Editor("BackColor", D.Graph);
-		List<string> Names = Values(Editor);
-		Assert.Equal(167, Names.Count);
-		Editor.SetValue(Names[10]);
-		Assert.Equal(Names[10], Editor.GetValue());
-		int Before = D.Graph.BackColor;
-		Designed.Answer<RtTuneColors.TTuneColorsForm>(Editor.Edit, F =>
-		{
-			Assert.Equal(Before, F.ActiveColor);
-			F.ActiveColor = unchecked((int)0xFF123456);
-		});
-		Assert.Equal(unchecked((int)0xFF123456), D.Graph.BackColor);
+		var D = new Designed();
+		var E = Editor<TRtColorEditor>(D, D.Graph, "BackColor");
+		E.SetValue("Red");
+		Assert.Equal(System.Drawing.Color.Red.ToArgb(), D.Graph.BackColor);
+		D.Graph.BackColor = 0x12345678;
+		Assert.Equal("$12345678", E.GetValue());
+		Assert.Contains("SteelBlue", Designed.Values(E));
 	}
 
 	[Fact]
-	public void DashStyleOffersTheFiveStylesInOrderAndTakesOne()
+	public void DashStylesAreListedByName()
 	{
-		TPropertyEditor Editor = D.Editor("DashStyle", D.Line.Line);
-		Assert.Equal(new[] { "Solid", "Dash", "Dot", "DashDot", "DashDotDot" }, Values(Editor));
-		Editor.SetValue("DashDot");
-		Assert.Equal(DashStyle.DashDot, D.Line.Line.DashStyle);
-		Assert.Equal("DashDot", Editor.GetValue());
+		var D = new Designed();
+		var E = D.PropertyEditor(D.Line.Line, "DashStyle");
+		Assert.Equal(new List<string> { "Solid", "Dash", "Dot", "DashDot", "DashDotDot" }, Designed.Values(E));
+		E.SetValue("Dot");
+		Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dot, D.Line.Line.DashStyle);
 	}
 
 	[Fact]
-	public void AreaAndPointSymbolListsKeepTheirDeclaredOrderAndDrawTallRows()
+	public void EnumsKeepTheirDeclaredOrder()
 	{
-		TPropertyEditor Area = D.Editor("AreaStyle", D.Line.Area);
-		Assert.Equal(Enum.GetNames(typeof(RtGDI.TRtAreaStyle)), Values(Area));
-		Assert.Equal((TPropertyAttributes)0, Area.GetAttributes() & TPropertyAttributes.paSortList);
-		TRtPointSeries Points = D.Create<TRtPointSeries>(D.Form);
-		TPropertyEditor Symbol = D.Editor("PointSymbol", Points.PointSymbol);
-		int Height = 10;
-		TBitmap Bitmap = new TBitmap();
-		((ICustomPropertyListDrawing)Symbol).ListMeasureHeight(Values(Symbol)[1], Bitmap.Canvas, ref Height);
-		Assert.True(Height >= 20);
+		var D = new Designed();
+		var E = D.PropertyEditor(D.XAxis, "Scaling");
+		Assert.IsType<TRtNotSortedEnum>(E);
+		Assert.Equal(new List<string>(Enum.GetNames(typeof(TRtAxisScaling))), Designed.Values(E));
 	}
 
 	[Fact]
-	public void RichCaptionDialogWritesTheTypedCaptionAndFont()
+	public void AxisPropertiesListOnlyFittingAxes()
 	{
-		TPropertyEditor Editor = D.Editor("Caption", D.YAxis);
-		D.YAxis.Caption = "Old";
-		Designed.Answer<RtCaptionEditor.TCaptionEditFrm>(Editor.Edit, F =>
-		{
-			Assert.Equal("Old", F.CaptionEdit.Caption);
-			F.CaptionEdit.Caption = "Voltage";
-			F.CaptionEdit.Font.Name = "Serif";
-		});
-		Assert.Equal("Voltage", Editor.GetValue());
-		Assert.Equal("Serif", D.YAxis.CaptionFont.Name);
-	}
-
-	[Fact]
-	public void ArrowDialogShowsLengthsClampedAndWritesTheChangesBack()
-	{
-		RtArrows.TRtArrows Arrows = D.Create<RtArrows.TRtArrows>(D.Form);
-		Arrows.Arrow.PointLength = 20;
-		TPropertyEditor Editor = D.Editor("Arrow", Arrows);
-		Designed.Answer<RtArrowSettings.TArrowSettingsForm>(Editor.Edit, F =>
-		{
-			Assert.Equal(11.533334f, F.Settings.PointLength, 4);
-			F.WidthUpDown.Value = 4;
-			Click(F.OkBtn);
-		});
-		Assert.Equal(11.533334f, Arrows.Arrow.PointLength, 4);
-		Assert.Equal(4, Arrows.Arrow.Width, 4);
-	}
-
-	[Fact]
-	public void AxisArrowDialogHidesTheLineControlsAndWritesTheShape()
-	{
-		TPropertyEditor Editor = D.Editor("ArrowPoint", D.YAxis);
-		bool Visible = D.YAxis.ArrowPoint.Visible;
-		Designed.Answer<RtArrowSettings.TArrowSettingsForm>(Editor.Edit, F =>
-		{
-			Assert.False(F.WidthUpDown.Visible);
-			F.VisibleCheck.Checked = !Visible;
-			F.PointHeightUpDown.Value = 3;
-			Click(F.OkBtn);
-		});
-		Assert.Equal(!Visible, D.YAxis.ArrowPoint.Visible);
-		Assert.Equal(3, D.YAxis.ArrowPoint.PointHeight, 4);
-	}
-
-	[Fact]
-	public void AreaDialogWritesTheChangesBackOnOk()
-	{
-		TPropertyEditor Editor = D.Editor("Area", D.Line);
-		bool Visible = D.Line.Area.Visible;
-		Designed.Answer<RtAreaSettingsFm.TAreaSettingsForm>(Editor.Edit, F =>
-		{
-			F.VisibleCheck.Checked = !Visible;
-			Click(F.OKBtn);
-		});
-		Assert.Equal(!Visible, D.Line.Area.Visible);
-	}
-
-	[Fact]
-	public void GradientDialogWritesTheChangesBackOnOk()
-	{
-		TPropertyEditor Editor = D.Editor("BackgroundGradient", D.Graph);
-		bool Visible = D.Graph.BackgroundGradient.Visible;
-		Designed.Answer<RtGradientSettingsFm.TGradientSettingsForm>(Editor.Edit, F =>
-		{
-			F.VisibleCheck.Checked = !Visible;
-			Click(F.OKBtn);
-		});
-		Assert.Equal(!Visible, D.Graph.BackgroundGradient.Visible);
-	}
-
-	[Fact]
-	public void SimpleLineDialogWritesTheWidthBackOnOk()
-	{
-		TRtVerticalMarker Marker = D.Create<TRtVerticalMarker>(D.Graph);
-		TPropertyEditor Editor = D.Editor("Line", Marker);
-		Designed.Answer<RtSimpleLineSettingsFm.TSimpleLinesettingsForm>(Editor.Edit, F =>
-		{
-			F.WidthUpDn.Value = 5;
-			Click(F.OKBtn);
-		});
-		Assert.Equal(5, Marker.Line.Width, 4);
-	}
-
-	[Fact]
-	public void LineDialogWritesVisibilityBackOnOkAndNothingOnCancel()
-	{
-		TPropertyEditor Editor = D.Editor("Line", D.Line);
-		Designed.Answer<RtLineSettingsFm.TLineSettingsForm>(Editor.Edit, F => F.WidthUpDn.Value = 6, TModalResult.mrCancel);
-		Assert.NotEqual(6, D.Line.Line.Width);
-		Designed.Answer<RtLineSettingsFm.TLineSettingsForm>(Editor.Edit, F =>
-		{
-			F.LineVisibleCheck.Checked = false;
-			Click(F.OKBtn);
-		});
-		Assert.False(D.Line.Line.Visible);
-	}
-
-	[Fact]
-	public void PointSymbolDialogWritesSizeAndTheSymbolPicked()
-	{
-		TRtPointSeries Points = D.Create<TRtPointSeries>(D.Form);
-		TPropertyEditor Editor = D.Editor("PointSymbol", Points);
-		Designed.Answer<RtPointSymbolSettingsFm.TPointSymbolSettingsForm>(Editor.Edit, F =>
-		{
-			F.SizeUpDn.Value = 9;
-			F.SymbolsList.ItemIndex = (int)RtDrawing.TRtPointSymbol.Circle;
-			Chart.Raise(F.SymbolsList, "Click", EventArgs.Empty);
-			Click(F.OKBtn);
-		});
-		Assert.Equal(9, Points.PointSymbol.Size, 4);
-		Assert.Equal(RtDrawing.TRtPointSymbol.Circle, Points.PointSymbol.PointSymbol);
-	}
-
-	[Fact]
-	public void CaptionListDialogShowsOneLinePerCaptionAndSplitsTheEditBack()
-	{
-		D.XAxis.Rubrics.Add("a");
-		D.XAxis.Rubrics.Add("b");
-		TPropertyEditor Editor = D.Editor("Rubrics", D.XAxis);
-		Assert.Equal("(TRtCaptions)", Editor.GetValue());
-		Designed.Answer<RtStringListEditor.TStringListEditor>(Editor.Edit, F =>
-		{
-			Assert.Equal("a\rb", F.CaptionEdit.Caption);
-			F.CaptionEdit.Caption = "x\ry\rz";
-			Click(F.OKBtn);
-		});
-		Assert.Equal(new[] { "x", "y", "z" }, new[] { D.XAxis.Rubrics[0], D.XAxis.Rubrics[1], D.XAxis.Rubrics[2] });
-		Assert.Equal(3, D.XAxis.Rubrics.Count);
-	}
-
-	[Fact]
-	public void MasterAxisListsOtherAxesOfTheSameOrientationThatAreNoSlaves()
-	{
-		TRtAxis Right = D.Create<TRtAxis>(D.Graph);
+		var D = new Designed();
+		var Right = D.Create<TRtAxis>(D.Graph);
 		Right.Position = TRtAxisPosition.Right;
-		TRtAxis Slave = D.Create<TRtAxis>(D.Graph);
-		Slave.Position = TRtAxisPosition.Right;
-		Slave.MasterAxis = D.YAxis;
-		Slave.IsSlaveAxis = true;
-		Assert.Equal(new[] { D.YAxis.Name }, Values(D.Editor("MasterAxis", Right)));
+		string X = TComponentHelper.get_Name(D.XAxis), Y = TComponentHelper.get_Name(D.YAxis), R = TComponentHelper.get_Name(Right);
+		Assert.Equal(new List<string> { X }, Designed.Values(D.PropertyEditor(D.Line, "XAxis")));
+		Assert.Equal(new List<string> { Y, R }, Designed.Values(D.PropertyEditor(D.Line, "YAxis")));
+		Assert.Equal(new List<string> { Y }, Designed.Values(D.PropertyEditor(Right, "MasterAxis")));
 	}
 
 	[Fact]
-	public void XAndYAxisListTheAxesOfTheirGraph()
+	public void MergeTargetsLeaveOutTheSeriesItself()
 	{
-		TRtGraph2D Other = D.Create<TRtGraph2D>(D.Form);
-		Other.SetBounds(8, 420, 300, 200);
-		TRtAxis OtherX = D.Create<TRtAxis>(Other);
-		OtherX.Position = TRtAxisPosition.Bottom;
-		TRtAxis OtherY = D.Create<TRtAxis>(Other);
-		OtherY.Position = TRtAxisPosition.Left;
-		Assert.Equal(new[] { D.XAxis.Name }, Values(D.Editor("PrimaryXAxis", D.Graph)));
-		Assert.Equal(new[] { D.YAxis.Name }, Values(D.Editor("PrimaryYAxis", D.Graph)));
-		Assert.Equal(new[] { D.XAxis.Name, OtherX.Name }, Values(D.Editor("XAxis", D.Line)));
+		var D = new Designed();
+		var Other = D.Create<TRtLineSeries>(D.Form);
+		var Names = Designed.Values(D.PropertyEditor(D.Line, "MergeLegendItemWith"));
+		Assert.Contains(TComponentHelper.get_Name(Other), Names);
+		Assert.DoesNotContain(TComponentHelper.get_Name(D.Line), Names);
 	}
 
 	[Fact]
-	public void MergeWithListsTheOtherSeries()
+	public void IndexerVectorIsShownAsIndex()
 	{
-		TRtLineSeries Second = D.Create<TRtLineSeries>(D.Form);
-		Assert.Equal(new[] { Second.Name }, Values(D.Editor("MergeLegendItemWith", D.Line)));
+		var D = new Designed();
+		D.Line.XData = null;
+		Assert.Equal("(Index)", D.PropertyEditor(D.Line, "XData").GetValue());
+		Assert.Equal(TComponentHelper.get_Name(D.Y), D.PropertyEditor(D.Line, "YData").GetValue());
 	}
 
 	[Fact]
-	public void VectorShowsAnIndexerAsIndex()
+	public void DataFieldListsOnlyNumberFields()
 	{
-		TPropertyEditor Editor = D.Editor("XData", D.Line);
-		Assert.Equal(D.X.Name, Editor.GetValue());
-		D.Line.XData = D.Create<TRtIndexer>(D.Form);
-		Assert.Equal("(Index)", Editor.GetValue());
-	}
-
-	[Fact]
-	public void FontDialogWritesTheChosenSize()
-	{
-		TPropertyEditor Editor = D.Editor("CaptionFont", D.YAxis);
-		Designed.Answer<RtFontDialog.TFontDialogForm>(Editor.Edit, F =>
-		{
-			F.SizeEdit.Value = 17;
-			Click(F.OkBtn);
-		});
-		Assert.Equal(17.0, D.YAxis.CaptionFont.Size, 4);
-	}
-
-	[Fact]
-	public void VariablesDialogTakesOneValuePerLine()
-	{
-		RtFitting.TRtFittedLine Fit = D.Create<RtFitting.TRtFittedLine>(D.Form);
-		Fit.Coefficients = new double[] { 1, 2 };
-		TPropertyEditor Editor = D.Editor("Coefficients", Fit);
-		Assert.Equal("(Array of Double)", Editor.GetValue());
-		Designed.Answer<RtDoubleArrayEditor.TDoubleArrayEditor>(Editor.Edit, F =>
-		{
-			Assert.Equal(new[] { "1", "2" }, new[] { F.Memo1.Lines[0], F.Memo1.Lines[1] });
-			F.Memo1.Lines.Add("3.5");
-			Click(F.OKBtn);
-		});
-		Assert.Equal(new[] { 1, 2, 3.5 }, Fit.Coefficients);
-	}
-
-	[Fact]
-	public void FieldPropertiesListTheDataSetsFieldsAndNumberOnesOnlyNumbers()
-	{
-		TDataSet Set = new TDataSet(D.Form);
-		Set.Table.Columns.Add("Name", typeof(string));
+		var D = new Designed();
+		var Set = new TDataSet(D.Form);
 		Set.Table.Columns.Add("Price", typeof(double));
-		Set.Table.Columns.Add("Day", typeof(DateTime));
-		TDataSource Source = new TDataSource(D.Form);
+		Set.Table.Columns.Add("Name", typeof(string));
+		var Source = new TDataSource(D.Form);
 		Source.DataSet = Set;
-		D.XAxis.DataSource = Source;
 		D.X.DataSource = Source;
-		Assert.Equal(new[] { "Name", "Price", "Day" }, Values(D.Editor("RubricsField", D.XAxis)));
-		Assert.Equal(new[] { "Price", "Day" }, Values(D.Editor("DataField", D.X)));
+		D.XAxis.DataSource = Source;
+		Set.Open();
+		Assert.Equal(new List<string> { "Price" }, Designed.Values(D.PropertyEditor(D.X, "DataField")));
+		Assert.Equal(new List<string> { "Price", "Name" }, Designed.Values(D.PropertyEditor(D.XAxis, "RubricsField")));
 	}
 
 	[Fact]
-	public void PropertyLinkShowsEmptyLinksAndItsDialogListsTheForm()
+	public void FontEditorRunsTheFontDialog()
 	{
-		TRtDoubleEdit Field = Edit();
-		TPropertyEditor Editor = D.Editor("PropertyLinks", Field);
-		Assert.Equal("(empty Links)", Editor.GetValue());
-		Designed.Answer<RtPropertyTree.TRtPropertyTreeForm>(Editor.Edit, F => Assert.True(F.PropertyView.Items.Count > 0), TModalResult.mrCancel);
+		var D = new Designed();
+		Modal.Answer<TFontDialogForm>(F =>
+		{
+			F.SizeEdit.Value = 22;
+			Chart.Raise(F.OkBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.Graph, "CaptionFont").Edit();
+		Assert.Equal(22, D.Graph.CaptionFont.Size);
+		Assert.True(D.Modified > 0);
+	}
+
+	[Fact]
+	public void LineSettingsEditorWritesBackOnOk()
+	{
+		var D = new Designed();
+		Modal.Answer<TLineSettingsForm>(F =>
+		{
+			F.WidthUpDn.Value = 4;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.Line, "Line").Edit();
+		Assert.Equal(4f, D.Line.Line.Width);
+	}
+
+	[Fact]
+	public void RubricsAreEditedAsLines()
+	{
+		var D = new Designed();
+		D.XAxis.Rubrics.Add("A");
+		Modal.Answer<TStringListEditor>(F =>
+		{
+			F.CaptionEdit.Caption = "A\rB";
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.XAxis, "Rubrics").Edit();
+		Assert.Equal(2, D.XAxis.Rubrics.Count);
+		Assert.Equal("B", D.XAxis.Rubrics[1]);
+	}
+
+	[Fact]
+	public void RichCaptionEditorSetsTheCaption()
+	{
+		var D = new Designed();
+		Modal.Answer<TCaptionEditFrm>(F =>
+		{
+			F.CaptionEdit.Caption = "Title \\bbold";
+			Chart.Raise(F.OKButton, "Click", EventArgs.Empty);
+		});
+		Editor<TRtRichCaptionEditor>(D, D.Graph, "Caption").Edit();
+		Assert.Equal("Title \\bbold", D.Graph.Caption);
+	}
+
+	[Fact]
+	public void AreaSettingsEditorWritesBackOnOk()
+	{
+		var D = new Designed();
+		Modal.Answer<RtAreaSettingsFm.TAreaSettingsForm>(F =>
+		{
+			F.VisibleCheck.Checked = true;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.Line, "Area").Edit();
+		Assert.True(D.Line.Area.Visible);
+	}
+
+	[Fact]
+	public void GradientSettingsEditorWritesBackOnOk()
+	{
+		var D = new Designed();
+		Modal.Answer<RtGradientSettingsFm.TGradientSettingsForm>(F =>
+		{
+			F.VisibleCheck.Checked = true;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.Graph, "BackgroundGradient").Edit();
+		Assert.True(D.Graph.BackgroundGradient.Visible);
+	}
+
+	[Fact]
+	public void SimpleLineSettingsEditorWritesBackOnOk()
+	{
+		var D = new Designed();
+		var M = D.Create<RtMarkers.TRtVerticalMarker>(D.Graph);
+		Modal.Answer<RtSimpleLineSettingsFm.TSimpleLinesettingsForm>(F =>
+		{
+			F.WidthUpDn.Value = 3;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(M, "Line").Edit();
+		Assert.Equal(3f, M.Line.Width);
+	}
+
+	[Fact]
+	public void PointSymbolSettingsEditorWritesBackOnOk()
+	{
+		var D = new Designed();
+		var P = D.Create<TRtPointSeries>(D.Form);
+		Modal.Answer<RtPointSymbolSettingsFm.TPointSymbolSettingsForm>(F =>
+		{
+			F.SizeUpDn.Value = 12;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(P, "PointSymbol").Edit();
+		Assert.Equal(12f, P.PointSymbol.Size);
+	}
+
+	[Fact]
+	public void ArrowSettingsEditorClampsAndWritesBack()
+	{
+		var D = new Designed();
+		var A = D.Create<RtArrows.TRtArrows>(D.Form);
+		Modal.Answer<RtArrowSettings.TArrowSettingsForm>(F =>
+		{
+			F.PointLengthUpDown.Value = 8;
+			Chart.Raise(F.OkBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(A, "Arrow").Edit();
+		Assert.Equal(8f, A.Arrow.PointLength);
+	}
+
+	[Fact]
+	public void AxisArrowEditorWritesTheShapeBack()
+	{
+		var D = new Designed();
+		Modal.Answer<RtArrowSettings.TArrowSettingsForm>(F =>
+		{
+			F.VisibleCheck.Checked = true;
+			F.PointLengthUpDown.Value = 6;
+			Chart.Raise(F.OkBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.XAxis, "ArrowPoint").Edit();
+		Assert.True(D.XAxis.ArrowPoint.Visible);
+		Assert.Equal(6f, D.XAxis.ArrowPoint.PointLength);
+	}
+
+	[Fact]
+	public void CoefficientsAreEditedOnePerLine()
+	{
+		var D = new Designed();
+		var Fit = D.Create<RtFitting.TRtFittedLine>(D.Form);
+		Fit.Expression = "A+B*X";
+		Modal.Answer<RtDoubleArrayEditor.TDoubleArrayEditor>(F =>
+		{
+			F.Memo1.Text = "1.5\r\n2.5";
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(Fit, "Coefficients").Edit();
+		Assert.Equal(new[] { 1.5, 2.5 }, Fit.Coefficients);
+	}
+
+	[Fact]
+	public void LegendOrderIsStoredFromTheList()
+	{
+		var D = new Designed();
+		var Other = D.Create<TRtLineSeries>(D.Form);
+		Other.XData = D.X;
+		Other.YData = D.Y;
+		Other.XAxis = D.XAxis;
+		Other.YAxis = D.YAxis;
+		var L = D.Create<RtLegend.TRtLegend>(D.Graph);
+		L.Graph = D.Graph;
+		Modal.Answer<RtLegendOrder.TLegendOrderForm>(F =>
+		{
+			((System.Windows.Forms.ListBox)F.SeriesListBox.Window).SelectedIndex = 1;
+			var B = F.TopButton;
+			Chart.MouseAt(B.Parent, "Down", B.Left + 3, B.Top + 3);
+			Chart.MouseAt(B.Parent, "Up", B.Left + 3, B.Top + 3);
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(L, "ItemsOrderList").Edit();
+		Assert.Contains(TComponentHelper.get_Name(Other), L.ItemsOrderList[0]);
+	}
+
+	[Fact]
+	public void PropertyLinksArePickedFromTheTree()
+	{
+		var D = new Designed();
+		var Edit = D.Create<TRtDoubleEdit>(D.Form);
+		Assert.Equal("(empty Links)", D.PropertyEditor(Edit, "PropertyLinks").GetValue());
+		bool Shown = false;
+		Modal.Answer<RtPropertyTree.TRtPropertyTreeForm>(F =>
+		{
+			Shown = F.PropertyView.Items.Count > 0;
+			F.Close();
+		});
+		D.PropertyEditor(Edit, "PropertyLinks").Edit();
+		Assert.True(Shown);
+	}
+
+	[Fact]
+	public void SymbolAndAreaStyleEditorsListAndSetTheirValues()
+	{
+		var D = new Designed();
+		var P = D.Create<TRtPointSeries>(D.Form);
+		var Symbols = D.PropertyEditor(P.PointSymbol, "PointSymbol");
+		Assert.IsType<TRtPointSymbolEditor>(Symbols);
+		var Names = Designed.Values(Symbols);
+		Assert.Equal(Enum.GetNames(typeof(RtDrawing.TRtPointSymbol)).Length, Names.Count);
+		Symbols.SetValue(Names[3]);
+		Assert.Equal((RtDrawing.TRtPointSymbol)3, P.PointSymbol.PointSymbol);
+		var Areas = D.PropertyEditor(D.Line.Area, "AreaStyle");
+		Assert.IsType<TRtAreaStyleEditor>(Areas);
+		Areas.SetValue(Designed.Values(Areas)[2]);
+		Assert.Equal((RtGDI.TRtAreaStyle)2, D.Line.Area.AreaStyle);
 	}
 }

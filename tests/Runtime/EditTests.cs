@@ -68,14 +68,34 @@ public class EditTests
 	public void PropertyLinksCarryTheValueBothWays()
 	{
 		var C = new Chart();
-		TComponentHelper.set_Name(C.Form, "Form1");
+		TComponentHelper.set_Name(C.Form, "LinkForm");
 		TComponentHelper.set_Name(C.Graph, "Graph1");
 		var E = Place(C, new TRtDoubleEdit(C.Form));
-		E.PropertyLinks.Items.Add("Form1.Graph1.DistanceBorderAxisTop");
+		E.PropertyLinks.Items.Add("LinkForm.Graph1.DistanceBorderAxisTop");
 		E.Text = "25";
 		Assert.Equal(25f, C.Graph.DistanceBorderAxisTop);
 		C.Graph.DistanceBorderAxisTop = 30;
 		E.PropertyLinks.CheckLink();
 		Assert.Equal(30.0, E.Value);
+	}
+
+	[Fact]
+	public void CheckBoxAndRadioGroupSetTheirLinkedProperties()
+	{
+		var C = new Chart();
+		TComponentHelper.set_Name(C.Form, "StdForm");
+		TComponentHelper.set_Name(C.Graph, "Graph1");
+		var Box = Place(C, new RtStdLinked.TRtCheckBox(C.Form));
+		Box.PropertyLinks.Items.Add("StdForm.Graph1.ZeroOrigin");
+		Box.Checked = true;
+		Assert.True(C.Graph.ZeroOrigin);
+		var Group = Place(C, new RtStdLinked.TRtRadioGroup(C.Form));
+		Group.SetBounds(0, 300, 200, 100);
+		Group.Items.Add("A");
+		Group.Items.Add("B");
+		Group.Items.Add("C");
+		Group.PropertyLinks.Items.Add("StdForm.Graph1.SmoothingMode");
+		Group.ItemIndex = 2;
+		Assert.Equal(2, (int)C.Graph.SmoothingMode);
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using Borland.Vcl;
@@ -90,6 +91,26 @@ public class RtGraph2DTests
 	}
 
 	[Fact]
+	public void NestedUpdatesEndWithTheOutermost()
+	{
+		var C = new Chart();
+		C.Graph.BeginUpdate();
+		C.Graph.BeginUpdate();
+		C.Graph.EndUpdate();
+		Assert.True(C.Graph.Updating());
+		C.Graph.EndUpdate();
+		Assert.False(C.Graph.Updating());
+	}
+
+	[Fact]
+	public void PrintingRendersIntoThePage()
+	{
+		var C = new Chart();
+		C.Paint();
+		C.Graph.PrintTo(new TPrinter(), new TRect(10, 10, 400, 300));
+	}
+
+	[Fact]
 	public void SettingsRoundTripThroughAFile()
 	{
 		var C = new Chart();
@@ -123,5 +144,138 @@ public class RtGraph2DTests
 		C.Graph.Caption = "Changed";
 		C.Graph.ReadFrom(Ini, "Graph");
 		Assert.Equal("Saved", C.Graph.Caption);
+	}
+
+	[Fact]
+	public void AllDataVectorsAreOneUndoStep()
+	{
+		var C = new Chart();
+		var Undo = new RtUndoStack.TRtUndoStack(C.Form);
+		C.Graph.UndoStack = Undo;
+		TComponentHelper.set_Name(C.X, "XData");
+		TComponentHelper.set_Name(C.Y, "YData");
+		TComponentHelper.set_Name(C.Line, "Line");
+		C.Graph.UndoPushSeriesVectors();
+		C.X.Clear();
+		C.Y.Clear();
+		Undo.Undo();
+		Assert.Equal(21, C.X.Count);
+		Assert.Equal(41.0, C.Y[20]);
+		Assert.False(Undo.CanUndo);
+	}
+
+	[Fact]
+	public void ChildGraphSharingTheXAxisZoomsAlong()
+	{
+		var C = new Chart();
+		var Child = new TRtGraph2D(C.Form);
+		Child.Parent = C.Form;
+		Child.SetBounds(0, 400, 600, 200);
+		var Y2 = new RtAxis.TRtAxis(C.Form);
+		Y2.Parent = Child;
+		Y2.Position = RtAxis.TRtAxisPosition.Left;
+		Child.PrimaryXAxis = C.XAxis;
+		Child.PrimaryYAxis = Y2;
+		var S = new RtSeries.TRtLineSeries(C.Form);
+		S.XAxis = C.XAxis;
+		S.YAxis = Y2;
+		S.XData = C.X;
+		S.YData = C.Vector(I => -I);
+		C.Paint();
+		using (var Gr = System.Drawing.Graphics.FromImage(new Bitmap(600, 200)))
+			Child.PaintGr(Gr);
+		Assert.True(C.Graph.HasChildGraphs);
+		Assert.True(Child.IsCoupledGraph);
+		C.Graph.ZoomTo(At(C, 5, 30), At(C, 10, 10));
+		Assert.True(Child.Zoom.CanZoomBack);
+	}
+
+	[Fact]
+	public void HigherLayerIsPaintedOnTop()
+	{
+		var C = new Chart();
+		var Other = C.Add(new RtSeries.TRtLineSeries(C.Form));
+		Other.Line.Color = unchecked((int)0xFF00FF00);
+		C.Line.Line.Width = 6;
+		Other.Line.Width = 6;
+		C.Line.Layer = 2;
+		Other.Layer = 1;
+		C.Graph.SortLayers();
+		int OnTop = C.Drawn(C.Line);
+		Other.Layer = 5;
+		C.Graph.SortLayers();
+		Assert.True(OnTop > 2 * C.Drawn(C.Line));
+	}
+
+	[Fact]
+	public void LoadingRecreatesTheSeriesWithTheirDataFromFileAndIni()
+	{
+		string File = Path.GetTempFileName();
+		var Ini = new TMemIniFile(Path.GetTempFileName());
+		var Formats = new (Action<TRtGraph2D> Write, Action<TRtGraph2D> Read)[] {
+			(G => G.WriteTo(File, true), G => G.ReadFrom(File)),
+			(G => G.WriteTo(Ini, "Graph", true), G => G.ReadFrom(Ini, "Graph")) };
+		int N = 0;
+		foreach (var F in Formats)
+		{
+			var C = new Chart();
+			TComponentHelper.set_Name(C.Form, "SaveForm" + N++);
+			TComponentHelper.set_Name(C.Graph, "Graph1");
+			TComponentHelper.set_Name(C.XAxis, "XAxis1");
+			TComponentHelper.set_Name(C.YAxis, "YAxis1");
+			TComponentHelper.set_Name(C.X, "X1");
+			TComponentHelper.set_Name(C.Y, "Y1");
+			TComponentHelper.set_Name(C.Line, "Line1");
+			F.Write(C.Graph);
+			C.Line.Free();
+			C.Y.Clear();
+			F.Read(C.Graph);
+			var Line = (RtSeries.TRtLineSeries)TComponentHelper.FindComponent(C.Form, "Line1");
+			Assert.NotNull(Line);
+			Assert.Equal(41.0, Line.YData[20]);
+		}
+	}
+
+	[Fact]
+	public void ScrollBarShiftsTheZoomedView()
+	{
+		var C = new Chart();
+		C.Graph.Zoom.HScrollbarVisible = true;
+		C.Paint();
+		C.Graph.ZoomTo(At(C, 5, 30), At(C, 10, 10));
+		C.Paint();
+		TScrollBar Bar = null;
+		for (int I = 0; I < C.Graph.ControlCount; I++)
+			if (C.Graph.get_Controls(I) is TScrollBar B && B.Kind == TScrollBarKind.sbHorizontal)
+				Bar = B;
+		Assert.True(Bar.Visible);
+		double Start = C.XAxis.Start, Width = C.XAxis.Stop - C.XAxis.Start;
+		Chart.Raise(Bar, "Scroll", new System.Windows.Forms.ScrollEventArgs(System.Windows.Forms.ScrollEventType.LargeIncrement, Bar.Position));
+		Assert.True(C.XAxis.Start > Start);
+		Assert.Equal(Width, C.XAxis.Stop - C.XAxis.Start, 6);
+		Assert.True(C.Graph.Zoom.CanZoomBack);
+	}
+
+	[Fact]
+	public void PollingReloadsDatabaseVectors()
+	{
+		var C = new Chart();
+		var Set = new TDataSet(C.Form);
+		Set.Table.Columns.Add("V", typeof(double));
+		for (int I = 0; I <= 20; I++)
+			Set.Table.Rows.Add((double)I);
+		var Source = new TDataSource(C.Form);
+		Source.DataSet = Set;
+		C.Y.DataSource = Source;
+		C.Y.DataField = "V";
+		Set.Open();
+		C.Line.AutoUpdate = true;
+		C.Paint();
+		Set.Table.Rows[20][0] = 100.0;
+		Set.First();
+		var Until = DateTime.Now.AddSeconds(2);
+		while (C.Y[20] != 100 && DateTime.Now < Until)
+			System.Windows.Forms.Application.DoEvents();
+		Assert.Equal(100.0, C.Y[20]);
 	}
 }

@@ -73,4 +73,83 @@ public class UndoTests
 		Chart.MouseAt(C.Form, "Up", 80, 420);
 		Assert.False(C.Line.Visible);
 	}
+
+	[Fact]
+	public void LimitDropsTheOldestSteps()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		Undo.Limit = 2;
+		C.Graph.Caption = "A";
+		C.Graph.Caption = "B";
+		C.Graph.Caption = "C";
+		Undo.Undo();
+		Undo.Undo();
+		Assert.Equal("A", C.Graph.Caption);
+		Assert.False(Undo.CanUndo);
+	}
+
+	[Fact]
+	public void NewChangeAfterUndoClearsTheRedoSteps()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		C.Graph.Caption = "A";
+		Undo.Undo();
+		C.Graph.Caption = "B";
+		Assert.False(Undo.CanRedo);
+	}
+
+	[Fact]
+	public void StepsKeptInTemporaryFilesAreRestoredToo()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		Undo.ToMemoryStream = false;
+		C.XAxis.Caption = "Time";
+		C.Y.Clear();
+		Undo.PushVectorState(C.Y, "Data");
+		C.Y.Add(5);
+		Undo.Undo();
+		Undo.Undo();
+		Assert.Equal(0, C.Y.Count);
+		Assert.Equal("", C.XAxis.Caption);
+	}
+
+	[Fact]
+	public void DeletedComponentComesBackAndCreatedOneGoes()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		TComponentHelper.set_Name(C.Form, "UndoForm");
+		TComponentHelper.set_Name(C.Line, "Line1");
+		TComponentHelper.set_Name(C.Y, "Y1");
+		Undo.PushComponent(C.Line, "Delete");
+		C.Line.Free();
+		Assert.Null(TComponentHelper.FindComponent(C.Form, "Line1"));
+		Undo.Undo();
+		var Back = Assert.IsType<RtSeries.TRtLineSeries>(TComponentHelper.FindComponent(C.Form, "Line1"));
+		Assert.Same(C.Y, Back.YData);
+		var Added = new RtSeries.TRtPointSeries(C.Form);
+		TComponentHelper.set_Name(Added, "Points1");
+		Undo.PushFreeComponent(Added, "Add");
+		Undo.Undo();
+		Assert.Null(TComponentHelper.FindComponent(C.Form, "Points1"));
+	}
+
+	[Fact]
+	public void DisabledStackRecordsNothingAndListsNameTheSteps()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		int Undone = 0;
+		Undo.OnUndo += Sender => Undone++;
+		Undo.StartGroup("First");
+		C.Graph.Caption = "A";
+		Undo.StopGroup();
+		Undo.Enabled = false;
+		C.Graph.Caption = "B";
+		Undo.Enabled = true;
+		Assert.Equal(1, Undo.UndoList.Count);
+		Assert.Equal("First", Undo.UndoList[0]);
+		Undo.Undo();
+		Assert.Equal("", C.Graph.Caption);
+		Assert.Equal(1, Undone);
+		Assert.Equal("First", Undo.RedoList[0]);
+	}
 }

@@ -168,7 +168,18 @@ namespace Borland.Vcl
 			if (FParent != null)
 				FParent.RemoveControl(this);
 			if (AParent != null)
+			{
 				AParent.InsertControl(this);
+				TakeParentFont();
+			}
+		}
+
+		internal void TakeParentFont()
+		{
+			if (!ParentFont || FParent == null)
+				return;
+			FFont.Assign(FParent.Font);
+			ParentFont = true;
 		}
 
 		public virtual int Left { get { return FLeft; } set { SetBounds(value, Top, Width, Height); } }
@@ -964,6 +975,10 @@ namespace Borland.Vcl
 		internal override void FontChanged()
 		{
 			FWindow.Font = Font.ToFont();
+			foreach (TControl c in FControls.ToArray())
+				c.TakeParentFont();
+			foreach (TControl c in FWinControls.ToArray())
+				c.TakeParentFont();
 		}
 
 		internal override void CursorChanged()
@@ -1162,7 +1177,7 @@ namespace Borland.Vcl
 			if (dbl)
 			{
 				shift |= TShiftState.ssDouble;
-				if ((c.ControlStyle & TControlStyle.csClickEvents) != 0 && (c != this || OwnMouseClicks))
+				if ((c.ControlStyle & TControlStyle.csClickEvents) != 0)
 					c.DoDblClick();
 			}
 			c.DoMouseDown(Button(e.Button), shift, x, y);
