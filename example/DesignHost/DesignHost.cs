@@ -113,12 +113,18 @@ static class DesignHost
 			{
 				if (P.GetIndexParameters().Length > 0)
 					continue;
+				// As the Object Inspector: by the property's type or its type modifier, the closest registered type winning.
 				TClass PropertyEditor = null;
+				Type Matched = null;
 				foreach (var R in DesignIntf.PropertyEditors)
-					if ((R.PropertyType == P.PropertyType || R.PropertyType.IsClass && R.PropertyType.IsAssignableFrom(P.PropertyType))
+					if ((R.PropertyType == P.PropertyType || R.PropertyType.IsClass && R.PropertyType.IsAssignableFrom(P.PropertyType) || P.IsDefined(R.PropertyType, true))
 						&& (R.ComponentClass == null || R.ComponentClass.InstanceType.IsInstanceOfType(C))
-						&& (R.PropertyName == "" || string.Equals(R.PropertyName, P.Name, StringComparison.OrdinalIgnoreCase)))
+						&& (R.PropertyName == "" || string.Equals(R.PropertyName, P.Name, StringComparison.OrdinalIgnoreCase))
+						&& (Matched == null || Matched.IsAssignableFrom(R.PropertyType)))
+					{
 						PropertyEditor = R.EditorClass;
+						Matched = R.PropertyType;
+					}
 				if (PropertyEditor != null)
 				{
 					PropertyInfo Info = P;
