@@ -53,7 +53,6 @@ namespace Borland.Vcl
 
 		public string this[int Index] { get { return Get(Index); } set { Put(Index, value); } }
 		public string get_Strings(int Index) { return Get(Index); }
-		public void set_Strings(int Index, string Value) { Put(Index, Value); }
 		public object get_Objects(int Index) { return GetObject(Index); }
 		public void set_Objects(int Index, object Value) { PutObject(Index, Value); }
 

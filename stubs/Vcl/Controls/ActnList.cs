@@ -40,7 +40,6 @@ namespace Borland.Vcl
 		public bool Visible { get { return FVisible; } set { FVisible = value; foreach (TControl c in FClients) c.Visible = value; } }
 		public bool Checked { get; set; }
 		public int ImageIndex { get; set; } = -1;
-		public TShortCut ShortCut { get; set; }
 		public TActionList ActionList { get; set; }
 
 		public void SetParentComponent(Component Value)
@@ -49,8 +48,6 @@ namespace Borland.Vcl
 				ActionList = (TActionList)Value;
 		}
 	}
-
-	public enum TShortCut : ushort { }
 
 	public class TActionList : Component
 	{

@@ -10,23 +10,17 @@ namespace Borland.Vcl
 {
 	public enum TTrackBarOrientation { trHorizontal, trVertical }
 	public enum TTickStyle { tsNone, tsAuto, tsManual }
-	public enum TTickMark { tmBottomRight, tmTopLeft, tmBoth }
 	public enum TUDBtnType { btNext, btPrev }
 	public enum TUDOrientation { udHorizontal, udVertical }
-	public enum TUDAlignButton { udLeft, udRight }
 	public enum TToolButtonStyle { tbsButton, tbsCheck, tbsDropDown, tbsSeparator, tbsDivider }
 	public enum TGradientDirection { gdHorizontal, gdVertical }
 	public enum TTBDrawingStyle { dsNormal, dsGradient }
-	[Flags]
-	public enum TEdgeBorders { ebLeft = 1, ebTop = 2, ebRight = 4, ebBottom = 8 }
-	public enum TTabPosition { tpTop, tpBottom, tpLeft, tpRight }
 
 	public delegate void TUDClickEvent(object Sender, TUDBtnType Button);
 	public delegate void TUDChangingEvent(object Sender, ref bool AllowChange);
 	public delegate void TTabChangingEvent(object Sender, ref bool AllowChange);
 	public delegate void TTVChangedEvent(object Sender, TTreeNode Node);
 	public delegate void TTVChangingEvent(object Sender, TTreeNode Node, ref bool AllowChange);
-	public delegate void TTVExpandingEvent(object Sender, TTreeNode Node, ref bool AllowExpansion);
 
 	public class TTrackBar : TWinControl
 	{
@@ -43,20 +37,14 @@ namespace Borland.Vcl
 		public int Min { get { return Bar.Minimum; } set { Bar.Minimum = value; } }
 		public int Max { get { return Bar.Maximum; } set { Bar.Maximum = value; } }
 		public int Position { get { return Bar.Value; } set { Bar.Value = Math.Max(Bar.Minimum, Math.Min(value, Bar.Maximum)); } }
-		public int Frequency { get { return Bar.TickFrequency; } set { Bar.TickFrequency = value; } }
-		public int LineSize { get { return Bar.SmallChange; } set { Bar.SmallChange = value; } }
 		public int PageSize { get { return Bar.LargeChange; } set { Bar.LargeChange = value; } }
-		public int ThumbLength { get; set; } = 20;
-		public bool SliderVisible { get; set; } = true;
 		public int SelStart { get; set; }
-		public int SelEnd { get; set; }
 		public TTrackBarOrientation Orientation
 		{
 			get { return Bar.Orientation == WF.Orientation.Vertical ? TTrackBarOrientation.trVertical : TTrackBarOrientation.trHorizontal; }
 			set { Bar.Orientation = value == TTrackBarOrientation.trVertical ? WF.Orientation.Vertical : WF.Orientation.Horizontal; }
 		}
 		public TTickStyle TickStyle { get { return Bar.TickStyle == WF.TickStyle.None ? TTickStyle.tsNone : TTickStyle.tsAuto; } set { Bar.TickStyle = value == TTickStyle.tsNone ? WF.TickStyle.None : WF.TickStyle.BottomRight; } }
-		public TTickMark TickMarks { get; set; }
 		public TNotifyEvent OnChange { get; set; }
 
 		protected internal virtual void Changed()
@@ -98,10 +86,7 @@ namespace Borland.Vcl
 		public int Increment { get { return FIncrement; } set { FIncrement = value; } }
 		public int Position { get { return FPosition; } set { FPosition = Math.Max(FMin, Math.Min(value, FMax)); } }
 		public bool Wrap { get; set; }
-		public bool ArrowKeys { get; set; } = true;
-		public bool Thousands { get; set; } = true;
 		public TUDOrientation Orientation { get; set; } = TUDOrientation.udVertical;
-		public TUDAlignButton AlignButton { get; set; } = TUDAlignButton.udRight;
 		public TWinControl Associate
 		{
 			get { return FAssociate; }
@@ -170,9 +155,7 @@ namespace Borland.Vcl
 			}
 		}
 		public int TabIndex { get { return PageIndex; } }
-		public bool TabVisible { get; set; } = true;
 		public int ImageIndex { get; set; } = -1;
-		public bool Highlighted { get; set; }
 	}
 
 	public class TPageControl : TWinControl
@@ -197,8 +180,6 @@ namespace Borland.Vcl
 			set { if (value != null) ActivePageIndex = Tabs.TabPages.IndexOf((WF.TabPage)value.FWindow); }
 		}
 		public int ActivePageIndex { get { return Tabs.SelectedIndex; } set { FSetting = true; try { Tabs.SelectedIndex = value; } finally { FSetting = false; } } }
-		public TTabPosition TabPosition { get { return (TTabPosition)(int)Tabs.Alignment; } set { Tabs.Alignment = (WF.TabAlignment)(int)value; } }
-		public bool MultiLine { get { return Tabs.Multiline; } set { Tabs.Multiline = value; } }
 		public TCustomImageList Images { get; set; }
 		public TNotifyEvent OnChange { get; set; }
 		public TTabChangingEvent OnChanging { get; set; }
@@ -223,7 +204,6 @@ namespace Borland.Vcl
 		}
 
 		internal static TTreeNode Of(WF.TreeNode Node) { return Node == null ? null : (TTreeNode)Node.Tag; }
-		WF.TreeNodeCollection Siblings { get { return FNode.Parent != null ? FNode.Parent.Nodes : FOwner.FView.Tree.Nodes; } }
 
 		public string Text { get { return FNode.Text; } set { FNode.Text = value ?? ""; } }
 		public object Data { get; set; }
@@ -236,8 +216,6 @@ namespace Borland.Vcl
 		public bool HasChildren { get { return FNode.Nodes.Count > 0; } set { } }
 		public int Index { get { return FNode.Index; } }
 		public int Level { get { return FNode.Level; } }
-		public int AbsoluteIndex { get { return FOwner.All().IndexOf(this); } }
-		public bool Expanded { get { return FNode.IsExpanded; } set { if (value) FNode.Expand(); else FNode.Collapse(); } }
 		public bool Selected
 		{
 			get { return FNode.TreeView != null && FNode.TreeView.SelectedNode == FNode; }
@@ -248,9 +226,7 @@ namespace Borland.Vcl
 		public TTreeNode this[int Index] { get { return get_Item(Index); } }
 
 		public TTreeNode getFirstChild() { return FNode.Nodes.Count > 0 ? Of(FNode.Nodes[0]) : null; }
-		public TTreeNode GetLastChild() { return FNode.Nodes.Count > 0 ? Of(FNode.Nodes[FNode.Nodes.Count - 1]) : null; }
 		public TTreeNode getNextSibling() { return Of(FNode.NextNode); }
-		public TTreeNode getPrevSibling() { return Of(FNode.PrevNode); }
 		public TTreeNode GetNext()
 		{
 			if (FNode.Nodes.Count > 0)
@@ -264,7 +240,6 @@ namespace Borland.Vcl
 		public void DeleteChildren() { FNode.Nodes.Clear(); }
 		public void Expand(bool Recurse) { if (Recurse) FNode.ExpandAll(); else FNode.Expand(); }
 		public void Collapse(bool Recurse) { FNode.Collapse(!Recurse); }
-		public void MakeVisible() { FNode.EnsureVisible(); }
 		public void BeginDrag(bool Immediate, int Threshold = -1) { FOwner.FView.BeginDrag(Immediate, Threshold); }
 		public bool IsVisible { get { return FNode.IsVisible; } }
 	}
@@ -315,7 +290,6 @@ namespace Borland.Vcl
 			Parent.FNode.Nodes.Add(n.FNode);
 			return n;
 		}
-		public TTreeNode AddChildObject(TTreeNode Parent, string S, object Ptr) { TTreeNode n = AddChild(Parent, S); n.Data = Ptr; return n; }
 		public TTreeNode Insert(TTreeNode Sibling, string S)
 		{
 			if (Sibling == null)
@@ -352,23 +326,15 @@ namespace Borland.Vcl
 
 		public TTreeNodes Items { get { return FItems; } set { } }
 		public TTreeNode Selected { get { return TTreeNode.Of(Tree.SelectedNode); } set { Tree.SelectedNode = value == null ? null : value.FNode; } }
-		public TTreeNode TopItem { get { return TTreeNode.Of(Tree.TopNode); } set { } }
 		public bool HideSelection { get { return Tree.HideSelection; } set { Tree.HideSelection = value; } }
 		public bool ReadOnly { get { return !Tree.LabelEdit; } set { Tree.LabelEdit = !value; } }
-		public bool ShowButtons { get { return Tree.ShowPlusMinus; } set { Tree.ShowPlusMinus = value; } }
 		public bool ShowLines { get { return Tree.ShowLines; } set { Tree.ShowLines = value; } }
-		public bool ShowRoot { get { return Tree.ShowRootLines; } set { Tree.ShowRootLines = value; } }
-		public bool RowSelect { get { return Tree.FullRowSelect; } set { Tree.FullRowSelect = value; } }
-		public bool AutoExpand { get; set; }
 		public bool RightClickSelect { get; set; }
 		public int Indent { get { return Tree.Indent; } set { Tree.Indent = value; } }
 		public TCustomImageList Images { get; set; }
-		public TCustomImageList StateImages { get; set; }
 		public TTVChangedEvent OnChange { get; set; }
 		public TTVChangingEvent OnChanging { get; set; }
 
-		public void FullExpand() { Tree.ExpandAll(); }
-		public void FullCollapse() { Tree.CollapseAll(); }
 		public TTreeNode GetNodeAt(int X, int Y) { return TTreeNode.Of(Tree.GetNodeAt(X, Y)); }
 
 		protected internal virtual void Change(TTreeNode Node)
@@ -387,9 +353,6 @@ namespace Borland.Vcl
 	{
 		public TToolWindow(Component AOwner) : base(AOwner) { }
 
-		public TEdgeBorders EdgeBorders { get; set; } = TEdgeBorders.ebTop;
-		public TBevelCut EdgeInner { get; set; } = TBevelCut.bvRaised;
-		public TBevelCut EdgeOuter { get; set; } = TBevelCut.bvLowered;
 	}
 
 	public class TToolBar : TToolWindow
@@ -409,12 +372,9 @@ namespace Borland.Vcl
 		public int ButtonWidth { get { return FButtonWidth; } set { FButtonWidth = value; ArrangeButtons(); } }
 		public int ButtonHeight { get { return FButtonHeight; } set { FButtonHeight = value; ArrangeButtons(); } }
 		public TCustomImageList Images { get { return FImages; } set { FImages = value; Invalidate(); } }
-		public TCustomImageList DisabledImages { get; set; }
-		public TCustomImageList HotImages { get; set; }
 		public bool Flat { get; set; } = true;
 		public bool ShowCaptions { get; set; }
 		public bool List { get; set; }
-		public bool Wrapable { get; set; } = true;
 		public bool Transparent { get; set; }
 		public int Indent { get; set; }
 		public TColor GradientStartColor { get; set; } = TColor.clWindow;
@@ -423,7 +383,6 @@ namespace Borland.Vcl
 		public TTBDrawingStyle DrawingStyle { get; set; }
 		public TColor HotTrackColor { get; set; } = (TColor)0xEFD3C6;
 
-		public int ButtonCount { get { int n = 0; foreach (TControl c in FControls) if (c is TToolButton) n++; return n; } }
 		public TToolButton get_Buttons(int Index)
 		{
 			foreach (TControl c in FControls)
@@ -496,7 +455,6 @@ namespace Borland.Vcl
 		public bool Marked { get; set; }
 		public bool Wrap { get; set; }
 		public TPopupMenu DropdownMenu { get; set; }
-		public TMenuItem MenuItem { get; set; }
 		public bool Down
 		{
 			get { return FDown; }
@@ -663,7 +621,6 @@ namespace Borland.Vcl
 
 		public string SimpleText { get { return FWindow.Text; } set { FWindow.Text = value ?? ""; } }
 		public bool SimplePanel { get; set; } = true;
-		public bool SizeGrip { get { return ((WF.StatusBar)FWindow).SizingGrip; } set { ((WF.StatusBar)FWindow).SizingGrip = value; } }
 	}
 
 	public class TCoolBar : TToolWindow
@@ -674,9 +631,5 @@ namespace Borland.Vcl
 			Align = TAlign.alTop;
 		}
 
-		public bool FixedSize { get; set; }
-		public bool FixedOrder { get; set; }
-		public bool ShowText { get; set; } = true;
-		public int BandMaximize { get; set; }
 	}
 }

@@ -45,11 +45,9 @@ namespace Borland.Vcl
 	public enum TDragState { dsDragEnter, dsDragLeave, dsDragMove }
 	public enum TBevelCut { bvNone, bvLowered, bvRaised, bvSpace }
 	public enum TBevelKind { bkNone, bkTile, bkSoft, bkFlat }
-	public enum TBevelEdge { beLeft, beTop, beRight, beBottom }
 	[Flags]
 	public enum TBevelEdges { beLeft = 1, beTop = 2, beRight = 4, beBottom = 8 }
 	public enum TBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
-	public enum TImeMode { imDisable, imClose, imOpen, imDontCare, imSAlpha, imAlpha, imHira, imSKata, imKata, imChinese, imSHanguel, imHanguel }
 
 	public delegate void TMouseEvent(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y);
 	public delegate void TMouseMoveEvent(object Sender, TShiftState Shift, int X, int Y);
@@ -61,7 +59,6 @@ namespace Borland.Vcl
 	public delegate void TEndDragEvent(object Sender, object Target, int X, int Y);
 	public delegate void TStartDockEvent(object Sender, ref TDragDockObject DragObject);
 	public delegate void TContextPopupEvent(object Sender, TPoint MousePos, ref bool Handled);
-	public delegate void TMouseWheelEvent(object Sender, TShiftState Shift, int WheelDelta, TPoint MousePos, ref bool Handled);
 
 	public class TDragObject { }
 	public class TDragDockObject : TDragObject { }
@@ -112,15 +109,12 @@ namespace Borland.Vcl
 		public bool ParentShowHint { get; set; } = true;
 		public bool ParentColor { get; set; }
 		public bool ParentFont { get; set; } = true;
-		public bool ParentBiDiMode { get; set; } = true;
-		public bool IsControl { get; set; }
 		public TPopupMenu PopupMenu { get; set; }
 		public TDragMode DragMode { get; set; }
 		public TDragKind DragKind { get; set; }
 		public TCursor DragCursor { get; set; } = TCursor.crDrag;
 		public TSizeConstraints Constraints { get { return FConstraints; } set { } }
 		public TControlStyle ControlStyle { get { return FControlStyle; } set { FControlStyle = value; } }
-		public TControlState ControlState { get { return FControlState; } set { FControlState = value; } }
 		TAction FAction;
 		public TAction Action
 		{
@@ -145,13 +139,11 @@ namespace Borland.Vcl
 		public TNotifyEvent OnClick { get; set; }
 		public TNotifyEvent OnDblClick { get; set; }
 		public TNotifyEvent OnResize { get; set; }
-		public TNotifyEvent OnCanResize { get; set; }
 		public TMouseEvent OnMouseDown { get; set; }
 		public TMouseMoveEvent OnMouseMove { get; set; }
 		public TMouseEvent OnMouseUp { get; set; }
 		public TNotifyEvent OnMouseEnter { get; set; }
 		public TNotifyEvent OnMouseLeave { get; set; }
-		public TMouseWheelEvent OnMouseWheel { get; set; }
 		public TDragOverEvent OnDragOver { get; set; }
 		public TDragDropEvent OnDragDrop { get; set; }
 		public TStartDragEvent OnStartDrag { get; set; }
@@ -443,7 +435,6 @@ namespace Borland.Vcl
 		}
 
 		public virtual bool HasParent() { return FParent != null; }
-		public bool IsRightToLeft() { return false; }
 
 		protected internal virtual void Loaded() { TComponentHelper.Loaded(this); }
 		protected internal virtual void Notification(Component AComponent, TOperation Operation)
@@ -573,12 +564,6 @@ namespace Borland.Vcl
 				w.FWindow.Capture = true;
 			if (Immediate)
 				DragMove();
-		}
-
-		public void EndDrag(bool Drop)
-		{
-			if (FDragControl == this)
-				DragFinish(Drop);
 		}
 
 		public bool Dragging() { return FDragControl == this; }
@@ -723,11 +708,9 @@ namespace Borland.Vcl
 		protected internal virtual WF.Control MakeWindow() { return new TControlWindow(); }
 
 		public uint Handle { get { return (uint)(long)FWindow.Handle; } }
-		public bool HandleAllocated() { return FWindow.IsHandleCreated; }
 		public void HandleNeeded() { IntPtr h = FWindow.Handle; }
 		protected internal virtual void CreateWnd() { }
 		protected internal virtual void CreateParams(ref TCreateParams Params) { }
-		public void RecreateWnd() { }
 
 		public TNotifyEvent OnEnter { get; set; }
 		public TNotifyEvent OnExit { get; set; }
@@ -747,10 +730,6 @@ namespace Borland.Vcl
 		public TBevelEdges BevelEdges { get; set; } = TBevelEdges.beLeft | TBevelEdges.beTop | TBevelEdges.beRight | TBevelEdges.beBottom;
 		public TBevelWidth BevelWidth { get; set; } = 1;
 		public TBorderWidth BorderWidth { get; set; }
-		public TImeMode ImeMode { get; set; } = TImeMode.imDontCare;
-		public string ImeName { get; set; } = "";
-		public bool UseDockManager { get; set; }
-		public bool DockSite { get; set; }
 
 		public int ControlCount { get { return FControls.Count + FWinControls.Count; } }
 		public TControl get_Controls(int Index)
@@ -837,13 +816,6 @@ namespace Borland.Vcl
 				if (string.Equals(c.Name, ControlName, StringComparison.OrdinalIgnoreCase))
 					return c;
 			return null;
-		}
-
-		public bool ContainsControl(TControl Control)
-		{
-			while (Control != null && Control != this)
-				Control = Control.Parent;
-			return Control == this;
 		}
 
 		public override int Left { get { return FWindow.Left; } set { FWindow.Left = value; } }

@@ -8,7 +8,6 @@ using WF = System.Windows.Forms;
 namespace Borland.Vcl
 {
 	public enum TAlignment { taLeftJustify, taRightJustify, taCenter }
-	public enum TVerticalAlignment { taAlignTop, taAlignBottom, taVerticalCenter }
 	public enum TShapeType { stRectangle, stSquare, stRoundRect, stRoundSquare, stEllipse, stCircle }
 	public enum TBevelShape { bsBox, bsFrame, bsTopLine, bsBottomLine, bsLeftLine, bsRightLine, bsSpacer }
 	public enum TBevelStyle { bsLowered, bsRaised }
@@ -23,9 +22,6 @@ namespace Borland.Vcl
 		}
 
 		public TAlignment Alignment { get; set; } = TAlignment.taCenter;
-		public TVerticalAlignment VerticalAlignment { get; set; } = TVerticalAlignment.taVerticalCenter;
-		public bool FullRepaint { get; set; } = true;
-		public bool Locked { get; set; }
 		public TBorderStyle BorderStyle { get; set; }
 
 		public new virtual void Click() { base.Click(); }
@@ -78,12 +74,10 @@ namespace Borland.Vcl
 			FPicture.OnChange = delegate { Invalidate(); };
 		}
 
-		public TPicture Picture { get { return FPicture; } set { FPicture.Assign(value); Invalidate(); } }
 		public bool Stretch { get; set; }
 		public bool Center { get; set; }
 		public bool Proportional { get; set; }
 		public bool Transparent { get; set; }
-		public bool IncrementalDisplay { get; set; }
 
 		public new TCanvas Canvas
 		{

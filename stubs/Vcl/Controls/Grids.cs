@@ -104,8 +104,6 @@ namespace Borland.Vcl
 					Grid.Rows[value - 1].Frozen = true;
 			}
 		}
-		public int DefaultColWidth { get { return Grid.ColumnCount > 0 ? Grid.Columns[0].Width : 64; } set { foreach (WF.DataGridViewColumn c in Grid.Columns) c.Width = value; } }
-		public int DefaultRowHeight { get { return Grid.RowTemplate.Height; } set { Grid.RowTemplate.Height = value; foreach (WF.DataGridViewRow r in Grid.Rows) r.Height = value; } }
 		public int Col
 		{
 			get { return Grid.CurrentCell == null ? FFixedCols : Grid.CurrentCell.ColumnIndex; }
@@ -141,10 +139,7 @@ namespace Borland.Vcl
 						Grid[c, r].Selected = true;
 			}
 		}
-		public int get_ColWidths(int Index) { return Grid.Columns[Index].Width; }
 		public void set_ColWidths(int Index, int Value) { Grid.Columns[Index].Width = Math.Max(Value, 2); }
-		public int get_RowHeights(int Index) { return Grid.Rows[Index].Height; }
-		public void set_RowHeights(int Index, int Value) { Grid.Rows[Index].Height = Math.Max(Value, 2); }
 	}
 
 	public delegate void TSetEditEvent(object Sender, int ACol, int ARow, string Value);

@@ -120,7 +120,6 @@ namespace Borland.Vcl
 		public TMenuItem Items { get { return FItems; } }
 		public TNotifyEvent OnPopup { get; set; }
 		public Component PopupComponent { get; set; }
-		public bool AutoPopup { get; set; } = true;
 
 		public virtual void Popup(int X, int Y)
 		{

@@ -190,8 +190,6 @@ namespace Borland.Vcl
 		public void Clear() { Box.Clear(); }
 		public void ClearSelection() { Box.SelectedText = ""; }
 		public void CopyToClipboard() { Box.Copy(); }
-		public void CutToClipboard() { Box.Cut(); }
-		public void PasteFromClipboard() { Box.Paste(); }
 		public void Undo() { Box.Undo(); }
 
 		protected internal virtual void Change()
@@ -228,8 +226,6 @@ namespace Borland.Vcl
 
 		public TStrings Lines { get { return FLines; } set { FLines.Assign(value); } }
 		public bool WordWrap { get { return Box.WordWrap; } set { Box.WordWrap = value; } }
-		public bool WantReturns { get { return ((WF.TextBox)FWindow).AcceptsReturn; } set { ((WF.TextBox)FWindow).AcceptsReturn = value; } }
-		public bool WantTabs { get { return Box.AcceptsTab; } set { Box.AcceptsTab = value; } }
 		public TScrollStyle ScrollBars { get { return (TScrollStyle)(int)((WF.TextBox)FWindow).ScrollBars; } set { ((WF.TextBox)FWindow).ScrollBars = (WF.ScrollBars)(int)value; } }
 		public TAlignment Alignment { get; set; }
 	}
@@ -289,7 +285,6 @@ namespace Borland.Vcl
 		WF.CheckBox Check { get { return (WF.CheckBox)FWindow; } }
 		protected internal override WF.Control MakeWindow() { return new WF.CheckBox(); }
 
-		public bool AllowGrayed { get { return Check.ThreeState; } set { Check.ThreeState = value; } }
 		public TLeftRight Alignment
 		{
 			get { return Check.CheckAlign == ContentAlignment.MiddleRight ? TLeftRight.taLeftJustify : TLeftRight.taRightJustify; }
@@ -393,7 +388,6 @@ namespace Borland.Vcl
 		public bool IntegralHeight { get { return List.IntegralHeight; } set { List.IntegralHeight = value; } }
 		public bool Sorted { get { return List.Sorted; } set { List.Sorted = value; } }
 		public bool MultiSelect { get { return List.SelectionMode == WF.SelectionMode.MultiExtended; } set { List.SelectionMode = value ? WF.SelectionMode.MultiExtended : WF.SelectionMode.One; } }
-		public bool ExtendedSelect { get; set; } = true;
 		public int SelCount { get { return List.SelectedIndices.Count; } }
 		int FColumns;
 		public int Columns { get { return FColumns; } set { FColumns = value; List.MultiColumn = value > 0; SetColumnWidth(); } }
@@ -417,7 +411,6 @@ namespace Borland.Vcl
 
 		public bool get_Selected(int Index) { return List.GetSelected(Index); }
 		public void set_Selected(int Index, bool Value) { List.SetSelected(Index, Value); }
-		public TRect ItemRect(int Index) { Rectangle r = List.GetItemRectangle(Index); return new TRect(r.Left, r.Top, r.Right, r.Bottom); }
 		public int ItemAtPos(TPoint Pos, bool Existing)
 		{
 			int i = List.IndexFromPoint(Pos.X, Pos.Y);
@@ -426,7 +419,6 @@ namespace Borland.Vcl
 		public void Clear() { FItems.Clear(); }
 		public void SelectAll() { for (int i = 0; i < List.Items.Count; i++) List.SetSelected(i, true); }
 		public void ClearSelection() { List.ClearSelected(); }
-		public void DeleteSelected() { for (int i = List.Items.Count - 1; i >= 0; i--) if (List.GetSelected(i)) FItems.Delete(i); }
 
 		void ListMeasureItem(object sender, WF.MeasureItemEventArgs e)
 		{
@@ -539,7 +531,6 @@ namespace Borland.Vcl
 		public int SelStart { get { return Combo.SelectionStart; } set { Combo.SelectionStart = value; } }
 		public int SelLength { get { return Combo.SelectionLength; } set { Combo.SelectionLength = value; } }
 		public string SelText { get { return Combo.SelectedText; } set { Combo.SelectedText = value; } }
-		public bool AutoComplete { get; set; } = true;
 		public TEditCharCase CharCase { get; set; }
 		public int DropDownCount { get { return FDropDownCount; } set { SetDropDownCount(value); } }
 		public TComboBoxStyle Style

@@ -62,7 +62,6 @@ namespace Borland.Vcl
 		internal WF.ScrollableControl Scrollable { get { return (WF.ScrollableControl)FWindow; } }
 
 		public bool AutoScroll { get { return Scrollable.AutoScroll; } set { Scrollable.AutoScroll = value; } }
-		public TControlScrollBar HorzScrollBar { get { return new TControlScrollBar(this, false); } }
 		public TControlScrollBar VertScrollBar { get { return new TControlScrollBar(this, true); } }
 
 		public void ScrollInView(TControl AControl)
@@ -443,8 +442,6 @@ namespace Borland.Vcl
 
 	public class TApplication : Component
 	{
-		bool FTerminated;
-
 		public TCustomForm MainForm;
 		public string HelpFile = "";
 		public TIdleEvent OnIdle;
@@ -459,7 +456,6 @@ namespace Borland.Vcl
 		}
 
 		public string ExeName { get { return System.Reflection.Assembly.GetEntryAssembly()?.Location ?? ""; } }
-		public bool Terminated { get { return FTerminated; } }
 
 		public void Initialize() { }
 
@@ -474,12 +470,6 @@ namespace Borland.Vcl
 		}
 
 		public void ProcessMessages() { WF.Application.DoEvents(); }
-
-		public void HandleMessage()
-		{
-			WF.Application.DoEvents();
-			Idle();
-		}
 
 		internal void Idle()
 		{
@@ -507,7 +497,6 @@ namespace Borland.Vcl
 
 		public void Terminate()
 		{
-			FTerminated = true;
 			WF.Application.ExitThread();
 		}
 

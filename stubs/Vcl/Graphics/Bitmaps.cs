@@ -43,11 +43,6 @@ namespace Borland.Vcl
 			SetImage(Image.FromStream(Stream));
 		}
 
-		public void SaveToStream(TStream Stream)
-		{
-			ToImage().Save(Stream.FStream, ToImage() is Metafile ? ImageFormat.Emf : ImageFormat.Bmp);
-		}
-
 		public void LoadFromFile(string FileName)
 		{
 			using (Stream S = File.OpenRead(FileName))

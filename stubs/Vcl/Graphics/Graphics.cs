@@ -80,11 +80,6 @@ namespace Borland.Vcl
 		bsSolid, bsClear, bsHorizontal, bsVertical, bsFDiagonal, bsBDiagonal, bsCross, bsDiagCross
 	}
 
-	public enum TFontStyle
-	{
-		fsBold, fsItalic, fsUnderline, fsStrikeOut
-	}
-
 	[System.Flags]
 	public enum TFontStyles : byte
 	{
