@@ -75,6 +75,7 @@ static class RuntimeExample
 		TRtCrossHair CrossHair = new TRtCrossHair(Form); CrossHair.Name = "CrossHair";
 		CrossHair.Parent = Graph; CrossHair.XAxis = XAxis; CrossHair.YAxis = YAxis;
 		CrossHair.SnapToSeriesValues = true; CrossHair.SnappedSeries = LineSeries;
+		CrossHair.X = 15; CrossHair.Y = 5 + 4 * Math.Sin(5);
 		Graph.UndoStack = Undo;
 
 		TRtUndoButton UndoButton = new TRtUndoButton(Form);
