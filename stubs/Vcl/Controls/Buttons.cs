@@ -14,7 +14,7 @@ namespace Borland.Vcl
 	public struct TNumGlyphs
 	{
 		int FValue;
-		public static readonly TNumGlyphs ngOne = 1, ngTwo = 2, ngThree = 3, ngFour = 4;
+		public static readonly TNumGlyphs ngTwo = 2;
 		public static implicit operator TNumGlyphs(int Value) { TNumGlyphs r; r.FValue = Value; return r; }
 		public static explicit operator int(TNumGlyphs Value) { return Value.FValue; }
 		public static bool operator ==(TNumGlyphs A, TNumGlyphs B) { return A.FValue == B.FValue; }

@@ -172,14 +172,9 @@ namespace Borland.Delphi.Units
 			S = S.Insert(Index - 1, Source ?? "");
 		}
 
-		public static int CompareStr(string S1, string S2)
-		{
-			return string.CompareOrdinal(S1 ?? "", S2 ?? "");
-		}
-
 		public static int __n5c13c701d68c16d38d30a747(string S1, string S2)
 		{
-			return CompareStr(S1, S2);
+			return Borland.Vcl.Units.SysUtils.CompareStr(S1, S2);
 		}
 
 		public static byte[] __nb13b4484d67b9c3774c37499(string S)
