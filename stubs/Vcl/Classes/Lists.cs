@@ -26,7 +26,7 @@ namespace Borland.Vcl
 		public void Free() { Clear(); }
 	}
 
-	public abstract class TStrings : MarshalByRefObject, IPersistent
+	public abstract class TStrings : TPersistent
 	{
 		public class StringsClassRef : Borland.Delphi.ClassRef
 		{
@@ -87,7 +87,7 @@ namespace Borland.Vcl
 			}
 		}
 
-		public virtual void Assign(MarshalByRefObject Source)
+		public override void Assign(MarshalByRefObject Source)
 		{
 			TStrings S = Source as TStrings;
 			if (S == null)
@@ -101,13 +101,6 @@ namespace Borland.Vcl
 				AddObject(S.Get(i), S.GetObject(i));
 			EndUpdate();
 		}
-
-		protected internal virtual void AssignTo(MarshalByRefObject Dest) { TPersistentHelper.AssignTo(this, Dest); }
-		protected internal virtual void DefineProperties(TFiler Filer) { }
-		protected internal virtual MarshalByRefObject GetOwner() { return null; }
-		void IPersistent.AssignTo(MarshalByRefObject Dest) { AssignTo(Dest); }
-		void IPersistent.DefineProperties(TFiler Filer) { DefineProperties(Filer); }
-		MarshalByRefObject IPersistent.GetOwner() { return GetOwner(); }
 	}
 
 	public class TStringList : TStrings

@@ -6,33 +6,9 @@ using Borland.Delphi;
 
 namespace Borland.Vcl
 {
-	public class TGraphicsObject : MarshalByRefObject, IPersistent
+	public class TGraphicsObject : TPersistent
 	{
 		public TNotifyEvent OnChange;
-
-		public virtual void Assign(MarshalByRefObject Source)
-		{
-			TPersistentHelper.Assign(this, Source);
-		}
-
-		protected internal virtual void AssignTo(MarshalByRefObject Dest)
-		{
-			TPersistentHelper.AssignTo(this, Dest);
-		}
-
-		void IPersistent.AssignTo(MarshalByRefObject Dest)
-		{
-			AssignTo(Dest);
-		}
-
-		void IPersistent.DefineProperties(TFiler Filer)
-		{
-		}
-
-		MarshalByRefObject IPersistent.GetOwner()
-		{
-			return null;
-		}
 
 		protected virtual void Changed()
 		{
