@@ -297,11 +297,6 @@ namespace Borland.Vcl
 			return new TPoint(Point.X - o.X, Point.Y - o.Y);
 		}
 
-		public bool MouseCapture
-		{
-			get { TWinControl w = WindowParent(); return w != null && w.FCaptureControl == this; }
-			set { TWinControl w = WindowParent(); if (w != null) w.SetCapture(value ? this : null); }
-		}
 		internal virtual TWinControl WindowParent() { return FParent; }
 
 		public int Perform(int Msg, int WParam, int LParam)

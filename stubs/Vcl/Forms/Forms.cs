@@ -17,8 +17,6 @@ namespace Borland.Vcl
 	public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
 	public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
 	public enum TWindowState { wsNormal, wsMinimized, wsMaximized }
-	[Flags]
-	public enum TBorderIcons { biSystemMenu = 1, biMinimize = 2, biMaximize = 4, biHelp = 8 }
 
 	public class TControlScrollBar
 	{
@@ -150,7 +148,6 @@ namespace Borland.Vcl
 		bool FModal;
 		TCloseAction FModalAction;
 		TFormBorderStyle FBorderStyle = TFormBorderStyle.bsSizeable;
-		TBorderIcons FBorderIcons = TBorderIcons.biSystemMenu | TBorderIcons.biMinimize | TBorderIcons.biMaximize;
 		TFormStyle FFormStyle;
 		TWinControl FActiveControl;
 
@@ -248,25 +245,12 @@ namespace Borland.Vcl
 			}
 		}
 
-		public TBorderIcons BorderIcons
-		{
-			get { return FBorderIcons; }
-			set
-			{
-				FBorderIcons = value;
-				UpdateBorder();
-			}
-		}
-
 		void UpdateBorder()
 		{
 			Size Client = Form.ClientSize;
 			bool Sizing = FBorderStyle == TFormBorderStyle.bsSingle || FBorderStyle == TFormBorderStyle.bsSizeable;
 			Form.FormBorderStyle = (WF.FormBorderStyle)new[] { 0, 1, 4, 3, 5, 6 }[(int)FBorderStyle];
-			Form.ControlBox = (FBorderIcons & TBorderIcons.biSystemMenu) != 0;
-			Form.MinimizeBox = Sizing && (FBorderIcons & TBorderIcons.biMinimize) != 0;
-			Form.MaximizeBox = Sizing && (FBorderIcons & TBorderIcons.biMaximize) != 0;
-			Form.HelpButton = (FBorderIcons & TBorderIcons.biHelp) != 0;
+			Form.MinimizeBox = Form.MaximizeBox = Sizing;
 			Form.ClientSize = Client;
 		}
 
