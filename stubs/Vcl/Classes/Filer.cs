@@ -497,26 +497,6 @@ namespace Borland.Vcl
 			return null;
 		}
 
-		static Type FindComponentClass(string ClassName)
-		{
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				Type[] types;
-				try
-				{
-					types = a.GetTypes();
-				}
-				catch (ReflectionTypeLoadException e)
-				{
-					types = e.Types;
-				}
-				foreach (Type t in types)
-					if (t != null && t.Name == ClassName && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
-						return t;
-			}
-			throw new EStreamError(ClassName);
-		}
-
 		static Component CreateComponent(Type T, Component AOwner)
 		{
 			ConstructorInfo c = T.GetConstructor(new Type[] { typeof(Component) });
@@ -607,7 +587,7 @@ namespace Borland.Vcl
 					Component = TComponentHelper.FindComponent(container, name);
 				if (Component == null)
 				{
-					Component = CreateComponent(FindComponentClass(className), Owner);
+					Component = CreateComponent(TViewReader.FindClass(className, typeof(TReader).Assembly), Owner);
 					if (!string.IsNullOrEmpty(name) && (container == null || TComponentHelper.FindComponent(container, name) == null))
 						TComponentHelper.set_Name(Component, name);
 				}
