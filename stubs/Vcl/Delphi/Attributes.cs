@@ -1,4 +1,4 @@
-// Stands in for the attributes and marker types of VCL for .NET's Borland.Delphi and Borland.Vcl namespaces.
+// Stands in for the attributes and marker types of the Borland.Delphi and Borland.Vcl namespaces.
 using System;
 
 namespace Borland.Delphi
