@@ -73,15 +73,9 @@ int32_t CloseHandle(int32_t h)
 }
 
 uint32_t GetLastError(void) { return last_error; }
-int32_t GlobalAlloc(uint32_t flags, uint32_t bytes) { return 0; }
-int32_t GlobalFree(int32_t mem) { return mem; }
-void *GlobalLock(int32_t mem) { return 0; }
-int32_t GlobalUnlock(int32_t mem) { return 0; }
 
 int32_t BitBlt(uint32_t dest, int32_t x, int32_t y, int32_t w, int32_t h, uint32_t src, int32_t xSrc, int32_t ySrc, uint32_t rop) { return 1; }
-uint32_t CreateDC(const char *driver, void *device, void *output, void *init) { return 0; }
 uint32_t CreateRectRgn(int32_t left, int32_t top, int32_t right, int32_t bottom) { return 1; }
-int32_t DeleteDC(uint32_t dc) { return 1; }
 int32_t DeleteObject(uint32_t obj) { return 1; }
 int32_t ExtSelectClipRgn(uint32_t dc, uint32_t rgn, int32_t mode) { return 2; }
 int32_t SelectClipRgn(uint32_t dc, uint32_t rgn) { return 2; }
@@ -124,13 +118,7 @@ uint32_t RegisterClipboardFormat(const char *name)
 	return 0xC000 + h % 0x4000;
 }
 
-int32_t CloseClipboard(void) { return 1; }
-int32_t OpenClipboard(uint32_t owner) { return 1; }
-int32_t GetClipboardData(uint32_t format) { return 0; }
-int32_t SetClipboardData(uint32_t format, int32_t mem) { return 0; }
 int32_t GetCaretPos(POINT *p) { p->x = p->y = 0; return 1; }
-int32_t HideCaret(uint32_t wnd) { return 1; }
-int32_t ShowCaret(uint32_t wnd) { return 1; }
 /* Every window shares one device context: a 1x1 GDI+ bitmap graphics copied below 2 GB, so that
    the 32-bit handle reaches it through Graphics.FromHdc as the canvas handles do. */
 uint32_t GetDC(uint32_t wnd)
@@ -152,5 +140,4 @@ uint32_t GetDC(uint32_t wnd)
 }
 
 int32_t ReleaseDC(uint32_t wnd, uint32_t dc) { return 1; }
-uint32_t GetSysColor(int32_t index) { return 0xC0C0C0; }
 intptr_t SendMessage(intptr_t wnd, uint32_t msg, intptr_t wParam, intptr_t lParam) { return 0; }
