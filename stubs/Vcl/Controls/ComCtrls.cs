@@ -215,7 +215,6 @@ namespace Borland.Vcl
 		public int Count { get { return FNode.Nodes.Count; } }
 		public bool HasChildren { get { return FNode.Nodes.Count > 0; } set { } }
 		public int Index { get { return FNode.Index; } }
-		public int Level { get { return FNode.Level; } }
 		public bool Selected
 		{
 			get { return FNode.TreeView != null && FNode.TreeView.SelectedNode == FNode; }
@@ -238,10 +237,7 @@ namespace Borland.Vcl
 		}
 		public void Delete() { FNode.Remove(); }
 		public void DeleteChildren() { FNode.Nodes.Clear(); }
-		public void Expand(bool Recurse) { if (Recurse) FNode.ExpandAll(); else FNode.Expand(); }
-		public void Collapse(bool Recurse) { FNode.Collapse(!Recurse); }
 		public void BeginDrag(bool Immediate, int Threshold = -1) { FOwner.FView.BeginDrag(Immediate, Threshold); }
-		public bool IsVisible { get { return FNode.IsVisible; } }
 	}
 
 	public class TTreeNodes
@@ -318,7 +314,6 @@ namespace Borland.Vcl
 			FItems = new TTreeNodes(this);
 			Tree.AfterSelect += delegate (object s, WF.TreeViewEventArgs e) { Change(TTreeNode.Of(e.Node)); };
 			Tree.BeforeSelect += delegate (object s, WF.TreeViewCancelEventArgs e) { bool allow = true; if (OnChanging != null) OnChanging(this, TTreeNode.Of(e.Node), ref allow); e.Cancel = !allow; };
-			Tree.NodeMouseClick += delegate (object s, WF.TreeNodeMouseClickEventArgs e) { if (e.Button == WF.MouseButtons.Right && RightClickSelect) Tree.SelectedNode = e.Node; };
 		}
 
 		internal WF.TreeView Tree { get { return (WF.TreeView)FWindow; } }
@@ -329,13 +324,10 @@ namespace Borland.Vcl
 		public bool HideSelection { get { return Tree.HideSelection; } set { Tree.HideSelection = value; } }
 		public bool ReadOnly { get { return !Tree.LabelEdit; } set { Tree.LabelEdit = !value; } }
 		public bool ShowLines { get { return Tree.ShowLines; } set { Tree.ShowLines = value; } }
-		public bool RightClickSelect { get; set; }
 		public int Indent { get { return Tree.Indent; } set { Tree.Indent = value; } }
 		public TCustomImageList Images { get; set; }
 		public TTVChangedEvent OnChange { get; set; }
 		public TTVChangingEvent OnChanging { get; set; }
-
-		public TTreeNode GetNodeAt(int X, int Y) { return TTreeNode.Of(Tree.GetNodeAt(X, Y)); }
 
 		protected internal virtual void Change(TTreeNode Node)
 		{
@@ -452,7 +444,6 @@ namespace Borland.Vcl
 		public bool Grouped { get; set; }
 		public bool AllowAllUp { get; set; }
 		public bool Indeterminate { get; set; }
-		public bool Marked { get; set; }
 		public bool Wrap { get; set; }
 		public TPopupMenu DropdownMenu { get; set; }
 		public bool Down

@@ -257,7 +257,6 @@ namespace Borland.Vcl
 			Invalidate();
 			Update();
 		}
-		public void Refresh() { Repaint(); }
 		public virtual void Update()
 		{
 			if (FParent != null)

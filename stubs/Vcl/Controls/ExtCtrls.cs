@@ -74,11 +74,6 @@ namespace Borland.Vcl
 			FPicture.OnChange = delegate { Invalidate(); };
 		}
 
-		public bool Stretch { get; set; }
-		public bool Center { get; set; }
-		public bool Proportional { get; set; }
-		public bool Transparent { get; set; }
-
 		public new TCanvas Canvas
 		{
 			get
@@ -100,20 +95,7 @@ namespace Borland.Vcl
 			Image img = gr == null ? null : gr.ToImage();
 			if (img == null)
 				return;
-			Rectangle r = new Rectangle(0, 0, img.Width, img.Height);
-			if (Stretch)
-			{
-				r = new Rectangle(0, 0, Width, Height);
-				if (Proportional)
-				{
-					double f = Math.Min((double)Width / img.Width, (double)Height / img.Height);
-					r.Width = (int)(img.Width * f);
-					r.Height = (int)(img.Height * f);
-				}
-			}
-			if (Center)
-				r.Offset((Width - r.Width) / 2, (Height - r.Height) / 2);
-			g.DrawImage(img, r);
+			g.DrawImage(img, new Rectangle(0, 0, img.Width, img.Height));
 		}
 	}
 
