@@ -16,12 +16,12 @@ namespace RtAxis {
 					FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sAxisScaling, "Scaling");
 				}
 				FScaling = Value;
-				// The Time and later scalings below Date need automatic tick parts. Forcing them
+				// The Seconds and DateTime scalings need automatic tick parts. Forcing them
 				// on here keeps the manual part setters from taking effect.
 				if ((FScaling >= TRtAxisScaling.Seconds) && (FScaling < TRtAxisScaling.Rubrics)) {
 					FAutoTickParts = true;
 				}
-				// Log scaling covers the enum range from Integer up to, but not including, Time.
+				// Log scaling covers the enum range from Log up to, but not including, Seconds.
 				// SetLogToNormalScalingLevel relies on the same range.
 				this.FHasLogScaling = (((FScaling) >= TRtAxisScaling.Log) && ((FScaling) < TRtAxisScaling.Seconds));
 				if ((Parent is TRtGraph2D)) {
@@ -118,7 +118,7 @@ namespace RtAxis {
 
 		internal void SetAutoTickParts(bool Value) {
 			if (FAutoTickParts != Value) {
-				// From Time upward the tick parts are always automatic, as SetScaling forces them
+				// From Seconds upward the tick parts are always automatic, as SetScaling forces them
 				// on, so this change is ignored there.
 				if (FScaling < TRtAxisScaling.Seconds) {
 					if (FUndoStack != null) {
