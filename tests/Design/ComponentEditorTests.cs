@@ -92,4 +92,18 @@ public class ComponentEditorTests
 		Assert.True(Shown);
 		Assert.True(D.Modified > 0);
 	}
+
+	[Fact]
+	public void ValueTypedInTheVectorsEditorGoesIntoTheVector()
+	{
+		var D = new Designed();
+		Modal.Answer<TVectorsEditorForm>(F =>
+		{
+			F.DataGrid.set_Cells(1, 3, "7.5");
+			Chart.Raise(F.DataGrid, "CellEndEdit", new System.Windows.Forms.DataGridViewCellEventArgs(1, 3));
+			F.Close();
+		});
+		D.ComponentEditor(D.X).ExecuteVerb(0);
+		Assert.Equal(7.5, D.X[2]);
+	}
 }
