@@ -12,7 +12,7 @@ using Xunit;
 [Collection("Demo")]
 public class CalculationTests
 {
-	static Chart Data(Func<int, double> Y)
+	internal static Chart Data(Func<int, double> Y)
 	{
 		var C = new Chart();
 		for (int I = 0; I < C.Y.Count; I++)
@@ -161,18 +161,10 @@ public class CalculationRuleTests
 [Collection("Demo")]
 public class CalculationVariantTests
 {
-	static Chart Data(Func<int, double> Y)
-	{
-		var C = new Chart();
-		for (int I = 0; I < C.Y.Count; I++)
-			C.Y[I] = Y(I);
-		return C;
-	}
-
 	[Fact]
 	public void FixedOffsetRegressionGoesThroughTheOffset()
 	{
-		var C = Data(I => 2 * I + 1);
+		var C = CalculationTests.Data(I => 2 * I + 1);
 		var R = C.Add(new TRtLinearRegression(C.Form));
 		R.FixedOffset = true;
 		R.Offset = 1;
@@ -184,7 +176,7 @@ public class CalculationVariantTests
 	[Fact]
 	public void ZeroWeightsLeavePointsOutOfTheFit()
 	{
-		var C = Data(I => I < 10 ? 100 : 2 * I + 1);
+		var C = CalculationTests.Data(I => I < 10 ? 100 : 2 * I + 1);
 		var R = C.Add(new TRtLinearRegression(C.Form));
 		R.Weight = C.Vector(I => I < 10 ? 0 : 1);
 		C.Paint();
@@ -194,7 +186,7 @@ public class CalculationVariantTests
 	[Fact]
 	public void CenteredAverageOfALineIsTheLine()
 	{
-		var C = Data(I => 2 * I + 1);
+		var C = CalculationTests.Data(I => 2 * I + 1);
 		var M = C.Add(new TRtMovingAverage(C.Form));
 		M.AveragingMethod = TRtAveragingMethod.LinearWeighted;
 		M.AveragingDirection = TRtAveragingDirection.UpAndDownwards;
@@ -206,7 +198,7 @@ public class CalculationVariantTests
 	[Fact]
 	public void AverageOverAnXDistanceCountsThePointsInIt()
 	{
-		var C = Data(I => I % 2 * 2);
+		var C = CalculationTests.Data(I => I % 2 * 2);
 		var M = C.Add(new TRtMovingAverage(C.Form));
 		M.AveragingMethod = TRtAveragingMethod.Simple;
 		M.AveragingRangeMethod = TRtAveragingRangeMethod.NasXDistance;
@@ -218,7 +210,7 @@ public class CalculationVariantTests
 	[Fact]
 	public void ExponentialAverageWeighsTheLatestMost()
 	{
-		var C = Data(I => I == 20 ? 10 : 0);
+		var C = CalculationTests.Data(I => I == 20 ? 10 : 0);
 		var M = C.Add(new TRtMovingAverage(C.Form));
 		M.AveragingMethod = TRtAveragingMethod.ExponentiallyWeighted;
 		M.N = 5;
@@ -230,7 +222,7 @@ public class CalculationVariantTests
 	[Fact]
 	public void AkimaPassesThroughThePoints()
 	{
-		var C = Data(I => Math.Sin(I / 3.0));
+		var C = CalculationTests.Data(I => Math.Sin(I / 3.0));
 		var S = C.Add(new TRtInterpolation(C.Form));
 		S.InterpolationMethod = TRtInterpolationMethod.Akima;
 		C.Paint();
@@ -241,7 +233,7 @@ public class CalculationVariantTests
 	[Fact]
 	public void ApproximativeSplineSmoothsNoise()
 	{
-		var C = Data(I => I % 2 == 0 ? 1 : -1);
+		var C = CalculationTests.Data(I => I % 2 == 0 ? 1 : -1);
 		var S = C.Add(new TRtInterpolation(C.Form));
 		S.InterpolationMethod = TRtInterpolationMethod.ApproximativeSpline;
 		C.Paint();
@@ -251,7 +243,7 @@ public class CalculationVariantTests
 	[Fact]
 	public void FitCallbackReplacesTheExpression()
 	{
-		var C = Data(I => 4 - 0.5 * I);
+		var C = CalculationTests.Data(I => 4 - 0.5 * I);
 		var F = C.Add(new TRtFittedLine(C.Form));
 		F.Coefficients = new double[] { 1, 1 };
 		F.FittingFunction += (Sender, E) => E.Coefficients[0] + E.Coefficients[1] * E.X;
