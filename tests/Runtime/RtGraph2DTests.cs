@@ -237,6 +237,34 @@ public class RtGraph2DTests
 	}
 
 	[Fact]
+	public void LoadingRecreatesBarsFromFileXmlAndIni()
+	{
+		string File = Path.GetTempFileName();
+		IXMLNode Node = XmlDoc.NewXMLDocument().AddChild("Graph");
+		var Ini = new TMemIniFile(Path.GetTempFileName());
+		var Formats = new (Action<TRtGraph2D> Write, Action<TRtGraph2D> Read)[] {
+			(G => G.WriteTo(File, true), G => G.ReadFrom(File)),
+			(G => G.WriteTo(Node, true), G => G.ReadFrom(Node.GetChildNodes().GetNode(0))),
+			(G => G.WriteTo(Ini, "Graph", true), G => G.ReadFrom(Ini, "Graph")) };
+		int N = 0;
+		foreach (var F in Formats)
+		{
+			var C = new Chart(false);
+			TComponentHelper.set_Name(C.Form, "BarsForm" + N++);
+			TComponentHelper.set_Name(C.Graph, "Graph1");
+			TComponentHelper.set_Name(C.XAxis, "XAxis1");
+			TComponentHelper.set_Name(C.YAxis, "YAxis1");
+			TComponentHelper.set_Name(C.X, "X1");
+			TComponentHelper.set_Name(C.Y, "Y1");
+			TComponentHelper.set_Name(C.Add(new RtBars.TRtBars(C.Form)), "Bars1");
+			F.Write(C.Graph);
+			((RtBars.TRtBars)TComponentHelper.FindComponent(C.Form, "Bars1")).Free();
+			F.Read(C.Graph);
+			Assert.IsType<RtBars.TRtBars>(TComponentHelper.FindComponent(C.Form, "Bars1"));
+		}
+	}
+
+	[Fact]
 	public void ScrollBarShiftsTheZoomedView()
 	{
 		var C = new Chart();

@@ -87,6 +87,9 @@ namespace RtGraph2D.Units {
         0) { 
         SerRef_ = new RtSeries.TRtPointWithErrorSeries(SerSource);
       } else if (CompareString(AType, RtSeries.TRtSeries.ClassName(
+        RtBars.TRtBars.MetaClass.Instance)) == 0) { 
+        SerRef_ = new RtBars.TRtBars(SerSource);
+      } else if (CompareString(AType, RtSeries.TRtSeries.ClassName(
         RtBubbles.TRtBubbles.BubblesFactory.Instance)) == 0) { 
         SerRef_ = new RtBubbles.TRtBubbles(SerSource);
       } else if (CompareString(AType, RtSeries.TRtSeries.ClassName(
