@@ -82,6 +82,15 @@ public class RtSeriesTests
 	}
 
 	[Fact]
+	public void BarsTurnedHorizontalBeforeLinkingDraw()
+	{
+		var C = new Chart(false);
+		var B = new TRtBars(C.Form);
+		B.BarsHorizontal = true;
+		Assert.True(C.Drawn(C.Add(B)) > 100);
+	}
+
+	[Fact]
 	public void BubblesAreSizedByTheRadiusVector()
 	{
 		var C = new Chart(false);

@@ -270,7 +270,7 @@ namespace RtBars
 
                 // For horizontal bars, pending messages are processed and the chart is marked
                 // modified a second time, so that the new layout is applied.
-                if (FBarsHorizontal)
+                if (FBarsHorizontal && FGraph != null)
                 {
                     Borland.Vcl.Units.Forms.Application.ProcessMessages();
                     FGraph.Modified();
