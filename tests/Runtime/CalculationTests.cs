@@ -156,6 +156,16 @@ public class CalculationRuleTests
 		P.OnCalculationError += (object Sender, System.Exception E) => { };
 		Assert.Equal(0, C.Drawn(P));
 	}
+
+	[Fact]
+	public void FailedRegressionDrawsNoLine()
+	{
+		var C = CalculationTests.Data(I => I);
+		C.X = C.Vector(I => 1);
+		var R = C.Add(new TRtLinearRegression(C.Form));
+		R.OnCalculationError += (object Sender, System.Exception E) => { };
+		Assert.Equal(0, C.Drawn(R));
+	}
 }
 
 [Collection("Demo")]

@@ -277,7 +277,7 @@ namespace RtLinearRegression
             double startNumber, stopNumber, startPos, stopPos;
             System.Drawing.PointF pt0 = default(System.Drawing.PointF), pt1 = default(System.Drawing.PointF);
             double fv1, fv2, fv5, fv6;
-            if (FCount > 1)
+            if (FCount > 1 && !FCalculationFailed)
             {
                 // On a log X axis the line is straight in log space, so its ends are taken from
                 // Log10 of the display limits; the display start must then be positive.
