@@ -24,6 +24,12 @@ public class ParserTests
 	}
 
 	[Fact]
+	public void NumberWithSignedExponentIsOneNumber()
+	{
+		Assert.Equal(0.0025, Eval("2.5e-3"), 12);
+	}
+
+	[Fact]
 	public void NonFiniteResultIsRefused()
 	{
 		Assert.Throws<OverflowException>(() => Eval("1/0"));

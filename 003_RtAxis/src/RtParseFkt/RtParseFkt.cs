@@ -139,7 +139,8 @@ namespace RtParseFkt {
 		/// such operator is found. Reading backwards, ')' opens a level and '(' closes it. In
 		/// "A-(B-C)" the match is the '-' at position 2. A match at position 1 is ignored, which
 		/// leaves leading signs to TryParseSign. A match right after '^' is also ignored, so "2^-3"
-		/// is not split at the '-'. Term must be non-empty, or indexing fails.
+		/// is not split at the '-', nor is a sign after a digit and 'E', so "2.5E-3" stays one
+		/// number. Term must be non-empty, or indexing fails.
 		/// </summary>
 		private static bool ScanBackForOperator([System.Runtime.InteropServices.In] ref ParseTerm ATerm, byte[] Ids, ref int FoundPosition)
 		{
@@ -161,7 +162,7 @@ namespace RtParseFkt {
 					default:
 						// Value is set only when the bracket depth is zero, so operators inside
 						// brackets never match.
-						Found = brackets == 0 && InCharSet(Ids, (int) ATerm.Term[FoundPosition - 1]) && FoundPosition > 1 && ATerm.Term[FoundPosition - 1 - 1] != '^';
+						Found = brackets == 0 && InCharSet(Ids, (int) ATerm.Term[FoundPosition - 1]) && FoundPosition > 1 && ATerm.Term[FoundPosition - 1 - 1] != '^' && !(FoundPosition > 2 && ATerm.Term[FoundPosition - 2] == 'E' && char.IsDigit(ATerm.Term[FoundPosition - 3]));
 						break;
 				}
 			}
