@@ -26,6 +26,19 @@ public class VectorTests
 	}
 
 	[Fact]
+	public void ChangedOrInsertedValueRenewsTheStatistics()
+	{
+		var C = new Chart();
+		Assert.Equal(441.0, C.Y.Sum);
+		C.Y[3] = 8;
+		Assert.Equal(442.0, C.Y.Sum);
+		C.Y.Insert(1, 4);
+		Assert.Equal(446.0, C.Y.Sum);
+		Assert.Equal(21, C.Y.MaximumIdx);
+		Assert.False(C.Y.OnlyAscending);
+	}
+
+	[Fact]
 	public void ChangedDataRefitsTheSeriesAxis()
 	{
 		var C = new Chart();
@@ -89,6 +102,15 @@ public class VectorTests
 		Assert.Equal(441.0, C.Y.SumIncludingOutliers);
 		C.Y.RemoveOutlier(5);
 		Assert.Equal(441.0, C.Y.Sum);
+	}
+
+	[Fact]
+	public void AscendingTestWithOutliersStartsAtTheFirstPair()
+	{
+		var C = new Chart();
+		TRtDoubleVector V = C.Vector(I => I == 1 ? -1 : I);
+		V.AddOutlier(20);
+		Assert.False(V.OnlyAscending);
 	}
 
 	[Fact]

@@ -146,7 +146,7 @@ namespace RtVectors {
 			// With outliers present, the "including outliers" figures cover every entry, while the
 			// plain minimum, maximum, sum and ascending flag skip the indices listed in FOutliers.
 			if (FAnyOutliers){
-				int i = 0;
+				int i = -1;
 				int a = FLastCount; int b = (FCount - 1);
 				if (b >= a) { b = b + 1; do {
 					if (FArray[a] < FMinimumIncludingOutliers)
@@ -179,7 +179,7 @@ namespace RtVectors {
 							FMaximumIdx = a;
 						}
 					
-						if (i > 1)
+						if (i >= 0)
 						{
 							FOnlyAscending = ((FOnlyAscending) && (FArray[a] > FArray[i]));
 						}
@@ -402,10 +402,10 @@ namespace RtVectors {
 			{
 				ResetRelatedSeries();
 			}
-			// If the old value at an already scanned index was the current minimum or maximum,
-			// overwriting it may shrink the range, which an incremental scan cannot undo. Because
-			// of this the full statistics are reset.
-			if ((FLastCount > i) && (((FArray[i] == FMaximum)) || ((FArray[i] == FMinimum))))
+			// Overwriting a value at an already scanned index changes the sum and may shrink the
+			// range, which an incremental scan cannot undo. Because of this the full statistics
+			// are reset.
+			if (FLastCount > i)
 			{
 				OutOfRange();
 			}
