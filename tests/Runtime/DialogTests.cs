@@ -26,6 +26,21 @@ public class DialogTests
 	}
 
 	[Fact]
+	public void FontDialogStoresUnderlineAndStrikeout()
+	{
+		var C = new Chart();
+		var D = new TRtFontDialog(C.Form);
+		Modal.Answer<TFontDialogForm>(F =>
+		{
+			F.UnderlineCheck.Checked = true;
+			F.StrikeoutCheck.Checked = true;
+			Chart.Raise(F.OkBtn, "Click", EventArgs.Empty);
+		});
+		Assert.True(D.Execute());
+		Assert.Equal(TFontStyles.Underline | TFontStyles.Strikeout, D.Font.Style & (TFontStyles.Underline | TFontStyles.Strikeout));
+	}
+
+	[Fact]
 	public void CancelledFontDialogKeepsTheFont()
 	{
 		var C = new Chart();

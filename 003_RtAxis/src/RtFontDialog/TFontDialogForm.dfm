@@ -77,6 +77,7 @@ object FontDialogForm: TFontDialogForm
       Width = 110
       Height = 17
       Caption = 'Underline'
+      OnClick = StyleListClick
     end
     object StrikeoutCheck: TCheckBox
       Left = 8
@@ -84,6 +85,7 @@ object FontDialogForm: TFontDialogForm
       Width = 110
       Height = 17
       Caption = 'Strikeout'
+      OnClick = StyleListClick
     end
     object OutlineCheck: TCheckBox
       Left = 8
