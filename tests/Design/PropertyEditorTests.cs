@@ -183,6 +183,20 @@ public class PropertyEditorTests
 	}
 
 	[Fact]
+	public void EachTypedLineIsOneRubric()
+	{
+		var D = new Designed();
+		Modal.Answer<TStringListEditor>(F =>
+		{
+			Chart.Type(F.CaptionEdit, "Jan\rFeb\rMar");
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.XAxis, "Rubrics").Edit();
+		Assert.Equal(3, D.XAxis.Rubrics.Count);
+		Assert.Equal("Feb", D.XAxis.Rubrics[1]);
+	}
+
+	[Fact]
 	public void RichCaptionEditorSetsTheCaption()
 	{
 		var D = new Designed();

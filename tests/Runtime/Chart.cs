@@ -92,6 +92,14 @@ public class Chart
 		On.Window.GetType().GetMethod("On" + Event, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { Args.GetType() }, null).Invoke(On.Window, new object[] { Args });
 	}
 
+	// Characters typed into the control's window, as the user types them.
+	public static void Type(TWinControl On, string Text)
+	{
+		MethodInfo WndProc = On.Window.GetType().GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+		foreach (char C in Text)
+			WndProc.Invoke(On.Window, new object[] { Message.Create(On.Window.Handle, 0x102, (IntPtr)C, IntPtr.Zero) });
+	}
+
 	public System.Drawing.Bitmap Paint()
 	{
 		var Image = new System.Drawing.Bitmap(Graph.Width, Graph.Height);

@@ -153,7 +153,8 @@ namespace RtCaptionEdit
 		protected internal override void KeyPress(ref char Key)
 		{
 			base.KeyPress(ref Key);
-			if (Key == '\r')
+			// Enter starts a new line, unless the form's own key handler takes it.
+			if (Key == '\r' && OnKeyPress != null)
 				Key = '\0';
 		}
 
