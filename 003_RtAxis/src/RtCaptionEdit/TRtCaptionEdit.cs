@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
@@ -44,9 +43,12 @@ namespace RtCaptionEdit
 		}
 
 		const int Super = 16, Sub = 32;
+		// What Apply changes: the flags, the colour or the font name.
+		const int ChangeFlags = 0, ChangeColor = 1, ChangeFontName = 2;
 
-		List<TCaptionChar> FChars = new List<TCaptionChar>();
-		Dictionary<string, string> FValues = new Dictionary<string, string>();
+		// The characters (TCaptionChar), and each variable's value as the object of its name.
+		TList FChars = new TList();
+		TStringList FValues = new TStringList();
 		WF.RichTextBox FBox;
 		int FUpdating, FLastStart, FVarCount;
 		TCaptionFormat FPending;
@@ -113,7 +115,7 @@ namespace RtCaptionEdit
 			set
 			{
 				string c = value == Font.Color ? null : RtGDI.Units.RtGDI.ARGBToString(RtGDI.Units.RtGDI.TColorToARGB(value), false);
-				Apply(f => { f.Color = c; return f; });
+				Apply(ChangeColor, 0, 0, c);
 			}
 		}
 
@@ -123,7 +125,7 @@ namespace RtCaptionEdit
 			set
 			{
 				string n = string.IsNullOrEmpty(value) || value == Font.Name ? null : value;
-				Apply(f => { f.FontName = n; return f; });
+				Apply(ChangeFontName, 0, 0, n);
 			}
 		}
 
@@ -136,14 +138,16 @@ namespace RtCaptionEdit
 			get
 			{
 				int s = SelStart;
-				return s < FChars.Count && FChars[s].Var != 0 ? FChars[s].Variable : "";
+				return s < FChars.Count && CharAt(s).Var != 0 ? CharAt(s).Variable : "";
 			}
 			set
 			{
-				int s = Math.Min(SelStart, FChars.Count);
+				int s = Math.Min(SelStart, FChars.Count), v = ValueIndex(value);
 				TCaptionFormat f = SelFormat;
-				FChars.RemoveRange(s, Math.Min(SelLength, FChars.Count - s));
-				FValues.Remove(value);
+				for (int i = Math.Min(SelLength, FChars.Count - s); i > 0; i--)
+					FChars.Delete(s);
+				if (v >= 0)
+					FValues.Delete(v);
 				Insert(s, Value(value), ++FVarCount, value, f);
 				Render(s, 0);
 				base.Change();
@@ -175,7 +179,7 @@ namespace RtCaptionEdit
 
 		void SetFlags(int Clear, int Set)
 		{
-			Apply(f => { f.Flags = f.Flags & ~Clear | Set; return f; });
+			Apply(ChangeFlags, Clear, Set, null);
 		}
 
 		// The format of the first selected character; with no selection, the format typing gets.
@@ -185,39 +189,70 @@ namespace RtCaptionEdit
 			{
 				int s = Math.Min(SelStart, FChars.Count);
 				if (SelLength > 0 && s < FChars.Count)
-					return FChars[s].F;
+					return CharAt(s).F;
 				if (FPendingSet)
 					return FPending;
 				if (s > 0)
-					return FChars[s - 1].F;
-				return FChars.Count > 0 ? FChars[0].F : new TCaptionFormat();
+					return CharAt(s - 1).F;
+				return FChars.Count > 0 ? CharAt(0).F : new TCaptionFormat();
 			}
 		}
 
-		void Apply(Func<TCaptionFormat, TCaptionFormat> Change)
+		TCaptionChar CharAt(int Index)
+		{
+			return (TCaptionChar)FChars.get_Items(Index);
+		}
+
+		// The format with the flags Clear off and Set on, or with the colour or the font name S.
+		TCaptionFormat Changed(TCaptionFormat F, int Change, int Clear, int Set, string S)
+		{
+			TCaptionFormat Result = F;
+			if (Change == ChangeColor)
+				Result.Color = S;
+			else if (Change == ChangeFontName)
+				Result.FontName = S;
+			else
+				Result.Flags = F.Flags & ~Clear | Set;
+			return Result;
+		}
+
+		void Apply(int Change, int Clear, int Set, string S)
 		{
 			int s = Math.Min(SelStart, FChars.Count), l = Math.Min(SelLength, FChars.Count - s);
 			if (l == 0)
 			{
-				FPending = Change(SelFormat);
+				FPending = Changed(SelFormat, Change, Clear, Set, S);
 				FPendingSet = true;
 				return;
 			}
 			for (int i = s; i < s + l; i++)
-				FChars[i].F = Change(FChars[i].F);
+				CharAt(i).F = Changed(CharAt(i).F, Change, Clear, Set, S);
 			Render(s, l);
 			base.Change();
+		}
+
+		// The index of the variable's value in FValues, else -1.
+		int ValueIndex(string Variable)
+		{
+			int Result = -1;
+			for (int i = 0; i < FValues.Count; i++)
+				if (string.CompareOrdinal(FValues[i], Variable) == 0)
+					Result = i;
+			return Result;
 		}
 
 		string Value(string Variable)
 		{
 			string v;
-			if (!FValues.TryGetValue(Variable, out v))
+			int i = ValueIndex(Variable);
+			if (i >= 0)
+				v = (string)FValues.get_Objects(i);
+			else
 			{
 				v = RtParseFkt.Units.RtParseFkt.FindTheVar(Variable, this);
 				if (string.IsNullOrEmpty(v))
 					v = "<%" + Variable + "%>";
-				FValues[Variable] = v;
+				FValues.AddObject(Variable, v);
 			}
 			return v;
 		}
@@ -299,7 +334,7 @@ namespace RtCaptionEdit
 			TCaptionFormat f = new TCaptionFormat();
 			for (int i = 0; i < FChars.Count; i++)
 			{
-				TCaptionChar c = FChars[i];
+				TCaptionChar c = CharAt(i);
 				if (c.F.FontName != f.FontName)
 					r.Append("\\f[" + c.F.FontName + "]");
 				if (c.F.Color != f.Color)
@@ -314,10 +349,10 @@ namespace RtCaptionEdit
 				if (c.Var != 0)
 				{
 					r.Append("<%" + c.Variable + "%>");
-					while (i + 1 < FChars.Count && FChars[i + 1].Var == c.Var)
+					while (i + 1 < FChars.Count && CharAt(i + 1).Var == c.Var)
 						i++;
 				}
-				else if (c.C == '<' && i + 1 < FChars.Count && FChars[i + 1].C == '%' && FChars[i + 1].Var == 0 && FChars[i + 1].F.Same(f))
+				else if (c.C == '<' && i + 1 < FChars.Count && CharAt(i + 1).C == '%' && CharAt(i + 1).Var == 0 && CharAt(i + 1).F.Same(f))
 				{
 					r.Append("<%<%");
 					i++;
@@ -339,14 +374,14 @@ namespace RtCaptionEdit
 			try
 			{
 				StringBuilder t = new StringBuilder();
-				foreach (TCaptionChar c in FChars)
-					t.Append(c.C);
+				for (int i = 0; i < FChars.Count; i++)
+					t.Append(CharAt(i).C);
 				FBox.Text = t.ToString();
 				int size = Math.Max(Font.Size, 1);
 				for (int i = 0, j; i < FChars.Count; i = j)
 				{
-					TCaptionFormat f = FChars[i].F;
-					for (j = i + 1; j < FChars.Count && FChars[j].F.Same(f); j++)
+					TCaptionFormat f = CharAt(i).F;
+					for (j = i + 1; j < FChars.Count && CharAt(j).F.Same(f); j++)
 						;
 					FontStyle st = (FontStyle)(((int)Font.Style ^ f.Flags) & 15);
 					int script = (f.Flags & Super) != 0 ? 1 : (f.Flags & Sub) != 0 ? -1 : 0;
@@ -375,28 +410,29 @@ namespace RtCaptionEdit
 				return;
 			string t = FBox.Text;
 			int n = FChars.Count, a = 0, q = 0;
-			while (a < n && a < t.Length && FChars[a].C == t[a])
+			while (a < n && a < t.Length && CharAt(a).C == t[a])
 				a++;
 			a = Math.Min(a, Math.Max(0, FBox.SelectionStart - Math.Max(0, t.Length - n)));
-			while (q < n - a && q < t.Length - a && FChars[n - 1 - q].C == t[t.Length - 1 - q])
+			while (q < n - a && q < t.Length - a && CharAt(n - 1 - q).C == t[t.Length - 1 - q])
 				q++;
 			string s = t.Substring(a, t.Length - q - a);
 			int b = n - q;
-			TCaptionFormat f = FPendingSet ? FPending : b > a ? FChars[a].F : a > 0 ? FChars[a - 1].F : n > 0 ? FChars[0].F : new TCaptionFormat();
+			TCaptionFormat f = FPendingSet ? FPending : b > a ? CharAt(a).F : a > 0 ? CharAt(a - 1).F : n > 0 ? CharAt(0).F : new TCaptionFormat();
 			if (a == b)
 			{
-				while (b > 0 && b < n && FChars[b].Var != 0 && FChars[b].Var == FChars[b - 1].Var)
+				while (b > 0 && b < n && CharAt(b).Var != 0 && CharAt(b).Var == CharAt(b - 1).Var)
 					b++;
 				a = b;
 			}
 			else
 			{
-				while (a > 0 && a < n && FChars[a].Var != 0 && FChars[a].Var == FChars[a - 1].Var)
+				while (a > 0 && a < n && CharAt(a).Var != 0 && CharAt(a).Var == CharAt(a - 1).Var)
 					a--;
-				while (b > 0 && b < n && FChars[b].Var != 0 && FChars[b].Var == FChars[b - 1].Var)
+				while (b > 0 && b < n && CharAt(b).Var != 0 && CharAt(b).Var == CharAt(b - 1).Var)
 					b++;
 			}
-			FChars.RemoveRange(a, b - a);
+			for (int i = a; i < b; i++)
+				FChars.Delete(a);
 			Insert(a, s, 0, null, f);
 			FPendingSet = false;
 			Render(a + s.Length, 0);
@@ -408,12 +444,12 @@ namespace RtCaptionEdit
 		// nearer of both.
 		int Snap(int P, int Dir)
 		{
-			if (P <= 0 || P >= FChars.Count || FChars[P].Var == 0 || FChars[P].Var != FChars[P - 1].Var)
+			if (P <= 0 || P >= FChars.Count || CharAt(P).Var == 0 || CharAt(P).Var != CharAt(P - 1).Var)
 				return P;
 			int a = P, b = P;
-			while (a > 0 && FChars[a - 1].Var == FChars[P].Var)
+			while (a > 0 && CharAt(a - 1).Var == CharAt(P).Var)
 				a--;
-			while (b < FChars.Count && FChars[b].Var == FChars[P].Var)
+			while (b < FChars.Count && CharAt(b).Var == CharAt(P).Var)
 				b++;
 			return Dir < 0 || Dir == 0 && P - a <= b - P ? a : b;
 		}
