@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Borland.Delphi;
 using RtFunctionSeries;
 
@@ -365,9 +364,9 @@ namespace RtInterpolationCalculations
 		/// </summary>
 		internal void FindExtrema(int Order, ref TRtDoublePoint[] Minima, ref TRtDoublePoint[] Maxima)
 		{
-			List<TRtDoublePoint> Min = new List<TRtDoublePoint>();
-			List<TRtDoublePoint> Max = new List<TRtDoublePoint>();
-			List<double> T = new List<double>();
+			TRtDoublePoint[] Min = new TRtDoublePoint[0];
+			TRtDoublePoint[] Max = new TRtDoublePoint[0];
+			double[] T;
 			int Seg, i, Last;
 			double Zero, h, u, v, gu, gv;
 			Last = 0;
@@ -375,31 +374,31 @@ namespace RtInterpolationCalculations
 			for (Seg = 0; Seg < dX.Length - 1; Seg++)
 			{
 				h = dX[Seg + 1] - dX[Seg];
-				CriticalPoints(Seg, Order + 2, h, T);
+				T = CriticalPoints(Seg, Order + 2, h);
 				gu = SegmentValue(Seg, Order + 1, 0);
-				Feed(Order, dX[Seg], gu, ref Last, ref Zero, Min, Max);
-				for (i = 1; i < T.Count; i++)
+				Feed(Order, dX[Seg], gu, ref Last, ref Zero, ref Min, ref Max);
+				for (i = 1; i < T.Length; i++)
 				{
 					u = T[i - 1];
 					v = T[i];
 					gv = SegmentValue(Seg, Order + 1, v);
 					if (gu * gv < 0)
 					{
-						Feed(Order, dX[Seg] + Root(Seg, Order + 1, u, v, gu), 0, ref Last, ref Zero, Min, Max);
+						Feed(Order, dX[Seg] + Root(Seg, Order + 1, u, v, gu), 0, ref Last, ref Zero, ref Min, ref Max);
 					}
-					Feed(Order, dX[Seg] + v, gv, ref Last, ref Zero, Min, Max);
+					Feed(Order, dX[Seg] + v, gv, ref Last, ref Zero, ref Min, ref Max);
 					gu = gv;
 				}
 			}
-			Minima = Min.ToArray();
-			Maxima = Max.ToArray();
+			Minima = Min;
+			Maxima = Max;
 		}
 
 		/// <summary>
 		/// Takes the values of the sign-giving order in ascending X. A sign opposite to the last one
 		/// closes an extremum at the first zero met since, or here.
 		/// </summary>
-		internal void Feed(int Order, double AtX, double g, ref int Last, ref double Zero, List<TRtDoublePoint> Min, List<TRtDoublePoint> Max)
+		internal void Feed(int Order, double AtX, double g, ref int Last, ref double Zero, ref TRtDoublePoint[] Min, ref TRtDoublePoint[] Max)
 		{
 			int Sign = Math.Sign(g);
 			TRtDoublePoint P;
@@ -428,11 +427,13 @@ namespace RtInterpolationCalculations
 				}
 				if (Last > 0)
 				{
-					Max.Add(P);
+					Array.Resize(ref Max, Max.Length + 1);
+					Max[Max.Length - 1] = P;
 				}
 				else
 				{
-					Min.Add(P);
+					Array.Resize(ref Min, Min.Length + 1);
+					Min[Min.Length - 1] = P;
 				}
 			}
 			Last = Sign;
@@ -443,10 +444,11 @@ namespace RtInterpolationCalculations
 		/// 0, the roots inside (0, h) of the given order (2 or 3; higher has none), ascending, and h:
 		/// between two of them the order below is monotone.
 		/// </summary>
-		internal void CriticalPoints(int Seg, int Order, double h, List<double> T)
+		internal double[] CriticalPoints(int Seg, int Order, double h)
 		{
 			double q0, q1, q2, Disc;
-			T.Clear();
+			double[] T = new double[0];
+			double[] Result = new double[] { 0 };
 			if (Order == 2 && dD[Seg] != 0)
 			{
 				q0 = dB[Seg];
@@ -455,22 +457,29 @@ namespace RtInterpolationCalculations
 				Disc = q1 * q1 - 4 * q2 * q0;
 				if (Disc >= 0)
 				{
-					T.Add((-q1 - Math.Sqrt(Disc)) / (2 * q2));
-					T.Add((-q1 + Math.Sqrt(Disc)) / (2 * q2));
+					T = new double[] { (-q1 - Math.Sqrt(Disc)) / (2 * q2), (-q1 + Math.Sqrt(Disc)) / (2 * q2) };
 				}
 			}
 			else if (Order == 2 && dC[Seg] != 0)
 			{
-				T.Add(-dB[Seg] / (2 * dC[Seg]));
+				T = new double[] { -dB[Seg] / (2 * dC[Seg]) };
 			}
 			else if (Order == 3 && dD[Seg] != 0)
 			{
-				T.Add(-dC[Seg] / (3 * dD[Seg]));
+				T = new double[] { -dC[Seg] / (3 * dD[Seg]) };
 			}
-			T.RemoveAll(t => !(t > 0 && t < h));
-			T.Sort();
-			T.Insert(0, 0);
-			T.Add(h);
+			Array.Sort(T);
+			for (int i = 0; i < T.Length; i++)
+			{
+				if (T[i] > 0 && T[i] < h)
+				{
+					Array.Resize(ref Result, Result.Length + 1);
+					Result[Result.Length - 1] = T[i];
+				}
+			}
+			Array.Resize(ref Result, Result.Length + 1);
+			Result[Result.Length - 1] = h;
+			return Result;
 		}
 
 		/// <summary>
