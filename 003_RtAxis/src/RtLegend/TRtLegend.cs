@@ -130,12 +130,192 @@ namespace RtLegend
 			base.Destroy();
 		}
 
-		internal void SetValue<T>(ref T Field, T Value, string Comment, string PropName)
+		internal void SetPosition(TRtLegendPosition Value)
 		{
-			if (!object.Equals(Field, Value))
+			if (Value != FPosition)
 			{
-				PushUndo(Comment, PropName);
-				Field = Value;
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendPosition, "Position");
+				FPosition = Value;
+				Modified();
+			}
+		}
+
+		internal void SetItemsOrder(TRtItemsOrder Value)
+		{
+			if (Value != FItemsOrder)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendItemsOrder, "ItemsOrder");
+				FItemsOrder = Value;
+				Modified();
+			}
+		}
+
+		internal void SetColumns(int Value)
+		{
+			if (Value != FColumns)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendColumns, "Columns");
+				FColumns = Value;
+				Modified();
+			}
+		}
+
+		internal void SetRows(int Value)
+		{
+			if (Value != FRows)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendRows, "Rows");
+				FRows = Value;
+				Modified();
+			}
+		}
+
+		internal void SetItemWidth(float Value)
+		{
+			if (Value != FItemWidth)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendItemWidth, "ItemWidth");
+				FItemWidth = Value;
+				Modified();
+			}
+		}
+
+		internal void SetItemHeight(float Value)
+		{
+			if (Value != FItemHeight)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendItemHeight, "ItemHeight");
+				FItemHeight = Value;
+				Modified();
+			}
+		}
+
+		internal void SetDistanceToBorder(float Value)
+		{
+			if (Value != FDistanceToBorder)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendDistanceToBorder, "DistanceToBorder");
+				FDistanceToBorder = Value;
+				Modified();
+			}
+		}
+
+		internal void SetDistanceItemCaption(float Value)
+		{
+			if (Value != FDistanceItemCaption)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendDistanceItemCaption, "DistanceItemCaption");
+				FDistanceItemCaption = Value;
+				Modified();
+			}
+		}
+
+		internal void SetDistanceBetweenColumns(float Value)
+		{
+			if (Value != FDistanceBetweenColumns)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendDistanceBetweenColumns, "DistanceBetweenColumns");
+				FDistanceBetweenColumns = Value;
+				Modified();
+			}
+		}
+
+		internal void SetDistanceBetweenLines(float Value)
+		{
+			if (Value != FDistanceBetweenLines)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendDistanceBetweenLines, "DistanceBetweenLines");
+				FDistanceBetweenLines = Value;
+				Modified();
+			}
+		}
+
+		internal void SetCornerRounding(float Value)
+		{
+			if (Value != FCornerRounding)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendCornerRounding, "CornerRounding");
+				FCornerRounding = Value;
+				Modified();
+			}
+		}
+
+		internal void SetDropShadow(bool Value)
+		{
+			if (Value != FDropShadow)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendDropShadow, "DropShadow");
+				FDropShadow = Value;
+				Modified();
+			}
+		}
+
+		internal void SetBorderRaised(bool Value)
+		{
+			if (Value != FBorderRaised)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendBorderRaised, "BorderRaised");
+				FBorderRaised = Value;
+				Modified();
+			}
+		}
+
+		internal void SetBorderLowered(bool Value)
+		{
+			if (Value != FBorderLowered)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendBorderLowered, "BorderLowered");
+				FBorderLowered = Value;
+				Modified();
+			}
+		}
+
+		internal void SetBackColor(int Value)
+		{
+			if (Value != FBackColor)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendBackColor, "BackColor");
+				FBackColor = Value;
+				Modified();
+			}
+		}
+
+		internal void SetCaptionAlignment(TAlignment Value)
+		{
+			if (Value != FCaptionAlignment)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendCaptionAlignment, "CaptionAlignment");
+				FCaptionAlignment = Value;
+				Modified();
+			}
+		}
+
+		internal void SetCaptionVisible(bool Value)
+		{
+			if (Value != FCaptionVisible)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendCaptionVisible, "CaptionVisible");
+				FCaptionVisible = Value;
+				Modified();
+			}
+		}
+
+		internal void SetCaptionDistanceBefore(float Value)
+		{
+			if (Value != FCaptionDistanceBefore)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendCaptionDistanceBefore, "CaptionDistanceBefore");
+				FCaptionDistanceBefore = Value;
+				Modified();
+			}
+		}
+
+		internal void SetCaptionDistanceAfter(float Value)
+		{
+			if (Value != FCaptionDistanceAfter)
+			{
+				PushUndo(RtLocalize.Units.RtLocalize.sLegendCaptionDistanceAfter, "CaptionDistanceAfter");
+				FCaptionDistanceAfter = Value;
 				Modified();
 			}
 		}
@@ -871,38 +1051,38 @@ namespace RtLegend
 
 		public TRtGraph2D Graph { get { return FGraph; } set { SetGraph(value); } }
 
-		public TRtLegendPosition Position { get { return FPosition; } set { SetValue(ref FPosition, value, RtLocalize.Units.RtLocalize.sLegendPosition, "Position"); } }
+		public TRtLegendPosition Position { get { return FPosition; } set { SetPosition(value); } }
 
-		public TRtItemsOrder ItemsOrder { get { return FItemsOrder; } set { SetValue(ref FItemsOrder, value, RtLocalize.Units.RtLocalize.sLegendItemsOrder, "ItemsOrder"); } }
+		public TRtItemsOrder ItemsOrder { get { return FItemsOrder; } set { SetItemsOrder(value); } }
 
 		public TStrings ItemsOrderList { get { return FItemsOrderList; } set { FItemsOrderList.Assign(value); } }
 
-		public int Columns { get { return FColumns; } set { SetValue(ref FColumns, value, RtLocalize.Units.RtLocalize.sLegendColumns, "Columns"); } }
+		public int Columns { get { return FColumns; } set { SetColumns(value); } }
 
-		public int Rows { get { return FRows; } set { SetValue(ref FRows, value, RtLocalize.Units.RtLocalize.sLegendRows, "Rows"); } }
+		public int Rows { get { return FRows; } set { SetRows(value); } }
 
-		public float ItemWidth { get { return FItemWidth; } set { SetValue(ref FItemWidth, value, RtLocalize.Units.RtLocalize.sLegendItemWidth, "ItemWidth"); } }
+		public float ItemWidth { get { return FItemWidth; } set { SetItemWidth(value); } }
 
-		public float ItemHeight { get { return FItemHeight; } set { SetValue(ref FItemHeight, value, RtLocalize.Units.RtLocalize.sLegendItemHeight, "ItemHeight"); } }
+		public float ItemHeight { get { return FItemHeight; } set { SetItemHeight(value); } }
 
-		public float DistanceToBorder { get { return FDistanceToBorder; } set { SetValue(ref FDistanceToBorder, value, RtLocalize.Units.RtLocalize.sLegendDistanceToBorder, "DistanceToBorder"); } }
+		public float DistanceToBorder { get { return FDistanceToBorder; } set { SetDistanceToBorder(value); } }
 
-		public float DistanceItemCaption { get { return FDistanceItemCaption; } set { SetValue(ref FDistanceItemCaption, value, RtLocalize.Units.RtLocalize.sLegendDistanceItemCaption, "DistanceItemCaption"); } }
+		public float DistanceItemCaption { get { return FDistanceItemCaption; } set { SetDistanceItemCaption(value); } }
 
-		public float DistanceBetweenColumns { get { return FDistanceBetweenColumns; } set { SetValue(ref FDistanceBetweenColumns, value, RtLocalize.Units.RtLocalize.sLegendDistanceBetweenColumns, "DistanceBetweenColumns"); } }
+		public float DistanceBetweenColumns { get { return FDistanceBetweenColumns; } set { SetDistanceBetweenColumns(value); } }
 
-		public float DistanceBetweenLines { get { return FDistanceBetweenLines; } set { SetValue(ref FDistanceBetweenLines, value, RtLocalize.Units.RtLocalize.sLegendDistanceBetweenLines, "DistanceBetweenLines"); } }
+		public float DistanceBetweenLines { get { return FDistanceBetweenLines; } set { SetDistanceBetweenLines(value); } }
 
-		public float CornerRounding { get { return FCornerRounding; } set { SetValue(ref FCornerRounding, value, RtLocalize.Units.RtLocalize.sLegendCornerRounding, "CornerRounding"); } }
+		public float CornerRounding { get { return FCornerRounding; } set { SetCornerRounding(value); } }
 
-		public bool DropShadow { get { return FDropShadow; } set { SetValue(ref FDropShadow, value, RtLocalize.Units.RtLocalize.sLegendDropShadow, "DropShadow"); } }
+		public bool DropShadow { get { return FDropShadow; } set { SetDropShadow(value); } }
 
-		public bool BorderRaised { get { return FBorderRaised; } set { SetValue(ref FBorderRaised, value, RtLocalize.Units.RtLocalize.sLegendBorderRaised, "BorderRaised"); } }
+		public bool BorderRaised { get { return FBorderRaised; } set { SetBorderRaised(value); } }
 
-		public bool BorderLowered { get { return FBorderLowered; } set { SetValue(ref FBorderLowered, value, RtLocalize.Units.RtLocalize.sLegendBorderLowered, "BorderLowered"); } }
+		public bool BorderLowered { get { return FBorderLowered; } set { SetBorderLowered(value); } }
 
 		[RtGDI.TRtColor()]
-		public int BackColor { get { return FBackColor; } set { SetValue(ref FBackColor, value, RtLocalize.Units.RtLocalize.sLegendBackColor, "BackColor"); } }
+		public int BackColor { get { return FBackColor; } set { SetBackColor(value); } }
 
 		[RtGDI.TRtColor()]
 		public int ForeColor { get { return FFont.FillColor; } set { SetForeColor(value); } }
@@ -919,15 +1099,15 @@ namespace RtLegend
 		[RtGDI.TRtColor()]
 		public int CaptionColor { get { return FCaptionRec.Font.FillColor; } set { SetCaptionColor(value); } }
 
-		public TAlignment CaptionAlignment { get { return FCaptionAlignment; } set { SetValue(ref FCaptionAlignment, value, RtLocalize.Units.RtLocalize.sLegendCaptionAlignment, "CaptionAlignment"); } }
+		public TAlignment CaptionAlignment { get { return FCaptionAlignment; } set { SetCaptionAlignment(value); } }
 
 		public TRtFont CaptionFont { get { return FCaptionRec.Font; } set { SetCaptionFont(value); } }
 
-		public bool CaptionVisible { get { return FCaptionVisible; } set { SetValue(ref FCaptionVisible, value, RtLocalize.Units.RtLocalize.sLegendCaptionVisible, "CaptionVisible"); } }
+		public bool CaptionVisible { get { return FCaptionVisible; } set { SetCaptionVisible(value); } }
 
-		public float CaptionDistanceBefore { get { return FCaptionDistanceBefore; } set { SetValue(ref FCaptionDistanceBefore, value, RtLocalize.Units.RtLocalize.sLegendCaptionDistanceBefore, "CaptionDistanceBefore"); } }
+		public float CaptionDistanceBefore { get { return FCaptionDistanceBefore; } set { SetCaptionDistanceBefore(value); } }
 
-		public float CaptionDistanceAfter { get { return FCaptionDistanceAfter; } set { SetValue(ref FCaptionDistanceAfter, value, RtLocalize.Units.RtLocalize.sLegendCaptionDistanceAfter, "CaptionDistanceAfter"); } }
+		public float CaptionDistanceAfter { get { return FCaptionDistanceAfter; } set { SetCaptionDistanceAfter(value); } }
 
 		public TRtLegendItemCaptionEventHandler OnItemCaption { get { return mItemCaption; } set { mItemCaption = value; } }
 
