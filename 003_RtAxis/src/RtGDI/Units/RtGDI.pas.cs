@@ -38,15 +38,23 @@ namespace RtGDI.Units
 		public static int ColorToARGB(string Name)
 		{
 			int i;
+			int Result = 0;
+			bool FoundIt = false;
 
 			for (i = 0; i < ColorNames.Length; i++)
 			{
 				if (string.Equals(ColorNames[i], Name, StringComparison.OrdinalIgnoreCase))
 				{
-					return Color.FromKnownColor((KnownColor)(i + 1)).ToArgb();
+					FoundIt = true;
+					Result = Color.FromKnownColor((KnownColor)(i + 1)).ToArgb();
+					break;
 				}
 			}
-			return Convert.ToInt32(Name.TrimStart('$'), 16);
+			if (!FoundIt)
+			{
+				Result = Convert.ToInt32(Name.TrimStart('$'), 16);
+			}
+			return Result;
 		}
 
 		public static int ColorToARGB(int ARGB)
@@ -67,15 +75,17 @@ namespace RtGDI.Units
 		public static string ARGBToString(int ARGB, bool SystemColors)
 		{
 			int i;
+			string Result = "$" + ARGB.ToString("X8");
 
 			for (i = SystemColors ? 0 : SystemColorCount; i < ColorNames.Length; i++)
 			{
 				if (Color.FromKnownColor((KnownColor)(i + 1)).ToArgb() == ARGB)
 				{
-					return ColorNames[i];
+					Result = ColorNames[i];
+					break;
 				}
 			}
-			return "$" + ARGB.ToString("X8");
+			return Result;
 		}
 
 		/// <summary>
