@@ -147,7 +147,7 @@ namespace RtVectorsEditor
 						DataGrid.set_Cells(0, I + 1, SysUtils.IntToStr(I));
 						DataGrid.set_ColWidths(0, DataGrid.Canvas.TextWidth(SysUtils.IntToStr(I)) + 5);
 					}
-					// Writing past Count is left to set_Items.
+					// The indexer grows the vector when I is past Count.
 					FDataArray[DataGrid.Col - 1][I] = FParser.Result;
 					if (FIsDateTime[DataGrid.Col - 1])
 					    DataGrid.set_Cells(DataGrid.Col, I + 1, SysUtils.DateTimeToStr((TDateTime)FDataArray[DataGrid.Col - 1][I]));

@@ -305,7 +305,7 @@ namespace RtAxis
 		public int ExtraDigits { get { return FExtraDigits; } set { SetExtraDigits(value); } }
 
 		/// <summary>
-		/// These are explicit accessor methods rather than a C# property. stored_Font decides
+		/// Font is the axis' rich font, through GetFont and SetFont. stored_Font decides
 		/// whether the font is written when the designer streams the component.
 		/// </summary>
 		public new TRtFont Font { get { return GetFont(); } set { SetFont(value); } }

@@ -57,7 +57,7 @@ namespace RtUndoStack {
 
         /// <summary>
         /// Instance format: a component reference string. If that string is empty, it is followed
-        /// by the object's IUnknown pointer as an integer. The pointer is only meaningful
+        /// by a GC handle of the object as an integer. The handle is only meaningful
         /// inside this process while the object lives.
         /// </summary>
         internal void WriteObjectInstance(object AObject, TWriter ToWriter)
@@ -68,8 +68,8 @@ namespace RtUndoStack {
             ToWriter.WriteString(ObjName);
             if (string.IsNullOrEmpty(ObjName))
             {
-                IntPtr IUnknownPtr = GCHandle.ToIntPtr(GCHandle.Alloc(AObject));
-                ToWriter.WriteInteger((long)IUnknownPtr);
+                IntPtr ObjHandle = GCHandle.ToIntPtr(GCHandle.Alloc(AObject));
+                ToWriter.WriteInteger((long)ObjHandle);
             }
         }
 
