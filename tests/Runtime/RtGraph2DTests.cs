@@ -191,6 +191,42 @@ public class RtGraph2DTests
 	}
 
 	[Fact]
+	public void GraphTakenOffACoupledXAxisZoomsAlone()
+	{
+		var C = new Chart();
+		var B = new TRtGraph2D(C.Form);
+		B.Parent = C.Form;
+		B.SetBounds(0, 400, 600, 200);
+		var XB = new RtAxis.TRtAxis(C.Form);
+		XB.Parent = B;
+		XB.Position = RtAxis.TRtAxisPosition.Bottom;
+		var YB = new RtAxis.TRtAxis(C.Form);
+		YB.Parent = B;
+		YB.Position = RtAxis.TRtAxisPosition.Left;
+		B.PrimaryYAxis = YB;
+		var S = new RtSeries.TRtLineSeries(C.Form);
+		S.XAxis = C.XAxis;
+		S.YAxis = YB;
+		S.XData = C.X;
+		S.YData = C.Y;
+		B.PrimaryXAxis = C.XAxis;
+		Assert.True(B.IsCoupledGraph && C.Graph.HasChildGraphs);
+		C.Form.Show();
+		Forms.Application.ProcessMessages();
+		B.PrimaryXAxis = XB;
+		Assert.False(B.IsCoupledGraph || C.Graph.HasChildGraphs);
+		S.XAxis = XB;
+		Forms.Application.ProcessMessages();
+		C.Graph.ZoomTo(At(C, 5, 30), At(C, 10, 10));
+		Assert.False(B.Zoom.CanZoomBack);
+		Assert.Equal(20.0, XB.Stop);
+		B.ZoomTo(new TPoint((int)XB.NumberToWorld(2), (int)YB.NumberToWorld(30)), new TPoint((int)XB.NumberToWorld(4), (int)YB.NumberToWorld(10)));
+		Assert.Equal(4, XB.Stop, 0);
+		Assert.Equal(10, C.XAxis.Stop, 0);
+		C.Form.Close();
+	}
+
+	[Fact]
 	public void HigherLayerIsPaintedOnTop()
 	{
 		var C = new Chart();

@@ -414,7 +414,13 @@ namespace RtGraph2D
 				{
 					FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sGraphPrimaryXAxis, "PrimaryXAxis");
 				}
+				RtAxis.TRtAxis OldAxis = FPrimaryXAxis;
 				FPrimaryXAxis = Value;
+				CheckCoupled();
+				if (OldAxis != null && OldAxis.Parent is TRtGraph2D)
+				{
+					((TRtGraph2D)OldAxis.Parent).CheckCoupled();
+				}
 				Modified();
 			}
 		}
