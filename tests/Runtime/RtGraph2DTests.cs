@@ -103,6 +103,28 @@ public class RtGraph2DTests
 	}
 
 	[Fact]
+	public void ChangesDuringNestedUpdatesArePaintedAfterTheOutermost()
+	{
+		var C = new Chart();
+		C.Form.Show();
+		Forms.Application.ProcessMessages();
+		var Painted = Rectangle.Empty;
+		C.Graph.Window.Paint += (S, E) => Painted = Rectangle.Union(Painted, E.ClipRectangle);
+		C.Graph.BeginUpdate();
+		C.Graph.BeginUpdate();
+		C.Graph.Caption = "Loaded";
+		C.YAxis.Stop = 100;
+		Forms.Application.ProcessMessages();
+		C.Y[5] = 30;
+		C.Graph.EndUpdate();
+		C.Graph.EndUpdate();
+		Painted = Rectangle.Empty;
+		Forms.Application.ProcessMessages();
+		Assert.Equal(C.Graph.Window.ClientRectangle, Painted);
+		C.Form.Close();
+	}
+
+	[Fact]
 	public void PrintingRendersIntoThePage()
 	{
 		var C = new Chart();

@@ -265,7 +265,7 @@ namespace RtGraph2D
 				FAxes.Add(FPrimaryXAxis);
 			}
 			CheckCoupled();
-			FRecalculate = false;
+			FRecalculate = Updating();
 			for (int i = 0; i < FAxes.Count; i++)
 			{
 				if (((TRtAxis)FAxes[i]).Parent == this)
