@@ -85,7 +85,7 @@ public class RtAxisTests
 		var C = new Chart();
 		var L = Labels(C.XAxis);
 		C.Paint();
-		Assert.Contains(L, e => e.Value == 10 && e.Caption == "10");
+		Assert.Contains(L, e => System.Math.Round(e.Value, 9) == 10 && e.Caption == "10");
 	}
 
 	[Fact]

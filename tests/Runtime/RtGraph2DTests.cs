@@ -29,6 +29,21 @@ public class RtGraph2DTests
 	}
 
 	[Fact]
+	public void FixedRangeSetBeforeTheFormShowsIsTheRangeShown()
+	{
+		var C = new Chart();
+		C.YAxis.StartEnd = RtAxis.TRtAxisEnd.Fixed;
+		C.YAxis.StopEnd = RtAxis.TRtAxisEnd.Fixed;
+		C.YAxis.Start = 0;
+		C.YAxis.Stop = 100;
+		C.Form.Show();
+		Forms.Application.ProcessMessages();
+		Assert.Equal(0.0, C.YAxis.Start);
+		Assert.Equal(100.0, C.YAxis.Stop);
+		C.Form.Close();
+	}
+
+	[Fact]
 	public void DraggingARectangleZoomsAndStepsGoBackAndForth()
 	{
 		var C = new Chart();

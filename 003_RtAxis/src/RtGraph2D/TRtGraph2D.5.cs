@@ -124,6 +124,27 @@ namespace RtGraph2D
 			base.Resize();
 		}
 
+		/// <summary>
+		/// Gives the auto-sized axes the graph's width or height at once, as the layout does, so
+		/// their ends are not first rounded at the size the axis constructor gave them.
+		/// </summary>
+		public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
+		{
+			base.SetBounds(ALeft, ATop, AWidth, AHeight);
+			for (int i = 0; i < ControlCount; i++)
+			{
+				TRtAxis axis = get_Controls(i) as TRtAxis;
+				if (axis != null && axis.FAutoSize && axis.Horizontal)
+				{
+					axis.Width = ClientWidth;
+				}
+				else if (axis != null && axis.FAutoSize)
+				{
+					axis.Height = ClientHeight;
+				}
+			}
+		}
+
 		protected internal override void Loaded()
 		{
 			base.Loaded();
