@@ -298,7 +298,7 @@ namespace RtLegend
 			if (FGraph != null)
 			{
 				Main = FGraph;
-				if (Main.IsCoupledGraph && Main.PrimaryXAxis?.Parent is TRtGraph2D)
+				if (Main.IsCoupledGraph && Main.PrimaryXAxis != null && Main.PrimaryXAxis.Parent is TRtGraph2D)
 				{
 					Main = (TRtGraph2D)Main.PrimaryXAxis.Parent;
 				}
