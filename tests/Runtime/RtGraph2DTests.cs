@@ -29,6 +29,21 @@ public class RtGraph2DTests
 	}
 
 	[Fact]
+	public void FixedRangeSetBeforeTheFormShowsIsTheRangeShown()
+	{
+		var C = new Chart();
+		C.YAxis.StartEnd = RtAxis.TRtAxisEnd.Fixed;
+		C.YAxis.StopEnd = RtAxis.TRtAxisEnd.Fixed;
+		C.YAxis.Start = 0;
+		C.YAxis.Stop = 100;
+		C.Form.Show();
+		Forms.Application.ProcessMessages();
+		Assert.Equal(0.0, C.YAxis.Start);
+		Assert.Equal(100.0, C.YAxis.Stop);
+		C.Form.Close();
+	}
+
+	[Fact]
 	public void DraggingARectangleZoomsAndStepsGoBackAndForth()
 	{
 		var C = new Chart();
@@ -100,6 +115,28 @@ public class RtGraph2DTests
 		Assert.True(C.Graph.Updating());
 		C.Graph.EndUpdate();
 		Assert.False(C.Graph.Updating());
+	}
+
+	[Fact]
+	public void ChangesDuringNestedUpdatesArePaintedAfterTheOutermost()
+	{
+		var C = new Chart();
+		C.Form.Show();
+		Forms.Application.ProcessMessages();
+		var Painted = Rectangle.Empty;
+		C.Graph.Window.Paint += (S, E) => Painted = Rectangle.Union(Painted, E.ClipRectangle);
+		C.Graph.BeginUpdate();
+		C.Graph.BeginUpdate();
+		C.Graph.Caption = "Loaded";
+		C.YAxis.Stop = 100;
+		Forms.Application.ProcessMessages();
+		C.Y[5] = 30;
+		C.Graph.EndUpdate();
+		C.Graph.EndUpdate();
+		Painted = Rectangle.Empty;
+		Forms.Application.ProcessMessages();
+		Assert.Equal(C.Graph.Window.ClientRectangle, Painted);
+		C.Form.Close();
 	}
 
 	[Fact]
@@ -188,6 +225,42 @@ public class RtGraph2DTests
 		Assert.True(Child.IsCoupledGraph);
 		C.Graph.ZoomTo(At(C, 5, 30), At(C, 10, 10));
 		Assert.True(Child.Zoom.CanZoomBack);
+	}
+
+	[Fact]
+	public void GraphTakenOffACoupledXAxisZoomsAlone()
+	{
+		var C = new Chart();
+		var B = new TRtGraph2D(C.Form);
+		B.Parent = C.Form;
+		B.SetBounds(0, 400, 600, 200);
+		var XB = new RtAxis.TRtAxis(C.Form);
+		XB.Parent = B;
+		XB.Position = RtAxis.TRtAxisPosition.Bottom;
+		var YB = new RtAxis.TRtAxis(C.Form);
+		YB.Parent = B;
+		YB.Position = RtAxis.TRtAxisPosition.Left;
+		B.PrimaryYAxis = YB;
+		var S = new RtSeries.TRtLineSeries(C.Form);
+		S.XAxis = C.XAxis;
+		S.YAxis = YB;
+		S.XData = C.X;
+		S.YData = C.Y;
+		B.PrimaryXAxis = C.XAxis;
+		Assert.True(B.IsCoupledGraph && C.Graph.HasChildGraphs);
+		C.Form.Show();
+		Forms.Application.ProcessMessages();
+		B.PrimaryXAxis = XB;
+		Assert.False(B.IsCoupledGraph || C.Graph.HasChildGraphs);
+		S.XAxis = XB;
+		Forms.Application.ProcessMessages();
+		C.Graph.ZoomTo(At(C, 5, 30), At(C, 10, 10));
+		Assert.False(B.Zoom.CanZoomBack);
+		Assert.Equal(20.0, XB.Stop);
+		B.ZoomTo(new TPoint((int)XB.NumberToWorld(2), (int)YB.NumberToWorld(30)), new TPoint((int)XB.NumberToWorld(4), (int)YB.NumberToWorld(10)));
+		Assert.Equal(4, XB.Stop, 0);
+		Assert.Equal(10, C.XAxis.Stop, 0);
+		C.Form.Close();
 	}
 
 	[Fact]
