@@ -17,6 +17,21 @@ typedef struct { int32_t x, y; } POINT;
 static __thread uint32_t last_error;
 static char mutexes[65536];
 
+/* The calls that draw on a canvas or reach a window are done by the VCL stand-in, which hands
+   them over at start-up. */
+static struct {
+	int32_t (*DrawEdge)(uint32_t dc, RECT *r, uint32_t edge, uint32_t flags);
+	int32_t (*DrawFrameControl)(uint32_t dc, RECT *r, uint32_t type, uint32_t state);
+	int32_t (*DrawText)(uint32_t dc, const char *text, int32_t count, RECT *r, uint32_t format);
+	int32_t (*BitBlt)(uint32_t dest, int32_t x, int32_t y, int32_t w, int32_t h, uint32_t src, int32_t xSrc, int32_t ySrc, uint32_t rop);
+	int32_t (*SendMessage)(uint32_t wnd, uint32_t msg, int32_t wParam, int32_t lParam);
+	int32_t (*GetCaretPos)(POINT *p);
+	uint32_t (*GetDC)(uint32_t wnd);
+	int32_t (*ReleaseDC)(uint32_t wnd, uint32_t dc);
+} vcl;
+
+void SetVclCalls(const void *calls) { memcpy(&vcl, calls, sizeof vcl); }
+
 static void set_error(uint32_t e)
 {
 	last_error = e;
@@ -74,7 +89,7 @@ int32_t CloseHandle(int32_t h)
 
 uint32_t GetLastError(void) { return last_error; }
 
-int32_t BitBlt(uint32_t dest, int32_t x, int32_t y, int32_t w, int32_t h, uint32_t src, int32_t xSrc, int32_t ySrc, uint32_t rop) { return 1; }
+int32_t BitBlt(uint32_t dest, int32_t x, int32_t y, int32_t w, int32_t h, uint32_t src, int32_t xSrc, int32_t ySrc, uint32_t rop) { return vcl.BitBlt(dest, x, y, w, h, src, xSrc, ySrc, rop); }
 uint32_t CreateRectRgn(int32_t left, int32_t top, int32_t right, int32_t bottom) { return 1; }
 int32_t DeleteObject(uint32_t obj) { return 1; }
 int32_t ExtSelectClipRgn(uint32_t dc, uint32_t rgn, int32_t mode) { return 2; }
@@ -92,22 +107,15 @@ int32_t InflateRect(RECT *r, int32_t dx, int32_t dy)
 	return 1;
 }
 
-int32_t DrawText(uint32_t dc, const char *text, int32_t count, RECT *r, uint32_t format)
-{
-	if (format & 0x400) {
-		r->right = r->left + 7 * count;
-		r->bottom = r->top + 13;
-	}
-	return 13;
-}
-
-int32_t DrawEdge(uint32_t dc, RECT *r, uint32_t edge, uint32_t flags) { return 1; }
+int32_t DrawText(uint32_t dc, const char *text, int32_t count, RECT *r, uint32_t format) { return vcl.DrawText(dc, text, count, r, format); }
+int32_t DrawEdge(uint32_t dc, RECT *r, uint32_t edge, uint32_t flags) { return vcl.DrawEdge(dc, r, edge, flags); }
 
 int32_t DrawFrameControl(uint32_t dc, RECT *r, uint32_t type, uint32_t state)
 {
+	int32_t result = vcl.DrawFrameControl(dc, r, type, state);
 	if (state & 0x2000)
 		InflateRect(r, -2, -2);
-	return 1;
+	return result;
 }
 
 uint32_t RegisterClipboardFormat(const char *name)
@@ -118,15 +126,18 @@ uint32_t RegisterClipboardFormat(const char *name)
 	return 0xC000 + h % 0x4000;
 }
 
-int32_t GetCaretPos(POINT *p) { p->x = p->y = 0; return 1; }
-/* Every window shares one device context: a 1x1 GDI+ bitmap graphics copied below 2 GB, so that
-   the 32-bit handle reaches it through Graphics.FromHdc as the canvas handles do. */
+int32_t GetCaretPos(POINT *p) { return vcl.GetCaretPos(p); }
+/* A window's device context is the VCL stand-in's. The screen's is a 1x1 GDI+ bitmap graphics
+   copied below 2 GB, so that the 32-bit handle reaches it through Graphics.FromHdc as the canvas
+   handles do. */
 uint32_t GetDC(uint32_t wnd)
 {
 	static uint32_t dc;
 	struct { uint32_t version; void *callback; int32_t noThread, noCodecs; } input = { 1 };
 	uintptr_t token;
 	void *gdip, *bitmap, *graphics, *low;
+	if (wnd)
+		return vcl.GetDC(wnd);
 	if (dc || !(gdip = dlopen("libgdiplus.so.0", RTLD_NOW)))
 		return dc;
 	int (*startup)(uintptr_t *, void *, void *) = dlsym(gdip, "GdiplusStartup");
@@ -139,5 +150,5 @@ uint32_t GetDC(uint32_t wnd)
 	return dc = (uint32_t)(uintptr_t)low;
 }
 
-int32_t ReleaseDC(uint32_t wnd, uint32_t dc) { return 1; }
-intptr_t SendMessage(intptr_t wnd, uint32_t msg, intptr_t wParam, intptr_t lParam) { return 0; }
+int32_t ReleaseDC(uint32_t wnd, uint32_t dc) { return wnd ? vcl.ReleaseDC(wnd, dc) : 1; }
+intptr_t SendMessage(intptr_t wnd, uint32_t msg, intptr_t wParam, intptr_t lParam) { return vcl.SendMessage(wnd, msg, wParam, lParam); }

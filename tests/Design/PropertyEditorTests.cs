@@ -196,6 +196,33 @@ public class PropertyEditorTests
 	}
 
 	[Fact]
+	public void VariableDroppedOnTheFormulaGoesWhereItIsDropped()
+	{
+		var D = new Designed();
+		D.Create<RtLinearRegression.TRtLinearRegression>(D.Form);
+		string Text = null, Variable = null;
+		Modal.Answer<TCaptionEditFrm>(F =>
+		{
+			F.FormulaEdit.Text = "1+2";
+			var Node = F.VariablesView.Items.GetFirstNode();
+			while (Node.HasChildren)
+				Node = Node.get_Item(0);
+			F.VariablesView.Selected = Node;
+			Variable = RtParseFkt.Units.RtParseFkt.RefFromNode(Node);
+			Chart.MouseAt(F.VariablesView, "Down", 5, 5);
+			var Edit = (System.Windows.Forms.TextBox)F.FormulaEdit.Window;
+			var At = Edit.GetPositionFromCharIndex(2);
+			System.Windows.Forms.Cursor.Position = Edit.PointToScreen(new System.Drawing.Point(At.X + 1, At.Y + 3));
+			Chart.MouseAt(F.VariablesView, "Move", 5, 5);
+			Chart.MouseAt(F.VariablesView, "Move", 5, 5);
+			Chart.MouseAt(F.VariablesView, "Up", 5, 5);
+			Text = F.FormulaEdit.Text;
+		});
+		Editor<TRtRichCaptionEditor>(D, D.Graph, "Caption").Edit();
+		Assert.Equal("1+" + Variable + "2", Text);
+	}
+
+	[Fact]
 	public void AreaSettingsEditorWritesBackOnOk()
 	{
 		var D = new Designed();

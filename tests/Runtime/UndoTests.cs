@@ -1,3 +1,4 @@
+using System.Drawing;
 using Borland.Vcl;
 using RtUndoButtons;
 using RtUndoStack;
@@ -72,6 +73,33 @@ public class UndoTests
 		Chart.MouseAt(C.Form, "Down", 80, 420);
 		Chart.MouseAt(C.Form, "Up", 80, 420);
 		Assert.False(C.Line.Visible);
+	}
+
+	[Fact]
+	public void ButtonShowsItsEdgeUnderTheMouseAndItsFrameWhenNotFlat()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		var Button = new TRtUndoButton(C.Form);
+		Button.Parent = C.Form;
+		Button.SetBounds(0, 410, 60, 24);
+		Chart.MouseAt(C.Form, "Move", 10, 420);
+		var Hovered = Painted(C.Form);
+		Button.Flat = false;
+		Chart.MouseAt(C.Form, "Move", 300, 450);
+		var Framed = Painted(C.Form);
+		var Face = Hovered.GetPixel(100, 420);
+		foreach (var Image in new[] { Hovered, Framed })
+		{
+			Assert.NotEqual(Face, Image.GetPixel(0, 420));
+			Assert.NotEqual(Face, Image.GetPixel(20, 433));
+		}
+	}
+
+	static Bitmap Painted(TForm Form)
+	{
+		var Image = new Bitmap(Form.Width, Form.Height);
+		Form.Window.DrawToBitmap(Image, new Rectangle(0, 0, Form.Width, Form.Height));
+		return Image;
 	}
 
 	[Fact]

@@ -70,6 +70,12 @@ namespace Borland.Vcl.Units
 	{
 		public const int CM_VISIBLECHANGED = 0xB00B;
 
+		// A message sent to a window through user32: EM_CHARFROMPOS packs its point in LParam.
+		internal static int SendMessage(uint Handle, int Msg, int WParam, int LParam)
+		{
+			return SendStructMessage(Handle, Msg, WParam, Msg == 215 ? (object)new TPoint((short)LParam, LParam >> 16) : LParam);
+		}
+
 		public static int SendStructMessage(uint Handle, int Msg, int WParam, object LParam)
 		{
 			System.Windows.Forms.TextBoxBase Edit = System.Windows.Forms.Control.FromHandle((IntPtr)Handle) as System.Windows.Forms.TextBoxBase;

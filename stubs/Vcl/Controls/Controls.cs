@@ -539,6 +539,11 @@ namespace Borland.Vcl
 		public bool stored_Anchors() { return FAnchors != (TAnchors.akLeft | TAnchors.akTop); }
 		public bool stored_Ctl3D() { return true; }
 
+		static TControl()
+		{
+			Win32Calls.Register();
+		}
+
 		// Dragging within the source's form: the source keeps the mouse; the control under it is asked through OnDragOver and gets OnDragDrop.
 		static TControl FDragControl, FDragTarget;
 		static Point FDragStart;

@@ -75,6 +75,13 @@ namespace Borland.Vcl
 			munmap((IntPtr)Handle, (UIntPtr)4096);
 		}
 
+		// The canvas whose Handle this is, for the Win32 calls that draw on it.
+		static System.Collections.Generic.Dictionary<uint, WeakReference> FHandles = new System.Collections.Generic.Dictionary<uint, WeakReference>();
+		internal static TCanvas FromHandle(uint Handle)
+		{
+			return (TCanvas)FHandles[Handle].Target;
+		}
+
 		public uint Handle
 		{
 			get
@@ -91,6 +98,7 @@ namespace Borland.Vcl
 					}
 					FHandle = ToHandle(FLayerGraphics ?? FGraphics);
 					FOwnsHandle = true;
+					FHandles[FHandle] = new WeakReference(this);
 				}
 				return FHandle;
 			}
@@ -105,7 +113,10 @@ namespace Borland.Vcl
 		void FreeHandle()
 		{
 			if (FOwnsHandle)
+			{
 				FreeHandle(FHandle);
+				FHandles.Remove(FHandle);
+			}
 			FOwnsHandle = false;
 			FHandle = 0;
 		}
@@ -125,7 +136,7 @@ namespace Borland.Vcl
 
 		static System.Drawing.Graphics Scratch = System.Drawing.Graphics.FromImage(new Bitmap(1, 1));
 
-		System.Drawing.Graphics G
+		internal System.Drawing.Graphics G
 		{
 			get
 			{
@@ -135,7 +146,7 @@ namespace Borland.Vcl
 			}
 		}
 
-		static System.Drawing.Rectangle R(TRect Rect)
+		internal static System.Drawing.Rectangle R(TRect Rect)
 		{
 			return System.Drawing.Rectangle.FromLTRB(Rect.Left, Rect.Top, Rect.Right, Rect.Bottom);
 		}
