@@ -48,7 +48,9 @@ static short lock(int fd, int cmd, short type, off_t at)
 }
 
 /* A named mutex is a file in /dev/shm; each handle holds a shared lock on its byte 1, which
-   the system drops when the handle is closed or its process ends. Byte 0 serialises creation. */
+   the system drops when the handle is closed or its process ends. Byte 0 serialises creation.
+   Where that file can't be made, the mutex is a memory file of this handle alone: new, as for
+   a name no process holds. */
 intptr_t CreateMutex(void *attributes, int32_t initialOwner, const char *name)
 {
 	char path[4096];
@@ -60,6 +62,8 @@ intptr_t CreateMutex(void *attributes, int32_t initialOwner, const char *name)
 	fd = open(path, O_RDWR | O_CLOEXEC);
 	if (fd < 0)
 		fd = open(path, O_RDWR | O_CREAT | O_CLOEXEC, 0666);
+	if (fd < 0)
+		fd = memfd_create(name, MFD_CLOEXEC);
 	if (fd < 0 || fd >= (int)sizeof mutexes) {
 		if (fd >= 0)
 			close(fd);

@@ -1,4 +1,6 @@
 using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using Borland.Vcl;
@@ -20,6 +22,29 @@ public class RtGraph2DTests
 		Assert.True(C.YAxis.Stop >= 41);
 		Point P = Point.Round(new PointF(C.XAxis.NumberToWorld(10), C.YAxis.NumberToWorld(21)));
 		Assert.NotEqual(Color.White.ToArgb(), Image.GetPixel(P.X, P.Y).ToArgb());
+	}
+
+	[Fact]
+	public void DemoCheckRefusesWhereNoLockFileCanBeMade()
+	{
+		// A program that makes a graph and answers the message it shows, run where /dev/shm is read-only.
+		string Dir = AppDomain.CurrentDomain.BaseDirectory;
+		var Options = new CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll", Path.Combine(Dir, "Stubs.Vcl.dll"), Path.Combine(Dir, "Runtime.dll") }, Path.Combine(Dir, "DemoCheck.exe")) { GenerateExecutable = true };
+		new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(Options, @"using System.Windows.Forms;
+			static class Program
+			{
+				static void Main()
+				{
+					var T = new Timer { Interval = 100, Enabled = true };
+					T.Tick += delegate { foreach (Control C in Application.OpenForms[0].Controls) System.Console.Write(C.Text); Application.OpenForms[0].Close(); };
+					new RtGraph2D.TRtGraph2D(null);
+					System.Console.Write(""Runs"");
+				}
+			}");
+		var Start = new ProcessStartInfo("unshare", "-rm sh -c 'mount -t tmpfs -o ro none /dev/shm && exec mono DemoCheck.exe'") { WorkingDirectory = Dir, RedirectStandardOutput = true, UseShellExecute = false };
+		string Output = Process.Start(Start).StandardOutput.ReadToEnd();
+		Assert.Contains("Demo Version", Output);
+		Assert.DoesNotContain("Runs", Output);
 	}
 
 	static TPoint At(Chart C, double X, double Y)
