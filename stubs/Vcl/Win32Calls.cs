@@ -83,15 +83,22 @@ namespace Borland.Vcl
 			return 1;
 		}
 
+		// A window's surfaces, kept until ReleaseDC: each handle is a copy of one of them.
+		static System.Collections.Hashtable FWindowGraphics = new System.Collections.Hashtable();
+
 		static uint GetDC(uint Wnd)
 		{
-			using (Graphics G = WF.Control.FromHandle((IntPtr)Wnd).CreateGraphics())
-				return TCanvas.ToHandle(G);
+			Graphics G = WF.Control.FromHandle((IntPtr)Wnd).CreateGraphics();
+			uint DC = TCanvas.ToHandle(G);
+			FWindowGraphics[DC] = G;
+			return DC;
 		}
 
 		static int ReleaseDC(uint Wnd, uint DC)
 		{
 			TCanvas.FreeHandle(DC);
+			((Graphics)FWindowGraphics[DC]).Dispose();
+			FWindowGraphics.Remove(DC);
 			return 1;
 		}
 	}
