@@ -248,9 +248,9 @@ namespace RtGraph2D {
 				// view left, and dragging it up moves the view down.
 				dx = FDragStart.X - X;
 				dy = -(FDragStart.Y - Y);
-				// The view pans only when the mouse has moved on both axes. A purely horizontal or
-				// purely vertical drag leaves every axis as it is.
-				if (System.Math.Abs(dx) > 0 && System.Math.Abs(dy) > 0) {
+				// The view pans when the mouse has moved on either axis. A purely horizontal or
+				// purely vertical drag pans along that direction only.
+				if (System.Math.Abs(dx) > 0 || System.Math.Abs(dy) > 0) {
 					// The pixel offsets are scaled by the primary axes' NormalizeConst and then
 					// applied to every axis in that direction.
 					ax = dx * FPrimaryXAxis.NormalizeConst;
@@ -405,6 +405,7 @@ namespace RtGraph2D {
 
 			}
 
+			base.MouseUp(Button, Shift, X, Y);
 		}
 
 		public override void Click() {
