@@ -22,10 +22,12 @@ public partial class TRtGraph2D : Borland.Vcl.TCustomPanel
             RtSeries.TRtSeries Series = default(RtSeries.TRtSeries);
             RtMarkers.TRtMovable Marker = default(RtMarkers.TRtMovable);
             bool ComponentsNamed = false;
-            // FLoding and the BeginUpdate count are set here and reset only after EndUpdate at the
-            // end of this method.
+            // FLoding and the BeginUpdate count are set here and reset in the finally block at the
+            // end of this method, so a failing read still ends the update.
             FLoding = true;
             BeginUpdate();
+            try
+            {
             // Only the first child is checked for a Vectors node. Whether it is there sets
             // ComponentsNamed, which every axis gets in ReadFrom below.
             if ((Borland.Delphi.Units.System.CompareStr(Convert.ToString(Node.GetChildNodes().GetNode((System.Int32)0).GetNodeName()), "Vectors")) == 0)
@@ -218,8 +220,12 @@ public partial class TRtGraph2D : Borland.Vcl.TCustomPanel
             Child = Child.GetParentNode();
             RtIO.Units.RtIO.FromNode(Child, FBackgroundGradient, "BackgroundGradient");
             RtIO.Units.RtIO.FromNode(Child, FDataAreaGradient, "DataAreaGradient");
-            EndUpdate();
-            FLoding = false;
+            }
+            finally
+            {
+                EndUpdate();
+                FLoding = false;
+            }
         }
 
     #endregion
