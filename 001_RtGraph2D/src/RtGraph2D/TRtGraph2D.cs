@@ -128,8 +128,8 @@ namespace RtGraph2D
 			}
 			else
 			{
-				uint dc = Borland.Vcl.Units.Windows.GetDC(0);
-                System.Drawing.Graphics result= System.Drawing.Graphics.FromHdc((System.IntPtr)(int)dc);
+				// The screen DC is owned by the Graphics object and released when it is disposed.
+                System.Drawing.Graphics result= System.Drawing.Graphics.FromHwnd(System.IntPtr.Zero);
                 return result;
 			}
 		}
