@@ -296,8 +296,8 @@ namespace RtLinearRegression
 					YA = (System.Double)(FRegr.Offset + FRegr.Slope * A);
 					YB = (System.Double)(FRegr.Offset + FRegr.Slope * B);
 				}
-				P1.X = (System.Single)(XAxis.NumberToWorld(A));
-				P2.X = (System.Single)(XAxis.NumberToWorld(B));
+				P1.X = (System.Single)(XAxis.NumberToWorld(FDisplayStart));
+				P2.X = (System.Single)(XAxis.NumberToWorld(FDisplayStop));
 				P1.Y = (System.Single)(YAxis.NumberToWorld(YA));
 				P2.Y = (System.Single)(YAxis.NumberToWorld(YB));
 				FPoints[0] = (System.Drawing.PointF)(P1);
