@@ -619,7 +619,7 @@ namespace RtParseFkt.Units
       Borland.Vcl.TTreeNode aItem;
       int aPos;
       string aKey;
-      Borland.Vcl.TTreeNode aRootItem = ToTree.GetFirstNode();
+      Borland.Vcl.TTreeNode aRootItem = null;
       string tmpId = aId;
       do
       {
@@ -628,7 +628,7 @@ namespace RtParseFkt.Units
         {
           aKey = Borland.Delphi.Units.System.Copy(tmpId, 1, aPos - (1));
           Borland.Delphi.Units.System.Delete(ref tmpId, 1, aPos);
-          aItem = aRootItem;
+          aItem = aRootItem != null ? aRootItem : ToTree.GetFirstNode();
           // The match is exact and case-sensitive. The search runs forward in GetNext order, the
           // same way as in FindInTree.
           while ((aItem != null) && (String.CompareOrdinal(aItem.Text, aKey) != 0))

@@ -787,7 +787,7 @@ namespace RtParseFkt.Units
             int i;
             string Current;
             TTreeNode s;
-            node = ToTree.GetFirstNode();
+            node = null;
             string tempId;
             for (tempId = aId; ; )
             {
@@ -796,7 +796,7 @@ namespace RtParseFkt.Units
                 {
                     Current = DelphiSystem.__n96faef23f3f411bd0cf79c45(tempId, 1, i - 1);
                     DelphiSystem.__n69a0037439630d3c9fbaef53(ref tempId, 1, i);
-                    s = node;
+                    s = node != null ? node : ToTree.GetFirstNode();
                     // The search for an existing segment node runs forward through all later
                     // nodes, not only among the children of the current node.
                     while (s != null && DelphiSystem.__n5c13c701d68c16d38d30a747(s.Text, Current) != 0)
