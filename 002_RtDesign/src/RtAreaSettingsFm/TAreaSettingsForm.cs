@@ -296,9 +296,10 @@ namespace RtAreaSettingsFm
             {
                 // Same pixel-to-fraction mapping in both axes; the two assignments each fire the
                 // modified callback, so the preview is drawn twice per move.
+                float centerY = checked((float)(RadialCenterMarker.Y / (RadialSamplePic.Height - 1)));
                 FAreaSettings.Gradient.RadialCenterX = checked((float)(RadialCenterMarker.X / (RadialSamplePic.Width - 1)));
 
-                FAreaSettings.Gradient.RadialCenterY = checked((float)(RadialCenterMarker.Y / (RadialSamplePic.Height - 1)));
+                FAreaSettings.Gradient.RadialCenterY = centerY;
             }
         }
 
