@@ -609,7 +609,7 @@ namespace RtDesign {
     /// </summary>
     public override TPropertyAttributes GetAttributes() {
       TPropertyAttributes result;
-      result = (TPropertyAttributes) (0);
+      result = (TPropertyAttributes) (1 << (int) TPropertyAttribute.paValueList);
       result = result | (TPropertyAttributes) (1 << (int) TPropertyAttribute.paReadOnly);
       if (DesignIntf.GReferenceExpandable && (this.GetComponentReference() != null) && this.AllEqual()) {
         result = result | (TPropertyAttributes) ((1 << (int) TPropertyAttribute.paSubProperties) | (1 << (int) TPropertyAttribute.paVolatileSubProperties));
