@@ -205,8 +205,8 @@ namespace RtGraphDesigner
             AxisA.Position = RtAxis.TRtAxisPosition.Right;
             AxisA.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"RightAxis");
           }
-          // The axis is added to FAxes of base.Graph, not of the local Graph from GetActiveGraph.
-          base.Graph.FAxes.Add((Object) AxisA);
+          // The axis is added to FAxes of the local Graph from GetActiveGraph.
+          Graph.FAxes.Add((Object) AxisA);
           UpdateCombos();
 
           // Each tab holding a graph frame keeps its own combos, so all of them are refreshed to
