@@ -209,7 +209,9 @@ namespace RtLegendOrder
               
               ItemArgs.Index = Index;
 
-              ((TRtSeries) SeriesListBox.Items.get_Objects(Index)).DrawMergedItems(ItemArgs);
+              TRtSeries series = SeriesListBox.Items.get_Objects(Index) as TRtSeries;
+              if (series != null)
+                series.DrawMergedItems(ItemArgs);
 
               TRtRichCaptionRec Caption = new TRtRichCaptionRec();
               
@@ -218,7 +220,7 @@ namespace RtLegendOrder
               Caption.Font = new TRtFont(null);
               Caption.Font.Assign(SeriesListBox.Font);
               Caption.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(fontcolor);
-              Caption.Caption = (SeriesListBox.Items.get_Objects(Index) as TRtSeries).ToString();
+              Caption.Caption = (series != null) ? series.ToString() : SeriesListBox.Items.get_Strings(Index);
               Caption.X = (float) (Rect.Left + 50);
               Caption.Y = (float) (Rect.Top + 3);
 
