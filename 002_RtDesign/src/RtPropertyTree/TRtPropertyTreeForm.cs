@@ -19,10 +19,11 @@ namespace RtPropertyTree
 		public TBitBtn DelBtn;
 		public TLabel RefLab;
 		TRtPropertyLinks FPropertyLink;
+		bool FSyncingTree;
 
 		public void PropertyViewChange(object Sender, TTreeNode Node)
 		{
-			if (ItemList.ItemIndex >= 0)
+			if (!FSyncingTree && ItemList.ItemIndex >= 0)
 			{
 				// Overwrites the selected link with the property path now chosen in the tree.
 				string NodeString = RtPropertyTree.Units.RtPropertyTree.FullPropertyFromTree(PropertyView);
@@ -102,7 +103,15 @@ namespace RtPropertyTree
 
 		public void ItemListClick(object Sender)
 		{
-			RtPropertyTree.Units.RtPropertyTree.SetActiveInTree(ItemList.Items[ItemList.ItemIndex], PropertyView);
+			FSyncingTree = true;
+			try
+			{
+				RtPropertyTree.Units.RtPropertyTree.SetActiveInTree(ItemList.Items[ItemList.ItemIndex], PropertyView);
+			}
+			finally
+			{
+				FSyncingTree = false;
+			}
 		}
 
 		public void DeleteSelectionExecute(object Sender)
