@@ -88,7 +88,7 @@ namespace RtPropertyTree.Units
                     }
                 } while (!((Found) || (ANode == null)));
 
-            } while (!((Found == false) || (I == 0)));
+            } while (!((Found == false) || (I == 0) || (ANode == null)));
         }
 
         /// <summary>
