@@ -74,7 +74,7 @@ namespace RtVectorsEditor
 			for (j = DataGrid.Selection.Left; j<=DataGrid.Selection.Right; j++)              
 			{
 				for (I = DataGrid.Selection.Top; I<=DataGrid.Selection.Bottom; I++)  
-				    FDataArray[j - 1].Delete(I - 1);
+				    FDataArray[j - 1].Delete(DataGrid.Selection.Top - 1);
 			}
 			InvalidateParent();
 		}
@@ -282,10 +282,10 @@ namespace RtVectorsEditor
 					Series = (RtSeries.TRtSeries)TComponentHelper.get_Components(TComponentHelper.get_Owner(AComponent), j);
 					if (Series.XAxis != null && Series.XAxis.Parent != null && Series.XAxis.Parent is RtGraph2D.TRtGraph2D)
 					{
-						// FParent is set only when the component itself equals the selected
-						// vector. Otherwise it stays as it was, and InvalidateParent does nothing
+						// FParent is set only when the series uses the selected vector as XData
+						// or YData. Otherwise it stays as it was, and InvalidateParent does nothing
 						// while it is null.
-						if (Object.Equals(TComponentHelper.get_Components(TComponentHelper.get_Owner(AComponent), j), FDataArray[SelCol - 1]))
+						if (Object.Equals(Series.XData, FDataArray[SelCol - 1]) || Object.Equals(Series.YData, FDataArray[SelCol - 1]))
 						    FParent = (RtGraph2D.TRtGraph2D)Series.XAxis.Parent;
 						if (Series.XAxis.Scaling == RtAxis.TRtAxisScaling.DateTime)
 						{
