@@ -192,10 +192,14 @@ namespace RtAreaStylesCombo
                 base.SetDropDownCount(0);
 
                 // At design time an existing picker form is reused. At run time a new form is
-                // created on every drop-down and replaces the static reference.
+                // created on every drop-down, freeing and replacing the previous static reference.
                 if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0) ||
                     (RtAreaStylesPick.Units.RtAreaStylesPick.AreaStylesFrm == null))
                 {
+                    if (RtAreaStylesPick.Units.RtAreaStylesPick.AreaStylesFrm != null) {
+                        object OldFrm = RtAreaStylesPick.Units.RtAreaStylesPick.AreaStylesFrm;
+                        Borland.Vcl.Units.SysUtils.FreeAndNil(ref OldFrm);
+                    }
                     RtAreaStylesPick.Units.RtAreaStylesPick.AreaStylesFrm =
                             new TAreaStylesFrm(Borland.Vcl.Units.Forms.Application);
                 }
@@ -266,8 +270,8 @@ namespace RtAreaStylesCombo
 
         /// <summary>
         /// The list is filled only when the window is created empty, with 54 placeholder entries
-        /// whose text is ignored because drawing works by index. With no selection, the last entry,
-        /// index 53, is selected.
+        /// whose text is ignored because drawing works by index. With no selection, the entry for
+        /// the current AreaStyle is selected.
         /// </summary>
         protected internal override void CreateWnd() {
             int I;
@@ -282,7 +286,7 @@ namespace RtAreaStylesCombo
                 } while (! (I == 0));
 
                 if (ItemIndex < 0) {
-                    ItemIndex = 53;
+                    ItemIndex = (int) FAreaStyle;
                 }
             }
         }

@@ -165,13 +165,19 @@ namespace RtColorPicker
         /// <summary>
         /// Opens either the tune dialog or the shared palette form below the control, so that the
         /// returned colour flows back through SetActiveColor. At run time a new palette form is
-        /// made on every drop-down. At design time the existing one is reused once created.
+        /// made on every drop-down and the previous one is freed. At design time the existing one
+        /// is reused once created.
         /// </summary>
         protected internal override void DropDown()
         {
             if (((Borland.Vcl.TComponentHelper.get_ComponentState(this) & Borland.Vcl.TComponentState.csDesigning) == 0) 
                         || (RtColorPicker.Units.RtColorPicker.RtColorPickerForm == null))
             {
+                if ((RtColorPicker.Units.RtColorPicker.RtColorPickerForm != null))
+                {
+                    object OldForm = RtColorPicker.Units.RtColorPicker.RtColorPickerForm;
+                    Borland.Vcl.Units.SysUtils.FreeAndNil(ref OldForm);
+                }
                 RtColorPicker.Units.RtColorPicker.RtColorPickerForm = new TRtColorPickerForm(Borland.Vcl.Units.Forms.Application);
                 if ((Borland.Vcl.Units.Forms.Application.MainForm != null))
                 {
