@@ -56,10 +56,10 @@ namespace RtAxis
 									{
 										bottomSpace = legend.Height;
 									}
-									// Measured from the parent's full Height, not its
-									// ClientHeight, so the legend sits flush above the bottom
+									// Measured from the parent's ClientHeight, like the
+									// axes, so the legend sits flush above the bottom
 									// border as it was on entry.
-									legend.Top = legend.Parent.Height - legend.Height - layout.dBottomBorder;
+									legend.Top = legend.Parent.ClientHeight - legend.Height - layout.dBottomBorder;
 									break;
 								
 								case TRtLegendPosition.LeftCenterOfGraph:
@@ -89,8 +89,8 @@ namespace RtAxis
 										rightSpace = legend.Width;
 									}
 									// Placed left of the incoming right border. Example: parent
-									// width 500, legend width 80 and border 10 give Left = 410.
-									legend.Left = legend.Parent.Width - legend.Width - layout.dRightBorder;
+									// client width 500, legend width 80 and border 10 give Left = 410.
+									legend.Left = legend.Parent.ClientWidth - legend.Width - layout.dRightBorder;
 									break;
 							}
 						}
