@@ -212,7 +212,7 @@ namespace RtAxis
                         a.dGraph.PrimaryXAxis.FAxLabels.Delete(0);
                 if ((a.dGraph.PrimaryYAxis.HasLogScaling == false) && (a.dGraph.PrimaryYAxis.Start < 0) && (a.dGraph.PrimaryYAxis.Stop > 0))
                 {
-                    a.dGraph.PrimaryXAxis.Top = (int)Math.Round((double)a.dGraph.PrimaryYAxis.NumberToWorld(0));
+                    a.dGraph.PrimaryXAxis.Top = (int)Math.Round((double)(a.dGraph.PrimaryYAxis.NumberToWorld(0)-a.dGraph.PrimaryXAxis.FAxTop));
                     Zero = a.dGraph.PrimaryXAxis.NumberToWorld(0);
                     for (i = 0,Ai1 = a.dGraph.PrimaryXAxis.FAxLabels.Count-1;
                             i <= Ai1;
