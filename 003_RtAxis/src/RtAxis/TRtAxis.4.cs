@@ -415,9 +415,9 @@ namespace RtAxis {
                 } while(i != stop + 1);
               }
             }
-            // This tests DistLeft, the last value scanned, not AStart_. If no positive value is
+            // This tests AStart_ against AStop. If no positive value is
             // found, AStart_ still holds AStop.
-            if (DistLeft < Borland.Vcl.Units.Math.MaxDouble) {
+            if (AStart_ < AStop) {
               AStart = AStart_;
             }
           }
