@@ -425,7 +425,7 @@ namespace RtAxis
 								FMovingSlitIncrement = FMovingSlitWidth / 3d;
 							}
 							TheoreticalMax = FInitialStart + FMovingSlitWidth;
-							while (TheoreticalMax < FValuesStop)
+							while (TheoreticalMax < FValuesStop && FMovingSlitIncrement > 0d)
 							{
 								TheoreticalMax = TheoreticalMax + FMovingSlitIncrement;
 							}
