@@ -246,7 +246,7 @@ namespace RtAxis
                             // each record while the walk runs.
                             ds.DisableControls();
                             ds.First();
-                            do
+                            while (!(ds.Eof))
                             {
                                 // Null field values become empty entries rather than being
                                 // skipped. This keeps rubric indexes aligned with record order.
@@ -261,7 +261,6 @@ namespace RtAxis
 
                                 ds.Next();
                             }
-                            while (!(ds.Eof));
 
                             if (OldPos)
                             {
@@ -274,16 +273,15 @@ namespace RtAxis
                                 ds.Last();
                             }
 
-                            ds.EnableControls();
                         }
                         finally
                         {
                             // The bookmark is released in the finally block so that it is freed
                             // even if the walk raises an exception.
                             ds.FreeBookmark(ref s_position);
+                            ds.EnableControls();
+                            FSetting = false;
                         }
-
-                        FSetting = false;
                     }
                 }
                 else

@@ -159,10 +159,9 @@ namespace RtBars
                             DS.DisableControls();
                             DS.First();
 
-                            // The do loop reads the first record even on an empty data set. A null
-                            // field gives an empty caption, so caption indices stay aligned with
-                            // the records.
-                            do
+                            // A null field gives an empty caption, so caption indices stay aligned
+                            // with the records.
+                            while (!DS.Eof)
                             {
                                 if (FDataLink.Field.IsNull)
                                 {
@@ -175,7 +174,6 @@ namespace RtBars
 
                                 DS.Next();
                             }
-                            while (!DS.Eof);
 
                             if (restore)
                             {
@@ -186,14 +184,13 @@ namespace RtBars
                                 DS.Last();
                             }
 
-                            DS.EnableControls();
                         }
                         finally
                         {
                             DS.FreeBookmark(ref curPos);
+                            DS.EnableControls();
+                            FSetting = false;
                         }
-
-                        FSetting = false;
                     }
                 }
                 else

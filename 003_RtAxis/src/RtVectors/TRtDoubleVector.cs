@@ -558,15 +558,14 @@ namespace RtVectors
             }
             finally
             {
-              // The bookmark is released even if reading a record throws.
+              // The bookmark is released, controls are enabled again and FSetting is cleared
+              // even if reading a record throws.
               ds.FreeBookmark(ref Active);
+              ds.EnableControls();
+              FSetting = false;
             }
-            // Controls are enabled again and FSetting is cleared only on success; if the loop
-            // throws, both remain as set above.
-            ds.EnableControls();
             this.ResetRanges();
             this.ResetRelatedSeries();
-            FSetting = false;
             FUpdateDB = false;
           }
         }
