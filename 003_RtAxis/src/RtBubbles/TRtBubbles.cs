@@ -35,7 +35,7 @@ namespace RtBubbles
 		{
 			if (!object.Equals(Value, FRadius))
 			{
-				if (object.ReferenceEquals(FRadius, null) == false && (TComponentHelper.get_ComponentState(FRadius) & TComponentState.csDesigning) == 0)
+				if (object.ReferenceEquals(FRadius, null) == false && (TComponentHelper.get_ComponentState(FRadius) & TComponentState.csDestroying) == 0)
 				{
 					FRadius.FRelatedSeries.Remove(this);
 				}
@@ -174,6 +174,10 @@ namespace RtBubbles
 					YAxis = null;
 					XData = null;
 					YData = null;
+					if (object.ReferenceEquals(FRadius, null) == false)
+					{
+						FRadius.FRelatedSeries.Remove(this);
+					}
 					FRadius = null;
 				}
 				FSize.Free();
@@ -693,12 +697,12 @@ namespace RtBubbles
 				}
 				if (FCount > 0)
 				{
-					br.Visible = Area.Visible;
-					gp.Pen = LinePen;
-					gp.Visible = Line.Visible;
 					fixedTo = FPoints.Count - 1;
 					for (j = 0; j <= fixedTo; j++)
 					{
+						br.Visible = Area.Visible;
+						gp.Pen = LinePen;
+						gp.Visible = Line.Visible;
 						r.X = FPoints[j].X;
 						r.Y = FPoints[j].Y;
 						r.Width = FSize[j].X;
