@@ -135,7 +135,7 @@ namespace RtColorPicker
             FPickColor = (Sender as TRtColorBtn).SqareColor;
             // A Ctrl+left click opens the tune dialog starting from the clicked colour instead of
             // picking that colour.
-            if (((TRtColorBtn)Sender).FMouseShift == (TShiftState.ssCtrl | TShiftState.ssLeft))
+            if (!FDoingDialog && ((TRtColorBtn)Sender).FMouseShift == (TShiftState.ssCtrl | TShiftState.ssLeft))
             {
                 OtherBtnClick(Sender);
             }
