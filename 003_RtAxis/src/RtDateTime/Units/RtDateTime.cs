@@ -187,15 +187,16 @@ namespace RtDateTime.Units
 					timePart = -timePart;
 				}
 				timePart = (double)DateUtils.IncMilliSecond((TDateTime)timePart, (long)MilliSecs);
-				// Carry into the day part when the stepped fraction reaches a whole day; the
-				// epsilon (about 0.0001 ms as a day fraction) absorbs rounding so 0.9999999999
-				// counts as 1.
-				if (timePart >= 1.0 - cDateEpsilon)
+				// Carry into the day part when the stepped fraction reaches a whole day or drops
+				// below zero; the epsilon (about 0.0001 ms as a day fraction) absorbs rounding so
+				// 0.9999999999 counts as 1.
+				if (timePart >= 1.0 - cDateEpsilon || timePart < 0.0)
 				{
-					// Int(timePart) counts whole days crossed, and the extra 1.0 is needed because
-					// subtracting timePart from datePart later would otherwise move the wrong way
-					// across midnight.
-					datePart = CheckFinite(datePart + DelphiSystem.Int(CheckFinite(timePart + cDateEpsilon)) + 1.0);
+					// Floor(timePart) counts whole days crossed in either direction; they move into
+					// datePart and leave timePart as the fraction of the new day.
+					double days = System.Math.Floor(CheckFinite(timePart + cDateEpsilon));
+					datePart = CheckFinite(datePart + days);
+					timePart = CheckFinite(timePart - days);
 				}
 				result = (TDateTime)CheckFinite(datePart - timePart);
 			}
@@ -222,9 +223,11 @@ namespace RtDateTime.Units
 					timePart = -timePart;
 				}
 				timePart = (double)DateUtils.IncSecond((TDateTime)timePart, (long)Secs);
-				if (timePart >= 1.0 - cDateEpsilon)
+				if (timePart >= 1.0 - cDateEpsilon || timePart < 0.0)
 				{
-					datePart = CheckFinite(datePart + DelphiSystem.Int(CheckFinite(timePart + cDateEpsilon)) + 1.0);
+					double days = System.Math.Floor(CheckFinite(timePart + cDateEpsilon));
+					datePart = CheckFinite(datePart + days);
+					timePart = CheckFinite(timePart - days);
 				}
 				result = (TDateTime)CheckFinite(datePart - timePart);
 			}
@@ -251,9 +254,11 @@ namespace RtDateTime.Units
 					timePart = -timePart;
 				}
 				timePart = (double)DateUtils.IncMinute((TDateTime)timePart, (long)Mins);
-				if (timePart >= 1.0 - cDateEpsilon)
+				if (timePart >= 1.0 - cDateEpsilon || timePart < 0.0)
 				{
-					datePart = CheckFinite(datePart + DelphiSystem.Int(CheckFinite(timePart + cDateEpsilon)) + 1.0);
+					double days = System.Math.Floor(CheckFinite(timePart + cDateEpsilon));
+					datePart = CheckFinite(datePart + days);
+					timePart = CheckFinite(timePart - days);
 				}
 				result = (TDateTime)CheckFinite(datePart - timePart);
 			}
@@ -280,9 +285,11 @@ namespace RtDateTime.Units
 					timePart = -timePart;
 				}
 				timePart = (double)DateUtils.IncHour((TDateTime)timePart, (long)Hours);
-				if (timePart >= 1.0 - cDateEpsilon)
+				if (timePart >= 1.0 - cDateEpsilon || timePart < 0.0)
 				{
-					datePart = CheckFinite(datePart + DelphiSystem.Int(CheckFinite(timePart + cDateEpsilon)) + 1.0);
+					double days = System.Math.Floor(CheckFinite(timePart + cDateEpsilon));
+					datePart = CheckFinite(datePart + days);
+					timePart = CheckFinite(timePart - days);
 				}
 				result = (TDateTime)CheckFinite(datePart - timePart);
 			}
