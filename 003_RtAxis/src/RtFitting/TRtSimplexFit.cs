@@ -347,7 +347,7 @@ public class TRtSimplexFit : RtFunctionSeries.TRtCalculation {
                 Current = !Current;
                 // The next run starts at the point that ended this one. j moves one past it so the
                 // direction test compares that point with its successor.
-                DP = j;
+                DP = j - 1;
                 j = DP + 1;
             }
             while (j < i);
