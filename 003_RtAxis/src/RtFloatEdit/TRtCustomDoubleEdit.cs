@@ -399,6 +399,7 @@ namespace RtFloatEdit
                 SelectAll();
                 FNeedSelectAll = false;
             }
+            base.CMEnter(ref Msg);
         }
 
         /// <summary>
