@@ -564,9 +564,9 @@ namespace RtGraph2D
 				// pixels gives deltaX = -10 and deltaY = 10.
 				int deltaX = FDragStart.X - X;
 				int deltaY = -(FDragStart.Y - Y);
-				// Panning is applied only when the mouse has moved on both axes; a purely
-				// horizontal or purely vertical move leaves every axis unchanged.
-				if (System.Math.Abs(deltaX) > 0 && System.Math.Abs(deltaY) > 0)
+				// Panning is applied when the mouse has moved on at least one axis; a purely
+				// horizontal or purely vertical move shifts only the axes of that direction.
+				if (System.Math.Abs(deltaX) > 0 || System.Math.Abs(deltaY) > 0)
 				{
 					// Pixel deltas are turned into axis units through the primary axes'
 					// NormalizeConst; every other axis reuses the offset of the primary axis with
