@@ -197,6 +197,7 @@ public partial class TRtGraph2D : TCustomPanel
 		FixChildZoomStack();
 		if (mEndPanning != null) mEndPanning(this);
 	  }
+	  base.MouseUp(Button, Shift, X, Y);
 	}
 
 
