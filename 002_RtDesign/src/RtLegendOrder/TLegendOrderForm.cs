@@ -89,7 +89,7 @@ namespace RtLegendOrder
 
           Pos = SeriesListBox.ItemIndex;
           // With the last item selected, Pos equals Count-1 and nothing moves.
-          if (Pos<(SeriesListBox.Items.Count-1)) 
+          if (Pos>=0 && Pos<(SeriesListBox.Items.Count-1)) 
           {
             SeriesListBox.Items.Move(Pos,Pos+1);
             SeriesListBox.ItemIndex = Pos+1;
@@ -101,7 +101,7 @@ namespace RtLegendOrder
           int Pos;
 
           Pos = SeriesListBox.ItemIndex;
-          if (Pos<(SeriesListBox.Items.Count-1)) 
+          if (Pos>=0 && Pos<(SeriesListBox.Items.Count-1)) 
           {
             SeriesListBox.Items.Move(Pos,SeriesListBox.Items.Count-1);
             SeriesListBox.ItemIndex = SeriesListBox.Items.Count-1;

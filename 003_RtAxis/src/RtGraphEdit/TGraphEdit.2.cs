@@ -109,7 +109,7 @@ namespace RtGraphEdit
 		{
 			int n1 = SeriesListBox.ItemIndex;
 			// With the last item selected, Count-1 equals ItemIndex, so nothing moves.
-			if (n1 < SeriesListBox.Items.Count-1)
+			if (n1 >= 0 && n1 < SeriesListBox.Items.Count-1)
 			{
 				SeriesListBox.Items.Move(n1, n1+1);
 				SeriesListBox.ItemIndex = n1+1;
@@ -120,7 +120,7 @@ namespace RtGraphEdit
 		public void BottomButtonClick(object Sender)
 		{
 			int n1 = SeriesListBox.ItemIndex;
-			if (n1 < SeriesListBox.Items.Count-1)
+			if (n1 >= 0 && n1 < SeriesListBox.Items.Count-1)
 			{
 				SeriesListBox.Items.Move(n1, SeriesListBox.Items.Count-1);
 				SeriesListBox.ItemIndex = SeriesListBox.Items.Count-1;

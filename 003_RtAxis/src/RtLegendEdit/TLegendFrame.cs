@@ -112,7 +112,7 @@ public class TLegendFrame : TFrame
 	{
 		int i;
 		i = SeriesListBox.ItemIndex;
-		if ( i < SeriesListBox.Items.Count - 1 )
+		if ( i >= 0 && i < SeriesListBox.Items.Count - 1 )
 		{
 			SeriesListBox.Items.Move(i, i + 1);
 			SeriesListBox.ItemIndex = i + 1;
@@ -124,7 +124,7 @@ public class TLegendFrame : TFrame
 	{
 		int i;
 		i = SeriesListBox.ItemIndex;
-		if ( i < SeriesListBox.Items.Count - 1 )
+		if ( i >= 0 && i < SeriesListBox.Items.Count - 1 )
 		{
 			SeriesListBox.Items.Move(i, SeriesListBox.Items.Count - 1);
 			SeriesListBox.ItemIndex = SeriesListBox.Items.Count - 1;
