@@ -249,10 +249,12 @@ namespace RtGraphEdit
 				{
 					// Only one interactive range mode can be active at once. The other mode's
 					// button is released and its markers hidden before the markers are reused. The
-					// other mode's undo group is not closed here.
+					// other mode's undo group is closed here.
 					if (InteractiveDispRangeBtn.Down)
 					{
 						InteractiveDispRangeBtn.Down = false;
+						if (FUndoStack != null)
+							FUndoStack.StopGroup();
 						FRangeMarker1.Visible = false;
 						FRangeMarker2.Visible = false;
 					}
@@ -298,6 +300,8 @@ namespace RtGraphEdit
 					if (InteractiveCalcRangeBtn.Down)
 					{
 						InteractiveCalcRangeBtn.Down = false;
+						if (FUndoStack != null)
+							FUndoStack.StopGroup();
 						FRangeMarker1.Visible = false;
 						FRangeMarker2.Visible = false;
 					}
@@ -336,11 +340,20 @@ namespace RtGraphEdit
 				Series.CoupleCalculationAndDisplay = RangeCoupleCheck.Checked;
 				// Once calculation and display are coupled, the interactive calculation range mode
 				// is ended and its markers hidden.
-				if (FInteractiveCalculationRanges && InteractiveCalcRangeBtn.Down)
+				if (RangeCoupleCheck.Checked && FInteractiveCalculationRanges && InteractiveCalcRangeBtn.Down)
 				{
 					InteractiveCalcRangeBtn.Down = false;
+					if (FUndoStack != null)
+						FUndoStack.StopGroup();
 					FRangeMarker1.Visible = false;
 					FRangeMarker2.Visible = false;
+				}
+				// Coupling also disables the display range mode; its undo group is closed here.
+				if (RangeCoupleCheck.Checked && InteractiveDispRangeBtn.Down)
+				{
+					InteractiveDispRangeBtn.Down = false;
+					if (FUndoStack != null)
+						FUndoStack.StopGroup();
 				}
 				CalcUpdate();
 			}
