@@ -184,6 +184,7 @@ namespace RtIntegerEdit
         SelectAll();
         FNeedSelectAll = false;
       }
+      base.CMEnter(ref Msg);
     }
 
     [MessageMethod(0xB01B)]
