@@ -291,7 +291,7 @@ namespace RtInterpolation
             base.ReadFrom(Node);
             // Expects the "Interpolation" child that WriteToInner adds.
             IXMLNode Nd = Node.GetChildNodes().GetNode("Interpolation");
-            InterpolationMethod = (TRtInterpolationMethod)Nd.GetAttribute("Method");
+            InterpolationMethod = (TRtInterpolationMethod)Convert.ToByte(Nd.GetAttribute("Method"));
             SmoothPoints = Convert.ToBoolean(Nd.GetAttribute("SmoothPoints"));
             SmoothingRange = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Convert.ToString(Nd.GetAttribute("SmoothingRange")));
             ElasticityFactor = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Convert.ToString(Nd.GetAttribute("ElasticityFactor")));

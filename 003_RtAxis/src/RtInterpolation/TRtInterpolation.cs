@@ -239,7 +239,7 @@ namespace RtInterpolation
             Borland.Vcl.IXMLNode Settings = Node.GetChildNodes().GetNode((object)(Borland.Vcl.OleVariantHelper.op_Implicit("Interpolation")));
             // Settings is used without a check, so a stream missing the "Interpolation" child
             // fails here.
-            InterpolationMethod = (RtInterpolationCalculations.TRtInterpolationMethod)(object)Settings.GetAttribute("Method");
+            InterpolationMethod = (RtInterpolationCalculations.TRtInterpolationMethod)System.Convert.ToByte((object)Settings.GetAttribute("Method"));
             SmoothPoints = Borland.Vcl.OleVariantHelper.op_Implicit((object)Settings.GetAttribute("SmoothPoints"));
             SmoothingRange = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit((object)Settings.GetAttribute("SmoothingRange")));
             ElasticityFactor = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit((object)Settings.GetAttribute("ElasticityFactor")));
