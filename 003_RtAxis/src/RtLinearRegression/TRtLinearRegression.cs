@@ -333,8 +333,8 @@ namespace RtLinearRegression
                         throw new System.OverflowException();
                     }
                 }
-                pt0.X = XAxis.NumberToWorld(startNumber);
-                pt1.X = XAxis.NumberToWorld(stopNumber);
+                pt0.X = XAxis.NumberToWorld(FDisplayStart);
+                pt1.X = XAxis.NumberToWorld(FDisplayStop);
                 pt0.Y = YAxis.NumberToWorld(startPos);
                 pt1.Y = YAxis.NumberToWorld(stopPos);
                 // Two end points are enough for a straight line, so the point list is always
