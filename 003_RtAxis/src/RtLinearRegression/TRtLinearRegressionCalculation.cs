@@ -254,7 +254,7 @@ namespace RtLinearRegression
 						Probability = CheckFinite(1 - SumOfResiduals / Dif);
 					}
 				}
-				catch (DivideByZeroException E)
+				catch (ArithmeticException E)
 				{
 					Slope = 0;
 					Offset = AverageY;
