@@ -623,7 +623,7 @@ namespace RtMarkers
         {
             if (!Convert.ToBoolean(TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) && FHoverGrips)
             {
-                TPoint P = ScreenToClient(Borland.Vcl.Units.Controls.Mouse.CursorPos);
+                TPoint P = Parent.ScreenToClient(Borland.Vcl.Units.Controls.Mouse.CursorPos);
                 FArrowGrip.Visible = RtMath.Units.RtMath.PointInRect(P, FArrowGrip.BoundsRect);
                 FBentLengthGrip.Visible = RtMath.Units.RtMath.PointInRect(P, FBentLengthGrip.BoundsRect);
                 FCaptionGrip.Visible = RtMath.Units.RtMath.PointInRect(P, FCaptionGrip.BoundsRect);

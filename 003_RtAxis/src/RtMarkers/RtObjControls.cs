@@ -37,7 +37,7 @@ namespace RtMarkers
         [MessageMethod(45076)]
         public virtual void CMMouseLeave(ref TMessage Msg)
         {
-            TPoint X = ScreenToClient(Controls.Mouse.CursorPos);
+            TPoint X = FParentArrow.Parent.ScreenToClient(Controls.Mouse.CursorPos);
             // The mouse may leave a grip while still over the marker. In that case all three grips
             // stay visible instead of this one hiding.
             if (Math.RtMath.PointInRect(X, FParentArrow.BoundsRect))
