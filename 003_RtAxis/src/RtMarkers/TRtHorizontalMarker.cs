@@ -616,7 +616,7 @@ namespace RtMarkers
 								if (FCaptionDeltaY > 0)
 								{
 									FCaptionRec.Y = 0;
-									FLineRect.Top = (int)Math.Round((NWidth - LWidth) / 2.0 + FCaptionDeltaY);
+									FLineRect.Top = NWidth - LWidth;
 								}
 								else
 								{
