@@ -262,9 +262,9 @@ namespace RtMovingAverage
             base.ReadFrom(Node);
             // Expects the "MovingAverage" child that WriteToInner adds.
             IXMLNode node = Node.GetChildNodes().GetNode("MovingAverage");
-            AveragingMethod = (TRtAveragingMethod)node.GetAttribute("AveragingMethod");
-            AveragingDirection = (TRtAveragingDirection)node.GetAttribute("AveragingDirection");
-            AveragingRangeMethod = (TRtAveragingRangeMethod)node.GetAttribute("AveragingRangeMethod");
+            AveragingMethod = (TRtAveragingMethod)Convert.ToByte(node.GetAttribute("AveragingMethod"));
+            AveragingDirection = (TRtAveragingDirection)Convert.ToByte(node.GetAttribute("AveragingDirection"));
+            AveragingRangeMethod = (TRtAveragingRangeMethod)Convert.ToByte(node.GetAttribute("AveragingRangeMethod"));
             N = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Convert.ToString(node.GetAttribute("N")));
             ExponentialFactorForN = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Convert.ToString(node.GetAttribute("ExponentialFactorForN")));
         }

@@ -220,9 +220,9 @@ namespace RtMovingAverage
             // AveragingSettings is used without a check, so XML missing the "MovingAverage" child
             // fails here.
             Borland.Vcl.IXMLNode AveragingSettings = Node.GetChildNodes().GetNode((object)(Borland.Vcl.OleVariantHelper.op_Implicit("MovingAverage")));
-            AveragingMethod = (TRtAveragingMethod)(object)AveragingSettings.GetAttribute("AveragingMethod");
-            AveragingDirection = (TRtAveragingDirection)(object)AveragingSettings.GetAttribute("AveragingDirection");
-            AveragingRangeMethod = (TRtAveragingRangeMethod)(object)AveragingSettings.GetAttribute("AveragingRangeMethod");
+            AveragingMethod = (TRtAveragingMethod)System.Convert.ToByte(AveragingSettings.GetAttribute("AveragingMethod"));
+            AveragingDirection = (TRtAveragingDirection)System.Convert.ToByte(AveragingSettings.GetAttribute("AveragingDirection"));
+            AveragingRangeMethod = (TRtAveragingRangeMethod)System.Convert.ToByte(AveragingSettings.GetAttribute("AveragingRangeMethod"));
             N = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit((object)AveragingSettings.GetAttribute("N")));
             ExponentialFactorForN = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit((object)AveragingSettings.GetAttribute("ExponentialFactorForN")));
         }
