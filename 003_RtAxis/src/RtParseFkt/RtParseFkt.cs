@@ -443,6 +443,12 @@ namespace RtParseFkt {
 								break;
 						}
 				}
+				if (FStartNode != null && brackets != 0)
+				{
+					object tmp4_ = FStartNode;
+					SysUtils.FreeAndNil(ref tmp4_);
+					FStartNode = tmp4_ as TRtNode;
+				}
 				if (brackets > 0)
 					throw new System.ArithmeticException(SysUtils.Format(Borland.Delphi.Units.System.GetResourceString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMissingCloseBracket"), new object[] { brackets }));
 				if (brackets < 0)
