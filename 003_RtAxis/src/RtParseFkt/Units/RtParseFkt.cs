@@ -1013,14 +1013,16 @@ namespace RtParseFkt.Units
                     text = new AnsiString();
                     text.Data = DelphiSystem.__nb13b4484d67b9c3774c37499(tempSource);
                     j = StrUtils.PosEx(closeTag, text, k);
-                    // If no close marker follows, j is 0 and the substring and delete below work
-                    // from a negative length. Keep any change here consistent with that.
+                    // If no close marker follows, j is 0 (or before the open marker) and the open
+                    // marker is left as it is, with scanning resumed after it.
                     if ((tempSource != null ? tempSource.Length : 0) > j + 2 && tempSource[j + 2 - 1] == '%' && tempSource[j + 3 - 1] == '>')
                     {
                         DelphiSystem.__n69a0037439630d3c9fbaef53(ref tempSource, j, 2);
                         k = j + 1;
                     }
-                    if (qx)
+                    if (qx && j < i + 2)
+                        k = i + 2;
+                    else if (qx)
                     {
                         v = DelphiSystem.__n96faef23f3f411bd0cf79c45(tempSource, i + 2, j - i - 2);
                         DelphiSystem.__n69a0037439630d3c9fbaef53(ref tempSource, i, j - i + 2);
