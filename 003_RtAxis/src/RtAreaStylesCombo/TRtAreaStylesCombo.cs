@@ -186,6 +186,7 @@ namespace RtAreaStylesCombo
             int H_;
             TPoint P;
 
+            base.DropDown();
             if (FDropPickList) {
                 // A drop-down count of 0 keeps the native list from showing alongside the picker
                 // window.

@@ -191,15 +191,23 @@ namespace RtPointSymbolsCombo
         {
             TPoint P = default(TPoint);
 
+            base.DropDown();
             if (FDropPickList)
             {
                 // The native list is kept at zero rows so that only the pop-up grid appears when
                 // the picker mode is on.
                 base.SetDropDownCount(0);
                 // At design time an existing pop-up form is reused. At run time a fresh form is
-                // created on every drop-down.
+                // created on every drop-down, and the previous one is freed.
                 if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 || (object)RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm == null)
+                {
+                    if ((object)RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm != null)
+                    {
+                        object _old_form = RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm;
+                        SysUtils.FreeAndNil(ref _old_form);
+                    }
                     RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm = new RtPointStylesPick.TPointSymbolsFrm(Borland.Vcl.Units.Forms.Application);
+                }
                 P.X = 0;
                 P.Y = Height;
                 P = ClientToScreen(P);
@@ -273,8 +281,8 @@ namespace RtPointSymbolsCombo
                     base.Items.Add("1");
                     I = I - 1;
                 } while (I != 0);
-                // Falls back to item 5 when nothing is selected yet.
-                if (ItemIndex < 0) ItemIndex = 5;
+                // Falls back to the item of the current symbol when nothing is selected yet.
+                if (ItemIndex < 0) ItemIndex = (int)FPointSymbol;
             }
             return;
 
