@@ -984,7 +984,7 @@ namespace RtSeries
 			if (FGraph != null)
 			{
 				int last = FGraph.ControlCount - 1;
-				for (int a = 0; a <= last; a++)
+				for (int a = last; a >= 0; a--)
 				{
 					if (FGraph.get_Controls(a) is global::RtMarkers.TRtMovable)
 					{
@@ -1175,7 +1175,11 @@ namespace RtSeries
 				GetCalcPointsStartStop(ref start, ref stop);
 				global::System.Drawing.PointF last = GetCalcPoint(start);
 				global::System.Drawing.PointF current;
-				int pointNo = 0;
+				int pointNo = FPointCount;
+				while (pointNo > 0 && FPointIndex[pointNo - 1] >= start)
+				{
+					pointNo = pointNo - 1;
+				}
 				int index = start + 1;
 				do
 				{
@@ -1259,8 +1263,14 @@ namespace RtSeries
 				{
 					global::Borland.Delphi.TObjectHelper.Free(FBrush);
 				}
-				FPen = FLineSettings.GetPen(FGraph.FDrawingArea, 0f);
-				FBrush = FAreaSettings.GetBrush(FGraph.FDrawingArea);
+				if (FOwnsPen)
+				{
+					FPen = FLineSettings.GetPen(FGraph.FDrawingArea, 0f);
+				}
+				if (FOwnsBrush)
+				{
+					FBrush = FAreaSettings.GetBrush(FGraph.FDrawingArea);
+				}
 				Invalidate();
 				if (SeriesVisible() != FLastVisible)
 				{
@@ -1426,13 +1436,15 @@ namespace RtSeries
 							if (this is global::RtFunctionSeries.TRtFunctionSeries)
 							{
 								result.Index = -1;
+								result.X = FXAxis.WorldToNumber(point.X);
+								result.Y = GetY(result.X);
 							}
 							else
 							{
 								result.Index = FPointIndex[a];
+								result.X = TransformX(XData[result.Index], result.Index);
+								result.Y = TransformY(YData[result.Index], result.Index);
 							}
-							result.X = TransformX(XData[result.Index], result.Index);
-							result.Y = TransformY(YData[result.Index], result.Index);
 							result.ThePoint.X = point.X;
 							result.ThePoint.Y = point.Y;
 						}
@@ -1467,13 +1479,15 @@ namespace RtSeries
 							if (this is global::RtFunctionSeries.TRtFunctionSeries)
 							{
 								result.Index = -1;
+								result.X = FXAxis.WorldToNumber(point.X);
+								result.Y = GetY(result.X);
 							}
 							else
 							{
 								result.Index = FPointIndex[a];
+								result.X = TransformX(XData[result.Index], result.Index);
+								result.Y = TransformY(YData[result.Index], result.Index);
 							}
-							result.X = TransformX(XData[result.Index], result.Index);
-							result.Y = TransformY(YData[result.Index], result.Index);
 							result.ThePoint.X = point.X;
 							result.ThePoint.Y = point.Y;
 						}
@@ -1508,13 +1522,15 @@ namespace RtSeries
 							if (this is global::RtFunctionSeries.TRtFunctionSeries)
 							{
 								result.Index = -1;
+								result.X = FXAxis.WorldToNumber(point.X);
+								result.Y = GetY(result.X);
 							}
 							else
 							{
 								result.Index = FPointIndex[a];
+								result.X = TransformX(XData[result.Index], result.Index);
+								result.Y = TransformY(YData[result.Index], result.Index);
 							}
-							result.X = TransformX(XData[result.Index], result.Index);
-							result.Y = TransformY(YData[result.Index], result.Index);
 							result.ThePoint.X = point.X;
 							result.ThePoint.Y = point.Y;
 						}
@@ -2049,7 +2065,7 @@ namespace RtSeries
 						// A log axis cannot show values of zero or below, so the minimum is
 						// replaced by the smallest positive transformed value. If none exists, it
 						// stays at MaxDouble.
-						if (FXAxis.HasLogScaling && minimum < 0)
+						if (FXAxis.HasLogScaling && minimum <= 0)
 						{
 							minimum = global::Borland.Vcl.Units.Math.MaxDouble;
 							int lastLogX = FXData.Count - 1;
@@ -2121,7 +2137,7 @@ namespace RtSeries
 							minimum = FYData.Minimum;
 							maximum = FYData.Maximum;
 						}
-						if (FYAxis.HasLogScaling && minimum < 0)
+						if (FYAxis.HasLogScaling && minimum <= 0)
 						{
 							minimum = global::Borland.Vcl.Units.Math.MaxDouble;
 							int lastLogY = FYData.Count - 1;
