@@ -129,9 +129,9 @@ namespace RtTuneColorsDialog
             Dialog.ActiveColor = FActiveColor;
             if (Dialog.ShowModal() == 1 /*IDOK*/)
             {
-                // Only FActiveColor is written here, so the ActiveColor setter does not run.
-                // Linked properties in PropertyLinks are therefore not touched by this assignment.
-                FActiveColor = Dialog.ActiveColor;
+                // The colour goes through the ActiveColor setter, so linked properties in
+                // PropertyLinks are updated by this assignment.
+                ActiveColor = Dialog.ActiveColor;
                 Result = true;
             }
             return Result;
@@ -208,6 +208,7 @@ namespace RtTuneColorsDialog
             set
             {
                 FActiveColor = value;
+                FLink.SetLinkColor(value);
             }
         }
         [BrowsableAttribute(true)]
