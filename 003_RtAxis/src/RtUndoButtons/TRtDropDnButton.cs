@@ -346,11 +346,13 @@ namespace RtUndoButtons
                 ImagePos.X = (ClientSize.X - ImgSize.X + 1) / 2;
                 OffsOut.X = (ClientSize.X - TextSize.X +1) /2;
             }
+            int SavedMargin = FMargin;
+            int SavedSpacing = FSpacing;
             // if there is no text or no image, then Spacing is irrelevant
             if ((TextSize.X == 0) || (ImgSize.X == 0))
             {
-                // This writes into FSpacing itself, not a local copy. A zero spacing stays set for
-                // later paints, even after text or a glyph is added.
+                // This writes into FSpacing itself for this layout only; it is put back with the
+                // margin once the positions are set.
                 FSpacing = 0;
             }
             // Margin Or Spacing not specified - dynamic layout
@@ -361,8 +363,8 @@ namespace RtUndoButtons
                     TPoint TotalSize = Borland.Vcl.Units.Types.Point(ImgSize.X + TextSize.X, ImgSize.Y + TextSize.Y);
                     if ((FLayout == TButtonLayout.blGlyphLeft) || (FLayout == TButtonLayout.blGlyphRight))
                     {
-                        // Like the spacing, the computed margin is stored in FMargin. From then on
-                        // it is no longer -1, so later paints use the fixed-margin branch.
+                        // Like the spacing, the computed margin is stored in FMargin for this
+                        // layout only. Both values are put back once the positions are set.
                         FMargin = (ClientSize.X - TotalSize.X) / 3;
                     }
                     else
@@ -421,6 +423,8 @@ namespace RtUndoButtons
                     OffsOut.Y = ImagePos.Y - FSpacing - TextSize.Y;
                     break;
             }
+            FMargin = SavedMargin;
+            FSpacing = SavedSpacing;
             // handle any change in layout
             ImagePos.X = ImagePos.X + Offset.X;
             ImagePos.Y = ImagePos.Y + Offset.Y;
