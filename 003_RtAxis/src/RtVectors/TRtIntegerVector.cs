@@ -135,7 +135,7 @@ namespace RtVectors
                 // only lowers Count.
                 if (FCount > Idx + 1)
                 {
-                    int endIdx = FCount - 1;
+                    int endIdx = FCount - 2;
                     {
                         int i = Idx;
                         if (endIdx >= i)
