@@ -204,6 +204,7 @@ namespace RtVectors
             set
             {
                 CheckCount(value);
+                FCount = value;
             }
         }
 
