@@ -160,7 +160,7 @@ public partial class TRtSingleVector
             if (FCount > Idx + 1)
             {
                 int _temp_0 = Idx;
-                tmp = (int)FCount - 1;
+                tmp = (int)FCount - 2;
                 i = _temp_0;
                 if (tmp >= i)
                 {
