@@ -647,9 +647,9 @@ namespace RtFunctionSeries
               xStart = this.XData.Minimum;
               xStop = this.XData.Maximum;
             }
-            // On a log axis a negative start cannot be shown, so the smallest positive transformed
-            // X is used instead. If no value is positive, xStart stays at MaxDouble.
-            if (this.XAxis.HasLogScaling && xStart < 0)
+            // On a log axis a start of zero or below cannot be shown, so the smallest positive
+            // transformed X is used instead. If no value is positive, xStart stays at MaxDouble.
+            if (this.XAxis.HasLogScaling && xStart <= 0)
             {
               xStart = Borland.Vcl.Units.Math.MaxDouble;
               int lastIndex = this.XData.Count - 1;

@@ -650,7 +650,7 @@ namespace RtFunctionSeries
                     // A log-scaled axis cannot show values of zero or below. The start is moved to
                     // the smallest positive transformed X. If there is none, it stays at
                     // MaxDouble.
-                    if (XAxis.HasLogScaling && dStart < 0)
+                    if (XAxis.HasLogScaling && dStart <= 0)
                     {
                         dStart = Borland.Vcl.Units.Math.MaxDouble;
                         for (i = 0, stop_i = XData.Count - 1; i <= stop_i; i++)
