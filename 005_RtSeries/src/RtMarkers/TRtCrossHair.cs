@@ -474,9 +474,9 @@ namespace RtMarkers {
             base.ReadFrom(Node);
 
             IXMLNode Child = Node.GetChildNodes().GetNode("Caption");
-            // The attribute is cast straight to the enum, so it has to hold the byte value written
-            // by WriteToInner.
-            CaptionPosition = (TRtXHairCaptionPosition)(object)Child.GetAttribute("Position");
+            // The attribute is converted to a byte and then to the enum, so it has to hold the byte
+            // value written by WriteToInner.
+            CaptionPosition = (TRtXHairCaptionPosition)Convert.ToByte(Child.GetAttribute("Position"));
 
             Child = Node.GetChildNodes().GetNode("Location");
             XAxis = GetComponentFromRef((string)Child.GetAttribute("XAxis")) as TRtAxis;
