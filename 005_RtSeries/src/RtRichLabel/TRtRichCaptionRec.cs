@@ -549,6 +549,10 @@ namespace RtRichLabel
 				}
 				frame.Gr.Transform = matrix;
 				UpdateBrush(ref this, ref frame, GetFillColor());
+				if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Outline) == 0 && (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Raised) != 0 || ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Lowered) != 0) && ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Shadow) == 0)
+				{
+					frame.Gr.FillPath(frame.dBrush, path);
+				}
 				TObjectHelper.Free(path);
 				TObjectHelper.Free(family);
 				TObjectHelper.Free(effectMatrix);
@@ -910,6 +914,8 @@ namespace RtRichLabel
 				Frame.dS = Frame.dThisS;
 				Frame.LineIdx = 0;
 				Frame.dY = 0f;
+				Self.ReadFontProperties();
+				Self.SetFontWithProperties();
 				switch (Self.FLineWidth == null ? 0 : Self.FLineWidth.Length)
 				{
 					case 1 :
