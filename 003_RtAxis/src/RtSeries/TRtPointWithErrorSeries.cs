@@ -645,19 +645,13 @@ RangesModified();
 		public override void CalculatePoints()
 		{
 			int Idx;
-			var LastPointsCount = FLastPointsCount;
 base.CalculatePoints();
-// The world lists are cleared only when there were no points before. Otherwise new positions are
-// appended to the existing entries.
-if (LastPointsCount == 0)
-{
-
- this.FWdXPlus.Clear();
+// The world lists are rebuilt for all points on every call, as DrawIndicators reads them by
+// point position.
+this.FWdXPlus.Clear();
 this.FWdXMinus.Clear();
 this.FWdYPlus.Clear();
 this.FWdYMinus.Clear();
-
-			}
 
 			if (FCount != 0 && this.FErrorIndicator.Visible)
 			{

@@ -508,19 +508,12 @@ namespace RtSeries
 		{
 			int I;
 			int J;
-			// The previous point count has to be read before the base call, which presumably
-			// refreshes it.
-			int LastPointsCount = FLastPointsCount;
 			base.CalculatePoints();
-			// The end-point vectors are cleared only when the previous count was zero. Otherwise
-			// new end points are appended after the existing ones.
-			if (LastPointsCount == 0)
-			{
-				FWdXPlus.Clear();
-				FWdXMinus.Clear();
-				FWdYPlus.Clear();
-				FWdYMinus.Clear();
-			}
+			// The end-point vectors are cleared on every call and rebuilt for all visible points.
+			FWdXPlus.Clear();
+			FWdXMinus.Clear();
+			FWdYPlus.Clear();
+			FWdYMinus.Clear();
 			if ((FCount != 0) && FErrorIndicator.Visible)
 			{
 				for (I = 0; I <= FPointCount - 1; I++)
@@ -855,7 +848,7 @@ namespace RtSeries
 		public override void WriteTo(TCustomIniFile Ini, string Section)
 		{
 			base.WriteTo(Ini, Section);
-			RtIO.Units.RtIO.ToIni(Ini, Section, "ErrorIndicator", FLineSettings);
+			RtIO.Units.RtIO.ToIni(Ini, Section, "ErrorIndicator", FErrorIndicator);
 			Ini.WriteString(Section, "DeltaXPlus", DataRef(FdXPlus));
 			Ini.WriteString(Section, "DeltaXMinus", DataRef(FdXMinus));
 			Ini.WriteString(Section, "DeltaYPlus", DataRef(FdYPlus));
@@ -866,7 +859,7 @@ namespace RtSeries
 		public override void ReadFrom(TCustomIniFile Ini, string Section)
 		{
 			base.ReadFrom(Ini, Section);
-			RtIO.Units.RtIO.FromIni(Ini, Section, "ErrorIndicator", FLineSettings);
+			RtIO.Units.RtIO.FromIni(Ini, Section, "ErrorIndicator", FErrorIndicator);
 			// Each key defaults to the current reference, so a missing key keeps the vector
 			// already assigned.
 			DeltaXPlus = RtIO.Units.RtIO.GetComponentFromRef(Ini.ReadString(Section, "DeltaXPlus", DataRef(FdXPlus))) as RtVectors.TRtCustomDoubleVector;
