@@ -128,7 +128,7 @@ namespace RtStyles {
 		public override void Assign(System.MarshalByRefObject Source) {
 			// Fields are copied directly, so copying from another arrow adds no undo entries and
 			// skips the 1.0E-5 clamp.
-			if ((object)Source is TRtAxisArrowPoint) {
+			if ((object)Source is TRtArrowSettings) {
 				TRtArrowSettings ASource = ((TRtArrowSettings)((object)(Source)));
 				FPointLength = ASource.PointLength;
 				FInnerLength = ASource.InnerLength;
