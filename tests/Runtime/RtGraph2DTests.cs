@@ -108,6 +108,25 @@ public class RtGraph2DTests
 	}
 
 	[Fact]
+	public void HorizontalPanShiftsOnlyTheXAxisAndReachesTheMouseUpHandler()
+	{
+		var C = new Chart();
+		C.Paint();
+		C.Graph.Zoom.StartPanning = TShiftState.ssRight;
+		C.Graph.ZoomTo(At(C, 5, 30), At(C, 10, 10));
+		double Start = C.XAxis.Start, YStart = C.YAxis.Start;
+		bool Up = false;
+		C.Graph.OnMouseUp = (Sender, Button, Shift, X, Y) => Up = true;
+		TPoint A = At(C, 8, 20), B = At(C, 7, 20);
+		C.Graph.MouseDown(TMouseButton.mbRight, TShiftState.ssRight, A.X, A.Y);
+		C.Graph.MouseMove(TShiftState.ssRight, B.X, B.Y);
+		C.Graph.MouseUp(TMouseButton.mbRight, TShiftState.ssRight, B.X, B.Y);
+		Assert.Equal(Start + 1, C.XAxis.Start, 1);
+		Assert.Equal(YStart, C.YAxis.Start);
+		Assert.True(Up);
+	}
+
+	[Fact]
 	public void FindingAPointReturnsTheSeriesAndIndex()
 	{
 		var C = new Chart();
