@@ -42,6 +42,18 @@ public class RtAxisTests
 	}
 
 	[Fact]
+	public void MovingSlitWithoutWidthStillPaints()
+	{
+		var C = new Chart();
+		C.XAxis.Start = 5;
+		C.XAxis.Stop = 5;
+		C.XAxis.StopEnd = TRtAxisEnd.MovingSlit;
+		var Painting = new System.Threading.Thread(() => C.Paint()) { IsBackground = true };
+		Painting.Start();
+		Assert.True(Painting.Join(5000));
+	}
+
+	[Fact]
 	public void LogScalingPutsTicksOnDecades()
 	{
 		var C = new Chart();
@@ -65,6 +77,19 @@ public class RtAxisTests
 		var L = Labels(C.YAxis);
 		C.Paint();
 		Assert.Contains(L, e => e.Value == 100);
+	}
+
+	[Fact]
+	public void LogAxisWithoutPositiveValuesBelowAFixedStopPaints()
+	{
+		var C = new Chart();
+		for (int I = 0; I < C.Y.Count; I++)
+			C.Y[I] = -I;
+		C.YAxis.Scaling = TRtAxisScaling.Log;
+		C.YAxis.StopEnd = TRtAxisEnd.Fixed;
+		C.YAxis.Stop = 100;
+		C.Paint();
+		Assert.True(C.YAxis.Start > 0 && C.YAxis.Start < 100);
 	}
 
 	[Fact]
@@ -147,6 +172,19 @@ public class RtAxisTests
 		C.Paint();
 		Assert.True(C.XAxis.NumberToWorld(0) > C.XAxis.NumberToWorld(20));
 		Assert.True(C.XAxis.Top < C.Graph.Height / 2);
+	}
+
+	[Fact]
+	public void ZeroOriginPutsTheXAxisLineOnYZero()
+	{
+		var C = new Chart();
+		for (int I = 0; I < C.Y.Count; I++)
+			C.Y[I] = 2 * I - 21;
+		C.Graph.ZeroOrigin = true;
+		C.XAxis.TicksPointToData = true;
+		C.XAxis.MajorTickLength = 8;
+		C.Paint();
+		Assert.Equal(System.Math.Round(C.YAxis.NumberToWorld(0)), C.XAxis.Top + C.XAxis.MajorTickLength);
 	}
 
 	[Fact]
