@@ -261,4 +261,52 @@ public class CalculationVariantTests
 		Assert.Equal(4, F.Coefficients[0], 3);
 		Assert.Equal(-0.5, F.Coefficients[1], 3);
 	}
+
+	[Fact]
+	public void RegressionLineOnALogXAxisEndsWhereTheDataDoes()
+	{
+		var C = CalculationTests.Data(I => 2 * I + 1);
+		C.X = C.Vector(I => I + 1);
+		C.Line.XData = C.X;
+		var R = C.Add(new TRtLinearRegression(C.Form));
+		C.XAxis.Scaling = RtAxis.TRtAxisScaling.Log;
+		C.Paint();
+		Assert.Equal(C.Line.Points[0].X, R.Points[0].X, 1);
+		Assert.Equal(C.Line.Points[20].X, R.Points[1].X, 1);
+	}
+
+	[Fact]
+	public void RegressionOfConstantDataIsFlat()
+	{
+		var C = CalculationTests.Data(I => 5);
+		var R = C.Add(new TRtLinearRegression(C.Form));
+		string Error = null;
+		R.OnCalculationError += (object Sender, System.Exception E) => Error = E.Message;
+		C.Paint();
+		Assert.Null(Error);
+		Assert.Equal(0, R.Slope, 9);
+		Assert.Equal(5, R.Offset, 9);
+	}
+
+	[Fact]
+	public void AverageAndInterpolationSettingsAreRestoredFromXml()
+	{
+		var C = CalculationTests.Data(I => I);
+		var M = C.Add(new TRtMovingAverage(C.Form));
+		var S = C.Add(new TRtInterpolation(C.Form));
+		M.AveragingMethod = TRtAveragingMethod.LinearWeighted;
+		M.AveragingDirection = TRtAveragingDirection.UpAndDownwards;
+		S.InterpolationMethod = TRtInterpolationMethod.Akima;
+		Borland.Vcl.IXMLNode Node = Borland.Vcl.Units.XmlDoc.NewXMLDocument().AddChild("S");
+		M.WriteTo(Node);
+		S.WriteTo(Node);
+		M.AveragingMethod = TRtAveragingMethod.Simple;
+		M.AveragingDirection = TRtAveragingDirection.OnlyDownwards;
+		S.InterpolationMethod = TRtInterpolationMethod.CubicSpline;
+		M.ReadFrom(Node.GetChildNodes().GetNode(0));
+		S.ReadFrom(Node.GetChildNodes().GetNode(1));
+		Assert.Equal(TRtAveragingMethod.LinearWeighted, M.AveragingMethod);
+		Assert.Equal(TRtAveragingDirection.UpAndDownwards, M.AveragingDirection);
+		Assert.Equal(TRtInterpolationMethod.Akima, S.InterpolationMethod);
+	}
 }
