@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using RtArrows;
 using RtBars;
 using RtBubbles;
+using RtLinearRegression;
+using RtMarkers;
 using RtOHLC;
 using RtSeries;
 using Xunit;
@@ -165,5 +167,74 @@ public class RtSeriesTests
 		B.OnGetLabel += (object Sender, ref TRtBarLabelEventArgs e) => Seen.Add(e.Index + e.Caption);
 		C.Paint();
 		Assert.Contains("1One", Seen);
+	}
+
+	[Fact]
+	public void LogAxesStartAtTheSmallestPositiveValue()
+	{
+		var C = new Chart();
+		C.Y = C.Vector(I => I);
+		C.Line.YData = C.Y;
+		var R = C.Add(new TRtLinearRegression(C.Form));
+		C.XAxis.Scaling = RtAxis.TRtAxisScaling.Log;
+		C.YAxis.Scaling = RtAxis.TRtAxisScaling.Log;
+		C.Paint();
+		Assert.Equal(1.0, C.Line.XStart);
+		Assert.Equal(1.0, C.Line.YStart);
+		Assert.Equal(1.0, R.XStart);
+	}
+
+	[Fact]
+	public void ExternalPenIsKeptWhenTheLineChanges()
+	{
+		var C = new Chart();
+		var Pen = new System.Drawing.Pen(System.Drawing.Color.Red);
+		C.Line.LinePen = Pen;
+		C.Line.Line.Width = 3;
+		Assert.Same(Pen, C.Line.LinePen);
+	}
+
+	[Fact]
+	public void NearestPointOnAFunctionSeriesLiesOnTheCurve()
+	{
+		var C = new Chart(false);
+		var R = C.Add(new TRtLinearRegression(C.Form));
+		C.Paint();
+		var P = R.NearestPoint(new Borland.Vcl.TPoint(0, 0));
+		Assert.True(P.Found);
+		Assert.Equal(-1, P.Index);
+		Assert.Equal(2 * P.X + 1, P.Y, 6);
+	}
+
+	[Fact]
+	public void ClearingTheDataRemovesEverySnappedMarker()
+	{
+		var C = new Chart();
+		for (int I = 0; I < 3; I++)
+		{
+			var M = new TRtCrossHair(C.Form);
+			M.Parent = C.Graph;
+			M.XAxis = C.XAxis;
+			M.YAxis = C.YAxis;
+			M.SnapToSeriesValues = true;
+			M.SnappedSeries = C.Line;
+			M.SnappedIdx = I;
+		}
+		C.Paint();
+		C.Y.Clear();
+		Assert.DoesNotContain(System.Linq.Enumerable.Range(0, C.Graph.ControlCount), I => C.Graph.get_Controls(I) is TRtCrossHair);
+	}
+
+	[Fact]
+	public void BubbleHandlerHidesOnlyItsOwnPoint()
+	{
+		var C = new Chart(false);
+		var B = C.Add(new TRtBubbles(C.Form));
+		B.RadiusData = C.Vector(I => 1);
+		TRtPenEventHandler HideAll = (object Sender, ref TRtPenEventArgs e) => e.Visible = false;
+		TRtPenEventHandler HideFirst = (object Sender, ref TRtPenEventArgs e) => { if (e.Index == 0) e.Visible = false; };
+		int All = C.Drawn(Hide => B.set_OnGetPen(Hide ? HideAll : null));
+		int First = C.Drawn(Hide => B.set_OnGetPen(Hide ? HideFirst : null));
+		Assert.True(First > 0 && First * 10 < All);
 	}
 }
