@@ -130,4 +130,24 @@ public class VectorTests
 		C.Paint();
 		Assert.ThrowsAny<Exception>(() => C.Line.XData[0] = 5);
 	}
+
+	[Fact]
+	public void FullVectorsDeleteAndPointVectorShrinks()
+	{
+		var I = new TRtIntegerVector();
+		var S = new TRtSingleVector();
+		for (int N = 0; N < 128; N++)
+		{
+			I.Add(N);
+			S.Add(N);
+		}
+		I.Delete(0);
+		S.Delete(0);
+		Assert.Equal(127, I[126]);
+		Assert.Equal(127f, S[126]);
+		var P = new TRtPointVector();
+		P.Add(new System.Drawing.PointF(1, 2));
+		P.Count = 0;
+		Assert.Equal(0, P.Count);
+	}
 }
