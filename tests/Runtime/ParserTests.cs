@@ -63,4 +63,38 @@ public class ParserTests
 		Assert.Equal(2, Eval("8/2/2"), 12);
 		Assert.Equal(1, Eval("2-1"), 12);
 	}
+
+	[Fact]
+	public void UnbalancedExpressionLeavesNoOldResult()
+	{
+		var P = new TRtFunctionParser();
+		P.Expression = "1+2";
+		Assert.ThrowsAny<Exception>(() => P.Expression = "2*(3");
+		Assert.ThrowsAny<Exception>(() => P.Result);
+	}
+
+	[Fact]
+	public void UnclosedPlaceholderStaysText()
+	{
+		Assert.Equal("x <%1+2", Parse.ParseVariables("x <%1+2", null));
+		Assert.Equal("a%> b <%1+2", Parse.ParseVariables("a%> b <%1+2", null));
+	}
+
+	[Fact]
+	public void EachFormIsATopLevelNodeOfTheVariablesTree()
+	{
+		var A = new Chart();
+		TComponentHelper.set_Name(A.Form, "TreeFormA");
+		TComponentHelper.set_Name(A.Add(new TRtLinearRegression(A.Form)), "Reg1");
+		var B = new Chart();
+		TComponentHelper.set_Name(B.Form, "TreeFormB");
+		TComponentHelper.set_Name(B.Add(new RtInterpolation.TRtInterpolation(B.Form)), "Int1");
+		var View = new TTreeView(A.Form);
+		Parse.PopulateTreeWithVariables(View.Items);
+		var Refs = new System.Collections.Generic.List<string>();
+		for (TTreeNode Node = View.Items.GetFirstNode(); Node != null; Node = Node.GetNext())
+			Refs.Add(Parse.RefFromNode(Node));
+		Assert.Contains("TreeFormA.Reg1.Slope", Refs);
+		Assert.Contains("TreeFormB.Int1.SmoothingRange", Refs);
+	}
 }
