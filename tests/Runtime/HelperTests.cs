@@ -153,6 +153,15 @@ public class HelperTests
 		Assert.Equal("Saved", C.Line.Caption);
 		Assert.Equal(7.0, M.X);
 	}
+
+	[Fact]
+	public void NegativeDatesStepAcrossMidnight()
+	{
+		double Midnight = new DateTime(1899, 12, 28).ToOADate();
+		Assert.Equal(new DateTime(1899, 12, 27, 23, 59, 59, 999), DateTime.FromOADate(Dt.MyIncMilliSeconds(Midnight, -1)));
+		Assert.Equal(new DateTime(1899, 12, 27, 23, 0, 0), DateTime.FromOADate(Dt.MyIncHours(Midnight, -1)));
+		Assert.Equal(new DateTime(1899, 12, 30, 0, 0, 0), DateTime.FromOADate(Dt.MyIncHours(Midnight, 48)));
+	}
 }
 
 [Collection("Demo")]
