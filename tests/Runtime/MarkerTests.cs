@@ -111,4 +111,21 @@ public class MarkerTests
 		C.X.Delete(6);
 		Assert.DoesNotContain(M, System.Linq.Enumerable.Range(0, C.Graph.ControlCount).Select(I => C.Graph.get_Controls(I)));
 	}
+
+	[Fact]
+	public void UprightCaptionFarAboveTheLineKeepsTheLineInTheMarker()
+	{
+		var C = new Chart();
+		var M = new TRtHorizontalMarker(C.Form);
+		M.Parent = C.Graph;
+		M.YAxis = C.YAxis;
+		M.Caption = "Level";
+		M.CaptionVisible = true;
+		M.CaptionPosition = RtRichLabel.TRtContentAlignment.MiddleCenter;
+		M.CaptionDeltaY = 40;
+		M.Y = 20;
+		C.Paint();
+		int Line = (int)System.Math.Round(C.YAxis.NumberToWorld(20));
+		Assert.InRange(Line, M.Top, M.Top + M.Height - 1);
+	}
 }
