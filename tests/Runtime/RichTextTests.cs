@@ -39,4 +39,26 @@ public class RichTextTests
 		E.SelLength = 1;
 		Assert.True(E.Bold);
 	}
+
+	[Fact]
+	public void RaisedTextIsFilledWithItsColour()
+	{
+		var C = new Chart();
+		var L = new TRtRichLabel(C.Form);
+		L.Parent = C.Form;
+		L.Font.Size = 40;
+		L.Font.Color = Borland.Vcl.TColor.clRed;
+		L.Font.DrawEffects = TRtCharDrawEffects.Raised;
+		L.Caption = "WWW";
+		L.AdjustBounds();
+		var Image = new System.Drawing.Bitmap(L.Width, L.Height);
+		using (var Gr = System.Drawing.Graphics.FromImage(Image))
+			L.PaintGr(Gr);
+		int Red = 0;
+		for (int X = 0; X < Image.Width; X++)
+			for (int Y = 0; Y < Image.Height; Y++)
+				if (Image.GetPixel(X, Y).ToArgb() == System.Drawing.Color.Red.ToArgb())
+					Red++;
+		Assert.True(Red > 100);
+	}
 }
