@@ -79,4 +79,32 @@ public class PickerTests
 		Assert.Equal((TRtAreaStyle)5, P.AreaStyle);
 		C.Form.Close();
 	}
+
+	[Fact]
+	public void StyleCombosShowTheirValueAndReplaceTheirPopUp()
+	{
+		var C = new Chart();
+		var A = Place(C, new TRtAreaStylesCombo(C.Form));
+		var P = Place(C, new TRtPointSymbolsCombo(C.Form));
+		Assert.Equal((int)A.AreaStyle, A.ItemIndex);
+		Assert.Equal((int)P.Symbol, P.ItemIndex);
+		int Dropped = 0;
+		A.set_OnDropDown(Sender => Dropped++);
+		P.OnDropDown = Sender => Dropped++;
+		Chart.Raise(A, "DropDown", EventArgs.Empty);
+		var AreaForm = RtAreaStylesPick.Units.RtAreaStylesPick.AreaStylesFrm;
+		Chart.Raise(A, "DropDown", EventArgs.Empty);
+		Chart.Raise(P, "DropDown", EventArgs.Empty);
+		var SymbolForm = RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm;
+		Chart.Raise(P, "DropDown", EventArgs.Empty);
+		var K = Place(C, new TRtColorPickCombo(C.Form));
+		Chart.Raise(K, "KeyDown", new KeyEventArgs(Keys.Return));
+		var ColourForm = RtColorPicker.Units.RtColorPicker.RtColorPickerForm;
+		Chart.Raise(K, "KeyDown", new KeyEventArgs(Keys.Return));
+		Assert.True(AreaForm.Window.IsDisposed);
+		Assert.True(SymbolForm.Window.IsDisposed);
+		Assert.True(ColourForm.Window.IsDisposed);
+		Assert.Equal(4, Dropped);
+		C.Form.Close();
+	}
 }
