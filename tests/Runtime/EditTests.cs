@@ -8,7 +8,7 @@ using Xunit;
 [Collection("Demo")]
 public class EditTests
 {
-	const int CM_EXIT = 0xB01B;
+	const int CM_ENTER = 0xB01A, CM_EXIT = 0xB01B;
 
 	static T Place<T>(Chart C, T Edit) where T : TWinControl
 	{
@@ -34,6 +34,20 @@ public class EditTests
 		E.Perform(CM_EXIT, 0, 0);
 		Assert.Equal(10.0, E.Value);
 		Assert.Equal("10", E.Text);
+	}
+
+	[Fact]
+	public void EditsRaiseOnEnterOnce()
+	{
+		var C = new Chart();
+		var D = Place(C, new TRtDoubleEdit(C.Form));
+		var I = Place(C, new TRtIntegerEdit(C.Form));
+		int Entered = 0;
+		D.OnEnter = Sender => Entered++;
+		I.OnEnter = Sender => Entered++;
+		D.Perform(CM_ENTER, 0, 0);
+		I.Perform(CM_ENTER, 0, 0);
+		Assert.Equal(2, Entered);
 	}
 
 	[Fact]
