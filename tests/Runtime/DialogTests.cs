@@ -71,6 +71,26 @@ public class DialogTests
 		Assert.Equal(unchecked((int)0xFFFF0080), D.ActiveColor);
 	}
 
+	[Fact]
+	public void TuneColorsDialogSetsItsLinkedProperty()
+	{
+		var C = new Chart();
+		TComponentHelper.set_Name(C.Form, "TuneForm");
+		TComponentHelper.set_Name(C.XAxis, "XAxis1");
+		var D = new TRtTuneColorsDialog(C.Form);
+		D.PropertyLinks.Items.Add("TuneForm.XAxis1.ForeColor");
+		D.ActiveColor = unchecked((int)0xFF00FF00);
+		Assert.Equal(unchecked((int)0xFF00FF00), D.ActiveColor);
+		Assert.Equal(unchecked((int)0xFF00FF00), C.XAxis.ForeColor);
+		Modal.Answer<TTuneColorsForm>(F =>
+		{
+			F.REdit.Value = 255;
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		Assert.True(D.Execute());
+		Assert.Equal(unchecked((int)0xFFFFFF00), C.XAxis.ForeColor);
+	}
+
 	static TGraphEdit ShowEditor(Chart C)
 	{
 		var T = new TRtGraphSettingsTool(C.Form);
@@ -125,6 +145,27 @@ public class DialogTests
 		Chart.MouseAt(B.Parent, "Down", B.Left + 3, B.Top + 3);
 		Chart.MouseAt(B.Parent, "Up", B.Left + 3, B.Top + 3);
 		Assert.NotEqual(OtherAbove, Other.Layer > C.Line.Layer);
+		Edit.Close();
+	}
+
+	static void Press(TControl B)
+	{
+		Chart.MouseAt(B.Parent, "Down", B.Left + 3, B.Top + 3);
+		Chart.MouseAt(B.Parent, "Up", B.Left + 3, B.Top + 3);
+	}
+
+	[Fact]
+	public void EditorMovesNothingDownWithoutASelection()
+	{
+		var C = new Chart();
+		var Other = C.Add(new RtSeries.TRtLineSeries(C.Form));
+		C.Graph.SortLayers();
+		TGraphEdit Edit = ShowEditor(C);
+		bool OtherAbove = Other.Layer > C.Line.Layer;
+		((System.Windows.Forms.ListBox)Edit.SeriesListBox.Window).SelectedIndex = -1;
+		Press(Edit.DownButton);
+		Press(Edit.BottomButton);
+		Assert.Equal(OtherAbove, Other.Layer > C.Line.Layer);
 		Edit.Close();
 	}
 
@@ -204,6 +245,34 @@ public class DialogTests
 		C.Mouse("Move", 4, 20);
 		C.Mouse("Up", 4, 20);
 		Assert.Equal(4, R.CalculationStart, 0);
+		Edit.Close();
+	}
+
+	[Fact]
+	public void RangeModesCloseTheirUndoGroupsWhenSwitchedOrCoupled()
+	{
+		var C = new Chart(false);
+		var Undo = new RtUndoStack.TRtUndoStack(C.Form);
+		C.Graph.UndoStack = Undo;
+		var R = C.Add(new RtLinearRegression.TRtLinearRegression(C.Form));
+		R.CoupleCalculationAndDisplay = false;
+		C.Paint();
+		TGraphEdit Edit = ShowEditor(C);
+		((System.Windows.Forms.ListBox)Edit.SeriesListBox.Window).SelectedIndex = 0;
+		Press(Edit.InteractiveDispRangeBtn);
+		Press(Edit.InteractiveCalcRangeBtn);
+		Press(Edit.InteractiveCalcRangeBtn);
+		C.Graph.Caption = "A";
+		C.Graph.Caption = "B";
+		Undo.Undo();
+		Assert.Equal("A", C.Graph.Caption);
+		Press(Edit.InteractiveCalcRangeBtn);
+		Edit.RangeCoupleCheck.Checked = true;
+		Assert.False(Edit.InteractiveCalcRangeBtn.Down);
+		C.Graph.Caption = "C";
+		C.Graph.Caption = "D";
+		Undo.Undo();
+		Assert.Equal("C", C.Graph.Caption);
 		Edit.Close();
 	}
 }
