@@ -106,4 +106,23 @@ public class ComponentEditorTests
 		D.ComponentEditor(D.X).ExecuteVerb(0);
 		Assert.Equal(7.5, D.X[2]);
 	}
+
+	[Fact]
+	public void RowsDeletedInTheVectorsEditorLeaveTheVectorAsShown()
+	{
+		var D = new Designed();
+		Modal.Answer<TVectorsEditorForm>(F =>
+		{
+			TGridRect Rows;
+			Rows.Left = Rows.Right = 1;
+			Rows.Top = 2;
+			Rows.Bottom = 3;
+			F.DataGrid.Selection = Rows;
+			F.DeleteCell.Execute();
+			F.Close();
+		});
+		D.ComponentEditor(D.X).ExecuteVerb(0);
+		Assert.Equal(19, D.X.Count);
+		Assert.Equal(new[] { 0.0, 3, 4 }, new[] { D.X[0], D.X[1], D.X[2] });
+	}
 }
