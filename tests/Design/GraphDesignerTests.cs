@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Borland.Vcl;
 using RtAxis;
 using RtBars;
+using RtGraph2D;
 using RtGraphDesigner;
 using RtGraphFrame;
 using RtLegend;
@@ -108,6 +109,27 @@ public class GraphDesignerTests : IDisposable
 			Assert.True(Axis.Stop > Axis.Start);
 			F.AxTop.Click();
 			Assert.NotNull(D.Designer.GetComponent("TopAxis2"));
+		});
+	}
+
+	[Fact]
+	public void AxisAddedOnAChildGraphPageIsListedByThatGraph()
+	{
+		TRtGraph2D Child = D.Create<TRtGraph2D>(D.Form);
+		TRtAxis ChildY = D.Create<TRtAxis>(Child);
+		ChildY.Position = TRtAxisPosition.Left;
+		Child.PrimaryXAxis = D.XAxis;
+		Child.PrimaryYAxis = ChildY;
+		Design(D.Graph, F =>
+		{
+			for (int I = 0; I < F.SettingsTab.PageCount; I++)
+				if (F.SettingsTab.get_Pages(I).FindChildControl("GraphFrame") is TGraphFrame Frame && Frame.Graph == Child)
+					F.SettingsTab.ActivePage = F.SettingsTab.get_Pages(I);
+			F.AxLeft.Click();
+			TRtAxis Axis = (TRtAxis)D.Designer.GetComponent("LeftAxis1");
+			Assert.Same(Child, Axis.Parent);
+			Assert.True(Child.FAxes.IndexOf(Axis) >= 0);
+			Assert.True(D.Graph.FAxes.IndexOf(Axis) < 0);
 		});
 	}
 
