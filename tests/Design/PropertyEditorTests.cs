@@ -250,6 +250,26 @@ public class PropertyEditorTests
 	}
 
 	[Fact]
+	public void RadialCentreDraggedDownIsStored()
+	{
+		var D = new Designed();
+		double Expected = 0;
+		Modal.Answer<RtAreaSettingsFm.TAreaSettingsForm>(F =>
+		{
+			F.FillStylesRadios.ItemIndex = 2;
+			// Down on the horizontal hair left of the centre, then 30 pixels lower.
+			int Y = (int)F.RadialCenterMarker.Y;
+			Expected = (Y + 30) / (F.RadialSamplePic.Height - 1.0);
+			Chart.MouseAt(F.RadialSamplePanel, "Down", 20, Y);
+			Chart.MouseAt(F.RadialSamplePanel, "Move", 20, Y + 30);
+			Chart.MouseAt(F.RadialSamplePanel, "Up", 20, Y + 30);
+			Chart.Raise(F.OKBtn, "Click", EventArgs.Empty);
+		});
+		D.PropertyEditor(D.Line, "Area").Edit();
+		Assert.Equal(Expected, D.Line.Area.Gradient.RadialCenterY, 3);
+	}
+
+	[Fact]
 	public void GradientSettingsEditorWritesBackOnOk()
 	{
 		var D = new Designed();
@@ -355,6 +375,59 @@ public class PropertyEditorTests
 		});
 		D.PropertyEditor(L, "ItemsOrderList").Edit();
 		Assert.Contains(TComponentHelper.get_Name(Other), L.ItemsOrderList[0]);
+	}
+
+	[Fact]
+	public void LegendOrderOfAGraphWithoutSeriesShowsItsPlaceholder()
+	{
+		var D = new Designed();
+		var Empty = D.Create<RtGraph2D.TRtGraph2D>(D.Form);
+		var L = D.Create<RtLegend.TRtLegend>(Empty);
+		L.Graph = Empty;
+		Exception Failure = null;
+		Modal.Answer<RtLegendOrder.TLegendOrderForm>(F =>
+		{
+			try
+			{
+				var List = F.SeriesListBox.Window;
+				List.DrawToBitmap(new System.Drawing.Bitmap(List.Width, List.Height), List.ClientRectangle);
+			}
+			catch (Exception E)
+			{
+				Failure = E;
+			}
+		});
+		D.PropertyEditor(L, "ItemsOrderList").Edit();
+		Assert.Null(Failure);
+	}
+
+	[Fact]
+	public void StoredLinksTheTreeLacksKeepTheirPathWhenClicked()
+	{
+		var D = new Designed();
+		var Edit = D.Create<TRtDoubleEdit>(D.Form);
+		string Graph = TComponentHelper.get_Name(D.Form) + "." + TComponentHelper.get_Name(D.Graph);
+		// A component that is gone, and a path going on below a value.
+		string[] Links = { TComponentHelper.get_Name(D.Form) + ".Removed1.Value", Graph + ".DistanceBorderAxisTop.Value" };
+		Edit.PropertyLinks.Items.Add(Links[0]);
+		Edit.PropertyLinks.Items.Add(Links[1]);
+		Exception Failure = null;
+		Modal.Answer<RtPropertyTree.TRtPropertyTreeForm>(F =>
+		{
+			try
+			{
+				((System.Windows.Forms.ListBox)F.ItemList.Window).SelectedIndex = 0;
+				((System.Windows.Forms.ListBox)F.ItemList.Window).SelectedIndex = 1;
+				Chart.Raise(F.BitBtn1, "Click", EventArgs.Empty);
+			}
+			catch (Exception E)
+			{
+				Failure = E;
+			}
+		});
+		D.PropertyEditor(Edit, "PropertyLinks").Edit();
+		Assert.Null(Failure);
+		Assert.Equal(Links, new[] { Edit.PropertyLinks.Items[0], Edit.PropertyLinks.Items[1] });
 	}
 
 	[Fact]
