@@ -885,9 +885,9 @@ namespace RtGraph2D
             for (int i = 0; i <= AGraph.FAxes.Count - 1; i++)
             {
                 RtAxis.TRtAxis axis = AGraph.FAxes.get_Items(i) as RtAxis.TRtAxis;
-                if (axis.Position == RtAxis.TRtAxisPosition.Left && ((Borland.Vcl.TControl)axis).Left < Holder.Result)
+                if (axis.Position == RtAxis.TRtAxisPosition.Left && axis.Left < Holder.Result)
                 {
-                    Holder.Result = ((Borland.Vcl.TControl)axis).Left;
+                    Holder.Result = axis.Left;
                 }
             }
         }

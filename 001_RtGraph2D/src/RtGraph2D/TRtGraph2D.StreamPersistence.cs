@@ -92,7 +92,7 @@ namespace RtGraph2D
       count = 0;
       for (int index = 0; index < FRelatedLegends.Count; index++)
       {
-        if (!string.IsNullOrEmpty(((Borland.Vcl.TControl)(FRelatedLegends[index] as RtLegend.TRtLegend)).Name))
+        if (!string.IsNullOrEmpty((FRelatedLegends[index] as RtLegend.TRtLegend).Name))
         {
           count++;
         }
@@ -100,7 +100,7 @@ namespace RtGraph2D
       Stream.Write(count, 4);
       for (int index = 0; index < FRelatedLegends.Count; index++)
       {
-        if (!string.IsNullOrEmpty(((Borland.Vcl.TControl)(FRelatedLegends[index] as RtLegend.TRtLegend)).Name))
+        if (!string.IsNullOrEmpty((FRelatedLegends[index] as RtLegend.TRtLegend).Name))
         {
           (FRelatedLegends[index] as RtLegend.TRtLegend).WriteTo(Stream);
         }
@@ -245,8 +245,8 @@ namespace RtGraph2D
           {
             // New axes are parented to this chart so that they appear among its Controls.
             axis = new RtAxis.TRtAxis(RtIO.Units.RtIO.RefOwner(reference));
-            ((Borland.Vcl.TControl)axis).Name = RtIO.Units.RtIO.ComponentName(reference);
-            ((Borland.Vcl.TControl)axis).Parent = this;
+            axis.Name = RtIO.Units.RtIO.ComponentName(reference);
+            axis.Parent = this;
           }
           Stream.Position = position;
           axis.ReadFrom(Stream, includeValues);
@@ -299,13 +299,13 @@ namespace RtGraph2D
           if (legend == null)
           {
             legend = new RtLegend.TRtLegend(RtIO.Units.RtIO.RefOwner(reference));
-            ((Borland.Vcl.TControl)legend).Name = RtIO.Units.RtIO.ComponentName(reference);
+            legend.Name = RtIO.Units.RtIO.ComponentName(reference);
           }
           Stream.Position = position;
           legend.ReadFrom(Stream);
-          if (((Borland.Vcl.TControl)legend).Parent == null)
+          if (legend.Parent == null)
           {
-            ((Borland.Vcl.TControl)legend).Parent = this;
+            legend.Parent = this;
           }
           legend.Graph = this;
         }

@@ -32,9 +32,9 @@ public partial class TRtGraph2D : TCustomPanel
       RtSeries.TRtSeries S;
       int N;
       Result.Found = false;
-      Result.InSeries = (object)null;
-      Result.X = (double)0.0;
-      Result.Y = (double)0.0;
+      Result.InSeries = null;
+      Result.X = 0.0;
+      Result.Y = 0.0;
       Result.Index = -1;
       // Walks backwards from the end of the list; an empty list skips the loop and returns the
       // not-found result.
@@ -384,7 +384,7 @@ public partial class TRtGraph2D : TCustomPanel
                      } while (!(J == Stop3));
                   }
 
-                  double XMin = S.XAxis.WorldToNumber((float)Min1), XMax = S.XAxis.WorldToNumber((float)Max1);
+                  double XMin = S.XAxis.WorldToNumber(Min1), XMax = S.XAxis.WorldToNumber(Max1);
                   if (XMax < XMin)
                   {
                      RtMath.Units.RtMath.Swap(ref XMax, ref XMin);
@@ -393,7 +393,7 @@ public partial class TRtGraph2D : TCustomPanel
                   // Screen Y grows downward, so the bottom pixel (Max2) maps to the lower value
                   // and the top pixel (Min2) to the upper one. The swap below still handles
                   // inverted axes.
-                  double YMin = S.YAxis.WorldToNumber((float)Max2), YMax = S.YAxis.WorldToNumber((float)Min2);
+                  double YMin = S.YAxis.WorldToNumber(Max2), YMax = S.YAxis.WorldToNumber(Min2);
                   if (YMax < YMin)
                   {
                      RtMath.Units.RtMath.Swap(ref YMax, ref YMin);
@@ -458,14 +458,14 @@ public partial class TRtGraph2D : TCustomPanel
                RtAxis.TRtAxis A1 = (RtAxis.TRtAxis)FAxes[I];
                if (A1.Horizontal)
                {
-                  S1[I] = A1.WorldToNumber((float)Min1);
-                  S2[I] = A1.WorldToNumber((float)Max1);
+                  S1[I] = A1.WorldToNumber(Min1);
+                  S2[I] = A1.WorldToNumber(Max1);
                }
                else
                {
                   // Vertical axes again use Max2 for the low end because pixel Y is inverted.
-                  S1[I] = A1.WorldToNumber((float)Max2);
-                  S2[I] = A1.WorldToNumber((float)Min2);
+                  S1[I] = A1.WorldToNumber(Max2);
+                  S2[I] = A1.WorldToNumber(Min2);
                }
 
                if (S2[I] < S1[I])
@@ -842,9 +842,9 @@ public partial class TRtGraph2D : TCustomPanel
          Bounds.Y = 0;
          // The image starts at ImageGraphLeft and is drawn shifted left by that amount, so
          // anything left of it is cut off.
-         float ImageLeft = (float)ImageGraphLeft();
+         float ImageLeft = ImageGraphLeft();
          Bounds.Width = (float)(Width - ImageLeft);
-         Bounds.Height = (float)ImgageGraphHeight();
+         Bounds.Height = ImgageGraphHeight();
          Graphics PrintGraphics = CreateGraphics();
          nint Dc = PrintGraphics.GetHdc();
          Metafile Image = new(Dc, Bounds, MetafileFrameUnit.Pixel);
@@ -898,7 +898,7 @@ public partial class TRtGraph2D : TCustomPanel
          Graph = CreateGraphics();
          nint Dc = Graph.GetHdc();
          pic = new Metafile(Stream, Dc, Bounds, MetafileFrameUnit.Pixel);
-         PaintToImage(pic, (float)-ImageLeft, 0);
+         PaintToImage(pic, -ImageLeft, 0);
          TObjectHelper.Free(pic);
          Graph.ReleaseHdc(Dc);
          TObjectHelper.Free(Graph);
@@ -917,7 +917,7 @@ public partial class TRtGraph2D : TCustomPanel
             Graph.Clear(System.Drawing.Color.Transparent);
          }
 
-         PaintToImage(pic, (float)-ImageLeft, 0);
+         PaintToImage(pic, -ImageLeft, 0);
          // A format not listed here writes nothing to the stream.
          switch (Format)
          {
@@ -986,7 +986,7 @@ public partial class TRtGraph2D : TCustomPanel
       Gr = CreateGraphics();
       nint Dc = Gr.GetHdc();
       PIC = new Metafile(Dc, Bounds, MetafileFrameUnit.Pixel);
-      PaintToImage(PIC, (float)-ImageLeft, 0);
+      PaintToImage(PIC, -ImageLeft, 0);
       // The clipboard takes the enhanced metafile handle. The metafile is freed right after;
       // whether the handle stays valid depends on GDI+ detaching it in GetHenhmetafile.
       Clipboard().SetAsHandle(CfEnhMetafile, (int)PIC.GetHenhmetafile());

@@ -103,7 +103,7 @@ namespace RtArrowSettings
          if (FSetting == false)
          {
             // Inverse of the mapping in UpdatePens: position 143 gives (173 - 143) / 15 = 2.
-            FSettings.PointLength = (float)((double)(173 - PointLengthTrack.Position) / 15.0);
+            FSettings.PointLength = (float)((173 - PointLengthTrack.Position) / 15.0);
             if (FSettings.InnerLength > FSettings.PointLength)
             {
                FSettings.InnerLength = FSettings.PointLength;
@@ -115,7 +115,7 @@ namespace RtArrowSettings
       {
          if (FSetting == false)
          {
-            FSettings.InnerLength = (float)((double)(173 - InnerLengthTrack.Position)
+            FSettings.InnerLength = (float)((173 - InnerLengthTrack.Position)
                / 15.0);
             if (FSettings.PointLength < FSettings.InnerLength)
             {
@@ -129,7 +129,7 @@ namespace RtArrowSettings
          if (FSetting == false)
          {
             // Inverse of PointHeight * 15 in UpdatePens.
-            FSettings.PointHeight = (float)((double)PointHeightTrack.Position / 15.0);
+            FSettings.PointHeight = (float)(PointHeightTrack.Position / 15.0);
          }
       }
 
@@ -247,7 +247,7 @@ namespace RtArrowSettings
             G = System.Drawing.Graphics.FromHdc((IntPtr)ResultImage.Canvas.Handle);
             G.SmoothingMode = SmoothingMode.HighQuality;
             Y = (float)(ResultImage.Height / 2.0 - 5.0);
-            G.DrawLine(FSmallPen, 5f, Y, (float)(ResultImage.Width - 10), Y);
+            G.DrawLine(FSmallPen, 5f, Y, ResultImage.Width - 10, Y);
             TObjectHelper.Free(G);
          }
       }
@@ -267,9 +267,9 @@ namespace RtArrowSettings
          G = System.Drawing.Graphics.FromHdc((IntPtr)SettingsImage.Canvas.Handle);
          G.SmoothingMode = SmoothingMode.HighQuality;
 
-         Right = (float)SettingsImage.Width;
-         Tip = (float)(SettingsImage.Width - 12);
-         Bottom = (float)SettingsImage.Height;
+         Right = SettingsImage.Width;
+         Tip = SettingsImage.Width - 12;
+         Bottom = SettingsImage.Height;
          Mid = (float)(SettingsImage.Height / 2.0);
          // Back and Inner lie left of the tip by the lengths in pixels, e.g. length 2 puts Back 30
          // pixels left of Tip.

@@ -515,9 +515,9 @@ namespace RtDesign
 			p.Width = d;
 			b = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(ah));
 				// The symbol is centred in the square swatch, nudged one pixel up and left.
-				x = ARect.Left + ((double) (Right - ARect.Left) / (double)2 - 1);
-				y = ARect.Top + ((double) (ARect.Bottom - ARect.Top) / (double)2 - 1);
-				size = (float) (ARect.Bottom - ARect.Top - 6);
+				x = ARect.Left + ((Right - ARect.Left) / (double)2 - 1);
+				y = ARect.Top + ((ARect.Bottom - ARect.Top) / (double)2 - 1);
+				size = ARect.Bottom - ARect.Top - 6;
 				RtDrawing.Units.RtDrawing.DrawPointSymbol(g, p, b, (float) x, (float) y, size, (RtDrawing.TRtPointSymbol)((byte)TypInfo.GetEnumValue(TPropInfoHelper.PropType(this.GetPropInfo()), Value)));
 
 			p.Dispose();

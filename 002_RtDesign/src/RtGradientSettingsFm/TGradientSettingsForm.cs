@@ -67,7 +67,7 @@ namespace RtGradientSettingsFm
         public void FormCreate(System.Object Sender)
         {
             // No modified callback: this form has nothing to re-sync when the gradient changes.
-            FGradient = new TRtGradientSettings((ModifiedCallback)null);
+            FGradient = new TRtGradientSettings(null);
         }
 
         public void FormDestroy(System.Object Sender)

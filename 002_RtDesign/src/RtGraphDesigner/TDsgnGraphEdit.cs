@@ -97,63 +97,63 @@ namespace RtGraphDesigner
           TRtSeries Series=null;
           if (FUndoStack != null)FUndoStack.Enabled = false;
 
-          if (Sender == (Object) AddLine)
+          if (Sender == AddLine)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtLineSeries), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddPointSymbols)
+          else if (Sender == AddPointSymbols)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtPointSeries), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddErrorSymbols)
+          else if (Sender == AddErrorSymbols)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtPointWithErrorSeries), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddArrows)
+          else if (Sender == AddArrows)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtArrows), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddBars)
+          else if (Sender == AddBars)
           {
 	        Series = FormsDesigner.CreateComponent(typeof(TRtBars), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          if (Sender == (Object) AddBubbles)
+          if (Sender == AddBubbles)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtBubbles), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-           else if (Sender == (Object) AddOHLC)
+           else if (Sender == AddOHLC)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtOHLC), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddCandleStick)
+          else if (Sender == AddCandleStick)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtCandleSticks), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddLinearRegression)
+          else if (Sender == AddLinearRegression)
           {
 	        Series = FormsDesigner.CreateComponent(typeof(TRtLinearRegression), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-         else if (Sender == (Object) AddPolynomial)
+         else if (Sender == AddPolynomial)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtPolynomial), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddFit)
+          else if (Sender == AddFit)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtFittedLine), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddMovingAverage)
+          else if (Sender == AddMovingAverage)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtMovingAverage), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddInterpolation)
+          else if (Sender == AddInterpolation)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtInterpolation), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddDifferential)
+          else if (Sender == AddDifferential)
           {
 	        Series = FormsDesigner.CreateComponent(typeof(TRtDifferential), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
-          else if (Sender == (Object) AddIntegral)
+          else if (Sender == AddIntegral)
           {
             Series = FormsDesigner.CreateComponent(typeof(TRtIntegral), TComponentHelper.get_Owner(Graph), 0, 0, 0, 0) as TRtSeries;
           }
@@ -183,19 +183,19 @@ namespace RtGraphDesigner
           if (FUndoStack != null)FUndoStack.Enabled = false;
           AxisA = new TRtAxis(TComponentHelper.get_Owner(Graph));
           AxisA.Parent = Graph;
-          if (Sender == (Object) AxLeft)
+          if (Sender == AxLeft)
           {
             AxisA.Position = RtAxis.TRtAxisPosition.Left;
             AxisA.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"LeftAxis");
           }
           else
-          if (Sender == (Object) AxBottom)
+          if (Sender == AxBottom)
           {
             AxisA.Position = RtAxis.TRtAxisPosition.Bottom;
             AxisA.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"BottomAxis");
           }
           else
-          if (Sender == (Object) AxTop)
+          if (Sender == AxTop)
           {
             AxisA.Position = RtAxis.TRtAxisPosition.Top;
             AxisA.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"TopAxis");
@@ -206,7 +206,7 @@ namespace RtGraphDesigner
             AxisA.Name = RtIO.Units.RtIO.UniqueName(TComponentHelper.get_Owner(Graph),"RightAxis");
           }
           // The axis is added to FAxes of the local Graph from GetActiveGraph.
-          Graph.FAxes.Add((Object) AxisA);
+          Graph.FAxes.Add(AxisA);
           UpdateCombos();
 
           // Each tab holding a graph frame keeps its own combos, so all of them are refreshed to

@@ -145,7 +145,7 @@ namespace RtLegendOrder
             //always test the class, it may be something wrong in the list
             if (SeriesListBox.Items.get_Objects(I) is TRtSeries)
               //use the reference, that can be changed later to the name, as required
-              FOrder.Add(RtIO.Units.RtIO.GetComponentRef((Component) (SeriesListBox.Items.get_Objects(I) as TRtSeries)));
+              FOrder.Add(RtIO.Units.RtIO.GetComponentRef(SeriesListBox.Items.get_Objects(I) as TRtSeries));
           }
         }
 
@@ -221,8 +221,8 @@ namespace RtLegendOrder
               Caption.Font.Assign(SeriesListBox.Font);
               Caption.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(fontcolor);
               Caption.Caption = (series != null) ? series.ToString() : SeriesListBox.Items.get_Strings(Index);
-              Caption.X = (float) (Rect.Left + 50);
-              Caption.Y = (float) (Rect.Top + 3);
+              Caption.X = Rect.Left + 50;
+              Caption.Y = Rect.Top + 3;
 
               Caption.PaintGr(gr);
           }
@@ -347,8 +347,8 @@ namespace RtLegendOrder
                 comp = RtIO.Units.RtIO.GetComponentFromRef(FOrder.get_Strings(I));
                 // Stored references that no longer resolve to a series in Value are skipped, so
                 // stale entries are dropped quietly.
-                if (Value.IndexOf((System.Object) comp)>=0)
-                  SeriesListBox.Items.AddObject("",(System.Object) comp );
+                if (Value.IndexOf(comp) >=0)
+                  SeriesListBox.Items.AddObject("", comp);
               }
             //add nonexisting in FOrder
             for (I=0; I<=Value.Count-1; I++)

@@ -72,7 +72,7 @@ namespace RtLineSettingsFm
         public TLineSettingsForm(System.ComponentModel.Component AOwner) : base(AOwner)
         {
             // Only this constructor creates FSettings; the CreateNew constructor leaves it null.
-            FSettings = new TRtLineSettings((ModifiedCallback)null);
+            FSettings = new TRtLineSettings(null);
         }
 
         [TIdentifier("CreateNew")]

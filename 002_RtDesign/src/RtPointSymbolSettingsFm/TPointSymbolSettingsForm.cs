@@ -103,7 +103,7 @@ namespace RtPointSymbolSettingsFm
 			SymbolsList.SymbolFillColor = FSettings.FillColor;
 			// Row height follows the symbol size plus a 4-pixel margin, rounded up: a size of 7.5
 			// gives rows of 12.
-			SymbolsList.ItemHeight = (int)(Borland.Vcl.Units.Math.Ceil(FSettings.Size + 4));
+			SymbolsList.ItemHeight = Borland.Vcl.Units.Math.Ceil(FSettings.Size + 4);
 		}
 
 		public TPointSymbolSettingsForm(System.ComponentModel.Component AOwner)

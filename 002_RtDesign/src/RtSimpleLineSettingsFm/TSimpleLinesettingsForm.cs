@@ -72,7 +72,7 @@ namespace RtSimpleLineSettingsFm
         {
             // Only this constructor creates FSettings; with the CreateNew constructor FSettings
             // stays null.
-            FSettings = new TRtSimpleLineSettings((ModifiedCallback)null);
+            FSettings = new TRtSimpleLineSettings(null);
         }
 
         [TIdentifier("CreateNew")]

@@ -71,7 +71,7 @@ namespace RtStringListEditor
                FontsCombo.Items.Add(FC.Families[i].Name);
             }
 
-            ((System.Drawing.Text.FontCollection)FC).Dispose();
+            FC.Dispose();
          }
       }
 

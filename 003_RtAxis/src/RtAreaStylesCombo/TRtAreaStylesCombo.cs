@@ -105,7 +105,7 @@ namespace RtAreaStylesCombo
             // Bit 0x1000 of the item state is tested to tell the edit portion of the combo from
             // entries in the list. DrawItem reads this flag, so it has to be set before the base
             // handler triggers the drawing.
-            FDrawingEdit = ((((int) Msg.DrawItemStruct.itemState) & 0x1000) != 0);
+            FDrawingEdit = ((Msg.DrawItemStruct.itemState & 0x1000) != 0);
 
             base.CNDrawItem(ref Msg);
         }

@@ -227,15 +227,15 @@ public partial class TRtArrows : RtSeries.TRtSeries {
             if (FdX != null && FdY != null) { 
                // If the Y axis now belongs to a different graph, the series is removed from the
                // old graph's list before it joins the new one.
-               if (FGraph != null && !Object.Equals(FGraph, ((TControl) YAxis).Parent)) FGraph.FRelatedSeries.Remove(this);
-               if (((TControl) YAxis).Parent is RtGraph2D.TRtGraph2D) { 
-                  FGraph = (RtGraph2D.TRtGraph2D) ((TControl) YAxis).Parent;
+               if (FGraph != null && !Object.Equals(FGraph, YAxis.Parent)) FGraph.FRelatedSeries.Remove(this);
+               if (YAxis.Parent is RtGraph2D.TRtGraph2D) { 
+                  FGraph = (RtGraph2D.TRtGraph2D)YAxis.Parent;
                   if (FGraph.FRelatedSeries.IndexOf(this) < 0) { 
                      // A new layer number is assigned only when the series is dropped in the
                      // designer, not while loading a form, so stored layers are kept.
                      if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning)!=0 && (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading)==0) FLayer = FGraph.FRelatedSeries.Count;
                      FGraph.FRelatedSeries.Add(this);
-                     ((TControl) FGraph).FreeNotification(this);
+                     FGraph.FreeNotification(this);
                      if (UndoStack == null) UndoStack = FGraph.UndoStack;
                   } 
                }  
@@ -642,7 +642,7 @@ public partial class TRtArrows : RtSeries.TRtSeries {
       } 
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove {
-         if ((object) get_XDeltaTransformation() == (object) value) 
+         if (get_XDeltaTransformation() == (object) value) 
             set_XDeltaTransformation(null);
       } 
    }
@@ -665,7 +665,7 @@ public partial class TRtArrows : RtSeries.TRtSeries {
       } 
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove {
-         if ((object) get_YDeltaTransformation() == (object) value) 
+         if (get_YDeltaTransformation() == (object) value) 
             set_YDeltaTransformation(null);
       } 
    }

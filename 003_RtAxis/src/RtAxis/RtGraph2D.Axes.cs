@@ -206,7 +206,7 @@ namespace RtAxis {
 				}
 				// Thickness is stored as an absolute value, so a negative input behaves like its
 				// positive counterpart.
-				FAxisThick = (float) Math.Abs(Value);
+				FAxisThick = Math.Abs(Value);
 				Modified();
 			}
 		}
@@ -216,7 +216,7 @@ namespace RtAxis {
 				if (FUndoStack != null) {
 					FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sAxisMajorTickThicknes, "MajorTickThicknes");
 				}
-				FMajorThick = (float) Math.Abs(Value);
+				FMajorThick = Math.Abs(Value);
 				// Tick thickness does not change the layout, so a redraw is enough.
 				DoInvalidate();
 			}
@@ -227,7 +227,7 @@ namespace RtAxis {
 				if (FUndoStack != null) {
 					FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sAxisTickThicknes, "TickThicknes");
 				}
-				FTickThick = (float) Math.Abs(Value);
+				FTickThick = Math.Abs(Value);
 				DoInvalidate();
 			}
 		}
@@ -237,7 +237,7 @@ namespace RtAxis {
 				if (FUndoStack != null) {
 					FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sAxisTickLength, "TickLength");
 				}
-				FTickLength = (float) Math.Abs(Value);
+				FTickLength = Math.Abs(Value);
 				// The tick that sticks out furthest sets the space the axis needs. A full relayout
 				// is needed only when this length becomes the larger one, otherwise a redraw is
 				// enough.
@@ -254,7 +254,7 @@ namespace RtAxis {
 				if (FUndoStack != null) {
 					FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sAxisMajorTickLength, "MajorTickLength");
 				}
-				FMajorTickLength = (float) Math.Abs(Value);
+				FMajorTickLength = Math.Abs(Value);
 				// Mirrors SetTickLength. The major length matters for layout only while it is not
 				// shorter than the minor tick length.
 				if (FTickLength <= FMajorTickLength) {

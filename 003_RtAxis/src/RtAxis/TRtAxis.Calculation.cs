@@ -198,13 +198,13 @@ namespace RtAxis {
             do {
               v = axes[i] as RtVectors.TRtDoubleVector;
               if (parts[i] == FRelatedSeries.Count - 1) {
-                frac = 1.0 / (double)FRelatedSeries.Count;
+                frac = 1.0 / FRelatedSeries.Count;
               } else {
                 // Scales this vector's values toward FStart by a fraction set by the series' index
                 // among the related series. The last series (index Count-1) gets 1/Count.
                 // Otherwise frac = (Count-1)/(Count-idx-1) * (Count-idx)/Count; for example, with
                 // Count=3 and idx=1, frac = 2/1 * 2/3 = 4/3.
-                frac = (double)(FRelatedSeries.Count - 1) / (double)(FRelatedSeries.Count - parts[i] - 1) * ((double)(FRelatedSeries.Count - parts[i]) / (double)FRelatedSeries.Count);
+                frac = (FRelatedSeries.Count - 1) / (double)(FRelatedSeries.Count - parts[i] - 1) * ((FRelatedSeries.Count - parts[i]) / (double)FRelatedSeries.Count);
               }
               {
                 int stop = v.Count - 1;
@@ -588,12 +588,12 @@ namespace RtAxis {
       if (FHasLogScaling) {
         // FNormalizeConst is data units per pixel, or decades per pixel on a log axis. For
         // example, a range of 0..10 over 400 px gives 0.025.
-        FNormalizeConst = (FLogStop - FLogStart) / (float)(FAxLength);
+        FNormalizeConst = (FLogStop - FLogStart) / FAxLength;
       } else {
         if (FScaling == RtAxis.TRtAxisScaling.DateTime) {
-          FNormalizeConst = RtDateTime.Units.RtDateTime.DateTimeSpan((Borland.Delphi.TDateTime)FStart, (Borland.Delphi.TDateTime)FStop) / (float)(FAxLength);
+          FNormalizeConst = RtDateTime.Units.RtDateTime.DateTimeSpan((Borland.Delphi.TDateTime)FStart, (Borland.Delphi.TDateTime)FStop) / FAxLength;
         } else {
-          FNormalizeConst = (FStop - FStart) / (float)(FAxLength);
+          FNormalizeConst = (FStop - FStart) / FAxLength;
         }
         if (!FAutoTickParts) {
           FRangeExponent = RtMath.Units.RtMath.Real10thExponent(FStop - FStart);

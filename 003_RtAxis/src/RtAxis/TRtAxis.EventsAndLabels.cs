@@ -230,7 +230,7 @@ namespace RtAxis
             {
                 // Remove clears the handler only when the same delegate is passed. Any other
                 // delegate leaves the current one in place.
-                if ((object)this.get_OnGetScaleLabel() == (object)value)
+                if (this.get_OnGetScaleLabel() == (object)value)
                 {
                     this.set_OnGetScaleLabel(null);
                 }
@@ -265,7 +265,7 @@ namespace RtAxis
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)this.get_OnGetTicks() == (object)value)
+                if (this.get_OnGetTicks() == (object)value)
                 {
                     this.set_OnGetTicks(null);
                 }
@@ -300,7 +300,7 @@ namespace RtAxis
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)this.get_OnCalculated() == (object)value)
+                if (this.get_OnCalculated() == (object)value)
                 {
                     this.set_OnCalculated(null);
                 }

@@ -102,7 +102,7 @@ namespace RtAxis
                 if (Left_ > a.dLeftBorder)
                 {
                     a.dLeftBorder = Left_;
-                    a.MostInnerLeftAxis.FAxLeft = (float)(a.dLeftBorder-a.MostInnerLeftAxis.FDistanceValuesAxis);
+                    a.MostInnerLeftAxis.FAxLeft = a.dLeftBorder - a.MostInnerLeftAxis.FDistanceValuesAxis;
                 }
                 else
                     a.dLeftBorder = Borland.Vcl.Units.Math.Ceil(a.MostInnerLeftAxis.Left+a.MostInnerLeftAxis.FAxLeft+a.MostInnerLeftAxis.FDistanceValuesAxis);
@@ -117,7 +117,7 @@ namespace RtAxis
                     // For the right side, FAxLeft is measured from the axis control's left edge,
                     // so it is derived from Width minus the border. For example, Width 100, border
                     // 40 and distance 5 give FAxLeft 65.
-                    a.MostInnerRightAxis.FAxLeft = (float)((a.MostInnerRightAxis.Width-a.dRightBorder)+a.MostInnerRightAxis.FDistanceValuesAxis);
+                    a.MostInnerRightAxis.FAxLeft = (a.MostInnerRightAxis.Width - a.dRightBorder) + a.MostInnerRightAxis.FDistanceValuesAxis;
                 }
                 else
                     a.dRightBorder = Borland.Vcl.Units.Math.Ceil((a.dParentW-a.MostInnerRightAxis.Left)-a.MostInnerRightAxis.FAxLeft+a.MostInnerRightAxis.FDistanceValuesAxis);
@@ -129,7 +129,7 @@ namespace RtAxis
                 if (Bottom_ > a.dBottomBorder)
                 {
                     a.dBottomBorder = Bottom_;
-                    a.MostInnerBottomAxis.FAxTop = (float)((a.MostInnerBottomAxis.Height-a.dBottomBorder)+a.MostInnerBottomAxis.FDistanceValuesAxis);
+                    a.MostInnerBottomAxis.FAxTop = (a.MostInnerBottomAxis.Height - a.dBottomBorder) + a.MostInnerBottomAxis.FDistanceValuesAxis;
                 }
                 else
                     a.dBottomBorder = Borland.Vcl.Units.Math.Ceil((a.dParentH-a.MostInnerBottomAxis.Top)-a.MostInnerBottomAxis.FAxTop+a.MostInnerBottomAxis.FDistanceValuesAxis);
@@ -141,7 +141,7 @@ namespace RtAxis
                 if (Top_ > a.dTopBorder)
                 {
                     a.dTopBorder = Top_;
-                    a.MostInnerTopAxis.FAxTop = (float)(a.dTopBorder-a.MostInnerTopAxis.FDistanceValuesAxis);
+                    a.MostInnerTopAxis.FAxTop = a.dTopBorder - a.MostInnerTopAxis.FDistanceValuesAxis;
                 }
                 else
                     a.dTopBorder = Borland.Vcl.Units.Math.Ceil(a.MostInnerTopAxis.Top+a.MostInnerTopAxis.FAxTop+a.MostInnerTopAxis.FDistanceValuesAxis);
@@ -165,11 +165,11 @@ namespace RtAxis
                 // Both primary axes need their final offset and length, and CalculateTicks must
                 // run, before NumberToWorld is used below. Otherwise the zero position would be
                 // computed from the previous layout.
-                a.dGraph.PrimaryXAxis.FAxLeft = (float)a.dLeftBorder;
-                a.dGraph.PrimaryXAxis.FAxLength = (float)(a.dGraph.PrimaryXAxis.Width-a.dLeftBorder-a.dRightBorder);
+                a.dGraph.PrimaryXAxis.FAxLeft = a.dLeftBorder;
+                a.dGraph.PrimaryXAxis.FAxLength = a.dGraph.PrimaryXAxis.Width - a.dLeftBorder - a.dRightBorder;
                 a.dGraph.PrimaryXAxis.CalculateTicks();
-                a.dGraph.PrimaryYAxis.FAxTop = (float)a.dTopBorder;
-                a.dGraph.PrimaryYAxis.FAxLength = (float)(a.dGraph.PrimaryYAxis.Height-a.dTopBorder-a.dBottomBorder);
+                a.dGraph.PrimaryYAxis.FAxTop = a.dTopBorder;
+                a.dGraph.PrimaryYAxis.FAxLength = a.dGraph.PrimaryYAxis.Height - a.dTopBorder - a.dBottomBorder;
                 a.dGraph.PrimaryYAxis.CalculateTicks();
                 // An X range that strictly spans zero (Start < 0 < Stop) on a linear scale makes
                 // the Y axis cross at X=0, and the Y label and tick at Y=0 are dropped so they do
@@ -249,7 +249,7 @@ namespace RtAxis
                             {
                                 case TRtAxisPosition.Bottom:
                                 case TRtAxisPosition.Top:
-                                    i1.FAxLeft = (float)a.dLeftBorder;
+                                    i1.FAxLeft = a.dLeftBorder;
                                     // The border is never left smaller than half the major tick
                                     // thickness, so the end ticks are not clipped. The same
                                     // applies to the top border for vertical axes.
@@ -257,7 +257,7 @@ namespace RtAxis
                                     {
                                         a.dRightBorder = Borland.Vcl.Units.Math.Ceil(i1.FMajorThick/2);
                                     }
-                                    i1.FAxLength = (float)((i1.Width-a.dLeftBorder)-a.dRightBorder);
+                                    i1.FAxLength = (i1.Width - a.dLeftBorder) - a.dRightBorder;
                                     break;
 
                                 case TRtAxisPosition.Left:
@@ -266,8 +266,8 @@ namespace RtAxis
                                     {
                                         a.dTopBorder = Borland.Vcl.Units.Math.Ceil(i1.FMajorThick/2);
                                     }
-                                    i1.FAxTop = (float)a.dTopBorder;
-                                    i1.FAxLength = (float)((i1.Height-a.dBottomBorder)-a.dTopBorder);
+                                    i1.FAxTop = a.dTopBorder;
+                                    i1.FAxLength = (i1.Height - a.dBottomBorder) - a.dTopBorder;
                                     break;
                             }
                             // Axis length has a floor of 50, so ticks are still calculated when
@@ -289,11 +289,11 @@ namespace RtAxis
             RtLegend.TRtLegend j;
             if (a.dIn2DGraph)
             {
-                a.dGraph.FDrawingArea.X = (float)a.dLeftBorder;
-                a.dGraph.FDrawingArea.Y = (float)a.dTopBorder;
+                a.dGraph.FDrawingArea.X = a.dLeftBorder;
+                a.dGraph.FDrawingArea.Y = a.dTopBorder;
                 // The +1 makes the drawing area width and height include both border pixels.
-                a.dGraph.FDrawingArea.Width = (float)(((a.dParentW-a.dLeftBorder)-a.dRightBorder)+1);
-                a.dGraph.FDrawingArea.Height = (float)(((a.dParentH-a.dTopBorder)-a.dBottomBorder)+1);
+                a.dGraph.FDrawingArea.Width = ((a.dParentW - a.dLeftBorder) - a.dRightBorder) + 1;
+                a.dGraph.FDrawingArea.Height = ((a.dParentH - a.dTopBorder) - a.dBottomBorder) + 1;
                 a.dGraph.FTitleRec.Y = a.dGraph.CaptionDistanceBefore;
                 switch (a.dGraph.CaptionAlignment)
                 {
@@ -302,7 +302,7 @@ namespace RtAxis
                         break;
 
                     case Borland.Vcl.TAlignment.taRightJustify:
-                        a.dGraph.FTitleRec.X = (float)(a.dGraph.ClientWidth-a.dGraph.DistanceBorderAxisRight);
+                        a.dGraph.FTitleRec.X = a.dGraph.ClientWidth - a.dGraph.DistanceBorderAxisRight;
                         break;
 
                     case Borland.Vcl.TAlignment.taCenter:

@@ -32,7 +32,7 @@ namespace RtAxis
 			Visible = Ini.ReadBool(Section, "Visible", Visible);
 			// Position is read before the geometry keys. This lets the stored Top, Left, Width and
 			// Height be applied after any layout change that setting Position causes.
-			Position = (TRtAxisPosition)(int)Ini.ReadInteger(Section, "Position", (int)FPosition);
+			Position = (TRtAxisPosition)Ini.ReadInteger(Section, "Position", (int)FPosition);
 			Top = Ini.ReadInteger(Section, "Top", Top);
 			Left = Ini.ReadInteger(Section, "Left", Left);
 			// AutoSize is restored before Width and Height so the stored size is assigned under
@@ -63,12 +63,12 @@ namespace RtAxis
 			Caption = RtIO.DecodeFomIni(Ini.ReadString(Section, "Caption", RtIO.EncodeForIni(Caption)));
 			CaptionVisible = Ini.ReadBool(Section, "Caption.Visible", FCaptionVisible);
 			CaptionHorizontalOnVerticalAxis = Ini.ReadBool(Section, "Caption.HorizontalOnVerticalAxis", FHorizontalCaptionOnVerticalAxis);
-			CaptionAlignment = (TAlignment)(int)Ini.ReadInteger(Section, "Caption.Alignment", (int)FCaptionAlignment);
+			CaptionAlignment = (TAlignment)Ini.ReadInteger(Section, "Caption.Alignment", (int)FCaptionAlignment);
 			CaptionColor = RtGDI.ColorToARGB(Ini.ReadString(Section, "Caption.Color", RtGDI.ARGBToString(CaptionColor, false)));
 			CaptionDistanceBefore = (float)(Single)RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "Caption.DistanceBefore", RtStringFunctions.DoubleToStr(FCaptionDistanceBefore)));
 			CaptionDistanceAfter = (float)(Single)RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "Caption.DistanceAfter", RtStringFunctions.DoubleToStr(FCaptionDistanceAfter)));
 			RtIO.FromIni(Ini, Section, "Caption.Font", CaptionFont);
-			Scaling = (TRtAxisScaling)(int)Ini.ReadInteger(Section, "Scaling", (int)FScaling);
+			Scaling = (TRtAxisScaling)Ini.ReadInteger(Section, "Scaling", (int)FScaling);
 			// Unlike its neighbours, this falls back to the literal "0", not the current level. An
 			// absent key therefore resets the level to zero.
 			LogToNormalScalingLevel = RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "LogToNormalScalingLevel", "0"));
@@ -110,9 +110,9 @@ namespace RtAxis
 				Start = RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "Ends.Start", RtStringFunctions.DoubleToStr(FStart)));
 			if (WithRange)
 				Stop = RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "Ends.Stop", RtStringFunctions.DoubleToStr(Stop)));
-			EndRounding = (TRtAxisEndRounding)(int)Ini.ReadInteger(Section, "Ends.Rounding", (int)FEndRounding);
-			StartEnd = (TRtAxisEnd)(int)Ini.ReadInteger(Section, "Ends.StartEnd", (int)FStartEnd);
-			StopEnd = (TRtAxisEnd)(int)Ini.ReadInteger(Section, "Ends.StopEnd", (int)FStopEnd);
+			EndRounding = (TRtAxisEndRounding)Ini.ReadInteger(Section, "Ends.Rounding", (int)FEndRounding);
+			StartEnd = (TRtAxisEnd)Ini.ReadInteger(Section, "Ends.StartEnd", (int)FStartEnd);
+			StopEnd = (TRtAxisEnd)Ini.ReadInteger(Section, "Ends.StopEnd", (int)FStopEnd);
 
 			// With database rubrics, the data source is resolved from a stored component
 			// reference. If that reference resolves to nothing, or to something other than a
@@ -139,7 +139,7 @@ namespace RtAxis
 			}
 
 			ShortMonthFormat = Ini.ReadString(Section, "DateTimeFormat.ShortMonth", FShortMonthFormat);
-			LongMonthFormat = Ini.ReadString(Section, "DateTimeFormat.LongMonth", (string)FLongMonthFormat);
+			LongMonthFormat = Ini.ReadString(Section, "DateTimeFormat.LongMonth", FLongMonthFormat);
 			DayFormat = Ini.ReadString(Section, "DateTimeFormat.Day", FDayFormat);
 			DayAndHourFormat = Ini.ReadString(Section, "DateTimeFormat.DayAndHour", FDayAndHourFormat);
 			MinuteFormat = Ini.ReadString(Section, "DateTimeFormat.Minute", FMinuteFormat);

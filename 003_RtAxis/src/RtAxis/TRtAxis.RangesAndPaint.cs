@@ -292,7 +292,7 @@ namespace RtAxis
 		{
 			if (!(Parent is RtGraph2D.TRtGraph2D) || !((RtGraph2D.TRtGraph2D) Parent).Loading)
 			{
-				if (((int) TComponentHelper.get_ComponentState((System.ComponentModel.Component) this) & ComponentStateDestroying) == 0)
+				if (((int) TComponentHelper.get_ComponentState(this) & ComponentStateDestroying) == 0)
 				{
 					if (CanZoomBack)
 					{
@@ -407,7 +407,7 @@ namespace RtAxis
 					// and Start becomes 3.33. In the designer the current range is kept.
 					if (FStopEnd == TRtAxisEnd.MovingSlit)
 					{
-						if (((int) TComponentHelper.get_ComponentState((System.ComponentModel.Component) this) & ComponentStateDesigning) != 0)
+						if (((int) TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0)
 						{
 							TheoreticalMin = FStart;
 							TheoreticalMax = FStop;
@@ -638,7 +638,7 @@ namespace RtAxis
 					}
 					else
 					{
-						j = (float) System.Math.Round((double) FAxTop);
+						j = (float) System.Math.Round(FAxTop);
 					}
 					if (FArrowPoint.Visible)
 					{
@@ -718,7 +718,7 @@ namespace RtAxis
 					}
 					else
 					{
-						j = (float) System.Math.Round((double) FAxLeft);
+						j = (float) System.Math.Round(FAxLeft);
 					}
 					if (FArrowPoint.Visible)
 					{

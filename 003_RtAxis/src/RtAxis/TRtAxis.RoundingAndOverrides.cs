@@ -173,7 +173,7 @@ namespace RtAxis
                                 // the minute, so steps that do not divide 60 (for example, 90 s)
                                 // stay evenly spaced across minute boundaries.
                                 int m = (int)DateUtils.SecondOfTheYear(dt);
-                                int restall = (int)(m % I2);
+                                int restall = m % I2;
                                 if (restall > 0) {
                                     dt = RtDateTime.Units.RtDateTime.MyIncSeconds(dt, I2 - restall);
                                 }
@@ -217,7 +217,7 @@ namespace RtAxis
                             case TRtDtRegion.Second:
                             {
                                 int m = (int)DateUtils.SecondOfTheYear(dt);
-                                int restall = (int)(m % I2);
+                                int restall = m % I2;
                                 if (restall > 0) {
                                     dt = RtDateTime.Units.RtDateTime.MyIncSeconds(dt, -restall);
                                 }
@@ -470,11 +470,11 @@ namespace RtAxis
         }
 
         internal void ParentFontChanged(object Sender) {
-            if (ParentFont && (object)Parent != null) {
+            if (ParentFont && Parent != null) {
                 // FSetting is raised while the parent's font is copied, which lets change handlers
                 // tell this internal update apart from a user edit.
                 FSetting = true;
-                TFont parentFont = ((TControl)Parent).Font;
+                TFont parentFont = Parent.Font;
                 Font.Assign(parentFont);
                 FSetting = false;
             }
@@ -782,7 +782,7 @@ namespace RtAxis
                             int LX = Left;
                             int LY = Top;
                             double AR = 0.0;
-                            double aspect = (double)((double)Parent.Height / (double)Parent.Width);
+                            double aspect = (double)(Parent.Height / (double)Parent.Width);
                             if (double.IsFinite(aspect)) {
                                 AR = aspect;
                             } else {

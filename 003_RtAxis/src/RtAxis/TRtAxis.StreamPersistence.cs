@@ -439,11 +439,11 @@ namespace RtAxis
 			i11.SetAttribute("Hint", this.Hint);
 			i11.SetAttribute("ParentShowHint", this.ParentShowHint);
 			i11.SetAttribute("ShowHint", this.ShowHint);
-			i11.SetAttribute("AxisThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FAxisThick)));
-			i11.SetAttribute("MajorTickThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FMajorThick)));
-			i11.SetAttribute("TickThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FTickThick)));
-			i11.SetAttribute("MajorTickLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FMajorTickLength)));
-			i11.SetAttribute("TickLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FTickLength)));
+			i11.SetAttribute("AxisThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FAxisThick));
+			i11.SetAttribute("MajorTickThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FMajorThick));
+			i11.SetAttribute("TickThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FTickThick));
+			i11.SetAttribute("MajorTickLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FMajorTickLength));
+			i11.SetAttribute("TickLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FTickLength));
 			i11.SetAttribute("AxisColor", RtGDI.Units.RtGDI.ARGBToString(this.FForeColor, true));
 			i11.SetAttribute("MajorTickColor", RtGDI.Units.RtGDI.ARGBToString(this.FMajorTickColor, true));
 			i11.SetAttribute("TickColor", RtGDI.Units.RtGDI.ARGBToString(this.FTickColor, true));
@@ -461,8 +461,8 @@ namespace RtAxis
 			i11.SetAttribute("HorizontalOnVerticalAxis", this.FHorizontalCaptionOnVerticalAxis);
 			i11.SetAttribute("Alignment", (byte)(this.FCaptionAlignment));
 			i11.SetAttribute("Color", RtGDI.Units.RtGDI.ARGBToString(this.CaptionColor, false));
-			i11.SetAttribute("DistanceBefore", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FCaptionDistanceBefore)));
-			i11.SetAttribute("DistanceAfter", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FCaptionDistanceAfter)));
+			i11.SetAttribute("DistanceBefore", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FCaptionDistanceBefore));
+			i11.SetAttribute("DistanceAfter", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FCaptionDistanceAfter));
 			// The caption font is attached to the Caption node itself, beside its Properties. The
 			// next step climbs back to the component node.
 			i11 = i11.GetParentNode();
@@ -475,7 +475,7 @@ namespace RtAxis
 			i11.SetAttribute("Twisted", this.FTwisted);
 			i11.SetAttribute("NumbersVisible", this.FNumbersVisible);
 			i11.SetAttribute("NumbersColor", RtGDI.Units.RtGDI.ARGBToString(this.NumbersColor, false));
-			i11.SetAttribute("RubricsAngle", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FRubricsAngle)));
+			i11.SetAttribute("RubricsAngle", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FRubricsAngle));
 			i11.SetAttribute("MovingSlitWidth", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FMovingSlitWidth));
 			i11.SetAttribute("MovingSlitIncrement", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FMovingSlitIncrement));
 			i11.SetAttribute("ExtraDigits", this.FExtraDigits);
@@ -570,9 +570,9 @@ namespace RtAxis
 			i11.SetAttribute("PointHeight", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FArrowPoint.PointHeight)));
 			i11 = i11.GetParentNode();
 			i11 = i11.AddChild("Distance", -1);
-			i11.SetAttribute("ValuesAxis", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FDistanceValuesAxis)));
-			i11.SetAttribute("AxisLabels", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FDistanceAxisLabels)));
-			i11.SetAttribute("AxisExtraExponent", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(this.FDistanceAxisExtraExponent)));
+			i11.SetAttribute("ValuesAxis", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FDistanceValuesAxis));
+			i11.SetAttribute("AxisLabels", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FDistanceAxisLabels));
+			i11.SetAttribute("AxisExtraExponent", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(this.FDistanceAxisExtraExponent));
 			i11 = i11.GetParentNode();
 			// There is no Zoom element when a zoom back is not possible, so readers must treat its
 			// absence as having no zoom history.

@@ -34,7 +34,7 @@ namespace RtAxis
 			double ADif2 = ADif1 / 60.0;
 			double ADif3 = ADif2 / 24.0;
 			Factor = 1.0;
-			if(Horizontal)  LabelSize.dSize = (float)(Width); else LabelSize.dSize = (float)(Height);
+			if(Horizontal)  LabelSize.dSize = Width; else LabelSize.dSize = Height;
 			FRangeExponent = RtMath.Units.RtMath.Real10thExponent(ADif);
 			if(ADif3 > 20)
 			{
@@ -400,7 +400,7 @@ namespace RtAxis
 			int LabelCount;
 			while(true)
 			{
-				LabelCount = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((int)FRangeExponent / FLabelPart + 0.5) + 1;
+				LabelCount = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(FRangeExponent / FLabelPart + 0.5) + 1;
 				// Each label is counted at about half its estimated length, with 30 px times
 				// FLabelDistanceFactor between labels.
 				LabelsLength = Borland.Vcl.Units.Math.Max(ApproxLabelLength(this, AStart), ApproxLabelLength(this, AStop)) * 0.51 * LabelCount + (LabelCount - 1) * 30.0 * FLabelDistanceFactor;

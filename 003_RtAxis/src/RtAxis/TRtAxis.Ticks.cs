@@ -454,7 +454,7 @@ namespace RtAxis {
           Self.FTicks.Add((float) wValue);
           if (GridLine && Self.FNumbersVisible && LabelVisible) {
             if (Self.FDtParameters.MajorRgn == TRtDtRegion.Year)
-              DtValue = SysUtils.IntToStr((int)DateUtils.YearOf(inWork));
+              DtValue = SysUtils.IntToStr(DateUtils.YearOf(inWork));
             else
               RtDateTime.Units.RtDateTime.MyDateTimeToString(ref DtValue, Self.FDtParameters.Format, inWork);
 
@@ -532,9 +532,9 @@ namespace RtAxis {
             axis.FAxTop = 0.0f;
             axis.FAxLeft = 0.0f;
             if (axis.Horizontal) {
-              axis.FAxLength = ( float ) axis.Width;
+              axis.FAxLength = axis.Width;
             } else {
-              axis.FAxLength = ( float ) axis.Height;
+              axis.FAxLength = axis.Height;
             }
 
             // Layout is reset to the full control size before ticks are computed; clipping found
@@ -601,7 +601,7 @@ namespace RtAxis {
           checked {
             // With a visible, non-empty caption, the top border makes room for the title height
             // and the spacing before and after it, rounded up to whole pixels.
-            layout.dTopBorder = ( int ) System.Math.Ceiling(( double ) layout.dTopBorder + ( double ) layout.dGraph.FTitleRec.Height + ( double ) layout.dGraph.CaptionDistanceBefore + ( double ) layout.dGraph.CaptionDistanceAfter);
+            layout.dTopBorder = ( int ) System.Math.Ceiling(layout.dTopBorder + ( double ) layout.dGraph.FTitleRec.Height + ( double ) layout.dGraph.CaptionDistanceBefore + ( double ) layout.dGraph.CaptionDistanceAfter);
           }
       } else {
         // Outside a 2D graph the axis has no border.

@@ -80,15 +80,15 @@ public partial class TRtAxis : TGraphicControl {
     N = N.GetChildNodes().GetNode("TickParts");
     AutoTickParts = Convert.ToBoolean(N.GetAttribute("Auto"));
     LabelDistanceFactor = (float)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("LabelDistanceFactor"))));
-    FLabelParts[0] = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("LabelParts.0")))));
-    FLabelParts[1] = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("LabelParts.1")))));
-    FLabelParts[2] = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("LabelParts.2")))));
-    FMajorParts[0] = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MajorParts.0")))));
-    FMajorParts[1] = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MajorParts.1")))));
-    FMajorParts[2] = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MajorParts.2")))));
-    FMinorParts[0] = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MinorParts.0")))));
-    FMinorParts[1] = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MinorParts.1")))));
-    FMinorParts[2] = ((double)(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MinorParts.2")))));
+    FLabelParts[0] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("LabelParts.0")));
+    FLabelParts[1] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("LabelParts.1")));
+    FLabelParts[2] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("LabelParts.2")));
+    FMajorParts[0] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MajorParts.0")));
+    FMajorParts[1] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MajorParts.1")));
+    FMajorParts[2] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MajorParts.2")));
+    FMinorParts[0] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MinorParts.0")));
+    FMinorParts[1] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MinorParts.1")));
+    FMinorParts[2] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr((string)(N.GetAttribute("MinorParts.2")));
     // FAutoTickParts was just set through AutoTickParts, so the manual part sizes are applied only
     // when automatic tick parts are off. This matches WriteTo, which saves them only in that case.
     if (!FAutoTickParts) {
@@ -114,7 +114,7 @@ public partial class TRtAxis : TGraphicControl {
     // Only the last child of Rubrics decides the source. A "Database" element binds to a data
     // source; any other element is taken as a list of rubric texts, one per child.
     N = N.GetChildNodes().Last();
-    if ((string)(N.GetNodeName()) == "Database") {
+    if (N.GetNodeName() == "Database") {
       // The reference is resolved by name, and the "as" cast leaves DataSource null when the found
       // component is not a TDataSource.
       DataSource = RtIO.Units.RtIO.GetComponentFromRef((string)(N.GetAttribute("DataSource"))) as TDataSource;
@@ -166,8 +166,8 @@ public partial class TRtAxis : TGraphicControl {
       if (N != null && N.HasAttribute("Idx")) {
         // The first child holds the start history and the second holds the stop history, picked by
         // position rather than by name.
-        FLastZoomStart.ReadFrom(N.GetChildNodes().GetNode((sbyte)0));
-        FLastZoomStop.ReadFrom(N.GetChildNodes().GetNode((sbyte)1));
+        FLastZoomStart.ReadFrom(N.GetChildNodes().GetNode(0));
+        FLastZoomStop.ReadFrom(N.GetChildNodes().GetNode(1));
         FZoomIdx = Convert.ToInt32(N.GetAttribute("Idx"));
       }
     }
@@ -185,7 +185,7 @@ public partial class TRtAxis : TGraphicControl {
     Ini.WriteString(Section, "Name", RtIO.Units.RtIO.GetComponentRef(this));
 
     Ini.WriteBool(Section, "Visible", Visible);
-    Ini.WriteInteger(Section, "Position", (int)((byte)FPosition));
+    Ini.WriteInteger(Section, "Position", (byte)FPosition);
     Ini.WriteInteger(Section, "Top", Top);
     Ini.WriteInteger(Section, "Left", Left);
     Ini.WriteBool(Section, "AutoSize", FAutoSize);
@@ -194,11 +194,11 @@ public partial class TRtAxis : TGraphicControl {
     Ini.WriteString(Section, "Hint", Hint);
     Ini.WriteBool(Section, "ParentShowHint", ParentShowHint);
     Ini.WriteBool(Section, "ShowHint", ShowHint);
-    Ini.WriteString(Section, "AxisThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FAxisThick)));
-    Ini.WriteString(Section, "MajorTickThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FMajorThick)));
-    Ini.WriteString(Section, "TickThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FTickThick)));
-    Ini.WriteString(Section, "MajorTickLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FMajorTickLength)));
-    Ini.WriteString(Section, "TickLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FTickLength)));
+    Ini.WriteString(Section, "AxisThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FAxisThick));
+    Ini.WriteString(Section, "MajorTickThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FMajorThick));
+    Ini.WriteString(Section, "TickThicknes", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FTickThick));
+    Ini.WriteString(Section, "MajorTickLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FMajorTickLength));
+    Ini.WriteString(Section, "TickLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FTickLength));
     // The axis and tick colours pass true to ARGBToString, while the caption and number colours
     // pass false. Both forms must stay readable by the loader.
     Ini.WriteString(Section, "AxisColor", RtGDI.Units.RtGDI.ARGBToString(FForeColor, true));
@@ -210,26 +210,26 @@ public partial class TRtAxis : TGraphicControl {
     Ini.WriteString(Section, "Caption", RtIO.Units.RtIO.EncodeForIni(Caption));
     Ini.WriteBool(Section, "Caption.Visible", FCaptionVisible);
     Ini.WriteBool(Section, "Caption.HorizontalOnVerticalAxis", FHorizontalCaptionOnVerticalAxis);
-    Ini.WriteInteger(Section, "Caption.Alignment", (int)((byte)FCaptionAlignment));
+    Ini.WriteInteger(Section, "Caption.Alignment", (byte)FCaptionAlignment);
     Ini.WriteString(Section, "Caption.Color", RtGDI.Units.RtGDI.ARGBToString(CaptionColor, false));
-    Ini.WriteString(Section, "Caption.DistanceBefore", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FCaptionDistanceBefore)));
-    Ini.WriteString(Section, "Caption.DistanceAfter", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FCaptionDistanceAfter)));
+    Ini.WriteString(Section, "Caption.DistanceBefore", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FCaptionDistanceBefore));
+    Ini.WriteString(Section, "Caption.DistanceAfter", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FCaptionDistanceAfter));
     RtIO.Units.RtIO.ToIni(Ini, Section, "Caption.Font", CaptionFont);
-    Ini.WriteInteger(Section, "Scaling", (int)((byte)FScaling));
+    Ini.WriteInteger(Section, "Scaling", (byte)FScaling);
     Ini.WriteString(Section, "LogToNormalScalingLevel", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FLogToNormalScalingLevel));
     Ini.WriteBool(Section, "TicksPointToData", FTicksPointToData);
     Ini.WriteBool(Section, "Twisted", FTwisted);
     Ini.WriteBool(Section, "Numbers.Visible", FNumbersVisible);
     Ini.WriteString(Section, "Numbers.Color", RtGDI.Units.RtGDI.ARGBToString(NumbersColor, false));
-    Ini.WriteString(Section, "RubricsAngle", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FRubricsAngle)));
+    Ini.WriteString(Section, "RubricsAngle", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FRubricsAngle));
     Ini.WriteString(Section, "MovingSlit.Width", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FMovingSlitWidth));
     Ini.WriteString(Section, "MovingSlit.Increment", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FMovingSlitIncrement));
     Ini.WriteInteger(Section, "ExtraDigits", FExtraDigits);
-    Ini.WriteString(Section, "MaxForExtraExponent", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FMaxForExtraExponent)));
-    Ini.WriteString(Section, "MinForExtraExponent", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FMinForExtraExponent)));
+    Ini.WriteString(Section, "MaxForExtraExponent", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FMaxForExtraExponent));
+    Ini.WriteString(Section, "MinForExtraExponent", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FMinForExtraExponent));
 
     Ini.WriteBool(Section, "TickParts.Auto", FAutoTickParts);
-    Ini.WriteString(Section, "LabelDistanceFactor", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FLabelDistanceFactor)));
+    Ini.WriteString(Section, "LabelDistanceFactor", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FLabelDistanceFactor));
     Ini.WriteString(Section, "LabelParts.0", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FLabelParts[0]));
     Ini.WriteString(Section, "LabelParts.1", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FLabelParts[1]));
     Ini.WriteString(Section, "LabelParts.2", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FLabelParts[2]));
@@ -250,9 +250,9 @@ public partial class TRtAxis : TGraphicControl {
     RtIO.Units.RtIO.ToIni(Ini, Section, "Font", Font);
     Ini.WriteString(Section, "Ends.Start", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FStart));
     Ini.WriteString(Section, "Ends.Stop", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(Stop));
-    Ini.WriteInteger(Section, "Ends.Rounding", (int)((byte)FEndRounding));
-    Ini.WriteInteger(Section, "Ends.StartEnd", (int)((byte)FStartEnd));
-    Ini.WriteInteger(Section, "Ends.StopEnd", (int)((byte)FStopEnd));
+    Ini.WriteInteger(Section, "Ends.Rounding", (byte)FEndRounding);
+    Ini.WriteInteger(Section, "Ends.StartEnd", (byte)FStartEnd);
+    Ini.WriteInteger(Section, "Ends.StopEnd", (byte)FStopEnd);
 
     // This flag decides which rubric keys follow. Database mode writes the source and field, and
     // list mode writes a count and then one key per caption.
@@ -289,9 +289,9 @@ public partial class TRtAxis : TGraphicControl {
     Ini.WriteString(Section, "Arrow.InnerLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FArrowPoint.InnerLength)));
     Ini.WriteString(Section, "Arrow.PointHeight", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FArrowPoint.PointHeight)));
 
-    Ini.WriteString(Section, "Distance.ValuesAxis", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FDistanceValuesAxis)));
-    Ini.WriteString(Section, "Distance.AxisLabels", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FDistanceAxisLabels)));
-    Ini.WriteString(Section, "Distance.AxisExtraExponent", RtStringFunctions.Units.RtStringFunctions.DoubleToStr((double)(FDistanceAxisExtraExponent)));
+    Ini.WriteString(Section, "Distance.ValuesAxis", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FDistanceValuesAxis));
+    Ini.WriteString(Section, "Distance.AxisLabels", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FDistanceAxisLabels));
+    Ini.WriteString(Section, "Distance.AxisExtraExponent", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FDistanceAxisExtraExponent));
 
     // The zoom history is saved only when there is something to zoom back to.
     Ini.WriteBool(Section, "Zoom", CanZoomBack);

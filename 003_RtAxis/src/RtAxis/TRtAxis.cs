@@ -157,7 +157,7 @@ namespace RtAxis
         internal TDataSource GetDataSource()
         {
             TDataSource Result = default;
-            Result = ((TDataLink)FDataLink).DataSource;
+            Result = FDataLink.DataSource;
             return Result;
         }
 
@@ -167,9 +167,9 @@ namespace RtAxis
             {
                 // A fixed data source may only be assigned while the component is loading from a
                 // stream. Outside loading, that assignment is skipped.
-                if (!((TDataLink)FDataLink).DataSourceFixed || (TComponentHelper.get_ComponentState((Component)this) & TComponentState.csLoading) == (TComponentState)0)
+                if (!FDataLink.DataSourceFixed || (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
                 {
-                    ((TDataLink)FDataLink).DataSource = Value;
+                    FDataLink.DataSource = Value;
                 }
             }
             catch (Exception)
@@ -197,8 +197,8 @@ namespace RtAxis
         /// </summary>
         internal void DBChanged(object Sender)
         {
-            if ((TComponentHelper.get_ComponentState((Component)this) & TComponentState.csDestroying) == (TComponentState)0 && FDBData &&
-                !FDBModified && !FSetting && ((TDataLink)FDataLink).DataSet != null)
+            if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDestroying) == 0 && FDBData &&
+                !FDBModified && !FSetting && FDataLink.DataSet != null)
             {
                 this.DBModified();
             }
@@ -214,9 +214,9 @@ namespace RtAxis
             {
                 // If any link in the chain from data link to field is missing, database mode is
                 // switched off instead of leaving stale rubrics marked for reload.
-                if (FDataLink != null && ((TDataLink)FDataLink).DataSource != null && ((TDataLink)FDataLink).DataSet != null && FDataLink.Field != null)
+                if (FDataLink != null && FDataLink.DataSource != null && FDataLink.DataSet != null && FDataLink.Field != null)
                 {
-                    TDataSet ds = ((TDataLink)FDataLink).DataSet;
+                    TDataSet ds = FDataLink.DataSet;
                     // An inactive dataset, or one whose controls are disabled by someone else, is
                     // left alone. FDBModified is still cleared below, so that change waits for the
                     // next notification.
@@ -225,9 +225,9 @@ namespace RtAxis
                         FRubrics.Clear();
                         // The list is grown ahead to the record count so that adding entries does
                         // not reallocate repeatedly. It is never shrunk here.
-                        if (FRubrics.Capacity < ((TDataLink)FDataLink).DataSet.RecordCount)
+                        if (FRubrics.Capacity < FDataLink.DataSet.RecordCount)
                         {
-                            FRubrics.Capacity = ((TDataLink)FDataLink).DataSet.RecordCount;
+                            FRubrics.Capacity = FDataLink.DataSet.RecordCount;
                         }
 
                         // This is set before scrolling, so that the data-change notifications
@@ -314,7 +314,7 @@ namespace RtAxis
         /// </summary>
         internal void FontChanged(object Sender)
         {
-            if ((TComponentHelper.get_ComponentState((Component)this) & TComponentState.csLoading) == (TComponentState)0 && !FSetting)
+            if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && !FSetting)
             {
                 this.ParentFont = false;
                 this.DesktopFont = false;
@@ -423,7 +423,7 @@ namespace RtAxis
             if (mGetScaleLabel != null)
             {
                 TRtScaleLabelEventArgs TextArgs;
-                TextArgs.Value = ((double)(Val));
+                TextArgs.Value = Val;
                 TextArgs.Caption = dS;
                 mGetScaleLabel(this, ref TextArgs);
                 dS = TextArgs.Caption;

@@ -500,7 +500,7 @@ namespace RtBars
             FFont.PushToUndoStack(FUndoStack, RtLocalize.Units.RtLocalize.sBarsFont);
             oldSize = FFont.Size;
             FFont.Assign(Value);
-            FLabelSize = (float)((double)FFont.Size / (double)oldSize * FLabelSize);
+            FLabelSize = (float)(FFont.Size / (double)oldSize * FLabelSize);
 
             if (FLabelSize != (double)oldSize)
             {
@@ -1261,7 +1261,7 @@ namespace RtBars
                                 case TRtBarLabelPosition.OnBottom:
                                     if (FLabelVertical)
                                     {
-                                        R.X = (float)(FPoints[i].X + LabW);
+                                        R.X = FPoints[i].X + LabW;
                                     }
                                     else
                                     {
@@ -1288,7 +1288,7 @@ namespace RtBars
                                 case TRtBarLabelPosition.InTop:
                                     if (FLabelVertical)
                                     {
-                                        R.X = (float)(FBottomRight[i].X - LabW);
+                                        R.X = FBottomRight[i].X - LabW;
                                     }
                                     else
                                     {
@@ -1314,7 +1314,7 @@ namespace RtBars
 
                                     if (FBarStyle != TRtBarStyle.Flat)
                                     {
-                                        R.X = (float)(R.X + FDepthX);
+                                        R.X = R.X + FDepthX;
                                     }
 
                                     break;
@@ -1349,7 +1349,7 @@ namespace RtBars
 
                                         if (FBarStyle != TRtBarStyle.Flat)
                                         {
-                                            R.X = (float)(R.X + FDepthX);
+                                            R.X = R.X + FDepthX;
                                         }
                                     }
                                 }
@@ -1396,7 +1396,7 @@ namespace RtBars
 
                                     if (FBarStyle != TRtBarStyle.Flat)
                                     {
-                                        R.Y = (float)(R.Y - FDepthY);
+                                        R.Y = R.Y - FDepthY;
                                     }
 
                                     break;
@@ -1421,7 +1421,7 @@ namespace RtBars
 
                                         if (FBarStyle != TRtBarStyle.Flat)
                                         {
-                                            R.Y = (float)(R.Y - FDepthY);
+                                            R.Y = R.Y - FDepthY;
                                         }
                                     }
                                 }
@@ -1914,26 +1914,26 @@ namespace RtBars
                                 }
                             }
 
-                            for (j = 0; j <= (int)(MaximumID - 1); j++)
+                            for (j = 0; j <= MaximumID - 1; j++)
                             {
                                 for (k = 0; k <= OrderedList.Count - 1; k++)
                                 {
                                     TRtBars Bar = OrderedList[k] as TRtBars;
 
-                                    if (Bar.FPoints.Count <= (int)j)
+                                    if (Bar.FPoints.Count <= j)
                                     {
                                         continue;
                                     }
 
                                     BrushClr = Bar.Area.ForeColor;
 
-                                    TopLeftPoint = Bar.FPoints[(int)j];
+                                    TopLeftPoint = Bar.FPoints[j];
                                     float TempX = TopLeftPoint.X;
-                                    TopLeftPoint = Bar.FPoints[(int)j];
+                                    TopLeftPoint = Bar.FPoints[j];
                                     float TempY = TopLeftPoint.Y;
-                                    BottomRightPoint = Bar.FBottomRight[(int)j];
+                                    BottomRightPoint = Bar.FBottomRight[j];
                                     float TempX0 = BottomRightPoint.X;
-                                    BottomRightPoint = Bar.FBottomRight[(int)j];
+                                    BottomRightPoint = Bar.FBottomRight[j];
                                     R = RtDrawing.Units.RtDrawing.OrderedRect(TempX, TempY, TempX0, BottomRightPoint.Y);
 
                                     if (Bar.Line.Gradient.Visible && Bar.FBarStyle == TRtBarStyle.Flat)
@@ -1977,7 +1977,7 @@ namespace RtBars
                                     // outline for a single bar.
                                     if (Bar.mGetBrush != null)
                                     {
-                                        m = Bar.FPointIndex[(int)j];
+                                        m = Bar.FPointIndex[j];
                                         BrushEvArg.Index = m;
                                         BrushEvArg.X = Bar.TransformX(Bar.XData[m], m);
                                         BrushEvArg.Y = Bar.TransformY(Bar.YData[m], m);
@@ -1991,7 +1991,7 @@ namespace RtBars
 
                                     if (Bar.mGetPen != null)
                                     {
-                                        m = Bar.FPointIndex[(int)j];
+                                        m = Bar.FPointIndex[j];
                                         PenEvArg.Index = m;
                                         PenEvArg.X = Bar.TransformX(Bar.XData[m], m);
                                         PenEvArg.Y = Bar.TransformY(Bar.YData[m], m);
@@ -2032,24 +2032,24 @@ namespace RtBars
                                             {
                                                 if (Bar.FBarsHorizontal)
                                                 {
-                                                    TopLeftPoint = Bar.FPoints[(int)j];
+                                                    TopLeftPoint = Bar.FPoints[j];
                                                     float TempX1 = TopLeftPoint.X;
-                                                    TopLeftPoint = Bar.FPoints[(int)j];
+                                                    TopLeftPoint = Bar.FPoints[j];
                                                     float TempY1 = TopLeftPoint.Y;
-                                                    BottomRightPoint = Bar.FBottomRight[(int)j];
+                                                    BottomRightPoint = Bar.FBottomRight[j];
                                                     float TempX2 = BottomRightPoint.X;
-                                                    BottomRightPoint = Bar.FBottomRight[(int)j];
+                                                    BottomRightPoint = Bar.FBottomRight[j];
                                                     RtDrawing.Units.RtDrawing.Draw3DBar(Gr, Pen, BrushClr, TempX1, TempY1, TempX2, BottomRightPoint.Y, Bar.FDepthX, Bar.FDepthY, Bar.FGraph.FDrawingArea.X, Bar.FGraph.FDrawingArea.Width);
                                                 }
                                                 else
                                                 {
-                                                    TopLeftPoint = Bar.FPoints[(int)j];
+                                                    TopLeftPoint = Bar.FPoints[j];
                                                     float TempX3 = TopLeftPoint.X;
-                                                    TopLeftPoint = Bar.FPoints[(int)j];
+                                                    TopLeftPoint = Bar.FPoints[j];
                                                     float TempY2 = TopLeftPoint.Y;
-                                                    BottomRightPoint = Bar.FBottomRight[(int)j];
+                                                    BottomRightPoint = Bar.FBottomRight[j];
                                                     float TempX4 = BottomRightPoint.X;
-                                                    BottomRightPoint = Bar.FBottomRight[(int)j];
+                                                    BottomRightPoint = Bar.FBottomRight[j];
                                                     RtDrawing.Units.RtDrawing.Draw3DBar(Gr, Pen, BrushClr, TempX3, TempY2, TempX4, BottomRightPoint.Y, Bar.FDepthX, Bar.FDepthY);
                                                 }
                                             }
@@ -2061,24 +2061,24 @@ namespace RtBars
                                             {
                                                 if (Bar.FBarsHorizontal)
                                                 {
-                                                    TopLeftPoint = Bar.FPoints[(int)j];
+                                                    TopLeftPoint = Bar.FPoints[j];
                                                     float TempX5 = TopLeftPoint.X;
-                                                    TopLeftPoint = Bar.FPoints[(int)j];
+                                                    TopLeftPoint = Bar.FPoints[j];
                                                     float TempY3 = TopLeftPoint.Y;
-                                                    BottomRightPoint = Bar.FBottomRight[(int)j];
+                                                    BottomRightPoint = Bar.FBottomRight[j];
                                                     float TempX6 = BottomRightPoint.X;
-                                                    BottomRightPoint = Bar.FBottomRight[(int)j];
+                                                    BottomRightPoint = Bar.FBottomRight[j];
                                                     RtDrawing.Units.RtDrawing.DrawCylinderHorizontal(Gr, Pen, BrushClr, TempX5, TempY3, TempX6, BottomRightPoint.Y, Bar.FDepthX, Bar.FZylShift);
                                                 }
                                                 else
                                                 {
-                                                    TopLeftPoint = Bar.FPoints[(int)j];
+                                                    TopLeftPoint = Bar.FPoints[j];
                                                     float TempX7 = TopLeftPoint.X;
-                                                    TopLeftPoint = Bar.FPoints[(int)j];
+                                                    TopLeftPoint = Bar.FPoints[j];
                                                     float TempY4 = TopLeftPoint.Y;
-                                                    BottomRightPoint = Bar.FBottomRight[(int)j];
+                                                    BottomRightPoint = Bar.FBottomRight[j];
                                                     float TempX8 = BottomRightPoint.X;
-                                                    BottomRightPoint = Bar.FBottomRight[(int)j];
+                                                    BottomRightPoint = Bar.FBottomRight[j];
                                                     RtDrawing.Units.RtDrawing.DrawCylinderVertical(Gr, Pen, BrushClr, TempX7, TempY4, TempX8, BottomRightPoint.Y, Bar.FZylShift, Bar.FDepthY);
                                                 }
                                             }
@@ -2090,7 +2090,7 @@ namespace RtBars
                                     {
                                         // Labels are painted right after their own bar, so the
                                         // next bar in the interleaved order can cover them.
-                                        Bar.FLabels.Values[(int)j].PaintGr(Gr);
+                                        Bar.FLabels.Values[j].PaintGr(Gr);
                                     }
 
                                     if (Bar.FOwnsBrush)
@@ -2168,10 +2168,10 @@ namespace RtBars
 
                         if ((double)e.Rect.Width > LineWidth)
                         {
-                            LineWidth = (float)e.Rect.Width;
+                            LineWidth = e.Rect.Width;
                         }
 
-                        RtDrawing.Units.RtDrawing.Draw3DBar(e.Graphics, LPen, Area.ForeColor, (float)e.Rect.X, (float)(e.Rect.Y + Depth), (float)(e.Rect.X + e.Rect.Width - Depth - 1), (float)(e.Rect.Y + e.Rect.Height - 1), Depth, Depth, 0, LineWidth);
+                        RtDrawing.Units.RtDrawing.Draw3DBar(e.Graphics, LPen, Area.ForeColor, e.Rect.X, (float)(e.Rect.Y + Depth), (float)(e.Rect.X + e.Rect.Width - Depth - 1), e.Rect.Y + e.Rect.Height - 1, Depth, Depth, 0, LineWidth);
                     }
 
                     break;
@@ -2180,7 +2180,7 @@ namespace RtBars
                     if (Area.Visible || Line.Visible)
                     {
                         LineWidth = (float)(e.Rect.Height / 4d);
-                        RtDrawing.Units.RtDrawing.DrawCylinderHorizontal(e.Graphics, LPen, Area.ForeColor, (float)e.Rect.X, (float)(e.Rect.Y + LineWidth), (float)(e.Rect.X + e.Rect.Width - LineWidth - 1), (float)(e.Rect.Y + e.Rect.Height - 1), LineWidth, 0);
+                        RtDrawing.Units.RtDrawing.DrawCylinderHorizontal(e.Graphics, LPen, Area.ForeColor, e.Rect.X, (float)(e.Rect.Y + LineWidth), (float)(e.Rect.X + e.Rect.Width - LineWidth - 1), e.Rect.Y + e.Rect.Height - 1, LineWidth, 0);
                     }
 
                     break;
@@ -2343,9 +2343,9 @@ namespace RtBars
         public override void WriteTo(TCustomIniFile Ini, string Section)
         {
             base.WriteTo(Ini, Section);
-            Ini.WriteInteger(Section, "OverlayStyle", (int)(byte)FOverlayStyle);
+            Ini.WriteInteger(Section, "OverlayStyle", (byte)FOverlayStyle);
             Ini.WriteBool(Section, "BarsHorizontal", FBarsHorizontal);
-            Ini.WriteInteger(Section, "BarStyle", (int)(byte)FBarStyle);
+            Ini.WriteInteger(Section, "BarStyle", (byte)FBarStyle);
             Ini.WriteString(Section, "Depth3D", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(F3DDepth));
             Ini.WriteString(Section, "ClassesDistance", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FClassesDistance));
             Ini.WriteString(Section, "Font.Name", Font.Name);
@@ -2353,8 +2353,8 @@ namespace RtBars
             Ini.WriteString(Section, "LabelSize", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FLabelSize));
             Ini.WriteBool(Section, "LabelVertical", FLabelVertical);
             Ini.WriteString(Section, "LabelColor", RtGDI.Units.RtGDI.ARGBToString(FFont.FillColor, false));
-            Ini.WriteInteger(Section, "LabelPosition", (int)(byte)FLabelPosition);
-            Ini.WriteInteger(Section, "LabelFrom", (int)(byte)FLabelFrom);
+            Ini.WriteInteger(Section, "LabelPosition", (byte)FLabelPosition);
+            Ini.WriteInteger(Section, "LabelFrom", (byte)FLabelFrom);
             Ini.WriteString(Section, "LabelFormat", FLabelFormat);
             Ini.WriteBool(Section, "FromDatabase", FDBData);
 
@@ -2381,9 +2381,9 @@ namespace RtBars
             int i;
             int Count;
             bool FromDB;
-            OverlayStyle = (TRtBarsOverlayStyle)(byte)Ini.ReadInteger(Section, "OverlayStyle", (int)(byte)FOverlayStyle);
+            OverlayStyle = (TRtBarsOverlayStyle)(byte)Ini.ReadInteger(Section, "OverlayStyle", (byte)FOverlayStyle);
             BarsHorizontal = Ini.ReadBool(Section, "BarsHorizontal", FBarsHorizontal);
-            BarStyle = (TRtBarStyle)(byte)Ini.ReadInteger(Section, "BarStyle", (int)(byte)FBarStyle);
+            BarStyle = (TRtBarStyle)(byte)Ini.ReadInteger(Section, "BarStyle", (byte)FBarStyle);
             Depth3D = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "Depth3D", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(F3DDepth)));
             ClassesDistance = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "ClassesDistance", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FClassesDistance)));
             Font.Name = Ini.ReadString(Section, "Font.Name", Font.Name);
@@ -2391,8 +2391,8 @@ namespace RtBars
             LabelSize = (float)RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "LabelSize", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FLabelSize)));
             LabelVertical = Ini.ReadBool(Section, "LabelVertical", FLabelVertical);
             FFont.FillColor = RtGDI.Units.RtGDI.ColorToARGB(Ini.ReadString(Section, "LabelColor", RtGDI.Units.RtGDI.ARGBToString(FFont.FillColor, false)));
-            LabelPosition = (TRtBarLabelPosition)(byte)Ini.ReadInteger(Section, "LabelPosition", (int)(byte)FLabelPosition);
-            LabelFrom = (TRtBarLabelFrom)(byte)Ini.ReadInteger(Section, "LabelFrom", (int)(byte)FLabelFrom);
+            LabelPosition = (TRtBarLabelPosition)(byte)Ini.ReadInteger(Section, "LabelPosition", (byte)FLabelPosition);
+            LabelFrom = (TRtBarLabelFrom)(byte)Ini.ReadInteger(Section, "LabelFrom", (byte)FLabelFrom);
             LabelFormat = Ini.ReadString(Section, "LabelFormat", FLabelFormat);
             // When the flag is missing, the captions are read as a list. A missing count gives an
             // empty list.
@@ -2694,7 +2694,7 @@ namespace RtBars
             {
                 if (object.Equals(get_OnGetLabel(),value))
                 {
-                    set_OnGetLabel((TRtBarLabelEventHandler)null);
+                    set_OnGetLabel(null);
                 }
             }
         }

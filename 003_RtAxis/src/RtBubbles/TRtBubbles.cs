@@ -100,7 +100,7 @@ namespace RtBubbles
 				TRtTransformEventArgs arg = new TRtTransformEventArgs();
 				arg.Value = result;
 				arg.Index = Idx;
-				result = System.Math.Abs(mRadiusTransformation((TRtSeries)(this), arg));
+				result = System.Math.Abs(mRadiusTransformation(this, arg));
 				if (System.Double.IsInfinity(result) || System.Double.IsNaN(result))
 				{
 					throw new OverflowException();
@@ -722,7 +722,7 @@ namespace RtBubbles
 							br.Index = FPointIndex[j];
 							br.X = TransformX(XData[br.Index], br.Index);
 							br.Y = TransformY(YData[br.Index], br.Index);
-							mGetBrush((TRtSeries)(this), ref br);
+							mGetBrush(this, ref br);
 						}
 						if (br.Visible)
 						{
@@ -737,7 +737,7 @@ namespace RtBubbles
 							gp.Index = FPointIndex[j];
 							gp.X = TransformX(XData[gp.Index], gp.Index);
 							gp.Y = TransformY(YData[gp.Index], gp.Index);
-							mGetPen((TRtSeries)(this), ref gp);
+							mGetPen(this, ref gp);
 						}
 						if (gp.Visible)
 						{

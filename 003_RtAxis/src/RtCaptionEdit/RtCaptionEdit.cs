@@ -52,7 +52,7 @@ namespace RtCaptionEdit {
                         i = a;
                     }
                     if ((i > 0)) {
-                        Array.Copy(((Array)(b)), ((Array)(e)), i);
+                        Array.Copy(b, e, i);
                     }
                 }
                 n.FArray = _by;
@@ -87,7 +87,7 @@ namespace RtCaptionEdit {
                         i = a;
                     }
                     if ((i > 0)) {
-                        Array.Copy(((Array)(b)), ((Array)(e)), i);
+                        Array.Copy(b, e, i);
                     }
                 }
                 n.FArray = _by;
@@ -120,7 +120,7 @@ namespace RtCaptionEdit {
                     i = a;
                 }
                 if ((i > 0)) {
-                    Array.Copy(((Array)(b)), ((Array)(e)), i);
+                    Array.Copy(b, e, i);
                 }
             }
             n.FArray = _by;
@@ -198,38 +198,38 @@ namespace RtCaptionEdit {
             ClassRef result = TObjectHelper.ClassType(this);
             return result;
         }
-        [TMethodAttribute(((System.UInt32)(4u)))]
+        [TMethodAttribute(4u)]
         public static string ClassName(RtCaptionEdit.TRtCaptionVariableRecVector.CaptionVariableRecVectorFactory Self) {
             string result = TObjectHelper.ClassName(Self);
             return result;
         }
-        [TMethodAttribute(((System.UInt32)(4u)))]
+        [TMethodAttribute(4u)]
         public static bool ClassNameIs(RtCaptionEdit.TRtCaptionVariableRecVector.CaptionVariableRecVectorFactory Self, [System.Runtime.InteropServices.InAttribute()] string Name) {
             bool result = TObjectHelper.ClassNameIs(Self, Name);
             return result;
         }
-        [TMethodAttribute(((System.UInt32)(4u)))]
+        [TMethodAttribute(4u)]
         [return: Borland.Delphi.TAliasTypeAttribute(typeof(ClassRef))]
         public static Borland.Delphi.ClassRef ClassParent(RtCaptionEdit.TRtCaptionVariableRecVector.CaptionVariableRecVectorFactory Self) {
             ClassRef result = TObjectHelper.ClassParent(Self);
             return result;
         }
-        [TMethodAttribute(((System.UInt32)(4u)))]
+        [TMethodAttribute(4u)]
         public static Type ClassInfo(RtCaptionEdit.TRtCaptionVariableRecVector.CaptionVariableRecVectorFactory Self) {
             Type result = TObjectHelper.ClassInfo(Self);
             return result;
         }
-        [TMethodAttribute(((System.UInt32)(4u)))]
+        [TMethodAttribute(4u)]
         public static bool InheritsFrom(RtCaptionEdit.TRtCaptionVariableRecVector.CaptionVariableRecVectorFactory Self, Borland.Delphi.ClassRef AClass) {
             bool result = TObjectHelper.InheritsFrom(Self, AClass);
             return result;
         }
-        [TMethodAttribute(((System.UInt32)(4u)))]
+        [TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(RtCaptionEdit.TRtCaptionVariableRecVector.CaptionVariableRecVectorFactory Self, [System.Runtime.InteropServices.InAttribute()] string AName) {
             System.Reflection.MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
             return result;
         }
-        [TMethodAttribute(((System.UInt32)(4u)))]
+        [TMethodAttribute(4u)]
         public static string MethodName(RtCaptionEdit.TRtCaptionVariableRecVector.CaptionVariableRecVectorFactory Self, System.Reflection.MemberInfo ACode) {
             string result = TObjectHelper.MethodName(Self, ACode);
             return result;

@@ -140,9 +140,9 @@ namespace RtColorPicker
         {
             switch (Key)
             {
-                case ((ushort)(13)):
-                case ((ushort)(32)):
-                case ((ushort)(40)):
+                case 13:
+                case 32:
+                case 40:
                     this.DropDown();
                     break;
             }

@@ -25,7 +25,7 @@ namespace RtColorPicker
             // switched to the bitwise complement of that colour, so the swatch pixels are not
             // keyed out and the swatch stays visible.
             if (System.Object.Equals(Value, RtGDI.Units.RtGDI.TColorToARGB(base.Color)) ) 
-                base.Glyph.TransparentColor = (TColor)(~(int)base.Color);
+                base.Glyph.TransparentColor = (TColor)(~Color);
             // Paints a 14x14 checkerboard under the swatch: a bordered white square with two 6x6
             // black cells in opposite corners, so the alpha of the ARGB colour shows against light
             // and dark.
@@ -34,8 +34,8 @@ namespace RtColorPicker
             A.Brush.Color = (TColor)16777215;
             A.Brush.Style = TBrushStyle.bsSolid;
             A.Rectangle(0, 0, 14, 14);
-            A.Pen.Color = (TColor)0;
-            A.Brush.Color = (TColor)0;
+            A.Pen.Color = 0;
+            A.Brush.Color = 0;
             A.Rectangle(1, 1, 7, 7);
             A.Rectangle(7, 7, 13, 13);
             // GDI+ paints on the glyph's device context so the ARGB value is blended with alpha;
@@ -44,7 +44,7 @@ namespace RtColorPicker
                new IntPtr( (int)(base.Glyph.Canvas.Handle))
             );
             System.Drawing.SolidBrush G = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(
-              (int)(Value)));
+              Value));
             // Filled inside the one-pixel border, 12x12 from (1,1), so the border stays visible
             // around the swatch.
             B.FillRectangle(G, 1, 1, 12, 12);

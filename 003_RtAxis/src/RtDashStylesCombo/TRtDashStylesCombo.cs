@@ -90,7 +90,7 @@ namespace RtDashStylesCombo
             // Bit 4096 of the item state marks the drawing of the closed combo's edit area rather
             // than a list row. It is read here because DrawItem cannot get it from its State
             // argument.
-            FDrawingEdit = ((4096 & (int)Msg.DrawItemStruct.itemState) != 0);
+            FDrawingEdit = ((4096 & Msg.DrawItemStruct.itemState) != 0);
             base.CNDrawItem(ref Msg);
         }
         protected internal override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
@@ -114,7 +114,7 @@ namespace RtDashStylesCombo
             if (!(FUseLineSettings == null)) 
             e = FUseLineSettings.GetPen(Rect, 0); else 
             {
-                e = new System.Drawing.Pen(System.Drawing.Color.FromArgb((int)(FLineColor)));
+                e = new System.Drawing.Pen(System.Drawing.Color.FromArgb(FLineColor));
                 e.Width = FLineWidth;
             }
             // A negative index, such as no selection, draws no sample line.
@@ -124,7 +124,7 @@ namespace RtDashStylesCombo
                 // enum: Solid=0, Dash, Dot, DashDot, DashDotDot.
                 e.DashStyle = unchecked((System.Drawing.Drawing2D.DashStyle)(Index));
                 // The line is inset 3 pixels from each side of the row.
-                b.DrawLine(e, System.Convert.ToSingle((float)(((int)(Rect.Left))+3)), System.Convert.ToSingle((float)(( (int)(Rect.Top))+(float)(a))), System.Convert.ToSingle(((int)(Rect.Right))-3.0F), System.Convert.ToSingle((float)(( (int)(Rect.Top))+(float)(a))));
+                b.DrawLine(e, System.Convert.ToSingle((float)(Rect.Left + 3)), System.Convert.ToSingle((float)(Rect.Top + (float)(a))), System.Convert.ToSingle(Rect.Right - 3.0F), System.Convert.ToSingle((float)(Rect.Top + (float)(a))));
             }
             // Bit 1 of the owner-draw state is the selected flag. A selected list row is framed
             // with a 2-pixel solid rectangle in a colour that contrasts with the background, drawn
@@ -134,10 +134,10 @@ namespace RtDashStylesCombo
             {
                 e.Width = 2;
                 e.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-                e.Color = System.Drawing.Color.FromArgb((int)(RtGDI.Units.RtGDI.ContrastBackGround(Color)));
+                e.Color = System.Drawing.Color.FromArgb(RtGDI.Units.RtGDI.ContrastBackGround(Color));
                 // The frame is inset one pixel on each side, so its width and height are 2 less
                 // than the row's.
-                b.DrawRectangle(e, (int)(Rect.Left)+1, (int)(Rect.Top)+1, (int)(Rect.Right)-(int)(Rect.Left)-2, (int)(Rect.Bottom)-(int)(Rect.Top)-2);
+                b.DrawRectangle(e, Rect.Left + 1, Rect.Top + 1, Rect.Right - Rect.Left - 2, Rect.Bottom - Rect.Top - 2);
             }
             // The pen is freed before the Graphics. Both are created per item and are freed on
             // every call.
@@ -200,7 +200,7 @@ namespace RtDashStylesCombo
             FLink = new TRtPropertyLinks(this, "DashStyle");
             base.Style = TComboBoxStyle.csOwnerDrawFixed;
             FLineWidth = 1.0F;
-            FLineColor =  (int)(RtGDI.Units.RtGDI.ColorToARGB("Red"));
+            FLineColor = RtGDI.Units.RtGDI.ColorToARGB("Red");
         }
         /// <summary>
         /// Frees the owned property links once, before the base destroy.

@@ -52,7 +52,7 @@ namespace RtDashStylesList
 			// selected dash style.
 			this.FLink = new RtPropertyLink.TRtPropertyLinks(this, "DashStyle");
 			this.Style = Borland.Vcl.TListBoxStyle.lbOwnerDrawFixed;
-			this.FLineWidth = ((float)(1));
+			this.FLineWidth = 1;
 			this.FLineColor = RtGDI.Units.RtGDI.ColorToARGB("Red");
 		}
 		
@@ -177,8 +177,8 @@ namespace RtDashStylesList
 			Pen.DashStyle = ((System.Drawing.Drawing2D.DashStyle)(Index));
 			// A 3-pixel margin on each side keeps the line ends clear of the selection frame. For
 			// an entry 100 wide, the line runs from Left+3 to Left+97.
-			Graphics.DrawLine(Pen, ((float)(((Rect.Left + 3)))), ((float)((((Rect.Top)+(Y))))), ((float)(((Rect.Right - 3)))), ((float)((((Rect.Top)+(Y))))));
-			if (((State & Borland.Vcl.TOwnerDrawState.odSelected) != ((Borland.Vcl.TOwnerDrawState)(0))))
+			Graphics.DrawLine(Pen, ((Rect.Left + 3)), ((float)((((Rect.Top)+(Y))))), ((Rect.Right - 3)), ((float)((((Rect.Top)+(Y))))));
+			if (((State & Borland.Vcl.TOwnerDrawState.odSelected) != 0))
 			{
 				// The Index check keeps the frame off a call without a real entry.
 				if ((Index >= 0))
@@ -187,7 +187,7 @@ namespace RtDashStylesList
 					// the background, and solid dashes.
 					Pen.Width = 2;
 					Pen.Color = System.Drawing.Color.FromArgb(RtGDI.Units.RtGDI.ContrastBackGround(this.Color));
-					Pen.DashStyle = ((System.Drawing.Drawing2D.DashStyle)(0));
+					Pen.DashStyle = 0;
 					// The frame is inset by 1 pixel, so the 2-pixel pen stays inside the entry.
 					// For Rect 0..100 it starts at x 1 and is 98 wide.
 					Graphics.DrawRectangle(Pen, (Rect.Left + 1), (Rect.Top + 1), ((Rect.Right - Rect.Left) - 2), ((Rect.Bottom - Rect.Top) - 2));
@@ -654,7 +654,7 @@ namespace RtDashStylesList
 			{
 				// Remove clears the handler only when the same delegate is passed. Any other value
 				// leaves the current handler in place.
-				if ((((object)(this.get_OnValueChanged())) == ((object)(value))))
+				if ((this.get_OnValueChanged() == ((object)(value))))
 				{
 					this.set_OnValueChanged(null);
 				}

@@ -119,30 +119,30 @@ namespace RtDifferential
         public override void SetDefaultAxis(RtGraph2D.TRtGraph2D FromGraph)
         {
             XAxis = FromGraph.PrimaryXAxis;
-            int i = (int)0;
-            int t = ((Borland.Vcl.TWinControl)FromGraph).ControlCount - (int)1;
+            int i = 0;
+            int t = FromGraph.ControlCount - 1;
             while (t>=i)
             {
-                if (!object.Equals(((Borland.Vcl.TWinControl)FromGraph).get_Controls(i), FromGraph.PrimaryYAxis) && ((Borland.Vcl.TWinControl)FromGraph).get_Controls(i) is RtAxis.TRtAxis && !((RtAxis.TRtAxis)((Borland.Vcl.TWinControl)FromGraph).get_Controls(i)).Horizontal && !((RtAxis.TRtAxis)((Borland.Vcl.TWinControl)FromGraph).get_Controls(i)).IsSlaveAxis)
+                if (!object.Equals(FromGraph.get_Controls(i), FromGraph.PrimaryYAxis) && FromGraph.get_Controls(i) is RtAxis.TRtAxis && !((RtAxis.TRtAxis)FromGraph.get_Controls(i)).Horizontal && !((RtAxis.TRtAxis)FromGraph.get_Controls(i)).IsSlaveAxis)
                 {
-                    YAxis = (RtAxis.TRtAxis)((Borland.Vcl.TWinControl)FromGraph).get_Controls(i);
+                    YAxis = (RtAxis.TRtAxis)FromGraph.get_Controls(i);
                     break;
                 }
 
-                i+=(int)1;
+                i+= 1;
             }
             // Only at design time, and only when no such axis exists, is the user asked. Outside
             // design time YAxis can stay unassigned.
             if (YAxis==null && (Borland.Vcl.TComponentHelper.get_ComponentState(this) & Borland.Vcl.TComponentState.CsDesigning)==Borland.Vcl.TComponentState.CsDesigning)
             {
                 // A result of 6 is the VCL mrYes reply.
-                if (Borland.Vcl.Units.Dialogs.MessageDlg(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize),"RtLocalize:sNoSecondaryAxis"), Borland.Vcl.TMsgDlgType.MtConfirmation, Borland.Vcl.TMsgDlgButtons.MbYes|Borland.Vcl.TMsgDlgButtons.MbNo, (int)0) == (int)6)
+                if (Borland.Vcl.Units.Dialogs.MessageDlg(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize),"RtLocalize:sNoSecondaryAxis"), Borland.Vcl.TMsgDlgType.MtConfirmation, Borland.Vcl.TMsgDlgButtons.MbYes|Borland.Vcl.TMsgDlgButtons.MbNo, 0) == 6)
                 {
                     RtAxis.TRtAxis NewYAxis = new RtAxis.TRtAxis(Borland.Vcl.TComponentHelper.get_Owner(FromGraph));
                     // The new axis is placed at the graph's right edge, halfway down, and given a
                     // name that is unique within the graph's owner.
-                    NewYAxis.Left = ((Borland.Vcl.TControl)FromGraph).Width;
-                    NewYAxis.Top = ((Borland.Vcl.TControl)FromGraph).Height/(int)2;
+                    NewYAxis.Left = FromGraph.Width;
+                    NewYAxis.Top = FromGraph.Height / 2;
                     NewYAxis.Parent = FromGraph;
                     NewYAxis.Name = RtIO.Units.RtIO.UniqueName(Borland.Vcl.TComponentHelper.get_Owner(FromGraph), "YAxis");
                     NewYAxis.Caption = "2nd Y-Axis";

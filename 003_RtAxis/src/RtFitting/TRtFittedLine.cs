@@ -69,7 +69,7 @@ namespace RtFitting
         /// </summary>
         private static bool HasCoefficients(TRtFittedLine Self)
         {
-            bool result = Self.Order > (int)0;
+            bool result = Self.Order > 0;
             return result;
         }
 
@@ -172,7 +172,7 @@ namespace RtFitting
         /// </summary>
         internal void SetExpression(string Value)
         {
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, Expression) != (int)0)
+            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, Expression) != 0)
             {
                 if (FUndoStack != null & true)
                 {
@@ -295,19 +295,19 @@ namespace RtFitting
                         int _s2 = cnt;
                         if (cnt<0)
                         {
-                            _s2 = (int)0;
+                            _s2 = 0;
                         }
                         double[] _l2 = new double[_s2];
 
                         double[] _s3 = _l2;
-                        if (cnt>(int)0 && _s1!=null)
+                        if (cnt> 0 && _s1!=null)
                         {
                             int _s4 = _s1.Length;
                             if (_s4>cnt)
                             {
                                 _s4 = cnt;
                             }
-                            if (_s4>(int)0)
+                            if (_s4> 0)
                             {
                                 System.Array.Copy(_s1,_s3,_s4);
                             }
@@ -338,8 +338,8 @@ namespace RtFitting
         internal void StoreCoefficients(Borland.Vcl.TWriter Writer)
         {
             Writer.WriteListBegin();
-            int f = (int)0;
-            int t = Order - (int)1;
+            int f = 0;
+            int t = Order - 1;
             int i = f;
             if (t>=i)
             {
@@ -374,7 +374,7 @@ namespace RtFitting
             double yMax = default(double);
             double x = default(double);
             double y = default(double);
-            if (FCount >= (int)FMinCount)
+            if (FCount >= FMinCount)
             {
                 SetLimits();
                 FCalculation.OutliersVisible = OutliersVisible;
@@ -389,7 +389,7 @@ namespace RtFitting
                 {
                     // An expression-based fit with an empty Expression has nothing to evaluate, so
                     // this throws ArithmeticException.
-                    if (FFit.FromExpression() == true && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Expression, "") == (int)0)
+                    if (FFit.FromExpression() == true && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Expression, "") == 0)
                     {
                         throw new System.ArithmeticException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize),"RtLocalize:sNoFittingFktDefined"));
                     }
@@ -401,7 +401,7 @@ namespace RtFitting
 
                 // Samples the curve once per pixel of the x axis width. For example, a range of
                 // 0..10 on a 500-pixel axis gives a step of 0.02, about 501 samples.
-                Stepsize = (FDisplayStop-FDisplayStart)/((Borland.Vcl.TControl)XAxis).Width;
+                Stepsize = (FDisplayStop-FDisplayStart)/ XAxis.Width;
                 x = FDisplayStart;
                 // The min and max start at opposite extremes so that the first sampled y replaces
                 // both.
@@ -477,7 +477,7 @@ namespace RtFitting
             // A null coefficient array is saved as Count 0 with no Item children.
             if (h1==null)
             {
-                h2 = (int)0;
+                h2 = 0;
             }
             else
             {
@@ -486,19 +486,19 @@ namespace RtFitting
 
             Cnt = h2;
             FitNode.SetAttribute("Count", Borland.Vcl.OleVariantHelper.op_Implicit(Cnt));
-            if (Cnt>(int)0)
+            if (Cnt> 0)
             {
-                int _s1 = (int)0;
-                i = Cnt - (int)1;
+                int _s1 = 0;
+                i = Cnt - 1;
                 t = _s1;
                 if (i>=t)
                 {
-                    i+=(int)1;
+                    i+= 1;
                     do
                     {
                         Item = FitNode.AddChild("Item", -1);
                         Item.SetText(RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FFit.Coefficients[t]));
-                        t+=(int)1;
+                        t+= 1;
                     }
                     while (t!=i);
 
@@ -588,13 +588,13 @@ namespace RtFitting
             int t = default(int);
             int Cnt = default(int);
             base.WriteTo(Stream);
-            Stream.Write(FFit.DoCovariance, (int)1);
-            Stream.Write(FFit.Iterations, (int)4);
+            Stream.Write(FFit.DoCovariance, 1);
+            Stream.Write(FFit.Iterations, 4);
             double[] h1 = FFit.Coefficients;
             int h2;
             if (h1==null)
             {
-                h2 = (int)0;
+                h2 = 0;
             }
             else
             {
@@ -604,17 +604,17 @@ namespace RtFitting
             Cnt = h2;
             // The count comes from the array length, not from Order, so this format can hold a
             // different number of values than the ini format.
-            Stream.Write(Cnt, (int)4);
-            int _s1 = (int)0;
-            i = Cnt - (int)1;
+            Stream.Write(Cnt, 4);
+            int _s1 = 0;
+            i = Cnt - 1;
             t = _s1;
             if (i>=t)
             {
-                i+=(int)1;
+                i+= 1;
                 do
                 {
-                    Stream.Write(Coefficients[t], (int)8);
-                    t+=(int)1;
+                    Stream.Write(Coefficients[t], 8);
+                    t+= 1;
                 }
                 while (t!=i);
 
@@ -623,7 +623,7 @@ namespace RtFitting
             b = false;
             // This trailing flag is always false. ReadFrom reads it back and ignores it, but it
             // must still be written to keep the layout aligned.
-            Stream.Write(b, (int)1);
+            Stream.Write(b, 1);
         }
 
         /// <summary>
@@ -640,47 +640,47 @@ namespace RtFitting
             double dd = default(double);
             double[] tmp = default(double[]);
             base.ReadFrom(Stream);
-            Stream.Read(ref b, (int)1);
+            Stream.Read(ref b, 1);
             DoCovariance = b;
-            Stream.Read(ref i, (int)4);
+            Stream.Read(ref i, 4);
             Iterations = i;
-            Stream.Read(ref i, (int)4);
+            Stream.Read(ref i, 4);
             _l1 = (tmp=default(double[]));
             double[] _s1 = tmp;
             int _s2 = i;
             // A negative stored count is clamped to an empty array, and then no doubles are read.
             if (i<0)
             {
-                _s2 = (int)0;
+                _s2 = 0;
             }
             double[] _l2 = new double[_s2];
 
             double[] _s3 = _l2;
-            if (i>(int)0 && _s1!=null)
+            if (i> 0 && _s1!=null)
             {
                 int _s4 = _s1.Length;
                 if (_s4>i)
                 {
                     _s4 = i;
                 }
-                if (_s4>(int)0)
+                if (_s4> 0)
                 {
                     System.Array.Copy(_s1,_s3,_s4);
                 }
             }
             _l1= _l2;
             tmp = _l1;
-            int _s5 = (int)0;
-            h1 = i - (int)1;
+            int _s5 = 0;
+            h1 = i - 1;
             t = _s5;
             if (h1>=t)
             {
-                h1+=(int)1;
+                h1+= 1;
                 do
                 {
-                    Stream.Read(ref dd, (int)8);
+                    Stream.Read(ref dd, 8);
                     tmp[t] = dd;
-                    t+=(int)1;
+                    t+= 1;
                 }
                 while (t!=h1);
 
@@ -690,7 +690,7 @@ namespace RtFitting
             // the text differs from the current one.
             Expression = RtIO.Units.RtIO.StringFromStream(Stream);
             // Consumes the trailing flag written by WriteTo. Its value is not used.
-            Stream.Read(ref b, (int)1);
+            Stream.Read(ref b, 1);
         }
 
         /// <summary>
@@ -717,34 +717,34 @@ namespace RtFitting
             // A negative Count yields an empty array and no items are read.
             if (Cnt<0)
             {
-                _s2 = (int)0;
+                _s2 = 0;
             }
             double[] _l2 = new double[_s2];
 
             double[] _s3 = _l2;
-            if (Cnt>(int)0 && _s1!=null)
+            if (Cnt> 0 && _s1!=null)
             {
                 int _s4 = _s1.Length;
                 if (_s4>Cnt)
                 {
                     _s4 = Cnt;
                 }
-                if (_s4>(int)0)
+                if (_s4> 0)
                 {
                     System.Array.Copy(_s1,_s3,_s4);
                 }
             }
             _l1= _l2;
             tmp = _l1;
-            h1 = Cnt - (int)1;
-            t = (int)0;
+            h1 = Cnt - 1;
+            t = 0;
             if (h1>=t)
             {
-                h1+=(int)1;
+                h1+= 1;
                 do
                 {
                     tmp[t] = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(FitNode.GetChildNodes().GetNode(t).GetText());
-                    t+=(int)1;
+                    t+= 1;
                 }
                 while (t!=h1);
 
@@ -766,19 +766,19 @@ namespace RtFitting
             Ini.WriteString(Section, "Expression", Expression);
             Ini.WriteInteger(Section, "Order", Order);
             int t;
-            if (Order>(int)0)
+            if (Order> 0)
             {
-                Coeffs = RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FFit.Coefficients[(int)0]);
-                int _s1 = (int)1;
-                t = Order - (int)1;
+                Coeffs = RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FFit.Coefficients[0]);
+                int _s1 = 1;
+                t = Order - 1;
                 int i = _s1;
                 if (t>=i)
                 {
-                    t+=(int)1;
+                    t+= 1;
                     do
                     {
-                        Coeffs = (string)Coeffs+" "+RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FFit.Coefficients[i]);
-                        i+=(int)1;
+                        Coeffs = Coeffs + " "+RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FFit.Coefficients[i]);
+                        i+= 1;
                     }
                     while (i!=t);
 
@@ -803,50 +803,50 @@ namespace RtFitting
             DoCovariance = Ini.ReadBool(Section, "DoCovariance", DoCovariance);
             Iterations = Ini.ReadInteger(Section, "Iterations", Iterations);
             Expression = Ini.ReadString(Section, "Expression", Expression);
-            int Ord = Ini.ReadInteger(Section, "Order", (int)0);
+            int Ord = Ini.ReadInteger(Section, "Order", 0);
             double[] _l1 = default(double[]);
             {
                 double[] _s1 = default(double[]);
                 int _s2 = Ord;
                 if (Ord<0)
                 {
-                    _s2 = (int)0;
+                    _s2 = 0;
                 }
                 double[] _l2 = new double[_s2];
 
                 double[] _s3 = _l2;
-                if (Ord>(int)0 && _s1!=null)
+                if (Ord> 0 && _s1!=null)
                 {
                     int _s4 = _s1.Length;
                     if (_s4>Ord)
                     {
                         _s4 = Ord;
                     }
-                    if (_s4>(int)0)
+                    if (_s4> 0)
                     {
                         System.Array.Copy(_s1,_s3,_s4);
                     }
                 }
                 _l1= _l2;
             }
-            double[] vals = (double[])_l1;
+            double[] vals = _l1;
             string cs = Ini.ReadString(Section, "Coefficients", "None");
             // When the value is "None", the array keeps its Ord zero-initialised entries instead
             // of being left empty.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(cs, "None") != (int)0)
+            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(cs, "None") != 0)
             {
-                int _s5 = (int)0;
-                h1 = Ord - (int)1;
+                int _s5 = 0;
+                h1 = Ord - 1;
                 t = _s5;
                 if (h1>=t)
                 {
-                    h1+=(int)1;
+                    h1+= 1;
                     do
                     {
                         // ExtractOneDouble takes its string by ref, so each call consumes one
                         // value from cs and the next call reads the following one.
                         vals[t] = RtStringFunctions.Units.RtStringFunctions.ExtractOneDouble(ref cs);
-                        t+=(int)1;
+                        t+= 1;
                     }
                     while (t!=h1);
 
@@ -948,7 +948,7 @@ namespace RtFitting
                 {
                     _r1 = GetOrder();
                 }
-                int result = (int)_r1;
+                int result = _r1;
                 return result;
             }
             set
@@ -968,7 +968,7 @@ namespace RtFitting
                 {
                     _r1 = GetIterations();
                 }
-                int result = (int)_r1;
+                int result = _r1;
                 return result;
             }
             set
@@ -988,7 +988,7 @@ namespace RtFitting
                 {
                     _r1 = GetExpression();
                 }
-                string result = (string)_r1;
+                string result = _r1;
                 return result;
             }
             set
@@ -1007,7 +1007,7 @@ namespace RtFitting
                 {
                     _r1 = GetCoefficients();
                 }
-                double[] result = (double[])_r1;
+                double[] result = _r1;
                 return result;
             }
             set
@@ -1037,7 +1037,7 @@ namespace RtFitting
                 {
                     _r1 = GetDoCovariance();
                 }
-                bool result = (bool)_r1;
+                bool result = _r1;
                 return result;
             }
             set
@@ -1075,7 +1075,7 @@ namespace RtFitting
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_FittingFunction()==(object)value)
+                if (get_FittingFunction() == (object)value)
                 {
                     set_FittingFunction(null);
                 }
@@ -1105,7 +1105,7 @@ namespace RtFitting
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnIteration()==(object)value)
+                if (get_OnIteration() == (object)value)
                 {
                     set_OnIteration(null);
                 }
@@ -1135,7 +1135,7 @@ namespace RtFitting
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnNewCorner()==(object)value)
+                if (get_OnNewCorner() == (object)value)
                 {
                     set_OnNewCorner(null);
                 }

@@ -400,7 +400,7 @@ public class TRtSimplexFit : RtFunctionSeries.TRtCalculation {
                 }
                 catch (System.Exception _e2)
                 {
-                    object e = _e2 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)_e2).WrappedException : (object)_e2;
+                    object e = _e2 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)_e2).WrappedException : _e2;
                     
                     Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
                     FDoCovariance = false;
@@ -1222,7 +1222,7 @@ public class TRtSimplexFit : RtFunctionSeries.TRtCalculation {
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                if ((object)get_FittingFunction() == (object)value)
+                if (get_FittingFunction() == (object)value)
                 {
                     set_FittingFunction(null);
                 }
@@ -1253,7 +1253,7 @@ public class TRtSimplexFit : RtFunctionSeries.TRtCalculation {
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                if ((object)get_OnIteration() == (object)value)
+                if (get_OnIteration() == (object)value)
                 {
                     set_OnIteration(null);
                 }
@@ -1283,7 +1283,7 @@ public class TRtSimplexFit : RtFunctionSeries.TRtCalculation {
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                if ((object)get_OnNewCorner() == (object)value)
+                if (get_OnNewCorner() == (object)value)
                 {
                     set_OnNewCorner(null);
                 }

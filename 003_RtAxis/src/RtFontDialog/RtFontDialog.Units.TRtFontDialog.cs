@@ -154,7 +154,7 @@ namespace RtFontDialog
 			this.FForm.SizeEdit.MaxValue = this.FMaxSize;
 			// Any modal result other than mrOk, including closing the window, is treated as cancel
 			// and returns false.
-			if (((TCustomForm)this.FForm).ShowModal() == Borland.Vcl.Units.Controls.mrOk)
+			if (FForm.ShowModal() == Borland.Vcl.Units.Controls.mrOk)
 			{
 				// Assign copies the values into the existing FFont instead of replacing the
 				// reference, so callers holding the Font object keep seeing the current values.
@@ -303,7 +303,7 @@ namespace RtFontDialog
 			{
 				// Removing only clears the handler when it is the same one currently stored;
 				// removing any other handler is ignored.
-				if ((object)get_OnApply() == (object)value)
+				if (get_OnApply() == (object)value)
 				{
 					set_OnApply(null);
 				}

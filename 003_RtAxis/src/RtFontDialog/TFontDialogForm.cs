@@ -78,7 +78,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
     {
         // A typed name that is not in the list gives an index of -1. UpdateStyles then leaves
         // StyleList empty.
-        NameList.ItemIndex = (int)NameLookup.Items.IndexOf(NameLookup.Text);
+        NameList.ItemIndex = NameLookup.Items.IndexOf(NameLookup.Text);
         UpdateStyles();
     }
     public void NameListClick(object Sender)
@@ -110,17 +110,17 @@ public class TFontDialogForm : Borland.Vcl.TForm
         NameLookup.Text = TheFont.Name;
         // Called directly to select the matching NameList entry and rebuild the style list for the
         // current name.
-        NameLookupChange((System.Object)this);
+        NameLookupChange(this);
         FindStyle();
         UnderlineCheck.Checked = ((int)TheFont.Style & 4) != 0;
         StrikeoutCheck.Checked = ((int)TheFont.Style & 8) != 0;
-        OutlineCheck.Checked = (TheFont.DrawEffects & TRtCharDrawEffects.Outline) != (TRtCharDrawEffects)0;
-        ShadowCheck.Checked = (TheFont.DrawEffects & TRtCharDrawEffects.Shadow) != (TRtCharDrawEffects)0;
-        RaisedCheck.Checked = (TheFont.DrawEffects & TRtCharDrawEffects.Raised) != (TRtCharDrawEffects)0;
-        LoweredCheck.Checked = (TheFont.DrawEffects & TRtCharDrawEffects.Lowered) != (TRtCharDrawEffects)0;
+        OutlineCheck.Checked = (TheFont.DrawEffects & TRtCharDrawEffects.Outline) != 0;
+        ShadowCheck.Checked = (TheFont.DrawEffects & TRtCharDrawEffects.Shadow) != 0;
+        RaisedCheck.Checked = (TheFont.DrawEffects & TRtCharDrawEffects.Raised) != 0;
+        LoweredCheck.Checked = (TheFont.DrawEffects & TRtCharDrawEffects.Lowered) != 0;
         // The combo index is the numeric value of the rendering hint, so the combo items must stay
         // in enum order. RenderingComboChange relies on the same mapping.
-        RenderingCombo.ItemIndex = (int)(byte)TheFont.RenderingHint;
+        RenderingCombo.ItemIndex = (byte)TheFont.RenderingHint;
         SizeEdit.AsInteger = TheFont.Size;
         ColorPick.ActiveColor = TheFont.FillColor;
         GradientVisibleCheck.Checked = TheFont.Gradient.Visible;
@@ -140,7 +140,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
     {
         if (FCanSet)
         {
-            TheFont.Size = (int)SizeEdit.AsInteger;
+            TheFont.Size = SizeEdit.AsInteger;
         }
     
     }
@@ -179,7 +179,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
             }
             else
             {
-                TheFont.DrawEffects = (TRtCharDrawEffects)0;
+                TheFont.DrawEffects = 0;
             }
         
         }
@@ -200,7 +200,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
             }
             else
             {
-                TheFont.DrawEffects = (TRtCharDrawEffects)0;
+                TheFont.DrawEffects = 0;
             }
         
         }
@@ -221,7 +221,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
             }
             else
             {
-                TheFont.DrawEffects = (TRtCharDrawEffects)0;
+                TheFont.DrawEffects = 0;
             }
         
         }
@@ -242,7 +242,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
             }
             else
             {
-                TheFont.DrawEffects = (TRtCharDrawEffects)0;
+                TheFont.DrawEffects = 0;
             }
         
         }
@@ -281,7 +281,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
     internal void UpdateStyles()
     {
         StyleList.Items.Clear();
-        if (NameList.ItemIndex >= (int)0)
+        if (NameList.ItemIndex >= 0)
         {
             System.Drawing.FontFamily fam;
             fam = (System.Drawing.FontFamily)NameList.Items.get_Objects(NameList.ItemIndex);
@@ -319,7 +319,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
         // and strikeout are shown by their own check boxes instead.
         s &= 3;
         bool fnd = false;
-        tmp = (int)StyleList.Count - 1;
+        tmp = StyleList.Count - 1;
         i = 0;
         if (tmp >= i)
         {
@@ -343,7 +343,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
         // If no entry matches, the first entry is selected, even when the list is empty.
         if (!fnd)
         {
-            StyleList.ItemIndex = (int)0;
+            StyleList.ItemIndex = 0;
         }
     
     }
@@ -353,13 +353,13 @@ public class TFontDialogForm : Borland.Vcl.TForm
     /// </summary>
     internal void SetStyles()
     {
-        TFontStyles s = (TFontStyles)0;
-        if (StyleList.ItemIndex >= (int)0)
+        TFontStyles s = 0;
+        if (StyleList.ItemIndex >= 0)
         {
             switch ((int)StyleList.Items.get_Objects(StyleList.ItemIndex))
             {
                 case (int)System.Drawing.FontStyle.Regular:
-                    s = (TFontStyles)0;
+                    s = 0;
                     break;
                 case (int)System.Drawing.FontStyle.Bold:
                     s = TFontStyles.Bold;
@@ -393,7 +393,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
     internal TRtFont GetFont()
     {
         TRtFont result;
-        if ((object)SampleLab != null)
+        if (SampleLab != null)
         {
             result = SampleLab.Font;
         }
@@ -407,7 +407,7 @@ public class TFontDialogForm : Borland.Vcl.TForm
 
     internal void SetFont(TRtFont Value)
     {
-        if ((object)SampleLab != null)
+        if (SampleLab != null)
         {
             // Calls Assign on SampleLab's existing font rather than replacing the reference.
             SampleLab.Font.Assign(Value);

@@ -37,13 +37,13 @@ namespace RtFunctionSeries
     /// </summary>
     internal void SetWeight(RtVectors.TRtCustomDoubleVector Value)
     {
-      if (!object.Equals((object)this.FWeight, (object)Value))
+      if (!object.Equals(FWeight, Value))
       {
         if (this.FUndoStack != null)
-          this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsWeight, "Weight");
+          this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsWeight, "Weight");
         this.FWeight = Value;
         this.FLastCount = 0;
-        if (((int)Borland.Vcl.TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & ComponentStateDesigning) != 0 && this.FWeight != null && this.FWeight.Count == 0 && this.FWeight is RtVectors.TRtDoubleVector)
+        if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0 && this.FWeight != null && this.FWeight.Count == 0 && this.FWeight is RtVectors.TRtDoubleVector)
         {
           int i = 10;
           do
@@ -54,7 +54,7 @@ namespace RtFunctionSeries
           while (i != 0);
         }
         if (Value != null)
-          ((RtVectors.TRtCustomDoubleVector)Value).FreeNotification((System.ComponentModel.Component)this);
+          Value.FreeNotification(this);
       }
     }
     
@@ -73,12 +73,12 @@ namespace RtFunctionSeries
           if (!this.FAutoStart)
           {
             this.FUndoStack.StartGroup(RtLocalize.Units.RtLocalize.sFunctionsAutoStart);
-            this.FUndoStack.PushProperty((System.Object)this, "", "CalculationStart");
-            this.FUndoStack.PushProperty((System.Object)this, "", "AutoStart");
+            this.FUndoStack.PushProperty(this, "", "CalculationStart");
+            this.FUndoStack.PushProperty(this, "", "AutoStart");
             this.FUndoStack.StopGroup();
           }
           else
-            this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsAutoStart, "AutoStart");
+            this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsAutoStart, "AutoStart");
         }
         this.FAutoStart = Value;
         if (this.FAutoStart)
@@ -99,12 +99,12 @@ namespace RtFunctionSeries
           if (!this.FAutoStop)
           {
             this.FUndoStack.StartGroup(RtLocalize.Units.RtLocalize.sFunctionsAutoStop);
-            this.FUndoStack.PushProperty((System.Object)this, "", "CalculationStop");
-            this.FUndoStack.PushProperty((System.Object)this, "", "AutoStop");
+            this.FUndoStack.PushProperty(this, "", "CalculationStop");
+            this.FUndoStack.PushProperty(this, "", "AutoStop");
             this.FUndoStack.StopGroup();
           }
           else
-            this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsAutoStop, "AutoStop");
+            this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsAutoStop, "AutoStop");
         }
         this.FAutoStop = Value;
         if (this.FAutoStop)
@@ -125,12 +125,12 @@ namespace RtFunctionSeries
           if (!this.FDisplayAutoStart)
           {
             this.FUndoStack.StartGroup(RtLocalize.Units.RtLocalize.sFunctionsDisplayAutoStart);
-            this.FUndoStack.PushProperty((System.Object)this, "", "DisplayStart");
-            this.FUndoStack.PushProperty((System.Object)this, "", "DisplayAutoStart");
+            this.FUndoStack.PushProperty(this, "", "DisplayStart");
+            this.FUndoStack.PushProperty(this, "", "DisplayAutoStart");
             this.FUndoStack.StopGroup();
           }
           else
-            this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsDisplayAutoStart, "DisplayAutoStart");
+            this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsDisplayAutoStart, "DisplayAutoStart");
         }
         this.FDisplayAutoStart = Value;
         if (this.FDisplayAutoStart)
@@ -151,12 +151,12 @@ namespace RtFunctionSeries
           if (!this.FDisplayAutoStop)
           {
             this.FUndoStack.StartGroup(RtLocalize.Units.RtLocalize.sFunctionsDisplayAutoStop);
-            this.FUndoStack.PushProperty((System.Object)this, "", "DisplayStop");
-            this.FUndoStack.PushProperty((System.Object)this, "", "DisplayAutoStop");
+            this.FUndoStack.PushProperty(this, "", "DisplayStop");
+            this.FUndoStack.PushProperty(this, "", "DisplayAutoStop");
             this.FUndoStack.StopGroup();
           }
           else
-            this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsDisplayAutoStop, "DisplayAutoStop");
+            this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsDisplayAutoStop, "DisplayAutoStop");
         }
         this.FDisplayAutoStop = Value;
         if (this.FDisplayAutoStop)
@@ -178,13 +178,13 @@ namespace RtFunctionSeries
           if (!this.FCoupleCalculationAndDisplay)
           {
             this.FUndoStack.StartGroup(RtLocalize.Units.RtLocalize.sFunctionsCoupleCalculationAndDisplay);
-            this.FUndoStack.PushProperty((System.Object)this, "", "DisplayStop");
-            this.FUndoStack.PushProperty((System.Object)this, "", "DisplayStart");
-            this.FUndoStack.PushProperty((System.Object)this, "", "CoupleCalculationAndDisplay");
+            this.FUndoStack.PushProperty(this, "", "DisplayStop");
+            this.FUndoStack.PushProperty(this, "", "DisplayStart");
+            this.FUndoStack.PushProperty(this, "", "CoupleCalculationAndDisplay");
             this.FUndoStack.StopGroup();
           }
           else
-            this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsCoupleCalculationAndDisplay, "CoupleCalculationAndDisplay");
+            this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsCoupleCalculationAndDisplay, "CoupleCalculationAndDisplay");
         }
         this.FCoupleCalculationAndDisplay = Value;
         this.FLastCount = 0;
@@ -200,7 +200,7 @@ namespace RtFunctionSeries
       if (this.FClipYValues != Value)
       {
         if (this.FUndoStack != null)
-          this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsClipYValues, "ClipYValues");
+          this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsClipYValues, "ClipYValues");
         this.FClipYValues = Value;
         this.FLastCount = 0;
       }
@@ -223,7 +223,7 @@ namespace RtFunctionSeries
       if (this.FCalcStart != Value)
       {
         if (this.FUndoStack != null)
-          this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsCalculationStart, "CalculationStart");
+          this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsCalculationStart, "CalculationStart");
         this.FCalcStart = Value;
         this.FLastCount = 0;
       }
@@ -241,7 +241,7 @@ namespace RtFunctionSeries
       if (this.FCalcStop != Value)
       {
         if (this.FUndoStack != null)
-          this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsCalculationStop, "CalculationStop");
+          this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsCalculationStop, "CalculationStop");
         this.FCalcStop = Value;
         this.FLastCount = 0;
       }
@@ -264,7 +264,7 @@ namespace RtFunctionSeries
       if (this.FDisplayStart != Value)
       {
         if (this.FUndoStack != null)
-          this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsDisplayStart, "DisplayStart");
+          this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsDisplayStart, "DisplayStart");
         this.FDisplayStart = Value;
         if (this.FDisplayStart < this.XStart)
           this.FLastCount = 0;
@@ -289,7 +289,7 @@ namespace RtFunctionSeries
       if (this.FDisplayStop != Value)
       {
         if (this.FUndoStack != null)
-          this.FUndoStack.PushProperty((System.Object)this, RtLocalize.Units.RtLocalize.sFunctionsDisplayStop, "DisplayStop");
+          this.FUndoStack.PushProperty(this, RtLocalize.Units.RtLocalize.sFunctionsDisplayStop, "DisplayStop");
         this.FDisplayStop = Value;
         if (this.FDisplayStop > this.XStop)
           this.FLastCount = 0;
@@ -318,7 +318,7 @@ namespace RtFunctionSeries
         // The series' X and Y value transformations are passed on only outside design mode
         // (ComponentState bit 16); at design time FCalculation keeps whatever transformations it
         // already holds.
-        if (((int)Borland.Vcl.TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & ComponentStateDesigning) == 0)
+        if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) == 0)
         {
           this.FCalculation.mXValueTransformation = this.get_XValueTransformation();
           this.FCalculation.mYValueTransformation = this.get_YValueTransformation();
@@ -331,7 +331,7 @@ namespace RtFunctionSeries
         // Step of one axis pixel in data units, so the Y range is sampled at the same spacing the
         // curve is drawn with. Example: display range 0..10 on a 500 pixel axis gives a step of
         // 0.02 and 501 samples.
-        Width = (this.FDisplayStop - this.FDisplayStart) / ((Borland.Vcl.TControl)this.XAxis).Width;
+        Width = (this.FDisplayStop - this.FDisplayStart) / XAxis.Width;
         x = this.FDisplayStart;
         yMin = Borland.Vcl.Units.Math.MaxDouble;
         yMax = -Borland.Vcl.Units.Math.MaxDouble;
@@ -365,7 +365,7 @@ namespace RtFunctionSeries
           this.FYStop = -Borland.Vcl.Units.Math.MaxDouble;
         }
         if (this.mCalculated != null)
-          ((Borland.Vcl.TNotifyEvent)(this.mCalculated))((System.Object)this);
+          this.mCalculated(this);
       }
     }
     
@@ -465,13 +465,13 @@ namespace RtFunctionSeries
         int finishIndex = this.FPoints.Count - 1;
         for (i = 0; i <= finishIndex; i++)
         {
-          if ((double)(this.FPoints[i].X - Delta) <= (double)X)
+          if ((double)(this.FPoints[i].X - Delta) <= X)
           {
-            if ((double)(this.FPoints[i].X + Delta) >= (double)X)
+            if ((double)(this.FPoints[i].X + Delta) >= X)
             {
-              if ((double)(this.FPoints[i].Y - Delta) <= (double)Y)
+              if ((double)(this.FPoints[i].Y - Delta) <= Y)
               {
-                if ((double)(this.FPoints[i].Y + Delta) >= (double)Y)
+                if ((double)(this.FPoints[i].Y + Delta) >= Y)
                 {
                   Result = 0;
                   break;
@@ -511,7 +511,7 @@ namespace RtFunctionSeries
           displayStop = this.FDisplayStop;
         // One sample per axis pixel, as in CalculateFunction. The break when the step is not
         // positive keeps an empty or reversed range down to a single point.
-        width = (displayStop - displayStart) / ((Borland.Vcl.TControl)this.XAxis).Width;
+        width = (displayStop - displayStart) / XAxis.Width;
         x = displayStart;
         while (x <= displayStop)
         {
@@ -703,7 +703,7 @@ namespace RtFunctionSeries
               this.FPointCount = 0;
               this.FCalculationFailed = true;
               if (this.mCalculationError != null)
-                ((TRtCalculationErrorHandler)(this.mCalculationError))((System.Object)this, E);
+                this.mCalculationError(this, E);
               else
                 throw;
             }
@@ -1039,7 +1039,7 @@ namespace RtFunctionSeries
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove
       {
-        if ((object)this.get_OnCalculated() == (object)value)
+        if (this.get_OnCalculated() == (object)value)
           this.set_OnCalculated(null);
       }
     }
@@ -1070,7 +1070,7 @@ namespace RtFunctionSeries
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove
       {
-        if ((object)this.get_WeightValueTransformation() == (object)value)
+        if (this.get_WeightValueTransformation() == (object)value)
           this.set_WeightValueTransformation(null);
       }
     }
@@ -1101,7 +1101,7 @@ namespace RtFunctionSeries
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove
       {
-        if ((object)this.get_OnCalculationError() == (object)value)
+        if (this.get_OnCalculationError() == (object)value)
           this.set_OnCalculationError(null);
       }
     }

@@ -209,7 +209,7 @@ namespace RtGraph2D
 			Ini.WriteInteger(Section, "Width", base.Width);
 			Ini.WriteInteger(Section, "Height", base.Height);
 			Ini.WriteInteger(Section, "BorderStyle", (byte)BorderStyle);
-			Ini.WriteString(Section, "Hint", ((TControl)this).Hint);
+			Ini.WriteString(Section, "Hint", this.Hint);
 			Ini.WriteBool(Section, "ParentShowHint", ParentShowHint);
 			Ini.WriteBool(Section, "ShowHint", ((TControl)this).ShowHint);
 			Ini.WriteString(Section, "BackColor", RtGDI.Units.RtGDI.ARGBToString(FBackColor, true));
@@ -465,7 +465,7 @@ namespace RtGraph2D
 			base.Width = Ini.ReadInteger(Section, "Width", base.Width);
 			base.Height = Ini.ReadInteger(Section, "Height", base.Height);
 			BorderStyle = (TBorderStyle)(byte)Ini.ReadInteger(Section, "BorderStyle", (byte)BorderStyle);
-			((TControl)this).Hint = Ini.ReadString(Section, "Hint", ((TControl)this).Hint);
+			this.Hint = Ini.ReadString(Section, "Hint", this.Hint);
 			ParentShowHint = Ini.ReadBool(Section, "ParentShowHint", ParentShowHint);
 			((TControl)this).ShowHint = Ini.ReadBool(Section, "ShowHint", ((TControl)this).ShowHint);
 			BackColor = RtGDI.Units.RtGDI.ColorToARGB(Ini.ReadString(Section, "BackColor", RtGDI.Units.RtGDI.ARGBToString(FBackColor, true)));
@@ -571,8 +571,8 @@ namespace RtGraph2D
 					// Pixel deltas are turned into axis units through the primary axes'
 					// NormalizeConst; every other axis reuses the offset of the primary axis with
 					// the same orientation.
-					double offsetX = (double)deltaX * FPrimaryXAxis.NormalizeConst;
-					double offsetY = (double)deltaY * FPrimaryYAxis.NormalizeConst;
+					double offsetX = deltaX * FPrimaryXAxis.NormalizeConst;
+					double offsetY = deltaY * FPrimaryYAxis.NormalizeConst;
 					if (FPrimaryXAxis.Twisted)
 					{
 						offsetX = -offsetX;

@@ -27,7 +27,7 @@ namespace RtGraph2D
 			top = (float)(double)(Self.ClientRect.Top);
 			right = (float)(double)(Self.ClientRect.Right);
 			bottom = (float)(double)(Self.ClientRect.Bottom);
-			last = Self.FAxes.Count - (int)1;
+			last = Self.FAxes.Count - 1;
 			index = 0;
 			// With no axes the loop is skipped and the clip stays at the client area.
 			if (last >= index)
@@ -70,7 +70,7 @@ namespace RtGraph2D
 								top = (float)(double)(Self.FDrawingArea.Y);
 						}
 					}
-				} while (++index != last + (int)1);
+				} while (++index != last + 1);
 			frame.Gr.SetClip(System.Drawing.RectangleF.FromLTRB(left, top, right, bottom), System.Drawing.Drawing2D.CombineMode.Intersect);
 		}
 		private static void PaintToMetafile([In] ref MetaGraphicsHolder frame, [In] TRtGraph2D Self, TRtGraph2D AGraph)
@@ -80,7 +80,7 @@ namespace RtGraph2D
 			AGraph.FDoingImage = true;
 			AGraph.FDoingMetafile = Self.FDoingMetafile;
 			AGraph.PaintGr(frame.dMeta);
-			savedTransform = (Matrix)frame.dMeta.Transform.Clone();
+			savedTransform = frame.dMeta.Transform.Clone();
 			last = AGraph.ControlCount - 1;
 			index = 0;
 			if (last >= index)
@@ -91,20 +91,20 @@ namespace RtGraph2D
 					frame.dMeta.TranslateTransform((float)(double)(AGraph.get_Controls(index).Left), (float)(double)(AGraph.get_Controls(index).Top));
 					// Only movable markers and rich labels are drawn; other child controls are
 					// left out.
-					if ((object)AGraph.get_Controls(index) is TRtMovable)
+					if (AGraph.get_Controls(index) is TRtMovable)
 					{
 						TRtMovable movable = (TRtMovable)(object)AGraph.get_Controls(index);
 						if (movable.Visible)
 							movable.PaintGr(frame.dMeta);
 					}
 					else
-						if ((object)AGraph.get_Controls(index) is TRtRichLabel)
+						if (AGraph.get_Controls(index) is TRtRichLabel)
 					{
 						TRtRichLabel label = (TRtRichLabel)(object)AGraph.get_Controls(index);
 						if (label.Visible)
 							label.PaintGr(frame.dMeta);
 					}
-				} while (++index != last + (int)1);
+				} while (++index != last + 1);
 			frame.dMeta.Transform = savedTransform;
 			((System.IDisposable)(object)savedTransform).Dispose();
 			AGraph.FDoingImage = false;
@@ -128,8 +128,8 @@ namespace RtGraph2D
 					axis = AGraph.FAxes[index] as TRtAxis;
 					if (axis.Position == TRtAxisPosition.Left)
 					{
-						if (((TControl)axis).Left < frame.Result)
-							frame.Result = ((TControl)axis).Left;
+						if (axis.Left < frame.Result)
+							frame.Result = axis.Left;
 					}
 					index++;
 				} while (index != last);

@@ -478,7 +478,7 @@ public partial class TRtGraph2D : TCustomPanel
 	  }
 	  [MethodImpl(MethodImplOptions.Synchronized)] remove
 	  {
-	    if ((object)get_OnBeginZoom() == (object)value) set_OnBeginZoom(null);
+	    if (get_OnBeginZoom() == (object)value) set_OnBeginZoom(null);
 	  }
 	}
 	[MethodImpl(MethodImplOptions.Synchronized)]
@@ -503,7 +503,7 @@ public partial class TRtGraph2D : TCustomPanel
 	  }
 	  [MethodImpl(MethodImplOptions.Synchronized)] remove
 	  {
-	    if ((object)get_OnEndZoom() == (object)value) set_OnEndZoom(null);
+	    if (get_OnEndZoom() == (object)value) set_OnEndZoom(null);
 	  }
 	}
 	[MethodImpl(MethodImplOptions.Synchronized)]
@@ -527,7 +527,7 @@ public partial class TRtGraph2D : TCustomPanel
 	  }
 	  [MethodImpl(MethodImplOptions.Synchronized)] remove
 	  {
-	    if ((object)get_OnBeginPanning() == (object)value) set_OnBeginPanning(null);
+	    if (get_OnBeginPanning() == (object)value) set_OnBeginPanning(null);
 	  }
 	}
 	[MethodImpl(MethodImplOptions.Synchronized)]
@@ -552,7 +552,7 @@ public partial class TRtGraph2D : TCustomPanel
 	  }
 	  [MethodImpl(MethodImplOptions.Synchronized)] remove
 	  {
-	    if ((object)get_OnEndPanning() == (object)value) set_OnEndPanning(null);
+	    if (get_OnEndPanning() == (object)value) set_OnEndPanning(null);
 	  }
 	}
 

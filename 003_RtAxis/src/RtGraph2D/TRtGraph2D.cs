@@ -188,7 +188,7 @@ namespace RtGraph2D {
 								// In 3D each vertical grid line has two parts: a slanted leg
 								// across the floor from the axis edge, and then a line up the back
 								// plane.
-								state.Gr.DrawLine(pen, tick, (float)baseY, tick + depthX, (float)(baseY - depthY));
+								state.Gr.DrawLine(pen, tick, baseY, tick + depthX, baseY - depthY);
 								state.Gr.DrawLine(pen, tick + depthX, this.FDrawingArea.Y - depthY, tick + depthX, this.FDrawingArea.Y + this.FDrawingArea.Height - depthY - 1f);
 							}
 						}
@@ -219,7 +219,7 @@ namespace RtGraph2D {
 								tick = (float)System.Math.Round((double)xAxis.Ticks[index]);
 							}
 							if (!xAxis.MajorTick[index]) {
-								state.Gr.DrawLine(pen, tick, (float)baseY, tick + depthX, (float)(baseY - depthY));
+								state.Gr.DrawLine(pen, tick, baseY, tick + depthX, baseY - depthY);
 								state.Gr.DrawLine(pen, tick + depthX, this.FDrawingArea.Y - depthY, tick + depthX, this.FDrawingArea.Y + this.FDrawingArea.Height - depthY - 1f);
 							}
 						}
@@ -254,7 +254,7 @@ namespace RtGraph2D {
 							if (yAxis.MajorTick[index]) {
 								// In 3D each horizontal grid line has a slanted leg across the
 								// side wall and then a line along the back plane.
-								state.Gr.DrawLine(pen, (float)baseX, tick, (float)(baseX + depthX), tick - depthY);
+								state.Gr.DrawLine(pen, baseX, tick, baseX + depthX, tick - depthY);
 								state.Gr.DrawLine(pen, this.FDrawingArea.X + depthX, tick - depthY, this.FDrawingArea.X + this.FDrawingArea.Width + depthX - 1f, tick - depthY);
 							}
 						}
@@ -310,7 +310,7 @@ namespace RtGraph2D {
 								tick = (float)System.Math.Round((double)yAxis.Ticks[index]);
 							}
 							if (!yAxis.MajorTick[index]) {
-								state.Gr.DrawLine(pen, (float)baseX, tick, (float)(baseX + depthX), tick - depthY);
+								state.Gr.DrawLine(pen, baseX, tick, baseX + depthX, tick - depthY);
 								state.Gr.DrawLine(pen, this.FDrawingArea.X + depthX, tick - depthY, this.FDrawingArea.X + this.FDrawingArea.Width + depthX - 1f, tick - depthY);
 							}
 						}
@@ -338,7 +338,7 @@ namespace RtGraph2D {
 				// transform before it paints.
 				if (this.get_Controls(index).Visible && this.get_Controls(index) is global::RtAxis.TRtAxis) {
 					matrix = savedTransform.Clone();
-					matrix.Translate((float)this.get_Controls(index).Left, (float)this.get_Controls(index).Top);
+					matrix.Translate(get_Controls(index).Left, get_Controls(index).Top);
 					state.Gr.Transform = matrix;
 					(this.get_Controls(index) as global::RtAxis.TRtAxis).PaintGr(state.Gr);
 					Borland.Delphi.TObjectHelper.Free(matrix);
@@ -360,7 +360,7 @@ namespace RtGraph2D {
 				// parent are skipped.
 				if (object.Equals(legend.Parent, this) && legend.Visible) {
 					matrix = savedTransform.Clone();
-					matrix.Translate((float)legend.Left, (float)legend.Top);
+					matrix.Translate(legend.Left, legend.Top);
 					state.Gr.Transform = matrix;
 					legend.PaintGr(state.Gr);
 					Borland.Delphi.TObjectHelper.Free(matrix);

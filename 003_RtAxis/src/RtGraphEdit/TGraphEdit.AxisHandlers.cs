@@ -148,10 +148,10 @@ namespace RtGraphEdit
 			SubscriptButton.Enabled = fTyping;
 			SuperScriptButton.Enabled = fTyping;
 			RtColorPicker.TRtColorPickCombo tmp1c = SelColorPick;
-			int n2 = (fTyping || (this.ActiveControl as object == SelColorPick as object)) ? 1 : 0;
+			int n2 = (fTyping || (ActiveControl == SelColorPick)) ? 1 : 0;
 			tmp1c.Enabled = n2 != 0;
 			Borland.Vcl.TComboBox tmp6e = FontsCombo;
-			int n3 = (fTyping || this.ActiveControl as object == FontsCombo as object) ? 1 : 0;
+			int n3 = (fTyping || ActiveControl == FontsCombo) ? 1 : 0;
 			tmp6e.Enabled = n3 != 0;
 			// Marking the update as handled stops further action update processing for this
 			// action.
@@ -219,7 +219,7 @@ namespace RtGraphEdit
 		public void FontsComboKeyPress(object Sender, ref char Key)
 		{
 			int n1 = 0;
-			for (int n2 = n1, _stop2 = unchecked((int) (FontsCombo.Items.Count-1)); n2 <= _stop2; n2++)
+			for (int n2 = n1, _stop2 = unchecked(FontsCombo.Items.Count - 1); n2 <= _stop2; n2++)
 			{
 				// Only the first character of each font name is compared, so items are expected to
 				// be non-empty.
@@ -275,7 +275,7 @@ namespace RtGraphEdit
 					for (n2 = n3; n2 <= SeriesListBox.Count-1; n2++)
 					{
 						// A series cannot be merged with itself, so the selected one is skipped.
-						if (SeriesListBox.Items.get_Objects(n2) as object != FSelectedSeries as object)
+						if (SeriesListBox.Items.get_Objects(n2) != FSelectedSeries)
 						{
 							MergeLegendItemCombo.Items.AddObject("S", SeriesListBox.Items.get_Objects(n2));
 						}
@@ -286,7 +286,7 @@ namespace RtGraphEdit
 				n3 = 0;
 				for (n2 = n3; n2 <= SeriesListBox.Count-1; n2++)
 				{
-					if (SeriesListBox.Items.get_Objects(n2) as object != FSelectedSeries as object)
+					if (SeriesListBox.Items.get_Objects(n2) != FSelectedSeries)
 					{
 						// Only line series are offered as band partners.
 						if (SeriesListBox.Items.get_Objects(n2) is RtSeries.TRtLineSeries)

@@ -307,7 +307,7 @@ public partial class TGraphEdit : TForm
     // The whole Coefficients property is pushed to the undo stack before one element of it is
     // changed, so the edit can be undone.
     if (FUndoStack != null) FUndoStack.PushProperty(FSelectedSeries, RtLocalize.Units.RtLocalize.sFitCoeffs, "Coefficients");
-    ((RtFitting.TRtFittedLine)FSelectedSeries).Coefficients[Convert.ToInt32(((TControl)(Sender as RtFloatEdit.TRtDoubleEdit)).Tag)] = (Sender as RtFloatEdit.TRtDoubleEdit).Value;
+    ((RtFitting.TRtFittedLine)FSelectedSeries).Coefficients[Convert.ToInt32((Sender as RtFloatEdit.TRtDoubleEdit).Tag)] = (Sender as RtFloatEdit.TRtDoubleEdit).Value;
   }
 
   internal void CalcUpdate()

@@ -29,7 +29,7 @@ namespace RtGraphEdit {
         /// </summary>
         public void SettingsTabChange(object Sender) {
             if (!object.Equals(SettingsTab.ActivePage, AxesPage) && !object.Equals(SettingsTab.ActivePage, SeriesPage)) {
-                TControl TempControl = ((TWinControl)SettingsTab.ActivePage).FindChildControl("LegendEdit");
+                TControl TempControl = SettingsTab.ActivePage.FindChildControl("LegendEdit");
                 if (TempControl is TLegendFrame) {
                     if ((TempControl as TLegendFrame) != null) {
                         (TempControl as TLegendFrame).SetList();
@@ -370,7 +370,7 @@ namespace RtGraphEdit {
             // Guards against the negative index the combo passes when it draws with nothing
             // selected.
             if (Index >= 0 && Index < (Control as TComboBox).Items.Count) {
-                TempCanvas = Graphics.FromHdc(new IntPtr((int)(((TCustomCombo)(Control as TComboBox)).Canvas.Handle)));
+                TempCanvas = Graphics.FromHdc(new IntPtr((int)((Control as TComboBox).Canvas.Handle)));
                 TempCanvas.SmoothingMode = SmoothingMode.HighQuality;
                 try {
                     if ((State & TOwnerDrawState.odSelected) != 0) {
@@ -380,8 +380,8 @@ namespace RtGraphEdit {
                         BackColor = (Control as TComboBox).Color;
                         TextColor = (Control as TComboBox).Font.Color;
                     }
-                    ((TCustomCombo)(Control as TComboBox)).Canvas.Brush.Color = BackColor;
-                    ((TCustomCombo)(Control as TComboBox)).Canvas.FillRect(Rect);
+                    (Control as TComboBox).Canvas.Brush.Color = BackColor;
+                    (Control as TComboBox).Canvas.FillRect(Rect);
                     TempArgs.Graphics = TempCanvas;
                     // The sample is inset by 1 pixel from the top and 2 from the left, and is 3
                     // pixels shorter than the item height, so it does not touch the neighbouring
@@ -412,7 +412,7 @@ namespace RtGraphEdit {
                     }
                     // The text starts 50 pixels in: the 2-pixel inset plus the 46-pixel sample
                     // plus a small gap. It is centred vertically in the row.
-                    TempInfo.X = (float)((Rect.Left + 50));
+                    TempInfo.X = (Rect.Left + 50);
                     TempInfo.Y = (float)(((Rect.Top + Rect.Bottom) / 2.0));
                     TempInfo.PaintGr(TempCanvas);
                 } finally {
@@ -646,7 +646,7 @@ namespace RtGraphEdit {
                         do {
                             if (!object.Equals(SettingsTab.get_Pages(i_2), AxesPage)) {
                                 if (!object.Equals(SettingsTab.get_Pages(i_2), SeriesPage)) {
-                                    ((TControl)SettingsTab.get_Pages(i_2)).Free();
+                                    SettingsTab.get_Pages(i_2).Free();
                                 }
                             }
                         } while (--i_2 != -1);
@@ -659,7 +659,7 @@ namespace RtGraphEdit {
                 // graph, so the undo stack and the child graphs come from that parent.
                 Main = FGraph;
                 if (FGraph.IsCoupledGraph) {
-                    Main = ((TControl)FGraph.PrimaryXAxis).Parent as TRtGraph2D;
+                    Main = FGraph.PrimaryXAxis.Parent as TRtGraph2D;
                 }
                 if (Main.NeedsRecalculate) {
                     Main.CheckCoupled();
@@ -778,7 +778,7 @@ namespace RtGraphEdit {
                 if (FAsDesigner) {
                     AddToolBar.ButtonHeight = DesignToolBar.ButtonHeight;
                     UndolBar.ButtonHeight = DesignToolBar.ButtonHeight;
-                    ((TWinControl)DesignToolBar).SetBounds(DesignToolBar.Left, 0, AxisButton.Width + SeriesButton.Width + 50, DesignToolBar.ButtonHeight);
+                    DesignToolBar.SetBounds(DesignToolBar.Left, 0, AxisButton.Width + SeriesButton.Width + 50, DesignToolBar.ButtonHeight);
                 }
                 // The second toolbar row is shown when there is an undo stack or the dialog is in
                 // design mode.

@@ -486,8 +486,8 @@ namespace RtGraphEdit
                     // text colour for a selected item.
                     Capt.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(C.Font.Color);
                     Capt.Caption = S;
-                    Capt.X = ((Single)Rect.Left);
-                    Capt.Y = ((Single)Rect.Top);
+                    Capt.X = Rect.Left;
+                    Capt.Y = Rect.Top;
                     Capt.PaintGr(Graphg);
                 }
                 finally
@@ -574,7 +574,7 @@ namespace RtGraphEdit
                 Capt.FColorOverride = RtGDI.Units.RtGDI.TColorToARGB(Pen);
                 Capt.Caption = (((TListBox)Control).Items.get_Objects(Index) as TRtSeries).ToString();
                 // This starts 2 pixels past the 48-pixel right edge of the preview box (2 + 46).
-                Capt.X = (System.Single)(Rect.Left + 50);
+                Capt.X = Rect.Left + 50;
                 // With MiddleLeft alignment, Y is the row's vertical middle. For example, Top 40
                 // and Bottom 60 give 50.
                 Capt.Y = (System.Single)((Rect.Top + Rect.Bottom) / 2.0);

@@ -629,7 +629,7 @@ namespace RtGraphFrame
 		/// </summary>
 		internal void SetGraph(RtGraph2D.TRtGraph2D Value)
 		{
-			if (!object.Equals((object) FGraph, (object) Value))
+			if (!object.Equals(FGraph, Value))
 			{
 				FGraph = Value;
 				UpdateCombos();
@@ -853,38 +853,38 @@ namespace RtGraphFrame
 					NldAx = (RtAxis.TRtAxis) FGraph.FAxes[NldI];
 					if (NldAx.Horizontal)
 					{
-						PrimaryXCombo.Items.AddObject("X", (Object) FGraph.FAxes[NldI]);
+						PrimaryXCombo.Items.AddObject("X", FGraph.FAxes[NldI]);
 					}
 					else
 					{
-						PrimaryYCombo.Items.AddObject("Y", (Object) FGraph.FAxes[NldI]);
+						PrimaryYCombo.Items.AddObject("Y", FGraph.FAxes[NldI]);
 					}
 				}
 			}
 			for (int NldI0 = 0, NldI1 = TComponentHelper.get_ComponentCount(TComponentHelper.get_Owner(FGraph)) - 1; NldI0 <= NldI1; ++NldI0)
 			{
 				NldI = NldI0;
-				if ((object) TComponentHelper.get_Components(TComponentHelper.get_Owner(FGraph), NldI) is RtGraph2D.TRtGraph2D)
+				if (TComponentHelper.get_Components(TComponentHelper.get_Owner(FGraph), NldI) is RtGraph2D.TRtGraph2D)
 				{
-					if (!object.Equals((object) TComponentHelper.get_Components(TComponentHelper.get_Owner(FGraph), NldI), (object) FGraph))
+					if (!object.Equals(TComponentHelper.get_Components(TComponentHelper.get_Owner(FGraph), NldI), FGraph))
 					{
 						NldGr = (RtGraph2D.TRtGraph2D) (object) TComponentHelper.get_Components(TComponentHelper.get_Owner(FGraph), NldI);
 						if (NldGr.Visible)
 						{
-							if (!object.Equals((object) NldGr, (object) FGraph))
+							if (!object.Equals(NldGr, FGraph))
 							{
 								for (int NldJ0 = 0, NldJ1 = NldGr.ControlCount - 1; NldJ0 <= NldJ1; ++NldJ0)
 								{
 									NldJ = NldJ0;
-									if ((object) NldGr.get_Controls(NldJ) is RtAxis.TRtAxis)
+									if (NldGr.get_Controls(NldJ) is RtAxis.TRtAxis)
 									{
 										NldAx = (RtAxis.TRtAxis) (object) NldGr.get_Controls(NldJ);
 										if (NldAx.Horizontal)
 										{
 											// An axis already listed is not added a second time.
-											if (PrimaryXCombo.Items.IndexOfObject((Object) NldAx) < 0)
+											if (PrimaryXCombo.Items.IndexOfObject(NldAx) < 0)
 											{
-												PrimaryXCombo.Items.AddObject("X", (Object) NldAx);
+												PrimaryXCombo.Items.AddObject("X", NldAx);
 											}
 										}
 									}
@@ -896,8 +896,8 @@ namespace RtGraphFrame
 			}
 			// If the chart's primary axis is not in the list, IndexOfObject returns -1 and the
 			// combo shows no selection.
-			PrimaryXCombo.ItemIndex = PrimaryXCombo.Items.IndexOfObject((Object) FGraph.PrimaryXAxis);
-			PrimaryYCombo.ItemIndex = PrimaryYCombo.Items.IndexOfObject((Object) FGraph.PrimaryYAxis);
+			PrimaryXCombo.ItemIndex = PrimaryXCombo.Items.IndexOfObject(FGraph.PrimaryXAxis);
+			PrimaryYCombo.ItemIndex = PrimaryYCombo.Items.IndexOfObject(FGraph.PrimaryYAxis);
 		}
 		/// <summary>
 		/// Copies every chart setting into the controls. FCanSet stays false the whole time, so the
@@ -952,9 +952,9 @@ namespace RtGraphFrame
 			VScrollCheck.Checked = FGraph.Zoom.VScrollbarVisible;
 			// The enum values are cast to item indices, so the combo item order must match the
 			// enum order.
-			LargeIncCombo.ItemIndex = (int) (byte) FGraph.Zoom.ScrollLargeIncrement;
-			SmallIncCombo.ItemIndex = (int) (byte) FGraph.Zoom.ScrollSmallIncrement;
-			SmoothingModeCombo.ItemIndex = (int) (byte) FGraph.SmoothingMode;
+			LargeIncCombo.ItemIndex = (byte)FGraph.Zoom.ScrollLargeIncrement;
+			SmallIncCombo.ItemIndex = (byte)FGraph.Zoom.ScrollSmallIncrement;
+			SmoothingModeCombo.ItemIndex = (byte)FGraph.SmoothingMode;
 			BackGradientCheck.Checked = FGraph.BackgroundGradient.Visible;
 			// Each gradient frame shares this frame's FUndoStack and edits the chart's own
 			// gradient object that is passed to it.

@@ -720,7 +720,7 @@ namespace RtIntegerEdit
       {
         // Only one handler is held. Adding a handler replaces the previous one, and removing
         // clears the slot only if the same delegate is currently stored.
-        if ((object)get_OnValueChanged() == (object)value)
+        if (get_OnValueChanged() == (object)value)
           set_OnValueChanged(null);
       }
     }

@@ -49,13 +49,13 @@ namespace RtInterpolation
             switch (FInterpolation.InterpolationMethod)
             {
                 case RtInterpolationCalculations.TRtInterpolationMethod.Akima:
-                    Result = (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sAkimaInt");
+                    Result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sAkimaInt");
                     break;
                 case RtInterpolationCalculations.TRtInterpolationMethod.CubicSpline:
-                    Result = (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sNormalSplineInt");
+                    Result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sNormalSplineInt");
                     break;
                 case RtInterpolationCalculations.TRtInterpolationMethod.ApproximativeSpline:
-                    Result = (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sApproxSplineInt");
+                    Result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sApproxSplineInt");
                     break;
             }
             return Result;
@@ -71,7 +71,7 @@ namespace RtInterpolation
         protected internal void SetInterpolationMethod(RtInterpolationCalculations.TRtInterpolationMethod Value) {
             if (FInterpolation.InterpolationMethod != Value) {
                 if (FUndoStack != null) {
-                    FUndoStack.PushProperty(this, (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sInterpolationMethod"), "InterpolationMethod");
+                    FUndoStack.PushProperty(this, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sInterpolationMethod"), "InterpolationMethod");
                 }
                 FInterpolation.InterpolationMethod = Value;
                 // The approximating spline is allowed to draw from 3 points; Akima and the cubic
@@ -94,7 +94,7 @@ namespace RtInterpolation
         protected internal void SetDoSmoothing(bool Value) {
             if (FInterpolation.SmoothPoints != Value) {
                 if (FUndoStack != null) {
-                    FUndoStack.PushProperty(this, (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sFnSmoothPoints"), "SmoothPoints");
+                    FUndoStack.PushProperty(this, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sFnSmoothPoints"), "SmoothPoints");
                 }
                 FInterpolation.SmoothPoints = Value;
                 // Smoothing only changes the curve for the non-approximating methods and only when
@@ -112,7 +112,7 @@ namespace RtInterpolation
         protected internal void SetSmoothM(double Value) {
             if (FInterpolation.SmoothingRange != Value) {
                 if (FUndoStack != null) {
-                    FUndoStack.PushProperty(this, (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sFnSmoothingRange"), "SmoothingRange");
+                    FUndoStack.PushProperty(this, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sFnSmoothingRange"), "SmoothingRange");
                 }
                 FInterpolation.SmoothingRange = Value;
                 // The range only matters when smoothing is on and the method is not the
@@ -130,7 +130,7 @@ namespace RtInterpolation
         protected internal void SetElasticityFactor(double Value) {
             if (FInterpolation.ElasticityFactor != Value) {
                 if (FUndoStack != null) {
-                    FUndoStack.PushProperty(this, (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sFnElasticityFactor"), "ElasticityFactor");
+                    FUndoStack.PushProperty(this, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sFnElasticityFactor"), "ElasticityFactor");
                 }
                 FInterpolation.ElasticityFactor = Value;
                 // The elasticity factor is used only by the approximating spline, so changing it
@@ -148,14 +148,14 @@ namespace RtInterpolation
         protected internal override void WriteToInner(Borland.Vcl.IXMLNode Node)
         {
             base.WriteToInner(Node);
-            Borland.Vcl.IXMLNode PointsSettings = Node.AddChild("Interpolation", -(int)1);
+            Borland.Vcl.IXMLNode PointsSettings = Node.AddChild("Interpolation", -1);
             // The method is stored as its byte value, so reordering the enum changes how saved
             // files load.
-            PointsSettings.SetAttribute("Method", (object)Borland.Vcl.OleVariantHelper.op_Implicit((byte)InterpolationMethod));
-            PointsSettings.SetAttribute("SmoothPoints", (object)Borland.Vcl.OleVariantHelper.op_Implicit(SmoothPoints));
+            PointsSettings.SetAttribute("Method", Borland.Vcl.OleVariantHelper.op_Implicit((byte)InterpolationMethod));
+            PointsSettings.SetAttribute("SmoothPoints", Borland.Vcl.OleVariantHelper.op_Implicit(SmoothPoints));
             // Doubles go through DoubleToStr so that DoubleFromStr can parse them back on load.
-            PointsSettings.SetAttribute("SmoothingRange", (object)Borland.Vcl.OleVariantHelper.op_Implicit(RtStringFunctions.Units.RtStringFunctions.DoubleToStr(SmoothingRange)));
-            PointsSettings.SetAttribute("ElasticityFactor", (object)Borland.Vcl.OleVariantHelper.op_Implicit(RtStringFunctions.Units.RtStringFunctions.DoubleToStr(ElasticityFactor)));
+            PointsSettings.SetAttribute("SmoothingRange", Borland.Vcl.OleVariantHelper.op_Implicit(RtStringFunctions.Units.RtStringFunctions.DoubleToStr(SmoothingRange)));
+            PointsSettings.SetAttribute("ElasticityFactor", Borland.Vcl.OleVariantHelper.op_Implicit(RtStringFunctions.Units.RtStringFunctions.DoubleToStr(ElasticityFactor)));
         }
 
         /// <summary>
@@ -187,14 +187,14 @@ namespace RtInterpolation
 
         public override void RegisterVariables() {
             base.RegisterVariables();
-            RtParseFkt.Units.RtParseFkt.AddVariableToList("SmoothingRange", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sSmoothingRange"), this, new RtParseFkt.TRtDoubleGetter(GetSmoothM), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
-            RtParseFkt.Units.RtParseFkt.AddVariableToList("ElasticityFactor", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sElasticityFactor"), this, new RtParseFkt.TRtDoubleGetter(GetElasticityFactor), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
+            RtParseFkt.Units.RtParseFkt.AddVariableToList("SmoothingRange", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sSmoothingRange"), this, new RtParseFkt.TRtDoubleGetter(GetSmoothM), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
+            RtParseFkt.Units.RtParseFkt.AddVariableToList("ElasticityFactor", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sElasticityFactor"), this, new RtParseFkt.TRtDoubleGetter(GetElasticityFactor), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
             // The Maxima and Minima arrays are read through GetXMaxima and the related getters,
             // which index the current arrays at call time.
-            RtParseFkt.Units.RtParseFkt.AddArrayToList("Maxima.X", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetXMaxima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
-            RtParseFkt.Units.RtParseFkt.AddArrayToList("Maxima.Y", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetYMaxima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
-            RtParseFkt.Units.RtParseFkt.AddArrayToList("Minima.X", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetXMinima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
-            RtParseFkt.Units.RtParseFkt.AddArrayToList("Minima.Y", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetYMinima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
+            RtParseFkt.Units.RtParseFkt.AddArrayToList("Maxima.X", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetXMaxima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
+            RtParseFkt.Units.RtParseFkt.AddArrayToList("Maxima.Y", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetYMaxima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
+            RtParseFkt.Units.RtParseFkt.AddArrayToList("Minima.X", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetXMinima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
+            RtParseFkt.Units.RtParseFkt.AddArrayToList("Minima.Y", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMaxima"), this, new RtParseFkt.TRtArrayValGetter(GetYMinima), ref RtParseFkt.Units.RtParseFkt.GlobalArrayList);
         }
 
         /// <summary>
@@ -239,15 +239,15 @@ namespace RtInterpolation
             Borland.Vcl.IXMLNode Settings = Node.GetChildNodes().GetNode((object)(Borland.Vcl.OleVariantHelper.op_Implicit("Interpolation")));
             // Settings is used without a check, so a stream missing the "Interpolation" child
             // fails here.
-            InterpolationMethod = (RtInterpolationCalculations.TRtInterpolationMethod)System.Convert.ToByte((object)Settings.GetAttribute("Method"));
-            SmoothPoints = Borland.Vcl.OleVariantHelper.op_Implicit((object)Settings.GetAttribute("SmoothPoints"));
-            SmoothingRange = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit((object)Settings.GetAttribute("SmoothingRange")));
-            ElasticityFactor = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit((object)Settings.GetAttribute("ElasticityFactor")));
+            InterpolationMethod = (RtInterpolationCalculations.TRtInterpolationMethod)System.Convert.ToByte(Settings.GetAttribute("Method"));
+            SmoothPoints = Borland.Vcl.OleVariantHelper.op_Implicit(Settings.GetAttribute("SmoothPoints"));
+            SmoothingRange = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(Settings.GetAttribute("SmoothingRange")));
+            ElasticityFactor = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(Settings.GetAttribute("ElasticityFactor")));
         }
 
         public override void WriteTo(Borland.Vcl.TCustomIniFile Ini, string Section) {
             base.WriteTo(Ini, Section);
-            Ini.WriteInteger(Section, "Method", (int)(byte)InterpolationMethod);
+            Ini.WriteInteger(Section, "Method", (byte)InterpolationMethod);
             Ini.WriteBool(Section, "SmoothPoints", SmoothPoints);
             Ini.WriteString(Section, "SmoothingRange", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(SmoothingRange));
             Ini.WriteString(Section, "ElasticityFactor", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(ElasticityFactor));
@@ -259,7 +259,7 @@ namespace RtInterpolation
         public override void ReadFrom(Borland.Vcl.TCustomIniFile Ini, string Section) {
             base.ReadFrom(Ini, Section);
             // The integer is cut to a byte before the cast, so for example 257 is read as 1.
-            InterpolationMethod = (RtInterpolationCalculations.TRtInterpolationMethod)(byte)Ini.ReadInteger(Section, "Method", (int)(byte)InterpolationMethod);
+            InterpolationMethod = (RtInterpolationCalculations.TRtInterpolationMethod)(byte)Ini.ReadInteger(Section, "Method", (byte)InterpolationMethod);
             SmoothPoints = Ini.ReadBool(Section, "SmoothPoints", SmoothPoints);
             SmoothingRange = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "SmoothingRange", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(SmoothingRange)));
             ElasticityFactor = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "ElasticityFactor", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(ElasticityFactor)));

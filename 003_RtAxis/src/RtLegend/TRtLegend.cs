@@ -381,7 +381,7 @@ namespace RtLegend
 			if (FGraph != null && FGraph.FRelatedLegends.IndexOf(this) < 0)
 			{
 				FGraph.FRelatedLegends.Add(this);
-				((TControl)FGraph).FreeNotification(this);
+				FGraph.FreeNotification(this);
 				if (FUndoStack == null)
 				{
 					UndoStack = FGraph.UndoStack;

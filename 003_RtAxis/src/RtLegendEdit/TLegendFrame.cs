@@ -446,7 +446,7 @@ public class TLegendFrame : TFrame
 		if ( FCanSet )
 		{
 			// Rounded the same way as the counts, then stored as a float.
-			FLegend.CornerRounding = (float)checked((long)Math.Round(((RtFloatEdit.TRtNumericUpDn)Sender).Value));
+			FLegend.CornerRounding = checked((long)Math.Round(((RtFloatEdit.TRtNumericUpDn)Sender).Value));
 			// The value is written back with the guard off so the write does not re-enter this
 			// handler.
 			FCanSet = false;
@@ -459,7 +459,7 @@ public class TLegendFrame : TFrame
 	{
 		if ( FCanSet )
 		{
-			FLegend.DistanceToBorder = (float)checked((long)Math.Round(ToBorderUpDown.Value));
+			FLegend.DistanceToBorder = checked((long)Math.Round(ToBorderUpDown.Value));
 		}
 	}
 	
@@ -467,7 +467,7 @@ public class TLegendFrame : TFrame
 	{
 		if ( FCanSet )
 		{
-			FLegend.DistanceItemCaption = (float)checked((long)Math.Round(ItemCaptionUpDown.Value));
+			FLegend.DistanceItemCaption = checked((long)Math.Round(ItemCaptionUpDown.Value));
 		}
 	}
 	
@@ -475,7 +475,7 @@ public class TLegendFrame : TFrame
 	{
 		if ( FCanSet )
 		{
-			FLegend.DistanceBetweenColumns = (float)checked((long)Math.Round(BetweenColumnsUpDown.Value));
+			FLegend.DistanceBetweenColumns = checked((long)Math.Round(BetweenColumnsUpDown.Value));
 		}
 	}
 	
@@ -483,7 +483,7 @@ public class TLegendFrame : TFrame
 	{
 		if ( FCanSet )
 		{
-			FLegend.ItemHeight = (float)checked((long)Math.Round(ItemHeightUpDown.Value));
+			FLegend.ItemHeight = checked((long)Math.Round(ItemHeightUpDown.Value));
 		}
 	}
 	
@@ -491,7 +491,7 @@ public class TLegendFrame : TFrame
 	{
 		if ( FCanSet )
 		{
-			FLegend.ItemWidth = (float)checked((long)Math.Round(ItemWidthUpDown.Value));
+			FLegend.ItemWidth = checked((long)Math.Round(ItemWidthUpDown.Value));
 		}
 	}
 	
@@ -499,7 +499,7 @@ public class TLegendFrame : TFrame
 	{
 		if ( FCanSet )
 		{
-			FLegend.DistanceBetweenLines = (float)checked((long)Math.Round(BetweenLinesUpDown.Value));
+			FLegend.DistanceBetweenLines = checked((long)Math.Round(BetweenLinesUpDown.Value));
 		}
 	}
 	
@@ -836,7 +836,7 @@ public class TLegendFrame : TFrame
 			BorderLineColorPick.ActiveColor = qLegend.Frame.Color;
 			FontColorPick.ActiveColor = qLegend.ForeColor;
 			BackColorPick.ActiveColor = qLegend.BackColor;
-			PositionCombo.ItemIndex = (int)(byte)qLegend.Position;
+			PositionCombo.ItemIndex = (byte)qLegend.Position;
 			ByColumnRadio.Checked = qLegend.ItemsOrder == TRtItemsOrder.ByColumn;
 			ByRowRadio.Checked = qLegend.ItemsOrder == TRtItemsOrder.ByRow;
 			ColumnsUpDown.Value = qLegend.Columns;

@@ -236,10 +236,10 @@ namespace RtLinearRegression
             Borland.Vcl.IXMLNode NewNode = Node.AddChild("LinearRegression", -1);
             // Offset is written only when fixed; a free offset is recomputed on the next fit and
             // needs no storage.
-            NewNode.SetAttribute("FixedOffset", (object)FixedOffset);
+            NewNode.SetAttribute("FixedOffset", FixedOffset);
             if (FixedOffset)
             {
-                NewNode.SetAttribute("Offset", (object)RtStringFunctions.Units.RtStringFunctions.DoubleToStr(Offset));
+                NewNode.SetAttribute("Offset", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(Offset));
             }
         }
 

@@ -51,8 +51,8 @@ namespace RtMarkers
                     {
                         LRect.X = (Single)0.0F;
                         LRect.Y = (Single)0.0F;
-                        LRect.Width = (Single)Parent.Width;
-                        LRect.Height = (Single)Parent.Height;
+                        LRect.Width = Parent.Width;
+                        LRect.Height = Parent.Height;
                     }
                 }
                 else
@@ -64,8 +64,8 @@ namespace RtMarkers
                 }
                 // Shift the area from parent coordinates into this piece's own coordinates; a
                 // piece at Left 40 moves an area at X 10 to X -30.
-                LRect.X = (Single)((Double)LRect.X - (Double)Left);
-                LRect.Y = (Single)((Double)LRect.Y - (Double)Top);
+                LRect.X = (Single)((Double)LRect.X - Left);
+                LRect.Y = (Single)((Double)LRect.Y - Top);
                 LRect.Width = Parent.Width;
                 LRect.Height = Parent.Height;
 
@@ -76,7 +76,7 @@ namespace RtMarkers
                 iCanvas = System.Drawing.Graphics.FromHdc((IntPtr)Canvas.Handle);
 
                 // Draw across the full width at mid height; a piece 3 pixels high draws at y 1.5.
-                iCanvas.DrawLine(LPen, (Single)(0), (Single)(Height / 2.0), (Single)(Width - 1), (Single)(Height / 2.0));
+                iCanvas.DrawLine(LPen, 0, (Single)(Height / 2.0), Width - 1, (Single)(Height / 2.0));
 
                 // Pen and graphics are made on every paint and must be freed each time.
                 TObjectHelper.Free(LPen);
@@ -142,8 +142,8 @@ namespace RtMarkers
                     {
                         LRect.X = (Single)0.0F;
                         LRect.Y = (Single)0.0F;
-                        LRect.Width = (Single)Parent.Width;
-                        LRect.Height = (Single)Parent.Height;
+                        LRect.Width = Parent.Width;
+                        LRect.Height = Parent.Height;
                     }
                 }
                 else
@@ -153,8 +153,8 @@ namespace RtMarkers
                     LRect.Width = Parent.Width;
                     LRect.Height = Parent.Height;
                 }
-                LRect.X = (Single)((Double)LRect.X - (Double)Left);
-                LRect.Y = (Single)((Double)LRect.Y - (Double)Top);
+                LRect.X = (Single)((Double)LRect.X - Left);
+                LRect.Y = (Single)((Double)LRect.Y - Top);
 
                 LRect.Width = Parent.Width;
                 LRect.Height = Parent.Height;
@@ -165,7 +165,7 @@ namespace RtMarkers
 
 
                 // Draw down the full height at mid width; a piece 3 pixels wide draws at x 1.5.
-                iCanvas.DrawLine(LPen, (Single)(Width / 2.0), (Single)(Height - 1), (Single)(Width / 2.0), (Single)(0));
+                iCanvas.DrawLine(LPen, (Single)(Width / 2.0), Height - 1, (Single)(Width / 2.0), 0);
 
                 TObjectHelper.Free(LPen);
                 TObjectHelper.Free(iCanvas);

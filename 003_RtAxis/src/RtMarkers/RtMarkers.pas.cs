@@ -448,7 +448,7 @@ namespace RtMarkers
                     Result = 90;
             }
             else
-                Result = Convert.ToSingle(Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.ArcTan((Double)(0 - FArrowDeltaY) / (Double)FArrowDeltaX)));
+                Result = Convert.ToSingle(Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.ArcTan((0 - FArrowDeltaY) / (Double)FArrowDeltaX)));
 
             // ArcTan only covers -90 to 90. The quadrant is restored from the signs of the deltas,
             // and the two loops below fold the result back into range.
@@ -696,7 +696,7 @@ namespace RtMarkers
             N.SetAttribute("HoverGrips", FHoverGrips);
             // The options are stored as the integer value of their byte, and every reader casts
             // the value back through Byte.
-            N.SetAttribute("DraggingOptions", Borland.Vcl.Units.SysUtils.IntToStr((Int32)(Byte)(FDraggingOptions)));
+            N.SetAttribute("DraggingOptions", Borland.Vcl.Units.SysUtils.IntToStr((Byte)(FDraggingOptions)));
             N = Node.AddChild("Arrow", -1);
             N.SetAttribute("Visible", FArrowSettings.Visible);
             N.SetAttribute("PointLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FArrowSettings.PointLength));
@@ -1397,7 +1397,7 @@ namespace RtMarkers
         {
             base.WriteTo(Ini, Section);
             Ini.WriteBool(Section, "HoverGrips", FHoverGrips);
-            Ini.WriteInteger(Section, "DraggingOptions", (Int32)(Byte)(FDraggingOptions));
+            Ini.WriteInteger(Section, "DraggingOptions", (Byte)(FDraggingOptions));
             Ini.WriteBool(Section, "Arrow.Visible", FArrowSettings.Visible);
             Ini.WriteString(Section, "Arrow.PointLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FArrowSettings.PointLength));
             Ini.WriteString(Section, "Arrow.InnerLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FArrowSettings.InnerLength));
@@ -1418,7 +1418,7 @@ namespace RtMarkers
         {
             base.ReadFrom(Ini, Section);
             HoverGrips = Ini.ReadBool(Section, "HoverGrips", FHoverGrips);
-            DraggingOptions = (TRtArrowMarkerDraggingOptions)((Byte)(Ini.ReadInteger(Section, "DraggingOptions", (Int32)(Byte)(FDraggingOptions))));
+            DraggingOptions = (TRtArrowMarkerDraggingOptions)((Byte)(Ini.ReadInteger(Section, "DraggingOptions", (Byte)(FDraggingOptions))));
             Arrow.Visible = Ini.ReadBool(Section, "Arrow.Visible", FArrowSettings.Visible);
             Arrow.PointLength = Convert.ToSingle(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "Arrow.PointLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FArrowSettings.PointLength))));
             Arrow.InnerLength = Convert.ToSingle(RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "Arrow.InnerLength", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FArrowSettings.InnerLength))));

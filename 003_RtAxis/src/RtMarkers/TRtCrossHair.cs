@@ -228,8 +228,8 @@ int n, tx, ty, bx, by;
           if( -FCaptionDeltaY>by ) by = -FCaptionDeltaY;
           n = (int)Math.Round((float)(FCaptionRec.Width))+FCaptionDeltaY;
           if( n>ty ) ty = n;
-          FCaptionRec.X = (float)(tx+FCaptionDeltaX);
-          FCaptionRec.Y = (float)(ty-FCaptionDeltaY);
+          FCaptionRec.X = tx + FCaptionDeltaX;
+          FCaptionRec.Y = ty - FCaptionDeltaY;
           break;
         case TRtXHairCaptionPosition.RightBottom:
           FCaptionRec.Align = RtRichLabel.TRtContentAlignment.TopRight;
@@ -239,8 +239,8 @@ int n, tx, ty, bx, by;
           if( FCaptionDeltaY>ty ) ty = FCaptionDeltaY;
           n = (int)Math.Round((float)(FCaptionRec.Width))+FCaptionDeltaY;
           if( n>by ) by = n;
-          FCaptionRec.X = (float)(tx+FCaptionDeltaX);
-          FCaptionRec.Y = (float)(ty+FCaptionDeltaY);
+          FCaptionRec.X = tx + FCaptionDeltaX;
+          FCaptionRec.Y = ty + FCaptionDeltaY;
           break;
         case TRtXHairCaptionPosition.LeftBottom:
           FCaptionRec.Align = RtRichLabel.TRtContentAlignment.BottomRight;
@@ -250,8 +250,8 @@ int n, tx, ty, bx, by;
           if( -FCaptionDeltaY>ty ) ty = -FCaptionDeltaY;
           n = (int)Math.Round((float)(FCaptionRec.Width))+FCaptionDeltaY;
           if( n>by ) by = n;
-          FCaptionRec.X = (float)(tx-FCaptionDeltaX);
-          FCaptionRec.Y = (float)(ty+FCaptionDeltaY);
+          FCaptionRec.X = tx - FCaptionDeltaX;
+          FCaptionRec.Y = ty + FCaptionDeltaY;
           break;
         case TRtXHairCaptionPosition.LeftTop:
           FCaptionRec.Align = RtRichLabel.TRtContentAlignment.BottomLeft;
@@ -261,8 +261,8 @@ int n, tx, ty, bx, by;
           if( -FCaptionDeltaY>by ) by = -FCaptionDeltaY;
           n = (int)Math.Round((float)(FCaptionRec.Width))+FCaptionDeltaY;
           if( n>ty ) ty = n;
-          FCaptionRec.X = (float)(tx-FCaptionDeltaX);
-          FCaptionRec.Y = (float)(ty-FCaptionDeltaY);
+          FCaptionRec.X = tx - FCaptionDeltaX;
+          FCaptionRec.Y = ty - FCaptionDeltaY;
           break;
       }
     }
@@ -277,8 +277,8 @@ int n, tx, ty, bx, by;
           if( -FCaptionDeltaY>by ) by = -FCaptionDeltaY;
           n = (int)Math.Round((float)(FCaptionRec.Height))+FCaptionDeltaY;
           if( n>ty ) ty = n;
-          FCaptionRec.X = (float)(tx+FCaptionDeltaX);
-          FCaptionRec.Y = (float)(ty-FCaptionDeltaY);
+          FCaptionRec.X = tx + FCaptionDeltaX;
+          FCaptionRec.Y = ty - FCaptionDeltaY;
           break;
         case TRtXHairCaptionPosition.RightBottom:
           FCaptionRec.Align = RtRichLabel.TRtContentAlignment.TopLeft;
@@ -288,8 +288,8 @@ int n, tx, ty, bx, by;
           if( -FCaptionDeltaY>ty ) ty = -FCaptionDeltaY;
           n = (int)Math.Round((float)(FCaptionRec.Height))+FCaptionDeltaY;
           if( n>by ) by = n;
-          FCaptionRec.X = (float)(tx+FCaptionDeltaX);
-          FCaptionRec.Y = (float)(ty+FCaptionDeltaY);
+          FCaptionRec.X = tx + FCaptionDeltaX;
+          FCaptionRec.Y = ty + FCaptionDeltaY;
           break;
         case TRtXHairCaptionPosition.LeftBottom:
           FCaptionRec.Align = RtRichLabel.TRtContentAlignment.TopRight;
@@ -299,8 +299,8 @@ int n, tx, ty, bx, by;
           if( -FCaptionDeltaY>ty ) ty = -FCaptionDeltaY;
           n = (int)Math.Round((float)(FCaptionRec.Height))+FCaptionDeltaY;
           if( n>by ) by = n;
-          FCaptionRec.X = (float)(tx-FCaptionDeltaX);
-          FCaptionRec.Y = (float)(ty+FCaptionDeltaY);
+          FCaptionRec.X = tx - FCaptionDeltaX;
+          FCaptionRec.Y = ty + FCaptionDeltaY;
           break;
         case TRtXHairCaptionPosition.LeftTop:
           FCaptionRec.Align = RtRichLabel.TRtContentAlignment.BottomRight;
@@ -310,8 +310,8 @@ int n, tx, ty, bx, by;
           if( -FCaptionDeltaY>by ) by = -FCaptionDeltaY;
           n = (int)Math.Round((float)(FCaptionRec.Height))+FCaptionDeltaY;
           if( n>ty ) ty = n;
-          FCaptionRec.X = (float)(tx-FCaptionDeltaX);
-          FCaptionRec.Y = (float)(ty-FCaptionDeltaY);
+          FCaptionRec.X = tx - FCaptionDeltaX;
+          FCaptionRec.Y = ty - FCaptionDeltaY;
           break;
       }
     }
@@ -438,7 +438,7 @@ public override void ReadFrom( TCustomIniFile Ini, string Section) {
   base.ReadFrom(Ini,Section);
   // Missing INI keys fall back to the current values, so a partial section leaves the other
   // settings unchanged; missing axis keys give an empty reference.
-  CaptionPosition = (TRtXHairCaptionPosition)(byte)Ini.ReadInteger(Section,"Caption.Position",(int)(byte)FCaptionQadrant);
+  CaptionPosition = (TRtXHairCaptionPosition)(byte)Ini.ReadInteger(Section,"Caption.Position", (byte)FCaptionQadrant);
   XAxis = RtIO.Units.RtIO.GetComponentFromRef(Ini.ReadString(Section,"XAxis","")) as RtAxis.TRtAxis;
   X = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section,"X",RtStringFunctions.Units.RtStringFunctions.DoubleToStr(X)));
   YAxis = RtIO.Units.RtIO.GetComponentFromRef(Ini.ReadString(Section,"YAxis","")) as RtAxis.TRtAxis;

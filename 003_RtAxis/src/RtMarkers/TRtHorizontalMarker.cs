@@ -185,9 +185,9 @@ namespace RtMarkers
 				}
 				else
 				{
-					if (FHotPoint.Y > ((TControl)Parent).Height - 1)
+					if (FHotPoint.Y > Parent.Height - 1)
 					{
-						FHotPoint.Y = ((TControl)Parent).Height - 1;
+						FHotPoint.Y = Parent.Height - 1;
 					}
 				}
 
@@ -459,7 +459,7 @@ namespace RtMarkers
 							}
 							else
 							{
-								FCaptionRec.X = (float)(-FCaptionDeltaX);
+								FCaptionRec.X = -FCaptionDeltaX;
 								FCaptionRect.Left = -FCaptionDeltaX;
 							}
 
@@ -472,7 +472,7 @@ namespace RtMarkers
 							break;
 						case TRtContentAlignment.TopRight:
 						case TRtContentAlignment.BottomRight:
-							FCaptionRec.X = (float)(AWidth - FCaptionRec.Height + FCaptionDeltaX);
+							FCaptionRec.X = AWidth - FCaptionRec.Height + FCaptionDeltaX;
 							FCaptionRect.Left = (int)Math.Round(FCaptionRec.X);
 							if (FCaptionDeltaX > 0)
 							{
@@ -493,13 +493,13 @@ namespace RtMarkers
 							}
 							else
 							{
-								FCaptionRec.X = (float)(-FCaptionDeltaX - FCaptionRec.Height);
+								FCaptionRec.X = -FCaptionDeltaX - FCaptionRec.Height;
 								FCaptionRect.Left = (int)Math.Round(FCaptionRec.X);
 							}
 
 							break;
 						case TRtContentAlignment.MiddleRight:
-							FCaptionRec.X = (float)(AWidth + FCaptionDeltaX);
+							FCaptionRec.X = AWidth + FCaptionDeltaX;
 							FCaptionRect.Left = (int)Math.Round(FCaptionRec.X);
 							if (FCaptionRec.Height + FCaptionDeltaX > 0)
 							{
@@ -537,7 +537,7 @@ namespace RtMarkers
 							}
 							else
 							{
-								FCaptionRec.X = (float)(-FCaptionDeltaX);
+								FCaptionRec.X = -FCaptionDeltaX;
 								FCaptionRect.Left = -FCaptionDeltaX;
 							}
 
@@ -552,7 +552,7 @@ namespace RtMarkers
 						case TRtContentAlignment.TopRight:
 						case TRtContentAlignment.BottomRight:
 							FCaptionRec.Align = TRtContentAlignment.TopRight;
-							FCaptionRec.X = (float)(AWidth + FCaptionDeltaX);
+							FCaptionRec.X = AWidth + FCaptionDeltaX;
 							FCaptionRect.Left = (int)Math.Round(FCaptionRec.X - FCaptionRec.Width);
 							if (FCaptionDeltaX > 0)
 							{
@@ -574,7 +574,7 @@ namespace RtMarkers
 							}
 							else
 							{
-								FCaptionRec.X = (float)(-FCaptionDeltaX);
+								FCaptionRec.X = -FCaptionDeltaX;
 								FCaptionRect.Left = (int)Math.Round(-FCaptionRec.Width - FCaptionDeltaX);
 							}
 
@@ -582,8 +582,8 @@ namespace RtMarkers
 						case TRtContentAlignment.MiddleRight:
 							FCaptionRec.Align = TRtContentAlignment.TopLeft;
 							rtmp = (int)Math.Round(FCaptionRec.Width + FCaptionDeltaX);
-							FCaptionRec.X = (float)(AWidth + FCaptionDeltaX);
-							FCaptionRect.Left = (int)(AWidth + FCaptionDeltaX);
+							FCaptionRec.X = AWidth + FCaptionDeltaX;
+							FCaptionRect.Left = AWidth + FCaptionDeltaX;
 							if (rtmp > 0)
 							{
 								AWidth += rtmp;
@@ -648,14 +648,14 @@ namespace RtMarkers
 								}
 								else
 								{
-									FCaptionRec.Y = (float)FCaptionDeltaY;
+									FCaptionRec.Y = FCaptionDeltaY;
 									FLineRect.Top = 0;
 								}
 							}
 							else
 							{
 								NWidth += FCaptionDeltaY;
-								FCaptionRec.Y = (float)(FCaptionDeltaY + LWidth / 2);
+								FCaptionRec.Y = FCaptionDeltaY + LWidth / 2;
 								FLineRect.Top = 0;
 							}
 

@@ -760,7 +760,7 @@ namespace RtMarkers
 			add { set_OnMarkerMoving(value); }
 			remove
 			{
-				if ((object)mMarkerMoving == (object)value)
+				if (mMarkerMoving == (object)value)
 					set_OnMarkerMoving(null);
 			}
 		}
@@ -770,7 +770,7 @@ namespace RtMarkers
 			add { set_OnMarkerMoved(value); }
 			remove
 			{
-				if ((object)mMarkerMoved == (object)value)
+				if (mMarkerMoved == (object)value)
 					set_OnMarkerMoved(null);
 			}
 		}

@@ -382,7 +382,7 @@ namespace RtMarkers
                                 }
                                 else
                                 {
-                                    FCaptionRec.X = (float)(CaptionWidth - FCaptionRec.Width / 2);
+                                    FCaptionRec.X = CaptionWidth - FCaptionRec.Width / 2;
                                 }
                             }
                             else

@@ -22,7 +22,7 @@ namespace RtMovingAverage
         internal void SetAveragingMethod(TRtAveragingMethod Value) {
             if (Value != FAvg.AveragingMethod) {
                 if (FUndoStack != null) {
-                    FUndoStack.PushProperty(this, (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMvgAvgAveragingMethod"), "AveragingMethod");
+                    FUndoStack.PushProperty(this, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMvgAvgAveragingMethod"), "AveragingMethod");
                 }
                 FAvg.AveragingMethod = Value;
                 FLastCount = 0;
@@ -37,7 +37,7 @@ namespace RtMovingAverage
             if (Value != FAvg.AveragingDirection)
             {
                 if (FUndoStack != null) {
-                    FUndoStack.PushProperty(this, (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMvgAvgAveragingDirection"), "AveragingDirection");
+                    FUndoStack.PushProperty(this, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMvgAvgAveragingDirection"), "AveragingDirection");
                 }
                 FAvg.AveragingDirection = Value;
                 FLastCount = 0;
@@ -52,7 +52,7 @@ namespace RtMovingAverage
         {
             if (Value != FAvg.AveragingRangeMethod) {
                 if (FUndoStack != null) {
-                    FUndoStack.PushProperty(this, (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMvgAvgAveragingRangeMethod"), "AveragingRangeMethod");
+                    FUndoStack.PushProperty(this, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMvgAvgAveragingRangeMethod"), "AveragingRangeMethod");
                 }
                 FAvg.AveragingRangeMethod = Value;
                 FLastCount = 0;
@@ -70,7 +70,7 @@ namespace RtMovingAverage
         internal void SetN(double Value) {
             if (Value != FAvg.WindowSize) {
                 if (FUndoStack != null) {
-                    FUndoStack.PushProperty(this, (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMvgAvgN"), "N");
+                    FUndoStack.PushProperty(this, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMvgAvgN"), "N");
                 }
                 // The NaN check runs on the absolute value, which is NaN exactly when the input is
                 // NaN.
@@ -94,7 +94,7 @@ namespace RtMovingAverage
         internal void SetExponentialFactorForN(double Value) {
             if (Value != FAvg.ExponentialFactorForN) {
                 if (FUndoStack != null) {
-                    FUndoStack.PushProperty(this, (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMvgAvgExponentialFactorForN"), "ExponentialFactorForN");
+                    FUndoStack.PushProperty(this, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMvgAvgExponentialFactorForN"), "ExponentialFactorForN");
                 }
                 double AbsValue = System.Math.Abs(Value);
                 if (double.IsNaN(AbsValue) || double.IsInfinity(AbsValue)) {
@@ -121,13 +121,13 @@ namespace RtMovingAverage
             string Result = default(string);
             switch (AveragingMethod) {
                 case TRtAveragingMethod.Simple:
-                    Result = (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sSimple");
+                    Result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sSimple");
                     break;
                 case TRtAveragingMethod.LinearWeighted:
-                    Result = (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sLinearWeighted");
+                    Result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sLinearWeighted");
                     break;
                 case TRtAveragingMethod.ExponentiallyWeighted:
-                    Result = (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sExponentiallyWeighted");
+                    Result = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sExponentiallyWeighted");
                     break;
             }
             return Result;
@@ -136,12 +136,12 @@ namespace RtMovingAverage
         protected internal override void WriteToInner(Borland.Vcl.IXMLNode Node)
         {
             base.WriteToInner(Node);
-            Borland.Vcl.IXMLNode AveragingSettings = Node.AddChild("MovingAverage", -(int)1);
-            AveragingSettings.SetAttribute("AveragingMethod", (object)Borland.Vcl.OleVariantHelper.op_Implicit((byte)AveragingMethod));
-            AveragingSettings.SetAttribute("AveragingDirection", (object)Borland.Vcl.OleVariantHelper.op_Implicit((byte)AveragingDirection));
-            AveragingSettings.SetAttribute("AveragingRangeMethod", (object)Borland.Vcl.OleVariantHelper.op_Implicit((byte)AveragingRangeMethod));
-            AveragingSettings.SetAttribute("N", (object)Borland.Vcl.OleVariantHelper.op_Implicit(RtStringFunctions.Units.RtStringFunctions.DoubleToStr(N)));
-            AveragingSettings.SetAttribute("ExponentialFactorForN", (object)Borland.Vcl.OleVariantHelper.op_Implicit(RtStringFunctions.Units.RtStringFunctions.DoubleToStr(ExponentialFactorForN)));
+            Borland.Vcl.IXMLNode AveragingSettings = Node.AddChild("MovingAverage", -1);
+            AveragingSettings.SetAttribute("AveragingMethod", Borland.Vcl.OleVariantHelper.op_Implicit((byte)AveragingMethod));
+            AveragingSettings.SetAttribute("AveragingDirection", Borland.Vcl.OleVariantHelper.op_Implicit((byte)AveragingDirection));
+            AveragingSettings.SetAttribute("AveragingRangeMethod", Borland.Vcl.OleVariantHelper.op_Implicit((byte)AveragingRangeMethod));
+            AveragingSettings.SetAttribute("N", Borland.Vcl.OleVariantHelper.op_Implicit(RtStringFunctions.Units.RtStringFunctions.DoubleToStr(N)));
+            AveragingSettings.SetAttribute("ExponentialFactorForN", Borland.Vcl.OleVariantHelper.op_Implicit(RtStringFunctions.Units.RtStringFunctions.DoubleToStr(ExponentialFactorForN)));
         }
 
         /// <summary>
@@ -170,8 +170,8 @@ namespace RtMovingAverage
         public override void RegisterVariables()
         {
             base.RegisterVariables();
-            RtParseFkt.Units.RtParseFkt.AddVariableToList(@"N", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sAveragingN"), this, new RtParseFkt.TRtDoubleGetter(GetN), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
-            RtParseFkt.Units.RtParseFkt.AddVariableToList(@"ExponentialFactorForN", (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sExponentialFactorForN"), this, new RtParseFkt.TRtDoubleGetter(GetExponentialFactorForN), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
+            RtParseFkt.Units.RtParseFkt.AddVariableToList(@"N", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sAveragingN"), this, new RtParseFkt.TRtDoubleGetter(GetN), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
+            RtParseFkt.Units.RtParseFkt.AddVariableToList(@"ExponentialFactorForN", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sExponentialFactorForN"), this, new RtParseFkt.TRtDoubleGetter(GetExponentialFactorForN), ref RtParseFkt.Units.RtParseFkt.GlobalVariableList);
         }
 
         /// <summary>
@@ -223,16 +223,16 @@ namespace RtMovingAverage
             AveragingMethod = (TRtAveragingMethod)System.Convert.ToByte(AveragingSettings.GetAttribute("AveragingMethod"));
             AveragingDirection = (TRtAveragingDirection)System.Convert.ToByte(AveragingSettings.GetAttribute("AveragingDirection"));
             AveragingRangeMethod = (TRtAveragingRangeMethod)System.Convert.ToByte(AveragingSettings.GetAttribute("AveragingRangeMethod"));
-            N = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit((object)AveragingSettings.GetAttribute("N")));
-            ExponentialFactorForN = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit((object)AveragingSettings.GetAttribute("ExponentialFactorForN")));
+            N = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AveragingSettings.GetAttribute("N")));
+            ExponentialFactorForN = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Borland.Vcl.OleVariantHelper.op_Implicit(AveragingSettings.GetAttribute("ExponentialFactorForN")));
         }
 
         public override void WriteTo(Borland.Vcl.TCustomIniFile Ini, string Section)
         {
             base.WriteTo(Ini, Section);
-            Ini.WriteInteger(Section, "AveragingMethod", (int)(byte)AveragingMethod);
-            Ini.WriteInteger(Section, "AveragingDirection", (int)(byte)AveragingDirection);
-            Ini.WriteInteger(Section, "AveragingRangeMethod", (int)(byte)AveragingRangeMethod);
+            Ini.WriteInteger(Section, "AveragingMethod", (byte)AveragingMethod);
+            Ini.WriteInteger(Section, "AveragingDirection", (byte)AveragingDirection);
+            Ini.WriteInteger(Section, "AveragingRangeMethod", (byte)AveragingRangeMethod);
             Ini.WriteString(Section, "N", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(N));
             Ini.WriteString(Section, "ExponentialFactorForN", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(ExponentialFactorForN));
         }
@@ -244,9 +244,9 @@ namespace RtMovingAverage
         public override void ReadFrom(Borland.Vcl.TCustomIniFile Ini, string Section)
         {
             base.ReadFrom(Ini, Section);
-            AveragingMethod = (TRtAveragingMethod)(byte)Ini.ReadInteger(Section, "AveragingMethod", (int)(byte)AveragingMethod);
-            AveragingDirection = (TRtAveragingDirection)(byte)Ini.ReadInteger(Section, "AveragingDirection", (int)(byte)AveragingDirection);
-            AveragingRangeMethod = (TRtAveragingRangeMethod)(byte)Ini.ReadInteger(Section, "AveragingRangeMethod", (int)(byte)AveragingRangeMethod);
+            AveragingMethod = (TRtAveragingMethod)(byte)Ini.ReadInteger(Section, "AveragingMethod", (byte)AveragingMethod);
+            AveragingDirection = (TRtAveragingDirection)(byte)Ini.ReadInteger(Section, "AveragingDirection", (byte)AveragingDirection);
+            AveragingRangeMethod = (TRtAveragingRangeMethod)(byte)Ini.ReadInteger(Section, "AveragingRangeMethod", (byte)AveragingRangeMethod);
             N = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "N", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(N)));
             ExponentialFactorForN = RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "ExponentialFactorForN", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(ExponentialFactorForN)));
         }

@@ -421,12 +421,12 @@ namespace RtOHLC
                 }
                 for (int i = 0, iTo = Points.Count - 1; i <= iTo; i++)
                 {
-                    if ((double)(Points[i].X - dx) <= (double)X && (double)(Points[i].X + dx) >= (double)X)
+                    if ((double)(Points[i].X - dx) <= X && (double)(Points[i].X + dx) >= X)
                     {
                         // Screen Y grows downward, so the high point has the smaller Y. A hit
                         // needs high <= Y <= low. The result maps back to the data index, not the
                         // list position.
-                        if ((double)FHighPoint[i] <= (double)Y && (double)FLowPoint[i] >= (double)Y)
+                        if ((double)FHighPoint[i] <= Y && (double)FLowPoint[i] >= Y)
                         {
                             iResult = FPointIndex[i];
                             break;

@@ -152,7 +152,7 @@ public class TRtCandleSticks : TRtCustomOHLC
             High = this.FOpenPoint[I];
             Low = this.FPoints[I].Y;
           }
-          Gr.FillRectangle((Brush)MySB, (float)(this.FPoints[I].X - this.FBarWidth / 2), Low, this.FBarWidth, ((float)(High - Low)));
+          Gr.FillRectangle(MySB, (float)(this.FPoints[I].X - this.FBarWidth / 2), Low, this.FBarWidth, ((float)(High - Low)));
           if (null != mGetPen)
           {
             PenE.Index = IX;
@@ -211,16 +211,16 @@ public class TRtCandleSticks : TRtCustomOHLC
     System.Drawing.RectangleF Frame = CSR;
     Frame.Width = (float)(e.Rect.Width / 2d);
     MySB = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(this.FBullColor));
-    e.Graphics.FillRectangle((Brush)MySB, CSR);
+    e.Graphics.FillRectangle(MySB, CSR);
     MySB.Color = System.Drawing.Color.FromArgb(this.FBearColor);
-    e.Graphics.FillRectangle((Brush)MySB, CSR2);
+    e.Graphics.FillRectangle(MySB, CSR2);
     if (Line.Visible)
     {
       System.Drawing.Pen CP;
       CP = Line.GetPen(e.Rect, 0f);
       e.Graphics.DrawRectangle(CP, Frame.X, Frame.Y, Frame.Width, Frame.Height);
-      e.Graphics.DrawLine(CP, (float)e.Rect.X, X, CSR.X, X);
-      e.Graphics.DrawLine(CP, (float)(e.Rect.X + e.Rect.Width * 3 / 4d), X, (float)(e.Rect.X + e.Rect.Width), X);
+      e.Graphics.DrawLine(CP, e.Rect.X, X, CSR.X, X);
+      e.Graphics.DrawLine(CP, (float)(e.Rect.X + e.Rect.Width * 3 / 4d), X, e.Rect.X + e.Rect.Width, X);
       CP.Dispose();
     }
     MySB.Dispose();

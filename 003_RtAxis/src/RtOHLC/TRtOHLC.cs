@@ -185,7 +185,7 @@ namespace RtOHLC
 				var with_34 = e;
 				if (Area.Visible)
 					{
-						with_34.Graphics.FillRectangle(AreaBrush, (float)(with_34.Rect.X), (float)(MidY - FBarWidth / 2D), (float)(with_34.Rect.Width), FBarWidth);
+						with_34.Graphics.FillRectangle(AreaBrush, with_34.Rect.X, (float)(MidY - FBarWidth / 2D), with_34.Rect.Width, FBarWidth);
 					}
 				if (Line.Visible)
 					{
@@ -326,7 +326,7 @@ namespace RtOHLC
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRtOHLC).TypeHandle);
 			}
 			public override object CreateInstance(System.ComponentModel.Component AOwner){
-				object __Result=(object)new TRtOHLC(AOwner);
+				object __Result= new TRtOHLC(AOwner);
 				return __Result;
 			}
 		}

@@ -162,7 +162,7 @@ namespace RtParseFkt {
 					default:
 						// Value is set only when the bracket depth is zero, so operators inside
 						// brackets never match.
-						Found = brackets == 0 && InCharSet(Ids, (int) ATerm.Term[FoundPosition - 1]) && FoundPosition > 1 && ATerm.Term[FoundPosition - 1 - 1] != '^' && !(FoundPosition > 2 && ATerm.Term[FoundPosition - 2] == 'E' && char.IsDigit(ATerm.Term[FoundPosition - 3]));
+						Found = brackets == 0 && InCharSet(Ids, ATerm.Term[FoundPosition - 1]) && FoundPosition > 1 && ATerm.Term[FoundPosition - 1 - 1] != '^' && !(FoundPosition > 2 && ATerm.Term[FoundPosition - 2] == 'E' && char.IsDigit(ATerm.Term[FoundPosition - 3]));
 						break;
 				}
 			}
@@ -262,7 +262,7 @@ namespace RtParseFkt {
 			int _lcv1 = 0;
 			bool Result = false;
 			_lcv1 = (Self.VariablesList != null ? Self.VariablesList.Length : 0) - 1;
-			i = (int) 0;
+			i = 0;
 			if (i <= _lcv1)
 			{
 				_lcv1++;
@@ -286,7 +286,7 @@ namespace RtParseFkt {
 			if (!Result)
 			{
 				_lcv1 = (RtParseFkt.Units.RtParseFkt.GlobalVariableList != null ? RtParseFkt.Units.RtParseFkt.GlobalVariableList.Length : 0) - 1;
-				i = (int) 0;
+				i = 0;
 				if (i <= _lcv1)
 				{
 					_lcv1++;
@@ -324,7 +324,7 @@ namespace RtParseFkt {
 			if (Pos > 0)
 			{
 				_lcv2 = (RtParseFkt.Units.RtParseFkt.GlobalArrayList != null ? RtParseFkt.Units.RtParseFkt.GlobalArrayList.Length : 0) - 1;
-				i = (int) 0;
+				i = 0;
 				if (i <= _lcv2)
 				{
 					_lcv2++;
@@ -373,7 +373,7 @@ namespace RtParseFkt {
 					// Instance functions are searched before global ones, so a local Id shadows a
 					// global one.
 					_lcv3 = (Self.FunctionsList != null ? Self.FunctionsList.Length : 0) - 1;
-					i = (int) 0;
+					i = 0;
 					if (i <= _lcv3)
 					{
 						_lcv3++;
@@ -395,7 +395,7 @@ namespace RtParseFkt {
 					if (!Result)
 					{
 						_lcv3 = (RtParseFkt.Units.RtParseFkt.GlobalFunctionList != null ? RtParseFkt.Units.RtParseFkt.GlobalFunctionList.Length : 0) - 1;
-						i = (int) 0;
+						i = 0;
 						if (i <= _lcv3)
 						{
 							_lcv3++;
@@ -426,13 +426,13 @@ namespace RtParseFkt {
 			int i = 0;
 			if ((FExpression != null ? FExpression.Length : 0) > 0)
 			{
-				brackets = (int) 0;
+				brackets = 0;
 				if (1 <= (FExpression != null ? FExpression.Length : 0))
 				{
 					// Only the net count of '(' against ')' is checked here. A positive count is
 					// reported as missing close brackets and a negative one as missing open
 					// brackets.
-					for (i = (int) (1); i <= (FExpression != null ? FExpression.Length : 0); i++)
+					for (i = 1; i <= (FExpression != null ? FExpression.Length : 0); i++)
 						switch (FExpression[i - 1])
 						{
 							case '(':

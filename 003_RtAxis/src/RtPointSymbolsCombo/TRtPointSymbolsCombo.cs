@@ -51,7 +51,7 @@ namespace RtPointSymbolsCombo
         {
             // Nothing is done unless the shared pop-up form exists, since it is hidden at the end
             // of this handler.
-            if ((object)RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm != null)
+            if (RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm != null)
             {
                 // Sender is the grid list whose OnValueChanged was wired up in DropDown. The new
                 // symbol goes through the Symbol setter, which only updates and repaints when the
@@ -152,7 +152,7 @@ namespace RtPointSymbolsCombo
             // smaller than the row height. For a 40 x 20 cell at (0,0) that gives a centre of (19,
             // 9) and a size of 16. The item index is cast directly to the symbol kind, so item
             // order must match the symbol enumeration.
-            RtDrawing.Units.RtDrawing.DrawPointSymbol(g, p, b, (float)(Rect.Left + mid / 2.0 - 1), (float)(Rect.Top + hgt / 2.0 - 1), (float)(hgt - 4), (RtDrawing.TRtPointSymbol)Index);
+            RtDrawing.Units.RtDrawing.DrawPointSymbol(g, p, b, (float)(Rect.Left + mid / 2.0 - 1), (float)(Rect.Top + hgt / 2.0 - 1), hgt - 4, (RtDrawing.TRtPointSymbol)Index);
             // A contrasting 2-pixel frame marks the selected row. It is drawn without
             // anti-aliasing so it stays crisp, and it is never drawn in the edit portion.
             if ((!FDrawingEdit) && (State & TOwnerDrawState.odSelected) != 0)
@@ -199,9 +199,9 @@ namespace RtPointSymbolsCombo
                 base.SetDropDownCount(0);
                 // At design time an existing pop-up form is reused. At run time a fresh form is
                 // created on every drop-down, and the previous one is freed.
-                if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 || (object)RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm == null)
+                if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 || RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm == null)
                 {
-                    if ((object)RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm != null)
+                    if (RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm != null)
                     {
                         object _old_form = RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm;
                         SysUtils.FreeAndNil(ref _old_form);
@@ -889,7 +889,7 @@ namespace RtPointSymbolsCombo
             {
                 // Removing only clears the handler when it is the one currently stored. Any other
                 // delegate is ignored.
-                if ((object)get_OnValueChanged() == (object)value) set_OnValueChanged(null);
+                if (get_OnValueChanged() == (object)value) set_OnValueChanged(null);
             }
         }
 

@@ -103,7 +103,7 @@ aPen.Width = FSymbolBorderLineWidth;
 // symbol enumeration. The centre sits 1 px up and left of the true middle, and the size is the
 // cell height less 4; with ItemHeight 20 a cell at Left 0, Top 0 and width 20 gives centre (9, 9)
 // and size 16.
-RtDrawing.Units.RtDrawing.DrawPointSymbol(g, aPen, aBrush, (System.Single) (Rect.Left + (aWidth / 2.0) - 1), (System.Single) (Rect.Top + (aHeight / 2.0) - 1), (System.Single) (aHeight - 4), (RtDrawing.TRtPointSymbol) Index);
+RtDrawing.Units.RtDrawing.DrawPointSymbol(g, aPen, aBrush, (System.Single) (Rect.Left + (aWidth / 2.0) - 1), (System.Single) (Rect.Top + (aHeight / 2.0) - 1), aHeight - 4, (RtDrawing.TRtPointSymbol) Index);
 // Index is checked because the list can ask to paint with no item, where no outline is wanted.
 if (((int) State & ((int) Borland.Vcl.TOwnerDrawState.odSelected)) != 0 & Index >= 0)
 {
@@ -114,7 +114,7 @@ if (((int) State & ((int) Borland.Vcl.TOwnerDrawState.odSelected)) != 0 & Index 
 	// Smoothing is turned off so the 2 px outline lands on whole pixels instead of blurring across
 	// the cell edge.
 	g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
-	aPen.Width = (System.Single) 2;
+	aPen.Width = 2;
 	// The rectangle is inset by 1 px on each side so the 2 px pen stays inside the cell; for a 20
 	// x 20 cell it spans 18 x 18 from (1, 1).
 	g.DrawRectangle(aPen, Rect.Left + 1, Rect.Top + 1, aWidth - 2, aHeight - 2);

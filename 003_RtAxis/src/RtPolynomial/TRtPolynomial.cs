@@ -126,7 +126,7 @@ namespace RtPolynomial
             base.WriteToInner(Node);
             Borland.Vcl.IXMLNode NewNode = Node.AddChild("Polynomial", -1);
             // Only Order is stored; coefficients are recomputed from the data.
-            NewNode.SetAttribute("Order", (object)Order);
+            NewNode.SetAttribute("Order", Order);
         }
 
         public TRtPolynomial(System.ComponentModel.Component AOwner)

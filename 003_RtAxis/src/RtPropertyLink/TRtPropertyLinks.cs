@@ -250,7 +250,7 @@ public partial class TRtPropertyLinks : System.MarshalByRefObject, System.IDispo
         // their old text.
         for (i = 0; i <= FItems.Count - 1; i++) {
             if (FPropRecs[i].Instance is object) {
-                var ComponentRef = RtIO.Units.RtIO.GetComponentRef( (System.ComponentModel.Component)FPropRecs[i].TheComponent);
+                var ComponentRef = RtIO.Units.RtIO.GetComponentRef(FPropRecs[i].TheComponent);
                 FItems[i] = ComponentRef + "." + FPropRecs[i].InstanceName;
             }
         }

@@ -499,7 +499,7 @@ namespace RtSeries
             Ini.WriteString(Section, "PointSymbol.BorderLineWidth", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FPointSymbolSettings.BorderLineWidth));
             Ini.WriteString(Section, "PointSymbol.BorderColor", RtGDI.Units.RtGDI.ARGBToString(FPointSymbolSettings.BorderColor, false));
             Ini.WriteString(Section, "PointSymbol.FillColor", RtGDI.Units.RtGDI.ARGBToString(FPointSymbolSettings.FillColor, false));
-            Ini.WriteInteger(Section, "PointSymbol.Symbol", (int)(byte)FPointSymbolSettings.PointSymbol);
+            Ini.WriteInteger(Section, "PointSymbol.Symbol", (byte)FPointSymbolSettings.PointSymbol);
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace RtSeries
             FPointSymbolSettings.BorderLineWidth = (float)RtStringFunctions.Units.RtStringFunctions.DoubleFromStr(Ini.ReadString(Section, "PointSymbol.BorderLineWidth", RtStringFunctions.Units.RtStringFunctions.DoubleToStr(FPointSymbolSettings.BorderLineWidth)));
             FPointSymbolSettings.BorderColor = RtGDI.Units.RtGDI.ColorToARGB(Ini.ReadString(Section, "PointSymbol.BorderColor", RtGDI.Units.RtGDI.ARGBToString(FPointSymbolSettings.BorderColor, false)));
             FPointSymbolSettings.FillColor = RtGDI.Units.RtGDI.ColorToARGB(Ini.ReadString(Section, "PointSymbol.FillColor", RtGDI.Units.RtGDI.ARGBToString(FPointSymbolSettings.FillColor, false)));
-            FPointSymbolSettings.PointSymbol = (RtDrawing.TRtPointSymbol)(byte)Ini.ReadInteger(Section, "PointSymbol.Symbol", (int)(byte)FPointSymbolSettings.PointSymbol);
+            FPointSymbolSettings.PointSymbol = (RtDrawing.TRtPointSymbol)(byte)Ini.ReadInteger(Section, "PointSymbol.Symbol", (byte)FPointSymbolSettings.PointSymbol);
         }
         #endregion
 

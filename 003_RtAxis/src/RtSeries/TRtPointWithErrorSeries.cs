@@ -625,9 +625,9 @@ this.Disposed_ = true;
 		{
 			// Copies the settings into the GDI pen used for drawing. The DashStyle cast relies on
 			// the two enumerations having matching values.
-			FErrorIndicatorsPen.Color = System.Drawing.Color.FromArgb((int) FErrorIndicator.Color);
+			FErrorIndicatorsPen.Color = System.Drawing.Color.FromArgb(FErrorIndicator.Color);
 FErrorIndicatorsPen.Width = (float) FErrorIndicator.Width;
-FErrorIndicatorsPen.DashStyle = (System.Drawing.Drawing2D.DashStyle) FErrorIndicator.DashStyle;
+FErrorIndicatorsPen.DashStyle = FErrorIndicator.DashStyle;
 // Ranges are rebuilt only when visibility flips, because only visible bars widen the axes. Colour
 // or width changes do not.
 if (FErrorIndicator.Visible != FLastIndicatorsVisible)
@@ -656,7 +656,7 @@ this.FWdYMinus.Clear();
 			if (FCount != 0 && this.FErrorIndicator.Visible)
 			{
 
-				int tmp1; tmp1 = (int) (this.FPointCount - 1); for (int i = (int) 0; i <= tmp1; i++)
+				int tmp1; tmp1 = this.FPointCount - 1; for (int i = 0; i <= tmp1; i++)
 			{
 Idx = FPointIndex[i];
 

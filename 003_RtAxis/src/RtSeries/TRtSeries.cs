@@ -100,7 +100,7 @@ namespace RtSeries
 
 		internal void SetLineSettings(global::RtStyles.TRtLineSettings Value)
 		{
-			FLineSettings.Assign((global::System.MarshalByRefObject)Value);
+			FLineSettings.Assign(Value);
 		}
 
 		internal void SetAreaSettings(global::RtStyles.TRtAreaSettings Value)
@@ -178,7 +178,7 @@ namespace RtSeries
 				FIncludeInLegend = Value;
 				if (FGraph != null)
 				{
-					((global::Borland.Vcl.TWinControl)FGraph).Invalidate();
+					FGraph.Invalidate();
 					FGraph.LegendsModified();
 				}
 			}
@@ -248,7 +248,7 @@ namespace RtSeries
 				FXAxis = Value;
 				if (Value != null)
 				{
-					((global::Borland.Vcl.TControl)Value).FreeNotification(this);
+					Value.FreeNotification(this);
 				}
 				TestAllAssigned();
 			}
@@ -269,7 +269,7 @@ namespace RtSeries
 				FYAxis = Value;
 				if (Value != null)
 				{
-					((global::Borland.Vcl.TControl)Value).FreeNotification(this);
+					Value.FreeNotification(this);
 				}
 				TestAllAssigned();
 			}
@@ -893,7 +893,7 @@ namespace RtSeries
 			add { SetXValueTransformation(value); }
 			remove
 			{
-				if ((object)mXValueTransformation == (object)value)
+				if (mXValueTransformation == (object)value)
 				{
 					SetXValueTransformation(null);
 				}
@@ -906,7 +906,7 @@ namespace RtSeries
 			add { SetYValueTransformation(value); }
 			remove
 			{
-				if ((object)mYValueTransformation == (object)value)
+				if (mYValueTransformation == (object)value)
 				{
 					SetYValueTransformation(null);
 				}
@@ -919,7 +919,7 @@ namespace RtSeries
 			add { mGetPen = value; }
 			remove
 			{
-				if ((object)mGetPen == (object)value)
+				if (mGetPen == (object)value)
 				{
 					mGetPen = null;
 				}
@@ -932,7 +932,7 @@ namespace RtSeries
 			add { mGetBrush = value; }
 			remove
 			{
-				if ((object)mGetBrush == (object)value)
+				if (mGetBrush == (object)value)
 				{
 					mGetBrush = null;
 				}
@@ -1425,8 +1425,8 @@ namespace RtSeries
 						&& point.Y <= FGraph.FDrawingArea.Height + FGraph.FDrawingArea.Y
 						&& point.Y >= FGraph.FDrawingArea.Y)
 					{
-						double dx = (double)point.X - (double)FromPosition.X;
-						double dy = (double)point.Y - (double)FromPosition.Y;
+						double dx = (double)point.X - FromPosition.X;
+						double dy = (double)point.Y - FromPosition.Y;
 						float distance = (float)(dx * dx + dy * dy);
 						if (distance < result.Distance)
 						{
@@ -1471,7 +1471,7 @@ namespace RtSeries
 					global::System.Drawing.PointF point = FPoints[a];
 					if (point.X <= FGraph.FDrawingArea.Width + FGraph.FDrawingArea.X && point.X >= FGraph.FDrawingArea.X)
 					{
-						float distance = (float)global::System.Math.Abs((double)point.X - (double)FromX);
+						float distance = (float)global::System.Math.Abs((double)point.X - FromX);
 						if (distance < result.Distance)
 						{
 							result.Found = true;
@@ -1514,7 +1514,7 @@ namespace RtSeries
 					global::System.Drawing.PointF point = FPoints[a];
 					if (point.Y <= FGraph.FDrawingArea.Height + FGraph.FDrawingArea.Y && point.Y >= FGraph.FDrawingArea.Y)
 					{
-						float distance = (float)global::System.Math.Abs((double)point.Y - (double)FromY);
+						float distance = (float)global::System.Math.Abs((double)point.Y - FromY);
 						if (distance < result.Distance)
 						{
 							result.Found = true;
@@ -1805,14 +1805,14 @@ namespace RtSeries
 						int lastChildLegend = childGraph.FRelatedLegends.Count - 1;
 						for (int b = 0; b <= lastChildLegend; b++)
 						{
-							((global::Borland.Vcl.TControl)(childGraph.FRelatedLegends.get_Items(b) as global::RtLegend.TRtLegend)).Invalidate();
+							(childGraph.FRelatedLegends.get_Items(b) as global::RtLegend.TRtLegend).Invalidate();
 						}
 					}
 				}
 				int lastLegend = FGraph.FRelatedLegends.Count - 1;
 				for (int a = 0; a <= lastLegend; a++)
 				{
-					((global::Borland.Vcl.TControl)(FGraph.FRelatedLegends.get_Items(a) as global::RtLegend.TRtLegend)).Invalidate();
+					(FGraph.FRelatedLegends.get_Items(a) as global::RtLegend.TRtLegend).Invalidate();
 				}
 				int lastForm = global::Borland.Vcl.Units.Forms.Screen.FormCount - 1;
 				for (int a = 0; a <= lastForm; a++)
@@ -1896,7 +1896,7 @@ namespace RtSeries
 							FLayer = FGraph.FRelatedSeries.Count;
 						}
 						FGraph.FRelatedSeries.Add(this);
-						((global::Borland.Vcl.TControl)FGraph).FreeNotification(this);
+						FGraph.FreeNotification(this);
 						if (FUndoStack == null)
 						{
 							UndoStack = FGraph.UndoStack;

@@ -218,10 +218,10 @@ namespace RtStyles
     {
       System.Drawing.Brush Result;
       System.Drawing.RectangleF Temp1 = new System.Drawing.RectangleF();
-      Temp1.X = (float)View.X;
-      Temp1.Y = (float)View.Y;
-      Temp1.Width = (float)View.Width;
-      Temp1.Height = (float)View.Height;
+      Temp1.X = View.X;
+      Temp1.Y = View.Y;
+      Temp1.Width = View.Width;
+      Temp1.Height = View.Height;
       Result = GetBrush(Temp1);
       return Result;
     }
@@ -630,10 +630,10 @@ namespace RtStyles
     {
       Pen Result;
       System.Drawing.RectangleF Temp1 = new System.Drawing.RectangleF();
-      Temp1.X = (float)View.X;
-      Temp1.Y = (float)View.Y;
-      Temp1.Width = (float)View.Width;
-      Temp1.Height = (float)View.Height;
+      Temp1.X = View.X;
+      Temp1.Y = View.Y;
+      Temp1.Width = View.Width;
+      Temp1.Height = View.Height;
       Result = GetPen(Temp1, Angle);
       return Result;
     }

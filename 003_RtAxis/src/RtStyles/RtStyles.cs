@@ -213,7 +213,7 @@ namespace RtStyles
             public virtual object CreateInstance(ModifiedCallback WhenModified)
             {
                 object result = new TRtGradientSettings(WhenModified);
-                return (object)result;
+                return result;
             }
         }
 
@@ -281,7 +281,7 @@ namespace RtStyles
                 this.Modified();
             }
             else
-                TPersistentHelper.Assign((MarshalByRefObject)this, Source);
+                TPersistentHelper.Assign(this, Source);
         }
 
         /// <summary>

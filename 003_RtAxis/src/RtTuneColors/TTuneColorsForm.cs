@@ -379,7 +379,7 @@ namespace RtTuneColors
 		internal void UpdateRGB()
 		{
 			FSetting = true;
-			int RGBColor = RtGDI.Units.RtGDI.ColorToARGB(((byte)255), FCurrentR, FCurrentG, FCurrentB);
+			int RGBColor = RtGDI.Units.RtGDI.ColorToARGB(255, FCurrentR, FCurrentG, FCurrentB);
 			FCurrentHue = RtGDI.Units.RtGDI.GetHue(RGBColor);
 			FCurrentSaturation = RtGDI.Units.RtGDI.GetSaturation(RGBColor);
 			FCurrentLuminance = RtGDI.Units.RtGDI.GetBrightness(RGBColor);
@@ -400,9 +400,9 @@ namespace RtTuneColors
 			FCurrentR = RtGDI.Units.RtGDI.GetR(RGBColor);
 			FCurrentG = RtGDI.Units.RtGDI.GetG(RGBColor);
 			FCurrentB = RtGDI.Units.RtGDI.GetB(RGBColor);
-			REdit.Value = ((uint)(FCurrentR));
-			GEdit.Value = ((uint)(FCurrentG));
-			BEdit.Value = ((uint)(FCurrentB));
+			REdit.Value = FCurrentR;
+			GEdit.Value = FCurrentG;
+			BEdit.Value = FCurrentB;
 			DrawGradientBmp(-1, -1);
 			DrawAlphaBmp();
 			DrawSampleBmp();
@@ -441,10 +441,10 @@ namespace RtTuneColors
 			HueTrack.Position = ((int)(Math.Round(FCurrentHue)));
 			SEdit.Value = ((double)(Math.Round(FCurrentSaturation * 100.0)));
 			LEdit.Value = ((double)(Math.Round(FCurrentLuminance * 100.0)));
-			REdit.Value = ((uint)(FCurrentR));
-			GEdit.Value = ((uint)(FCurrentG));
-			BEdit.Value = ((uint)(FCurrentB));
-			AlphaEdit.Value = ((uint)(FCurrentAlpha));
+			REdit.Value = FCurrentR;
+			GEdit.Value = FCurrentG;
+			BEdit.Value = FCurrentB;
+			AlphaEdit.Value = FCurrentAlpha;
 			AlphaTrack.Position = (255 - FCurrentAlpha);
 			FSetting = false;
 			FindBtnPushed();
@@ -470,7 +470,7 @@ namespace RtTuneColors
 				i = i + 1;
 			} while (i != 10);
 			BCBlend.Colors = Colors;
-			LinearGradientBrush BCLGB = new LinearGradientBrush(new System.Drawing.Point((int)0, (int)0), new System.Drawing.Point((int)0, (int)200), Colors[0], Colors[5]);
+			LinearGradientBrush BCLGB = new LinearGradientBrush(new System.Drawing.Point(0, 0), new System.Drawing.Point(0, 200), Colors[0], Colors[5]);
 			BCLGB.InterpolationColors = BCBlend;
 			System.Drawing.Graphics GPB = System.Drawing.Graphics.FromHdc(new IntPtr((int)ColorCircle.Canvas.Handle));
 			GPB.FillRectangle(BCLGB, 0, 0, 15, 200);
@@ -552,9 +552,9 @@ namespace RtTuneColors
 				FCurrentLuminance = RtGDI.Units.RtGDI.GetBrightness(PixelColor);
 				SEdit.Value = ((double)(Math.Round(FCurrentSaturation * 100.0)));
 				LEdit.Value = ((double)(Math.Round(FCurrentLuminance * 100.0)));
-				REdit.Value = ((uint)(FCurrentR));
-				GEdit.Value = ((uint)(FCurrentG));
-				BEdit.Value = ((uint)(FCurrentB));
+				REdit.Value = FCurrentR;
+				GEdit.Value = FCurrentG;
+				BEdit.Value = FCurrentB;
 				DrawSampleBmp();
 				FSetting = false;
 			}
@@ -593,7 +593,7 @@ namespace RtTuneColors
 				++i;
 			} while (i != 15);
 			System.Drawing.Graphics GPP = System.Drawing.Graphics.FromHdc(new IntPtr((int)AlphaSample.Canvas.Handle));
-			LinearGradientBrush GPB = new LinearGradientBrush(new System.Drawing.Point((int)0, (int)0), new System.Drawing.Point((int)0, (int)200), System.Drawing.Color.FromArgb((int)255, (int)FCurrentR, (int)FCurrentG, (int)FCurrentB), System.Drawing.Color.FromArgb((int)0, (int)FCurrentR, (int)FCurrentG, (int)FCurrentB));
+			LinearGradientBrush GPB = new LinearGradientBrush(new System.Drawing.Point(0, 0), new System.Drawing.Point(0, 200), System.Drawing.Color.FromArgb(255, FCurrentR, FCurrentG, FCurrentB), System.Drawing.Color.FromArgb(0, FCurrentR, FCurrentG, FCurrentB));
 			GPP.FillRectangle(GPB, 0, 0, 15, 200);
 			Temp = GPB;
 			Borland.Vcl.Units.SysUtils.FreeAndNil(ref Temp);

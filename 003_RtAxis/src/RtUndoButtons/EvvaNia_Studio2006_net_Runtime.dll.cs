@@ -175,7 +175,7 @@ namespace RtUndoButtons
             // A missing stack or an empty redo list makes the click do nothing.
             if ((FUndoStack != null) && (FUndoStack.CanRedo))
             {
-                FUndoStack.Redo(((int) (0)));
+                FUndoStack.Redo(0);
             }
         }
         internal override void RightClick() {
@@ -702,7 +702,7 @@ namespace RtAreaStylesList
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if (((object) this.get_OnValueChanged()) == ((object) value))
+                if (this.get_OnValueChanged() == ((object) value))
                 {
                     this.set_OnValueChanged(null);
                 }

@@ -152,7 +152,7 @@ namespace RtUndoButtons
                     // The brush colour set just before each CopyRect into the mask decides which
                     // source colour maps to white. The first pass uses white and the second uses
                     // gray, so both become mask background.
-                    FDisabledImage.Canvas.Brush.Color = (TColor) Borland.Vcl.Units.Graphics.clWhite;
+                    FDisabledImage.Canvas.Brush.Color = Borland.Vcl.Units.Graphics.clWhite;
                     Mask.Canvas.CopyRect(Dest, FDisabledImage.Canvas, Dest);
                     FDisabledImage.Canvas.Brush.Color = Borland.Vcl.Units.Graphics.clBtnHighlight;
                     FDC = FDisabledImage.Canvas.Handle;
@@ -1094,7 +1094,7 @@ namespace RtUndoButtons
                 SetLayout(value);
             }
         }
-        [DefaultValueAttribute((Int32)(-1))]
+        [DefaultValueAttribute(-1)]
         [BrowsableAttribute(true)]
         public int Margin
         {
@@ -1107,7 +1107,7 @@ namespace RtUndoButtons
                 SetMargin(value);
             }
         }
-        [DefaultValueAttribute((Int32)4)]
+        [DefaultValueAttribute(4)]
         [BrowsableAttribute(true)]
         public int Spacing
         {

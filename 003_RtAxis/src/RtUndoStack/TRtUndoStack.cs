@@ -207,12 +207,12 @@ namespace RtUndoStack {
 
         internal void WriteUndoToken([In] TRtUndoToken Token)
         {
-            FUndoWriter.WriteInteger((int)((byte)Token));
+            FUndoWriter.WriteInteger((byte)Token);
         }
 
         internal void WriteRedoToken([In] TRtUndoToken Token)
         {
-            FRedoWriter.WriteInteger((int)((byte)Token));
+            FRedoWriter.WriteInteger((byte)Token);
         }
 
         internal void UndoAt([In] int Position)

@@ -388,7 +388,7 @@ namespace RtVectors {
 			}
 			else
 			{
-				throw Borland.Vcl.ExceptionHelper.CreateFmt(Borland.Delphi.ERangeError.RangeErrorClass.Instance2, ((System.String)(Borland.Delphi.Units.System.LoadResourceString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sVectorIdxOutOfRange"))), new System.Object [] { ((System.Object)(i)) });
+				throw Borland.Vcl.ExceptionHelper.CreateFmt(Borland.Delphi.ERangeError.RangeErrorClass.Instance2, Borland.Delphi.Units.System.LoadResourceString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sVectorIdxOutOfRange"), new System.Object [] { i });
 			}
 			return __result;
 		}
@@ -465,7 +465,7 @@ namespace RtVectors {
 		
 			if (Idx > FCount)
 			{
-				throw Borland.Vcl.ExceptionHelper.CreateFmt(Borland.Delphi.ERangeError.RangeErrorClass.Instance2, ((System.String)(Borland.Delphi.Units.System.LoadResourceString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sVectorIdxOutOfRange"))), new System.Object [] { ((System.Object)(Idx)) });
+				throw Borland.Vcl.ExceptionHelper.CreateFmt(Borland.Delphi.ERangeError.RangeErrorClass.Instance2, Borland.Delphi.Units.System.LoadResourceString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sVectorIdxOutOfRange"), new System.Object [] { Idx });
 			}
 		
 			if (Idx == FCount)

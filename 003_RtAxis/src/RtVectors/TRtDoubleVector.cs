@@ -66,7 +66,7 @@ namespace RtVectors
     internal TDataSource GetDataSource()
     {
       TDataSource @__result = default(TDataSource);
-      @__result = ((TDataLink)(FDataLink)).DataSource;
+      @__result = FDataLink.DataSource;
       return @__result;
     }
 
@@ -81,8 +81,8 @@ namespace RtVectors
       try 
       {
         if (FDataLink != null)
-          if (!((TDataLink)(FDataLink)).DataSourceFixed || ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0))
-            ((TDataLink)(FDataLink)).DataSource = Value;
+          if (!FDataLink.DataSourceFixed || ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0))
+            FDataLink.DataSource = Value;
       }
       catch (System.Exception)
       {
@@ -106,7 +106,7 @@ namespace RtVectors
     /// </summary>
     internal void DBChanged( object Sender )
     {
-      if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDestroying) == 0) && FDBData && !FUpdateDB && !FSetting && !(((TDataLink)(FDataLink)).DataSet == null))
+      if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDestroying) == 0) && FDBData && !FUpdateDB && !FSetting && !(FDataLink.DataSet == null))
         FUpdateDB = true;
     }
 
@@ -155,7 +155,7 @@ namespace RtVectors
       if ( Operation == TOperation.opRemove && FDataLink != null && object.Equals(AComponent, DataSource) )
       {
         FDBData = false;
-        ((TDataLink)(FDataLink)).DataSource = null;
+        FDataLink.DataSource = null;
       }
     }
 
@@ -488,7 +488,7 @@ namespace RtVectors
     {
       if (!Disposed_)
       {
-        ((TDataLink)(FDataLink)).Free();
+        FDataLink.Free();
         base.Dispose();
         Disposed_ = true;
       }
@@ -508,12 +508,12 @@ namespace RtVectors
       IntPtr Active = default(IntPtr);
       if (FDBData && FUpdateDB && !FSetting)
       {
-        if ( FDataLink != null && ((TDataLink)(FDataLink)).DataSource != null && ((TDataLink)(FDataLink)).DataSet != null && FDataLink.Field != null )
+        if ( FDataLink != null && FDataLink.DataSource != null && FDataLink.DataSet != null && FDataLink.Field != null )
         {
-          ds = ((TDataLink)(FDataLink)).DataSet;
+          ds = FDataLink.DataSet;
           if ( ds.Active && !ds.ControlsDisabled() )
           {
-            Count = ((TDataLink)(FDataLink)).DataSet.RecordCount;
+            Count = FDataLink.DataSet.RecordCount;
             FSetting = true;
             Active = ds.GetBookmark();
             // A null bookmark means there was no position to return to, so the cursor goes to the

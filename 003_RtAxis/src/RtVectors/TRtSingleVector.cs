@@ -35,13 +35,13 @@ public partial class TRtSingleVector
         float result;
         // Only the upper bound is checked here. A negative index reaches the array, and the
         // runtime raises its own index exception.
-        if (i < (int)FCount)
+        if (i < FCount)
         {
             result = FArray[i];
         }
         else
         {
-            throw Borland.Vcl.ExceptionHelper.CreateFmt((ClassRef)ERangeError.RangeErrorClass.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize), "RtLocalize:sVectorIdxOutOfRange"), new object[]{i});
+            throw Borland.Vcl.ExceptionHelper.CreateFmt(ERangeError.RangeErrorClass.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RtLocalize), "RtLocalize:sVectorIdxOutOfRange"), new object[]{i});
         }
 
         return result;
@@ -53,7 +53,7 @@ public partial class TRtSingleVector
     /// </summary>
     internal void SetCount(int NewCount)
     {
-        if (NewCount != (int)FCapacity || NewCount != (int)FCount)
+        if (NewCount != FCapacity || NewCount != FCount)
         {
             FCapacity = NewCount;
             System.Array.Resize(ref FArray, System.Math.Max(FCapacity, 0));
@@ -89,7 +89,7 @@ public partial class TRtSingleVector
     /// </summary>
     internal void SetValue(int i, float n)
     {
-        CheckCount((int)(i + 1));
+        CheckCount(i + 1);
         FArray[i] = n;
     }
 
@@ -98,7 +98,7 @@ public partial class TRtSingleVector
     /// </summary>
     internal void SetCapacity(int NewCount)
     {
-        if (NewCount > (int)FCapacity)
+        if (NewCount > FCapacity)
         {
             FCapacity = NewCount;
             System.Array.Resize(ref FArray, System.Math.Max(FCapacity, 0));
@@ -135,7 +135,7 @@ public partial class TRtSingleVector
     public int Add([System.Runtime.InteropServices.In] float n)
     {
         int result;
-        CheckCount((int)FCount + 1);
+        CheckCount(FCount + 1);
         FArray[FCount - 1] = n;
         result = FCount;
         return result;
@@ -155,12 +155,12 @@ public partial class TRtSingleVector
     {
         int i;
         int tmp;
-        if (Idx < (int)FCount)
+        if (Idx < FCount)
         {
             if (FCount > Idx + 1)
             {
                 int _temp_0 = Idx;
-                tmp = (int)FCount - 2;
+                tmp = FCount - 2;
                 i = _temp_0;
                 if (tmp >= i)
                 {
@@ -246,14 +246,14 @@ public partial class TRtSingleVector
 
     public void Free()
     {
-       TObjectHelper.Free((System.Object)this);
+       TObjectHelper.Free(this);
     }
 
     [return: TAliasType(typeof(ClassRef))]
     public ClassRef ClassType()
     {
         ClassRef result;
-        result = TObjectHelper.ClassType((System.Object)this);
+        result = TObjectHelper.ClassType(this);
         return result;
     }
     
@@ -261,7 +261,7 @@ public partial class TRtSingleVector
     public static string ClassName(SingleVectorClassRef Self)
     {
         string result;
-        result = TObjectHelper.ClassName((ClassRef)Self);
+        result = TObjectHelper.ClassName(Self);
         return result;
     }
     
@@ -269,7 +269,7 @@ public partial class TRtSingleVector
     public static bool ClassNameIs(SingleVectorClassRef Self, [System.Runtime.InteropServices.In] string Name)
     {
         bool result;
-        result = TObjectHelper.ClassNameIs((ClassRef)Self, Name);
+        result = TObjectHelper.ClassNameIs(Self, Name);
         return result;
     
     }
@@ -278,7 +278,7 @@ public partial class TRtSingleVector
     public static ClassRef ClassParent(SingleVectorClassRef Self)
     {
         ClassRef result;
-        result = TObjectHelper.ClassParent((ClassRef)Self);
+        result = TObjectHelper.ClassParent(Self);
         return result;
     
     }
@@ -286,7 +286,7 @@ public partial class TRtSingleVector
     public static System.Type ClassInfo(SingleVectorClassRef Self)
     {
         System.Type result;
-        result = TObjectHelper.ClassInfo((ClassRef)Self);
+        result = TObjectHelper.ClassInfo(Self);
         return result;
     }
     
@@ -294,7 +294,7 @@ public partial class TRtSingleVector
     public static bool InheritsFrom(SingleVectorClassRef Self, ClassRef AClass)
     {
         bool result;
-        result = TObjectHelper.InheritsFrom((ClassRef)Self, AClass);
+        result = TObjectHelper.InheritsFrom(Self, AClass);
         return result;
     }
     
@@ -302,7 +302,7 @@ public partial class TRtSingleVector
     public static System.Reflection.MemberInfo MethodAddress(SingleVectorClassRef Self, [System.Runtime.InteropServices.In] string AName)
     {
         System.Reflection.MemberInfo result;
-        result = TObjectHelper.MethodAddress((ClassRef)Self, AName);
+        result = TObjectHelper.MethodAddress(Self, AName);
         return result;
     
     }
@@ -310,20 +310,20 @@ public partial class TRtSingleVector
     public static string MethodName(SingleVectorClassRef Self, System.Reflection.MemberInfo ACode)
     {
         string result;
-        result = TObjectHelper.MethodName((ClassRef)Self, ACode);
+        result = TObjectHelper.MethodName(Self, ACode);
         return result;
     
     }
     public object FieldAddress([System.Runtime.InteropServices.In] string AName)
     {
         object result;
-        result = TObjectHelper.FieldAddress((System.Object)this, AName);
+        result = TObjectHelper.FieldAddress(this, AName);
         return result;
     }
 
     public void Dispatch(ref object Message)
     {
-       TObjectHelper.Dispatch((System.Object)this, ref Message);
+       TObjectHelper.Dispatch(this, ref Message);
     }
 
 }

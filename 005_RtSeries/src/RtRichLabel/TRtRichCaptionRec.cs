@@ -79,10 +79,10 @@ namespace RtRichLabel
 		internal void ReadFontProperties()
 		{
 			FFontName = Font.Name;
-			FBold = (byte)(Font.Style & TRtFontStyles.fsBold) != 0;
-			FItalic = (byte)(Font.Style & TRtFontStyles.fsItalic) != 0;
-			FUnderline = (byte)(Font.Style & TRtFontStyles.fsUnderline) != 0;
-			FStrikeOut = (byte)(Font.Style & TRtFontStyles.fsStrikeOut) != 0;
+			FBold = (Font.Style & TRtFontStyles.fsBold) != 0;
+			FItalic = (Font.Style & TRtFontStyles.fsItalic) != 0;
+			FUnderline = (Font.Style & TRtFontStyles.fsUnderline) != 0;
+			FStrikeOut = (Font.Style & TRtFontStyles.fsStrikeOut) != 0;
 			FSuperScript = false;
 			FSubScript = false;
 		}
@@ -170,7 +170,7 @@ namespace RtRichLabel
 			// Rotation comes first, then a translation that depends on Align. Matrix.Translate
 			// prepends by default, so the alignment shift is applied in the rotated text space and
 			// the block turns around its anchor.
-			matrix.RotateAt(checked((float)(-(float)Angle)), origin);
+			matrix.RotateAt(checked((float)(-Angle)), origin);
 			switch (Align)
 			{
 				case TRtContentAlignment.TopLeft :
@@ -230,11 +230,11 @@ namespace RtRichLabel
 			// Script offsets are fixed fractions of one line height. Example: a 20 px line gives a
 			// subscript drop of 6.8, a superscript rise of 1.5 and a horizontal nudge of 0.9. The
 			// nudge matches subSuperAdj in ParseForSize.
-			frame.dLineInc = checked((float)FFont.Height);
+			frame.dLineInc = checked(FFont.Height);
 			UpdateBrush(ref this, ref frame, GetFillColor());
-			frame.dSubInc = checked((float)((double)frame.dLineInc * 0.34));
-			frame.dSuperInc = checked((float)((double)frame.dLineInc * 0.075));
-			frame.dSubSuper = checked((float)((double)frame.dLineInc * 0.045));
+			frame.dSubInc = checked((float)(frame.dLineInc * 0.34));
+			frame.dSuperInc = checked((float)(frame.dLineInc * 0.075));
+			frame.dSubSuper = checked((float)(frame.dLineInc * 0.045));
 			// Outlined, embossed and inverse effects all need the glyphs as one GraphicsPath. This
 			// block builds that path with the same parsing rules as DrawRuns and ParseForSize, and
 			// the three loops must stay in step.
@@ -301,7 +301,7 @@ namespace RtRichLabel
 						frame.dAttrPos = 0;
 						// AddString takes an em size in world units, so multiplying by 100/75
 						// undoes the 0.75 point scaling. Example: FSize 12 becomes 16.
-						path.AddString(frame.dT, family, (int)FStyle, checked((float)((double)FSize * 100.0 / 75.0)), new PointF(frame.dX, frame.dY), StringFormat.GenericDefault);
+						path.AddString(frame.dT, family, (int)FStyle, checked((float)(FSize * 100.0 / 75.0)), new PointF(frame.dX, frame.dY), StringFormat.GenericDefault);
 						checked
 						{
 							frame.LineIdx++;
@@ -344,7 +344,7 @@ namespace RtRichLabel
 						{
 							frame.dT = Copy(frame.dS, 1, frame.dAttrPos - 1);
 						}
-						path.AddString(frame.dT, family, (int)FStyle, checked((float)((double)FSize * 100.0 / 75.0)), new PointF(frame.dX, frame.dY), StringFormat.GenericDefault);
+						path.AddString(frame.dT, family, (int)FStyle, checked((float)(FSize * 100.0 / 75.0)), new PointF(frame.dX, frame.dY), StringFormat.GenericDefault);
 						checked
 						{
 							frame.dX += GetWidth(frame.dT, frame.Gr);
@@ -413,7 +413,7 @@ namespace RtRichLabel
 									{
 										Delete(ref frame.dS, 1, 1);
 										// "\\" emits a literal backslash.
-										path.AddString("\\", family, (int)FStyle, checked((float)((double)FSize * 100.0 / 75.0)), new PointF(frame.dX, frame.dY), StringFormat.GenericDefault);
+										path.AddString("\\", family, (int)FStyle, checked((float)(FSize * 100.0 / 75.0)), new PointF(frame.dX, frame.dY), StringFormat.GenericDefault);
 										frame.dX += GetWidth("\\", frame.Gr);
 										break;
 									}
@@ -483,7 +483,7 @@ namespace RtRichLabel
 				frame.Gr.SmoothingMode = SmoothingMode.HighQuality;
 				// Effect offsets are applied to a copy, so matrix stays the base transform for the
 				// final restore.
-				effectMatrix = (Matrix)(matrix.Clone());
+				effectMatrix = matrix.Clone();
 				if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Outline) != 0)
 				{
 					pen = new Pen(frame.dBrush, 1f);
@@ -495,7 +495,7 @@ namespace RtRichLabel
 					widePath = (GraphicsPath)(path.Clone());
 					// Clipping to a widened copy of the outline keeps the dark and light fills
 					// inside a thin band around the glyphs, which gives the raised or sunken edge.
-					oldClip = (Region)(frame.Gr.Clip.Clone());
+					oldClip = frame.Gr.Clip.Clone();
 					pen = new Pen(Color.FromArgb(GetFillColor()));
 					widePath.Widen(pen);
 					frame.Gr.SetClip(widePath, CombineMode.Replace);
@@ -504,7 +504,7 @@ namespace RtRichLabel
 					// rotation reapplied, so the offset is not turned with the text.
 					effectMatrix.RotateAt(Angle, origin);
 					effectMatrix.Translate(-1f, -1f);
-					effectMatrix.RotateAt(checked((float)(-(float)Angle)), origin);
+					effectMatrix.RotateAt(checked((float)(-Angle)), origin);
 					frame.Gr.Transform = effectMatrix;
 					frame.Gr.FillPath(frame.dBrush, path);
 					UpdateBrush(ref this, ref frame, Color.FromArgb(210, 255, 255, 255).ToArgb());
@@ -513,7 +513,7 @@ namespace RtRichLabel
 					// the base after the earlier -1,-1. The embossed branch mirrors it: dark at
 					// +1, light at -1.
 					effectMatrix.Translate(2f, 2f);
-					effectMatrix.RotateAt(checked((float)(-(float)Angle)), origin);
+					effectMatrix.RotateAt(checked((float)(-Angle)), origin);
 					frame.Gr.Transform = effectMatrix;
 					frame.Gr.FillPath(frame.dBrush, path);
 					// The clip is restored before the final fill so that later drawing is not
@@ -526,20 +526,20 @@ namespace RtRichLabel
 				else if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Raised) != 0)
 				{
 					widePath = (GraphicsPath)(path.Clone());
-					oldClip = (Region)(frame.Gr.Clip.Clone());
+					oldClip = frame.Gr.Clip.Clone();
 					pen = new Pen(Color.FromArgb(GetFillColor()));
 					widePath.Widen(pen);
 					frame.Gr.SetClip(widePath, CombineMode.Replace);
 					UpdateBrush(ref this, ref frame, Color.FromArgb(90, 0, 0, 0).ToArgb());
 					effectMatrix.RotateAt(Angle, origin);
 					effectMatrix.Translate(1f, 1f);
-					effectMatrix.RotateAt(checked((float)(-(float)Angle)), origin);
+					effectMatrix.RotateAt(checked((float)(-Angle)), origin);
 					frame.Gr.Transform = effectMatrix;
 					frame.Gr.FillPath(frame.dBrush, path);
 					UpdateBrush(ref this, ref frame, Color.FromArgb(210, 255, 255, 255).ToArgb());
 					effectMatrix.RotateAt(Angle, origin);
 					effectMatrix.Translate(-2f, -2f);
-					effectMatrix.RotateAt(checked((float)(-(float)Angle)), origin);
+					effectMatrix.RotateAt(checked((float)(-Angle)), origin);
 					frame.Gr.Transform = effectMatrix;
 					frame.Gr.FillPath(frame.dBrush, path);
 					frame.Gr.Clip = oldClip;
@@ -559,11 +559,11 @@ namespace RtRichLabel
 			}
 			// Plain text is drawn only for normal or shadowed captions. Outlined, embossed and
 			// inverse captions end with the path drawing above, unless shadowing is also set.
-			if ((byte)Font.DrawEffects == 0 || ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Shadow) != 0)
+			if (Font.DrawEffects == 0 || ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Shadow) != 0)
 			{
 				if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Shadow) != 0)
 				{
-					effectMatrix = (Matrix)(matrix.Clone());
+					effectMatrix = matrix.Clone();
 					UpdateBrush(ref this, ref frame, Color.FromArgb(50, 0, 0, 0).ToArgb());
 					// Five passes at alpha 50, each shifted another 0.4,0.3, build a soft shadow
 					// that reaches 2,1.5 from the text. The colour codes are ignored here
@@ -573,7 +573,7 @@ namespace RtRichLabel
 					{
 						effectMatrix.RotateAt(Angle, origin);
 						effectMatrix.Translate(0.4f, 0.3f);
-						effectMatrix.RotateAt(checked((float)(-(float)Angle)), origin);
+						effectMatrix.RotateAt(checked((float)(-Angle)), origin);
 						frame.Gr.Transform = effectMatrix;
 						DrawRuns(ref this, ref frame, false);
 						count--;
@@ -627,11 +627,11 @@ namespace RtRichLabel
 			SetFontWithProperties();
 			FText = "";
 			Gr.TextRenderingHint = (TextRenderingHint)(int)((byte)Font.FRenderingHint);
-			FHeight = checked((float)FFont.Height);
-			float subSuperAdj = checked((float)((double)FHeight * 0.045));
+			FHeight = checked(FFont.Height);
+			float subSuperAdj = checked((float)(FHeight * 0.045));
 			// Total height is one font line height times the line count. Script shifts do not add
 			// height.
-			FHeight = checked((float)((double)FHeight * (double)(lineCount + 1)));
+			FHeight = checked((float)(FHeight * (double)(lineCount + 1)));
 			int lineIdx = 0;
 			FLineWidth[lineIdx] = 0f;
 			int attrPos;

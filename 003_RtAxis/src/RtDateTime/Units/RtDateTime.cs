@@ -90,7 +90,7 @@ namespace RtDateTime.Units
 			// becomes 1.235; the checked cast throws on values too large for a long.
 			if (Format > TRtSecondsFormatRange.Second)
 			{
-				double rounded = CheckFinite((double)checked((long)System.Math.Round(Value * 1000.0)));
+				double rounded = CheckFinite(checked((long)System.Math.Round(Value * 1000.0)));
 				Value = CheckFinite(rounded / 1000.0);
 			}
 			double rest = Value;
@@ -173,7 +173,7 @@ namespace RtDateTime.Units
 			}
 			else if (Value >= (TDateTime)0.0)
 			{
-				result = DateUtils.IncMilliSecond(Value, (long)MilliSecs);
+				result = DateUtils.IncMilliSecond(Value, MilliSecs);
 			}
 			else
 			{
@@ -186,7 +186,7 @@ namespace RtDateTime.Units
 				{
 					timePart = -timePart;
 				}
-				timePart = (double)DateUtils.IncMilliSecond((TDateTime)timePart, (long)MilliSecs);
+				timePart = (double)DateUtils.IncMilliSecond((TDateTime)timePart, MilliSecs);
 				// Carry into the day part when the stepped fraction reaches a whole day or drops
 				// below zero; the epsilon (about 0.0001 ms as a day fraction) absorbs rounding so
 				// 0.9999999999 counts as 1.
@@ -212,7 +212,7 @@ namespace RtDateTime.Units
 			}
 			else if (Value >= (TDateTime)0.0)
 			{
-				result = DateUtils.IncSecond(Value, (long)Secs);
+				result = DateUtils.IncSecond(Value, Secs);
 			}
 			else
 			{
@@ -222,7 +222,7 @@ namespace RtDateTime.Units
 				{
 					timePart = -timePart;
 				}
-				timePart = (double)DateUtils.IncSecond((TDateTime)timePart, (long)Secs);
+				timePart = (double)DateUtils.IncSecond((TDateTime)timePart, Secs);
 				if (timePart >= 1.0 - cDateEpsilon || timePart < 0.0)
 				{
 					double days = System.Math.Floor(CheckFinite(timePart + cDateEpsilon));
@@ -243,7 +243,7 @@ namespace RtDateTime.Units
 			}
 			else if (Value >= (TDateTime)0.0)
 			{
-				result = DateUtils.IncMinute(Value, (long)Mins);
+				result = DateUtils.IncMinute(Value, Mins);
 			}
 			else
 			{
@@ -253,7 +253,7 @@ namespace RtDateTime.Units
 				{
 					timePart = -timePart;
 				}
-				timePart = (double)DateUtils.IncMinute((TDateTime)timePart, (long)Mins);
+				timePart = (double)DateUtils.IncMinute((TDateTime)timePart, Mins);
 				if (timePart >= 1.0 - cDateEpsilon || timePart < 0.0)
 				{
 					double days = System.Math.Floor(CheckFinite(timePart + cDateEpsilon));
@@ -274,7 +274,7 @@ namespace RtDateTime.Units
 			}
 			else if (Value >= (TDateTime)0.0)
 			{
-				result = DateUtils.IncHour(Value, (long)Hours);
+				result = DateUtils.IncHour(Value, Hours);
 			}
 			else
 			{
@@ -284,7 +284,7 @@ namespace RtDateTime.Units
 				{
 					timePart = -timePart;
 				}
-				timePart = (double)DateUtils.IncHour((TDateTime)timePart, (long)Hours);
+				timePart = (double)DateUtils.IncHour((TDateTime)timePart, Hours);
 				if (timePart >= 1.0 - cDateEpsilon || timePart < 0.0)
 				{
 					double days = System.Math.Floor(CheckFinite(timePart + cDateEpsilon));
@@ -312,7 +312,7 @@ namespace RtDateTime.Units
 				DateUtils.DecodeDateTime(Value, out year, out month, out day, out hour, out minute, out second, out milliSecond);
 				TDateTime value = DateUtils.EncodeDateTime(year, month, day, hour, minute, second, 0);
 				SysUtils.DateTimeToString(ref Return, Format, value);
-				string text = SysUtils.IntToStr((int)milliSecond);
+				string text = SysUtils.IntToStr(milliSecond);
 				int length = (text != null) ? text.Length : 0;
 				if (length == 1)
 				{
@@ -439,7 +439,7 @@ namespace RtDateTime.Units
 			}
 			// Sums everything as a day fraction, e.g. "1.06:00:00" gives 1.25; empty or null input
 			// gives 0.
-			return CheckFinite((double)days + (double)hours / 24.0 + (double)minutes / 1440.0 + seconds / 86400.0);
+			return CheckFinite(days + hours / 24.0 + minutes / 1440.0 + seconds / 86400.0);
 		}
 
 		public static void Initialize()

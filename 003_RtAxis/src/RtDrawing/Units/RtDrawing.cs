@@ -19,10 +19,10 @@ namespace RtDrawing.Units
         /// every call. Their lengths must match the colour arrays: five for the cylinders and three
         /// for the path brushes.
         /// </summary>
-        internal static float[] VerticalPositions = new float[] { (float)(0), (float)(0.25), (float)(0.5), (float)(0.75), (float)(1) };
-        internal static float[] HorizontalPositions = new float[] { (float)(0), (float)(0.35), (float)(0.5), (float)(0.75), (float)(1) };
-        internal static float[] RadialPositions = new float[] { (float)(0), (float)(0.5), (float)(1) };
-        internal static float[] EllipticalPositions = new float[] { (float)(0), (float)(0.5), (float)(1) };
+        internal static float[] VerticalPositions = new float[] { 0, (float)(0.25), (float)(0.5), (float)(0.75), 1 };
+        internal static float[] HorizontalPositions = new float[] { 0, (float)(0.35), (float)(0.5), (float)(0.75), 1 };
+        internal static float[] RadialPositions = new float[] { 0, (float)(0.5), 1 };
+        internal static float[] EllipticalPositions = new float[] { 0, (float)(0.5), 1 };
 
         #region Initialization
         /// <summary>
@@ -31,10 +31,10 @@ namespace RtDrawing.Units
         /// </summary>
         static RtDrawing()
         {
-            CachedA = (float)(0);
-            CachedB = (float)(0);
-            CachedRadius = (float)(0);
-            CachedAngle = (float)(0);
+            CachedA = 0;
+            CachedB = 0;
+            CachedRadius = 0;
+            CachedAngle = 0;
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RtGDI.Units.RtGDI).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Windows).TypeHandle);
@@ -60,9 +60,9 @@ namespace RtDrawing.Units
             PointF[] points;
             // A zero or negative pen width is treated as 1, so radius and the Dot size never come
             // from a non-positive width.
-            if (offset <= (float)(0))
+            if (offset <= 0)
             {
-                offset = (float)(1);
+                offset = 1;
             }
             checked
             {
@@ -449,7 +449,7 @@ namespace RtDrawing.Units
         /// </summary>
         public static void Draw3DBar(Graphics Gr, Pen Line, [TRtColor] int FillColor, [In] float X1, [In] float Y1, [In] float X2, [In] float Y2, [In] float dX, [In] float dY)
         {
-            Draw3DBar(Gr, Line, FillColor, X1, Y1, X2, Y2, dX, dY, (float)(0), (float)(0));
+            Draw3DBar(Gr, Line, FillColor, X1, Y1, X2, Y2, dX, dY, 0, 0);
         }
         #endregion Draw3DBar (NoGradient)
 
@@ -487,7 +487,7 @@ namespace RtDrawing.Units
                 }
                 try
                 {
-                    brush = LinearBrush(gradientRect, (float)(0), (float)0.5, RtGDI.Units.RtGDI.Brighten(FillColor, 1.2f), FillColor, RtGDI.Units.RtGDI.Brighten(FillColor, 0.8f));
+                    brush = LinearBrush(gradientRect, 0, (float)0.5, RtGDI.Units.RtGDI.Brighten(FillColor, 1.2f), FillColor, RtGDI.Units.RtGDI.Brighten(FillColor, 0.8f));
                     // The whole silhouette is pre-filled only for fully opaque colours. With a
                     // translucent colour this extra fill would stack with the front fill where
                     // they overlap and show a darker area.
@@ -511,7 +511,7 @@ namespace RtDrawing.Units
                     Gr.DrawRectangle(Line, bar.X, bar.Y, bar.Width, bar.Height);
                     // The brush is freed here because the variable is reassigned to the top-face
                     // brush. Only the last brush assigned is freed in finally.
-                    Borland.Delphi.TObjectHelper.Free((object)brush);
+                    Borland.Delphi.TObjectHelper.Free(brush);
                     face[0].X = bar.X;
                     face[0].Y = bar.Y;
                     face[1].X = (float)Convert.ToSingle(bar.X + bar.Width);
@@ -539,7 +539,7 @@ namespace RtDrawing.Units
                     ((PathGradientBrush)brush).SurroundColors = surroundColors;
                     Gr.FillPolygon(brush, face);
                     Gr.DrawPolygon(Line, face);
-                    Borland.Delphi.TObjectHelper.Free((object)brush);
+                    Borland.Delphi.TObjectHelper.Free(brush);
                     face[0].X = (float)Convert.ToSingle(bar.X + bar.Width);
                     face[0].Y = bar.Y;
                     face[1].X = (float)Convert.ToSingle(bar.X + bar.Width + Math.Abs(Convert.ToDouble(dX)));
@@ -555,13 +555,13 @@ namespace RtDrawing.Units
                     sideRect.Width = (float)Convert.ToSingle(Math.Abs(Convert.ToDouble(dX)));
                     sideRect.Height = bar.Height;
                     // The side is the darkest face, at 0.6→0.4 of the fill colour.
-                    brush = LinearBrush(sideRect, (float)(0), (float)0.5, RtGDI.Units.RtGDI.Brighten(FillColor, 0.6f), RtGDI.Units.RtGDI.Brighten(FillColor, 0.5f), RtGDI.Units.RtGDI.Brighten(FillColor, 0.4f));
+                    brush = LinearBrush(sideRect, 0, (float)0.5, RtGDI.Units.RtGDI.Brighten(FillColor, 0.6f), RtGDI.Units.RtGDI.Brighten(FillColor, 0.5f), RtGDI.Units.RtGDI.Brighten(FillColor, 0.4f));
                     Gr.FillPolygon(brush, face);
                     Gr.DrawPolygon(Line, face);
                 }
                 finally
                 {
-                    Borland.Delphi.TObjectHelper.Free((object)brush);
+                    Borland.Delphi.TObjectHelper.Free(brush);
                 }
             }
         }
@@ -586,7 +586,7 @@ namespace RtDrawing.Units
                 // The last inputs and result are cached in static fields shared by every caller.
                 // SameValue with epsilon 0 means only exactly equal inputs reuse CachedAngle. Any
                 // change recomputes it.
-                if (!Borland.Vcl.Units.Math.SameValue(CachedA, a, (float)(0)) || !Borland.Vcl.Units.Math.SameValue(CachedB, b, (float)(0)) || !Borland.Vcl.Units.Math.SameValue(CachedRadius, R, (float)(0)))
+                if (!Borland.Vcl.Units.Math.SameValue(CachedA, a, 0) || !Borland.Vcl.Units.Math.SameValue(CachedB, b, 0) || !Borland.Vcl.Units.Math.SameValue(CachedRadius, R, 0))
                 {
                     CachedA = a;
                     CachedB = b;
@@ -666,40 +666,40 @@ namespace RtDrawing.Units
                 if (dX > 0.0)
                 {
                     shear = (float)Convert.ToSingle(dX / dY);
-                    matrix.Shear((float)Convert.ToSingle(0.0 - Convert.ToDouble(shear)), (float)0);
+                    matrix.Shear((float)Convert.ToSingle(0.0 - Convert.ToDouble(shear)), 0);
                     Gr.Transform = matrix;
                     // The start angle is where the side lines touch the sheared ellipse, so the
                     // outline meets the ellipse tangentially and not at its unsheared extremes.
                     startAngle = MinAngle((float)Convert.ToSingle(bounds.Width / 2.0), (float)Convert.ToSingle(dY / 2.0), (float)Convert.ToSingle(0.0 - Convert.ToDouble(shear)));
-                    path.AddArc((float)Convert.ToSingle(bounds.Height * shear), (float)Convert.ToSingle(bounds.Height - dY), bounds.Width, dY, (float)Convert.ToSingle(startAngle - 180.0), (float)180);
+                    path.AddArc((float)Convert.ToSingle(bounds.Height * shear), (float)Convert.ToSingle(bounds.Height - dY), bounds.Width, dY, (float)Convert.ToSingle(startAngle - 180.0), 180);
                     matrix = oldTransform.Clone();
                     // The brush gets the opposite shear to the graphics transform. The two cancel,
                     // so the shading bands stay vertical on screen.
-                    matrix.Shear(shear, (float)0);
+                    matrix.Shear(shear, 0);
                     linearGradientBrush.Transform = matrix;
                 }
                 else
                 {
                     startAngle = 180f;
                     Gr.Transform = matrix;
-                    path.AddArc((float)0, (float)Convert.ToSingle(bounds.Height - dY), bounds.Width, dY, (float)0, (float)180);
+                    path.AddArc(0, (float)Convert.ToSingle(bounds.Height - dY), bounds.Width, dY, 0, 180);
                 }
                 // This is the top arc of the body. Together with the bottom arc it forms the
                 // closed side silhouette.
-                path.AddArc((float)0, (float)Convert.ToSingle(0.0 - Convert.ToDouble(dY)), bounds.Width, dY, startAngle, (float)-180);
+                path.AddArc(0, (float)Convert.ToSingle(0.0 - Convert.ToDouble(dY)), bounds.Width, dY, startAngle, -180);
                 path.CloseFigure();
-                Gr.FillPath((Brush)linearGradientBrush, path);
+                Gr.FillPath(linearGradientBrush, path);
                 // The top ellipse is filled after the body, covering the body's upper arc. Its
                 // visible front edge is redrawn by DrawArc below.
-                Gr.FillEllipse(topBrush, (float)0, (float)Convert.ToSingle(0.0 - Convert.ToDouble(dY)), bounds.Width, dY);
+                Gr.FillEllipse(topBrush, 0, (float)Convert.ToSingle(0.0 - Convert.ToDouble(dY)), bounds.Width, dY);
                 Gr.DrawPath(Line, path);
-                Gr.DrawArc(Line, (float)0, (float)Convert.ToSingle(0.0 - Convert.ToDouble(dY)), bounds.Width, dY, startAngle, (float)180);
+                Gr.DrawArc(Line, 0, (float)Convert.ToSingle(0.0 - Convert.ToDouble(dY)), bounds.Width, dY, startAngle, 180);
                 Gr.Transform = oldTransform;
-                Borland.Delphi.TObjectHelper.Free((object)oldTransform);
-                Borland.Delphi.TObjectHelper.Free((object)topBrush);
-                Borland.Delphi.TObjectHelper.Free((object)linearGradientBrush);
-                Borland.Delphi.TObjectHelper.Free((object)path);
-                Borland.Delphi.TObjectHelper.Free((object)blend);
+                Borland.Delphi.TObjectHelper.Free(oldTransform);
+                Borland.Delphi.TObjectHelper.Free(topBrush);
+                Borland.Delphi.TObjectHelper.Free(linearGradientBrush);
+                Borland.Delphi.TObjectHelper.Free(path);
+                Borland.Delphi.TObjectHelper.Free(blend);
             }
         }
         #endregion DrawCylinderVertical
@@ -750,13 +750,13 @@ namespace RtDrawing.Units
                 {
                     // In this branch shear = dY/dX, so dX must be nonzero whenever dY > 0.
                     float shear = (float)Convert.ToSingle(dY / dX);
-                    matrix.Shear((float)0, (float)Convert.ToSingle(0.0 - Convert.ToDouble(shear)));
+                    matrix.Shear(0, (float)Convert.ToSingle(0.0 - Convert.ToDouble(shear)));
                     Gr.Transform = matrix;
                     // The ellipse is sheared along Y, so MinAngle gets the reciprocal -1/shear.
                     // The result is turned 180° to get the right end's tangent.
                     float startAngle = (float)Convert.ToSingle(MinAngle((float)Convert.ToSingle(dX / 2.0), (float)Convert.ToSingle(bounds.Height / 2.0), (float)Convert.ToSingle(-1.0 / shear)) - 180.0);
-                    path.AddArc(bounds.Width, (float)Convert.ToSingle(bounds.Width * shear), dX, bounds.Height, (float)Convert.ToSingle(startAngle - 180.0), (float)180);
-                    path.AddArc((float)0, (float)0, dX, bounds.Height, startAngle, (float)-180);
+                    path.AddArc(bounds.Width, (float)Convert.ToSingle(bounds.Width * shear), dX, bounds.Height, (float)Convert.ToSingle(startAngle - 180.0), 180);
+                    path.AddArc(0, 0, dX, bounds.Height, startAngle, -180);
                     path.CloseFigure();
                     matrix = oldTransform.Clone();
                     matrix.Translate(0f, bounds.Height);
@@ -764,7 +764,7 @@ namespace RtDrawing.Units
                     // shading runs across the tilted body.
                     matrix.Rotate((float)Convert.ToSingle(Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.ArcTan(Convert.ToDouble(shear))) + 90.0));
                     linearGradientBrush.Transform = matrix;
-                    Gr.FillPath((Brush)linearGradientBrush, path);
+                    Gr.FillPath(linearGradientBrush, path);
                     endRect.X = bounds.Width;
                     endRect.Y = (float)Convert.ToSingle(bounds.Width * shear);
                     endRect.Width = dX;
@@ -775,18 +775,18 @@ namespace RtDrawing.Units
                     endBrush = EllipticalBrush(endRect, center, RtGDI.Units.RtGDI.Brighten(FillColor, 0.8f), RtGDI.Units.RtGDI.Brighten(FillColor, 0.6f), RtGDI.Units.RtGDI.Brighten(FillColor, 0.4f));
                     Gr.FillEllipse(endBrush, endRect);
                     Gr.DrawPath(Line, path);
-                    Gr.DrawArc(Line, bounds.Width, (float)Convert.ToSingle(bounds.Width * shear), dX, bounds.Height, startAngle, (float)180);
+                    Gr.DrawArc(Line, bounds.Width, (float)Convert.ToSingle(bounds.Width * shear), dX, bounds.Height, startAngle, 180);
                 }
                 else
                 {
                     Gr.Transform = matrix;
                     // Without shear the end arcs are fixed half-ellipses from 90° and 270°.
-                    path.AddArc(bounds.Width, (float)0, dX, bounds.Height, (float)90, (float)180);
-                    path.AddArc((float)0, (float)0, dX, bounds.Height, (float)270, (float)(-180));
+                    path.AddArc(bounds.Width, 0, dX, bounds.Height, 90, 180);
+                    path.AddArc(0, 0, dX, bounds.Height, 270, -180);
                     path.CloseFigure();
-                    Gr.FillPath((Brush)linearGradientBrush, path);
+                    Gr.FillPath(linearGradientBrush, path);
                     endRect.X = bounds.Width;
-                    endRect.Y = (float)0;
+                    endRect.Y = 0;
                     endRect.Width = dX;
                     endRect.Height = bounds.Height;
                     center.X = 0.375f;
@@ -794,14 +794,14 @@ namespace RtDrawing.Units
                     endBrush = EllipticalBrush(endRect, center, RtGDI.Units.RtGDI.Brighten(FillColor, 0.8f), RtGDI.Units.RtGDI.Brighten(FillColor, 0.6f), RtGDI.Units.RtGDI.Brighten(FillColor, 0.4f));
                     Gr.FillEllipse(endBrush, endRect);
                     Gr.DrawPath(Line, path);
-                    Gr.DrawArc(Line, bounds.Width, (float)0, dX, bounds.Height, (float)270, (float)180);
+                    Gr.DrawArc(Line, bounds.Width, 0, dX, bounds.Height, 270, 180);
                 }
                 Gr.Transform = oldTransform;
-                Borland.Delphi.TObjectHelper.Free((object)oldTransform);
-                Borland.Delphi.TObjectHelper.Free((object)endBrush);
-                Borland.Delphi.TObjectHelper.Free((object)linearGradientBrush);
-                Borland.Delphi.TObjectHelper.Free((object)path);
-                Borland.Delphi.TObjectHelper.Free((object)blend);
+                Borland.Delphi.TObjectHelper.Free(oldTransform);
+                Borland.Delphi.TObjectHelper.Free(endBrush);
+                Borland.Delphi.TObjectHelper.Free(linearGradientBrush);
+                Borland.Delphi.TObjectHelper.Free(path);
+                Borland.Delphi.TObjectHelper.Free(blend);
             }
         }
         #endregion DrawCylinderHorizontal
@@ -992,8 +992,8 @@ namespace RtDrawing.Units
                     blend.Positions = positions;
                     blend.Colors = shadowColors;
                     shadowBrush.InterpolationColors = blend;
-                    Gr.FillPath((Brush)shadowBrush, path);
-                    Borland.Delphi.TObjectHelper.Free((object)path);
+                    Gr.FillPath(shadowBrush, path);
+                    Borland.Delphi.TObjectHelper.Free(path);
                 }
                 // A square shape is drawn without antialiasing so its edges stay pixel-sharp. The
                 // previous mode is put back afterwards.
@@ -1026,7 +1026,7 @@ namespace RtDrawing.Units
                     {
                         Gr.DrawPath(Border, shape);
                     }
-                    Borland.Delphi.TObjectHelper.Free((object)shape);
+                    Borland.Delphi.TObjectHelper.Free(shape);
                 }
                 if (Raised || Lowered)
                 {
@@ -1037,34 +1037,34 @@ namespace RtDrawing.Units
                     {
                         path = RoundRectLeftTop(Rect, Rounding, 1.5f);
                         SetLightEdge(ref holder);
-                        Gr.FillPath((Brush)holder.dFill, path);
-                        Borland.Delphi.TObjectHelper.Free((object)path);
+                        Gr.FillPath(holder.dFill, path);
+                        Borland.Delphi.TObjectHelper.Free(path);
                         path = RoundRectRightBottom(Rect, Rounding, 1.5f);
                         SetShadowEdge(ref holder);
-                        Gr.FillPath((Brush)holder.dFill, path);
-                        Borland.Delphi.TObjectHelper.Free((object)path);
+                        Gr.FillPath(holder.dFill, path);
+                        Borland.Delphi.TObjectHelper.Free(path);
                     }
                     if (Lowered && !Raised)
                     {
                         path = RoundRectLeftTop(Rect, Rounding, 1.5f);
                         SetShadowEdge(ref holder);
-                        Gr.FillPath((Brush)holder.dFill, path);
-                        Borland.Delphi.TObjectHelper.Free((object)path);
+                        Gr.FillPath(holder.dFill, path);
+                        Borland.Delphi.TObjectHelper.Free(path);
                         path = RoundRectRightBottom(Rect, Rounding, 1.5f);
                         SetLightEdge(ref holder);
-                        Gr.FillPath((Brush)holder.dFill, path);
-                        Borland.Delphi.TObjectHelper.Free((object)path);
+                        Gr.FillPath(holder.dFill, path);
+                        Borland.Delphi.TObjectHelper.Free(path);
                     }
                     if (Raised && Lowered)
                     {
                         path = RoundRectLeftTop(Rect, Rounding, 1.5f);
                         SetLightEdge(ref holder);
-                        Gr.FillPath((Brush)holder.dFill, path);
-                        Borland.Delphi.TObjectHelper.Free((object)path);
+                        Gr.FillPath(holder.dFill, path);
+                        Borland.Delphi.TObjectHelper.Free(path);
                         path = RoundRectRightBottom(Rect, Rounding, 1.5f);
                         SetShadowEdge(ref holder);
-                        Gr.FillPath((Brush)holder.dFill, path);
-                        Borland.Delphi.TObjectHelper.Free((object)path);
+                        Gr.FillPath(holder.dFill, path);
+                        Borland.Delphi.TObjectHelper.Free(path);
                         // The double bevel draws an inner ring inset by 1.5 on every side, with
                         // the light and dark colours swapped. This gives a raised outer edge
                         // around a lowered inner edge.
@@ -1075,14 +1075,14 @@ namespace RtDrawing.Units
                         edgeRect.Y = (float)Convert.ToSingle(edgeRect.Y + 1.5);
                         path = RoundRectLeftTop(edgeRect, Rounding, 1.5f);
                         SetShadowEdge(ref holder);
-                        Gr.FillPath((Brush)holder.dFill, path);
-                        Borland.Delphi.TObjectHelper.Free((object)path);
+                        Gr.FillPath(holder.dFill, path);
+                        Borland.Delphi.TObjectHelper.Free(path);
                         path = RoundRectRightBottom(edgeRect, Rounding, 1.5f);
                         SetLightEdge(ref holder);
-                        Gr.FillPath((Brush)holder.dFill, path);
-                        Borland.Delphi.TObjectHelper.Free((object)path);
+                        Gr.FillPath(holder.dFill, path);
+                        Borland.Delphi.TObjectHelper.Free(path);
                     }
-                    Borland.Delphi.TObjectHelper.Free((object)holder.dFill);
+                    Borland.Delphi.TObjectHelper.Free(holder.dFill);
                 }
             }
         }
@@ -1120,7 +1120,7 @@ namespace RtDrawing.Units
                 blend.Positions = positions;
                 blend.Colors = colors;
                 linearGradientBrush.InterpolationColors = blend;
-                result = (Brush)linearGradientBrush;
+                result = linearGradientBrush;
                 return result;
             }
         }

@@ -58,7 +58,7 @@ namespace RtFunctionSeries.Units
 
             // A zero handle means the mutex could not be created; the check then does nothing and
             // execution continues.
-            mhnd = (int)(Windows.CreateMutex(IntPtr.Zero, 0, "Ms990469566"));
+            mhnd = Windows.CreateMutex(IntPtr.Zero, 0, "Ms990469566");
             // GetLastError is zero only when this call created the mutex fresh, so the warning
             // fires only when no other process already holds a mutex of this name.
             if ((mhnd != 0) && (Windows.GetLastError() == 0))

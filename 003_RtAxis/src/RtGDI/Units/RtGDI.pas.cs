@@ -101,9 +101,9 @@ namespace RtGDI.Units
 		/// </summary>
 		public static int TColorToARGB(Borland.Vcl.TColor Color)
 		{
-			int RGB = (int)Borland.Vcl.Units.Graphics.ColorToRGB(Color);
+			int RGB = Borland.Vcl.Units.Graphics.ColorToRGB(Color);
 
-			return ColorToARGB((byte)255, (byte)RGB, (byte)(RGB >> 8), (byte)(RGB >> 16));
+			return ColorToARGB(255, (byte)RGB, (byte)(RGB >> 8), (byte)(RGB >> 16));
 		}
 
 		public static byte GetAlpha(int ARGB)
@@ -164,7 +164,7 @@ namespace RtGDI.Units
 				Q = L + S - L * S;
 			}
 			P = 2 * L - Q;
-			return ColorToARGB((byte)255, HueToByte(P, Q, H + 1f / 3), HueToByte(P, Q, H), HueToByte(P, Q, H - 1f / 3));
+			return ColorToARGB(255, HueToByte(P, Q, H + 1f / 3), HueToByte(P, Q, H), HueToByte(P, Q, H - 1f / 3));
 		}
 
 		private static byte HueToByte(float P, float Q, float T)

@@ -741,7 +741,7 @@ public static void ToNode(
   N.SetAttribute("Visible", Gradient.Visible);
   // The style is written as its byte value in decimal, matching the byte cast applied when it is
   // read back.
-  N.SetAttribute("Style", Borland.Vcl.Units.SysUtils.IntToStr((int) ((byte) Gradient.Style)));
+  N.SetAttribute("Style", Borland.Vcl.Units.SysUtils.IntToStr((byte)Gradient.Style));
   N.SetAttribute("FirstColor", RtGDI.Units.RtGDI.ARGBToString(Gradient.FirstColor, false));
   N.SetAttribute("MiddleColor", RtGDI.Units.RtGDI.ARGBToString(Gradient.MiddleColor, false));
   N.SetAttribute("LastColor", RtGDI.Units.RtGDI.ARGBToString(Gradient.LastColor, false));
@@ -920,7 +920,7 @@ public static void ToIni(
 )
 {
   (Ini).WriteBool(Section, Ident + ".Visible", Gradient.Visible);
-  (Ini).WriteInteger(Section, Ident + ".Style", (int) ((byte) Gradient.Style));
+  (Ini).WriteInteger(Section, Ident + ".Style", (byte)Gradient.Style);
   (Ini).WriteString(Section, Ident + ".FirstColor", RtGDI.Units.RtGDI.ARGBToString(Gradient.FirstColor, false));
   (Ini).WriteString(Section, Ident + ".MiddleColor", RtGDI.Units.RtGDI.ARGBToString(Gradient.MiddleColor, false));
   (Ini).WriteString(Section, Ident + ".LastColor", RtGDI.Units.RtGDI.ARGBToString(Gradient.LastColor, false));
@@ -939,7 +939,7 @@ public static void FromIni(
 )
 {
   Gradient.Visible = Ini.ReadBool(Section, Ident + ".Visible", Gradient.Visible);
-  Gradient.Style = (TRtGradientStyle)(byte) Ini.ReadInteger(Section, Ident + ".Style", (int) ((byte) Gradient.Style));
+  Gradient.Style = (TRtGradientStyle)(byte) Ini.ReadInteger(Section, Ident + ".Style", (byte)Gradient.Style);
   Gradient.FirstColor = RtGDI.Units.RtGDI.ColorToARGB(Ini.ReadString(Section, Ident + ".FirstColor", RtGDI.Units.RtGDI.ARGBToString(Gradient.FirstColor, false)));
   Gradient.MiddleColor = RtGDI.Units.RtGDI.ColorToARGB(Ini.ReadString(Section, Ident + ".MiddleColor", RtGDI.Units.RtGDI.ARGBToString(Gradient.MiddleColor, false)));
   Gradient.LastColor = RtGDI.Units.RtGDI.ColorToARGB(Ini.ReadString(Section, Ident + ".LastColor", RtGDI.Units.RtGDI.ARGBToString(Gradient.LastColor, false)));
@@ -962,7 +962,7 @@ public static void ToIni(
   (Ini).WriteBool(Section, Ident + ".Visible", Area.Visible);
   (Ini).WriteString(Section, Ident + ".ForeColor", RtGDI.Units.RtGDI.ARGBToString(Area.ForeColor, false));
   (Ini).WriteString(Section, Ident + ".BackColor", RtGDI.Units.RtGDI.ARGBToString(Area.BackColor, false));
-  (Ini).WriteInteger(Section, Ident + ".Style", (int) ((byte) Area.AreaStyle));
+  (Ini).WriteInteger(Section, Ident + ".Style", (byte)Area.AreaStyle);
   // Gradient keys are nested under Ident + ".Gradient", giving for example
   // "Back.Gradient.FirstColor". These names must not clash with the area's own keys.
   ToIni(Ini, Section, Ident + ".Gradient", Area.Gradient);
@@ -980,7 +980,7 @@ public static void FromIni(
   Area.BackColor = RtGDI.Units.RtGDI.ColorToARGB(Ini.ReadString(Section, Ident + ".BackColor", RtGDI.Units.RtGDI.ARGBToString(Area.BackColor, false)));
   // The area style is stored under the key ".Style", not ".AreaStyle". This must match the key
   // that ToIni writes.
-  Area.AreaStyle = (RtGDI.TRtAreaStyle)(byte) Ini.ReadInteger(Section, Ident + ".Style", (int) ((byte) Area.AreaStyle));
+  Area.AreaStyle = (RtGDI.TRtAreaStyle)(byte) Ini.ReadInteger(Section, Ident + ".Style", (byte)Area.AreaStyle);
   FromIni(Ini, Section, Ident + ".Gradient", Area.Gradient);
 }
 

@@ -195,7 +195,7 @@ namespace RtMath.Units
 			}
 			else
 			{
-				ToDo10 = n / Borland.Vcl.Units.Math.Power(10, (double)Subtrahent);
+				ToDo10 = n / Borland.Vcl.Units.Math.Power(10, Subtrahent);
 				if (double.IsInfinity(ToDo10) || double.IsNaN(ToDo10))
 				{
 					throw new OverflowException();
@@ -225,7 +225,7 @@ namespace RtMath.Units
 				ExpN = ExpMinus(n, Digit);
 				// The checked cast to long raises OverflowException when the quotient is beyond
 				// the long range.
-				ToDo16 = (double)checked((long)System.Math.Round(ExpN / Divisor + 0.499999));
+				ToDo16 = checked((long)System.Math.Round(ExpN / Divisor + 0.499999));
 				if (double.IsInfinity(ToDo16) || double.IsNaN(ToDo16))
 				{
 					throw new OverflowException();
@@ -259,7 +259,7 @@ namespace RtMath.Units
 			else
 			{
 				ExpN = ExpMinus(n, Digit);
-				ToDo15 = (double)checked((long)System.Math.Round(ExpN / Divisor - 0.499999));
+				ToDo15 = checked((long)System.Math.Round(ExpN / Divisor - 0.499999));
 				if (double.IsInfinity(ToDo15) || double.IsNaN(ToDo15))
 				{
 					throw new OverflowException();

@@ -292,7 +292,7 @@ namespace RtParseFkt.Units
             // The checked cast to long throws OverflowException when the rounded value is outside
             // the Int64 range, so Round(1e20) fails even though a double could hold it. Math.Round
             // rounds halves to even, so 2.5 gives 2 and 3.5 gives 4.
-            result = !(Double.IsInfinity(d = (double)checked((long)System.Math.Round(One))) || Double.IsNaN(d)) ? d : throw new System.OverflowException();
+            result = !(Double.IsInfinity(d = checked((long)System.Math.Round(One))) || Double.IsNaN(d)) ? d : throw new System.OverflowException();
             return result;
         }
 

@@ -238,7 +238,7 @@ namespace RtStringFunctions.Units {
         /// </summary>
         public static bool IsIntegerDigit(char Ch) {
             short Flag;
-            int Code = (int)(Ch);
+            int Code = Ch;
             if ((((((Code == 43) || (Code == 45))) || (Code >= 48) && (Code <= 57)))) {
                 Flag = 1;
             } else {
@@ -254,7 +254,7 @@ namespace RtStringFunctions.Units {
         /// </summary>
         public static bool IsAmericanNumberDigit(char Ch) {
             short Flag;
-            int Code = (int)(Ch);
+            int Code = Ch;
             if ((((((((((((Code == 43) || (Code == 45))) || (Code == 46))) || (Code == 101))) || (Code == 69))) || (Code >= 48) && (Code <= 57)))) {
                 Flag = 1;
             } else {
