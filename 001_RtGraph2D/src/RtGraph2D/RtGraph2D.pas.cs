@@ -429,92 +429,79 @@ namespace RtGraph2D {
 		[Browsable(false)]
 		public bool Zooming {
 			get {
-				bool temp2 = FZoomDragging;
-				return temp2;
+				return FZoomDragging;
 			}
 		}
 		[Browsable(false)]
 		public bool Panning {
 			get {
-				bool temp4 = FPanDragging;
-				return temp4;
+				return FPanDragging;
 			}
 		}
 		[Browsable(false)]
 		public TScrollBar HorizontalScrollBar {
 			get {
-				TScrollBar temp7 = FHScrollBar;
-				return temp7;
+				return FHScrollBar;
 			}
 		}
 		[Browsable(false)]
 		public TScrollBar VerticalScrollbar {
 			get {
-				TScrollBar temp10 = FVScrollbar;
-				return temp10;
+				return FVScrollbar;
 			}
 		}
 		[Browsable(false)]
 		public bool DoingImage {
 			get {
-				bool temp12 = FDoingImage;
-				return temp12;
+				return FDoingImage;
 			}
 		}
 		[Browsable(false)]
 		public bool DoingMetafile {
 			get {
-				bool temp15 = FDoingMetafile;
-				return temp15;
+				return FDoingMetafile;
 			}
 		}
 		[Browsable(false)]
 		public bool DoingPrimary {
 			get {
-				bool temp18 = FDoingPrimary;
-				return temp18;
+				return FDoingPrimary;
 			}
 		}
 		[Browsable(false)]
 		public bool Loading {
 			get {
-				bool temp21 = FLoding;
-				return temp21;
+				return FLoding;
 			}
 		}
 		[Browsable(false)]
 		public bool IsCoupledGraph {
 			get {
-				bool temp23 = FIsCoupledGraph;
-				return temp23;
+				return FIsCoupledGraph;
 			}
 		}
 		[Browsable(false)]
 		public bool HasChildGraphs {
 			get {
-				bool temp26 = FHasChildGraphs;
-				return temp26;
+				return FHasChildGraphs;
 			}
 		}
 		[Browsable(false)]
 		public bool NeedsRecalculate {
 			get {
-				bool temp29 = FRecalculate;
-				return temp29;
+				return FRecalculate;
 			}
 		}
 		[Browsable(false)]
 		public TCanvas Canvas {
 			get {
-				TCanvas temp32 = base.Canvas;
-				return temp32;
+				return base.Canvas;
 			}
 		}
 		[Browsable(true)]
 		public TRtSmoothingMode SmoothingMode {
 			get {
-				TRtSmoothingMode temp34 = FSmoothingMode;
-				return temp34;
+				return FSmoothingMode;
 			}
 
 			set {
@@ -525,8 +512,7 @@ namespace RtGraph2D {
 		[Browsable(true)]
 		public TRtZoomSettings Zoom {
 			get {
-				TRtZoomSettings temp36 = FZoom;
-				return temp36;
+				return FZoom;
 			}
 
 			set {
@@ -535,8 +521,7 @@ namespace RtGraph2D {
 		}
 
 		public TNotifyEvent get_OnBeginZoom() {
-			TNotifyEvent temp37 = mBeginZoom;
-			return temp37;
+			return mBeginZoom;
 		}
 
 		public void set_OnBeginZoom(TNotifyEvent Value) {
@@ -560,8 +545,7 @@ namespace RtGraph2D {
 		}
 
 		public TNotifyEvent get_OnEndZoom() {
-			TNotifyEvent temp39 = mEndZoom;
-			return temp39;
+			return mEndZoom;
 		}
 
 		public void set_OnEndZoom(TNotifyEvent Value) {
@@ -581,8 +565,7 @@ namespace RtGraph2D {
 		}
 
 		public TNotifyEvent get_OnBeginPanning() {
-			TNotifyEvent temp41 = mBeginPanning;
-			return temp41;
+			return mBeginPanning;
 		}
 
 		public void set_OnBeginPanning(TNotifyEvent Value) {
@@ -602,8 +585,7 @@ namespace RtGraph2D {
 		}
 
 		public TNotifyEvent get_OnEndPanning() {
-			TNotifyEvent temp43 = mEndPanning;
-			return temp43;
+			return mEndPanning;
 		}
 
 		public void set_OnEndPanning(TNotifyEvent Value) {
@@ -626,8 +608,7 @@ namespace RtGraph2D {
 		public string Caption {
 			[return:TRtRichCaption]
 			get {
-				string temp38 = GetCaption();
-				return temp38;
+				return GetCaption();
 			}
 
 			[param:TRtRichCaption]
@@ -639,8 +620,7 @@ namespace RtGraph2D {
 		[Browsable(true)]
 		public TAlignment CaptionAlignment {
 			get {
-				TAlignment temp40 = FCaptionAlignment;
-				return temp40;
+				return FCaptionAlignment;
 			}
 
 			set {
@@ -652,8 +632,7 @@ namespace RtGraph2D {
 		public int CaptionColor {
 			[return:TRtColor]
 			get {
-				int temp42 = GetCaptionColor();
-				return temp42;
+				return GetCaptionColor();
 			}
 
 			[param:TRtColor]
@@ -665,8 +644,7 @@ namespace RtGraph2D {
 		[Browsable(true)]
 		public float CaptionDistanceAfter {
 			get {
-				float temp44 = FCaptionDistanceAfter;
-				return temp44;
+				return FCaptionDistanceAfter;
 			}
 
 			set {
@@ -677,8 +655,7 @@ namespace RtGraph2D {
 		[Browsable(true)]
 		public float CaptionDistanceBefore {
 			get {
-				float temp46 = FCaptionDistanceBefore;
-				return temp46;
+				return FCaptionDistanceBefore;
 			}
 
 			set {
@@ -688,8 +665,7 @@ namespace RtGraph2D {
 
 		public TRtFont CaptionFont {
 			get {
-				TRtFont temp48 = GetCaptionFont();
-				return temp48;
+				return GetCaptionFont();
 			}
 
 			set {
@@ -698,15 +674,13 @@ namespace RtGraph2D {
 		}
 
 		public bool stored_CaptionFont() {
-			bool temp51 = GetStoreFont();
-			return temp51;
+			return GetStoreFont();
 		}
 
 		[Browsable(true)]
 		public bool CaptionVisible {
 			get {
-				bool temp52 = FCaptionVisible;
-				return temp52;
+				return FCaptionVisible;
 			}
 
 			set {
@@ -718,8 +692,7 @@ namespace RtGraph2D {
 		public int BackColor {
 			[return:TRtColor]
 			get {
-				int temp54 = FBackColor;
-				return temp54;
+				return FBackColor;
 			}
 
 			[param:TRtColor]
@@ -732,8 +705,7 @@ namespace RtGraph2D {
 		public int DataAreaColor {
 			[return:TRtColor]
 			get {
-				int temp56 = FDataAreaColor;
-				return temp56;
+				return FDataAreaColor;
 			}
 
 			[param:TRtColor]

@@ -328,11 +328,11 @@ namespace RtGraphEdit {
                             TempItem.Rubrics.Clear();
                             I = 1;
                             do {
-                                AnsiString temp1 = new AnsiString();
-                                temp1.Data = new byte[] { 13 };
-                                AnsiString temp2 = new AnsiString();
-                                temp2.Data = Borland.Delphi.Units.System.__nb13b4484d67b9c3774c37499(AxRubrixEdit.Caption);
-                                EP = StrUtils.PosEx(temp1, temp2, I);
+                                AnsiString CarriageReturn = new AnsiString();
+                                CarriageReturn.Data = new byte[] { 13 };
+                                AnsiString CaptionText = new AnsiString();
+                                CaptionText.Data = Borland.Delphi.Units.System.__nb13b4484d67b9c3774c37499(AxRubrixEdit.Caption);
+                                EP = StrUtils.PosEx(CarriageReturn, CaptionText, I);
                                 if (EP == 0) {
                                     TempItem.Rubrics.Add(Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AxRubrixEdit.Caption, I, AxRubrixEdit.Caption?.Length ?? 0));
                                 } else {
