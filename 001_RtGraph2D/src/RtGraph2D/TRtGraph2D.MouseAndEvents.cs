@@ -27,7 +27,7 @@ namespace RtGraph2D {
 		/// passes the current state as its default. Loading stays true for the whole restore.
 		/// </summary>
 		public void ReadFrom(TCustomIniFile Ini, string Section) {
-			FLoding = true;
+			FLoading = true;
 			{
 				string refe;
 				bool withStrings = false;
@@ -226,7 +226,7 @@ namespace RtGraph2D {
 				RtIO.FromIni(Ini, Section, @"BackgroundGradient", FBackgroundGradient);
 				RtIO.FromIni(Ini, Section, @"DataAreaGradient", FDataAreaGradient);
 			}
-			FLoding = false;
+			FLoading = false;
 
 		}
 		/// <summary>
@@ -471,7 +471,7 @@ namespace RtGraph2D {
 		[Browsable(false)]
 		public bool Loading {
 			get {
-				return FLoding;
+				return FLoading;
 			}
 		}
 		[Browsable(false)]

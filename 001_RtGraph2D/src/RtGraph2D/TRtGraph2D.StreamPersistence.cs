@@ -184,13 +184,13 @@ namespace RtGraph2D
     }
 
     /// <summary>
-    /// Restores the chart from a stream written by WriteTo. FLoding and BeginUpdate stay set until
+    /// Restores the chart from a stream written by WriteTo. FLoading and BeginUpdate stay set until
     /// the end, so property setters can tell a load is in progress. EndUpdate is reached only on
     /// success, because an exception leaves both set.
     /// </summary>
     public void ReadFrom(Borland.Vcl.TStream Stream)
     {
-      FLoding = true;
+      FLoading = true;
       BeginUpdate();
       // The chart's own reference is read only to move past it; the value is then reused as
       // scratch.
@@ -426,7 +426,7 @@ namespace RtGraph2D
         Stream.Read(ref boolValue, 1);
       }
       EndUpdate();
-      FLoding = false;
+      FLoading = false;
     }
 
   }

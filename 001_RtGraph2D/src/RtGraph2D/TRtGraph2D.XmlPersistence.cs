@@ -22,9 +22,9 @@ public partial class TRtGraph2D : Borland.Vcl.TCustomPanel
             RtSeries.TRtSeries Series = default(RtSeries.TRtSeries);
             RtMarkers.TRtMovable Marker = default(RtMarkers.TRtMovable);
             bool ComponentsNamed = false;
-            // FLoding and the BeginUpdate count are set here and reset in the finally block at the
+            // FLoading and the BeginUpdate count are set here and reset in the finally block at the
             // end of this method, so a failing read still ends the update.
-            FLoding = true;
+            FLoading = true;
             BeginUpdate();
             try
             {
@@ -224,7 +224,7 @@ public partial class TRtGraph2D : Borland.Vcl.TCustomPanel
             finally
             {
                 EndUpdate();
-                FLoding = false;
+                FLoading = false;
             }
         }
 

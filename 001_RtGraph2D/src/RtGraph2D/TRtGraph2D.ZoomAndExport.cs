@@ -844,7 +844,7 @@ public partial class TRtGraph2D : TCustomPanel
          // anything left of it is cut off.
          float ImageLeft = ImageGraphLeft();
          Bounds.Width = (float)(Width - ImageLeft);
-         Bounds.Height = ImgageGraphHeight();
+         Bounds.Height = ImageGraphHeight();
          Graphics PrintGraphics = CreateGraphics();
          nint Dc = PrintGraphics.GetHdc();
          Metafile Image = new(Dc, Bounds, MetafileFrameUnit.Pixel);
@@ -891,7 +891,7 @@ public partial class TRtGraph2D : TCustomPanel
       Bounds.Y = 0;
       int ImageLeft = ImageGraphLeft();
       Bounds.Width = Width - ImageLeft;
-      Bounds.Height = ImgageGraphHeight();
+      Bounds.Height = ImageGraphHeight();
       if (Format == TRtImageFileFormat.EMF)
       {
          FDoingMetafile = true;
@@ -982,7 +982,7 @@ public partial class TRtGraph2D : TCustomPanel
       Bounds.Y = 0;
       int ImageLeft = ImageGraphLeft();
       Bounds.Width = Width - ImageLeft;
-      Bounds.Height = ImgageGraphHeight();
+      Bounds.Height = ImageGraphHeight();
       Gr = CreateGraphics();
       nint Dc = Gr.GetHdc();
       PIC = new Metafile(Dc, Bounds, MetafileFrameUnit.Pixel);

@@ -799,7 +799,7 @@ namespace RtGraph2D
 		internal bool FPanDragging;
 		internal bool FDoingImage;
 		internal bool FDoingMetafile;
-		internal bool FOnce,FDoingPrimary,FLoding;
+		internal bool FOnce,FDoingPrimary,FLoading;
         internal bool FCaptionVisible, FHasChildGraphs,FIsCoupledGraph;
 		internal bool FDoRepaint;
 		internal bool FSetting;

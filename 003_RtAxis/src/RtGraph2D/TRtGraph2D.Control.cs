@@ -512,7 +512,7 @@ namespace RtGraph2D
 		/// The image height leaves out the horizontal scroll bar and reaches down over the child
 		/// graphs.
 		/// </summary>
-		internal int ImgageGraphHeight()
+		internal int ImageGraphHeight()
 		{
 			int result = Height;
 			if (FHScrollBar != null && FHScrollBar.Visible)

@@ -254,9 +254,9 @@ namespace RtGraph2D
 		/// <param name="Section">The section.</param>
 		public void ReadFrom(TCustomIniFile Ini, string Section)
 		{
-			// FLoding stays true while the settings are applied. It is not reset if an exception
+			// FLoading stays true while the settings are applied. It is not reset if an exception
 			// is thrown partway through, for example by the overflow checks below.
-			FLoding = true;
+			FLoading = true;
 			int index;
 			int last;
 			string section;
@@ -535,7 +535,7 @@ namespace RtGraph2D
 			RtIO.Units.RtIO.FromIni(Ini, Section, "MinorGridVertical", FMinorGridVertical);
 			RtIO.Units.RtIO.FromIni(Ini, Section, "BackgroundGradient", FBackgroundGradient);
 			RtIO.Units.RtIO.FromIni(Ini, Section, "DataAreaGradient", FDataAreaGradient);
-			FLoding = false;
+			FLoading = false;
 		}
 
 		/// <summary>

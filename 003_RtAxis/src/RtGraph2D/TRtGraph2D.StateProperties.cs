@@ -371,7 +371,7 @@ public partial class TRtGraph2D : TCustomPanel
 	  get
 	  {
 	  Boolean result;
-		result = FLoding;
+		result = FLoading;
 		return result;
 	  }
 	}

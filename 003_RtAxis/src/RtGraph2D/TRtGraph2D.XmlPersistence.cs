@@ -210,13 +210,13 @@ namespace RtGraph2D
         /// <summary>
         /// Rebuilds the chart from an element produced by WriteTo. Section order matters: vectors
         /// come before axes, axes before series and markers, and everything before PrimaryXAxis and
-        /// PrimaryYAxis, which are resolved by reference. FLoding and BeginUpdate cover the whole
+        /// PrimaryYAxis, which are resolved by reference. FLoading and BeginUpdate cover the whole
         /// load. Both are undone in the finally block, so a failing read still leaves the chart out
         /// of update mode.
         /// </summary>
         public void ReadFrom(IXMLNode Node)
         {
-            FLoding = true;
+            FLoading = true;
             
             int I;
             IXMLNode TempNode;
@@ -451,7 +451,7 @@ namespace RtGraph2D
             finally
             {
                 EndUpdate();
-                FLoding = false;
+                FLoading = false;
             }
         }
 
