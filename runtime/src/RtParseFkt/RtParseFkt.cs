@@ -443,23 +443,18 @@ namespace RtParseFkt {
 								break;
 						}
 				}
-				if (FStartNode != null && brackets != 0)
-				{
-					object tmp4_ = FStartNode;
-					SysUtils.FreeAndNil(ref tmp4_);
-					FStartNode = tmp4_ as TRtNode;
-				}
-				if (brackets > 0)
-					throw new System.ArithmeticException(SysUtils.Format(Borland.Delphi.Units.System.GetResourceString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMissingCloseBracket"), new object[] { brackets }));
-				if (brackets < 0)
-					throw new System.ArithmeticException(SysUtils.Format(Borland.Delphi.Units.System.GetResourceString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMissingOpenBracket"), new object[] { brackets }));
-				// The previous tree is released before the new one is built into the same field.
+				// The previous tree is released before the brackets are checked, so a failed check
+				// leaves no old result, and before the new one is built into the same field.
 				if (FStartNode != null)
 				{
 					object tmp1_ = FStartNode;
 					SysUtils.FreeAndNil(ref tmp1_);
 					FStartNode = tmp1_ as TRtNode;
 				}
+				if (brackets > 0)
+					throw new System.ArithmeticException(SysUtils.Format(Borland.Delphi.Units.System.GetResourceString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMissingCloseBracket"), new object[] { brackets }));
+				if (brackets < 0)
+					throw new System.ArithmeticException(SysUtils.Format(Borland.Delphi.Units.System.GetResourceString(typeof(RtLocalize.Units.RtLocalize), "RtLocalize:sMissingOpenBracket"), new object[] { brackets }));
 				try
 				{
 					// The text is uppercased once here. Every lookup compares against uppercased

@@ -203,8 +203,8 @@ namespace RtPointSymbolsCombo
                 {
                     if (RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm != null)
                     {
-                        object _old_form = RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm;
-                        SysUtils.FreeAndNil(ref _old_form);
+                        object OldForm = RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm;
+                        SysUtils.FreeAndNil(ref OldForm);
                     }
                     RtPointStylesPick.Units.RtPointStylesPick.PointSymbolsFrm = new RtPointStylesPick.TPointSymbolsFrm(Borland.Vcl.Units.Forms.Application);
                 }

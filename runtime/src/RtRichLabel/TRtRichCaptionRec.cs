@@ -549,7 +549,7 @@ namespace RtRichLabel
 				}
 				frame.Gr.Transform = matrix;
 				UpdateBrush(ref this, ref frame, GetFillColor());
-				if (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Outline) == 0 && (((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Raised) != 0 || ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Lowered) != 0) && ((byte)Font.DrawEffects & (byte)TRtCharDrawEffects.Shadow) == 0)
+				if ((Font.DrawEffects & (TRtCharDrawEffects.Raised | TRtCharDrawEffects.Lowered)) != 0)
 				{
 					frame.Gr.FillPath(frame.dBrush, path);
 				}
