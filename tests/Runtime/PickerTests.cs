@@ -107,4 +107,14 @@ public class PickerTests
 		Assert.Equal(4, Dropped);
 		C.Form.Close();
 	}
+
+	[Fact]
+	public void SymbolListTakesTheSymbolItAlreadyShows()
+	{
+		var C = new Chart();
+		var L = Place(C, new RtPointSymbolsList.TRtPointSymbolsList(C.Form));
+		L.Symbol = (TRtPointSymbol)L.ItemIndex;
+		Assert.Equal(5, (int)L.Symbol);
+		C.Form.Close();
+	}
 }

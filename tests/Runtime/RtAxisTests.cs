@@ -215,4 +215,16 @@ public class RtAxisTests
 		C.Paint();
 		Assert.Contains(L, e => e.Value == 1 && e.Caption == "One");
 	}
+
+	[Fact]
+	public void RubricListGivenToTheAxisRecordsItsEdits()
+	{
+		var C = new Chart();
+		C.Graph.UndoStack = new RtUndoStack.TRtUndoStack(C.Form);
+		var Given = new TStringList();
+		C.XAxis.Rubrics = Given;
+		Given.Add("Zero");
+		C.Graph.UndoStack.Undo();
+		Assert.Equal(0, Given.Count);
+	}
 }

@@ -374,10 +374,12 @@ public class RtGraph2DTests
 			TComponentHelper.set_Name(C.X, "X1");
 			TComponentHelper.set_Name(C.Y, "Y1");
 			TComponentHelper.set_Name(C.Add(new RtBars.TRtBars(C.Form)), "Bars1");
+			((RtBars.TRtBars)TComponentHelper.FindComponent(C.Form, "Bars1")).Captions.Add("First");
 			F.Write(C.Graph);
 			((RtBars.TRtBars)TComponentHelper.FindComponent(C.Form, "Bars1")).Free();
 			F.Read(C.Graph);
-			Assert.IsType<RtBars.TRtBars>(TComponentHelper.FindComponent(C.Form, "Bars1"));
+			var Bars = Assert.IsType<RtBars.TRtBars>(TComponentHelper.FindComponent(C.Form, "Bars1"));
+			Assert.Equal("First", Bars.Captions[0]);
 		}
 	}
 
@@ -422,5 +424,18 @@ public class RtGraph2DTests
 		while (C.Y[20] != 100 && DateTime.Now < Until)
 			System.Windows.Forms.Application.DoEvents();
 		Assert.Equal(100.0, C.Y[20]);
+	}
+
+	[Fact]
+	public void TwistedVerticalAxisClipsValuesBeforeItsStartAtTheTop()
+	{
+		var C = new Chart();
+		C.YAxis.Twisted = true;
+		C.YAxis.StartEnd = RtAxis.TRtAxisEnd.Fixed;
+		C.YAxis.Start = 11;
+		Bitmap Image = C.Paint();
+		for (int I = 0; I < Image.Width; I++)
+			for (int J = 0; J < C.Graph.FDrawingArea.Y; J++)
+				Assert.False(Image.GetPixel(I, J).R > 200 && Image.GetPixel(I, J).G < 100, "line above the top at " + I);
 	}
 }

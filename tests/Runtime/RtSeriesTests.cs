@@ -237,4 +237,37 @@ public class RtSeriesTests
 		int First = C.Drawn(Hide => B.set_OnGetPen(Hide ? HideFirst : null));
 		Assert.True(First > 0 && First * 10 < All);
 	}
+
+	[Fact]
+	public void BarsCalculatedAgainAreNotRepeated()
+	{
+		var C = new Chart(false);
+		var B = C.Add(new TRtBars(C.Form));
+		C.Paint();
+		int Count = B.Points.Count;
+		B.CalculatePoints();
+		Assert.Equal(Count, B.Points.Count);
+	}
+
+	[Fact]
+	public void DeepBarsNeedNoRoomPastAnAxisThatReachesBeyondThem()
+	{
+		var C = new Chart(false);
+		var B = C.Add(new TRtBars(C.Form));
+		B.BarStyle = TRtBarStyle.Cuboid;
+		C.XAxis.StopEnd = RtAxis.TRtAxisEnd.Fixed;
+		C.XAxis.Stop = 30;
+		C.Paint();
+		Assert.True(B.ExtraSpaceAt(RtAxis.TRtAxisPosition.Right) <= 0);
+	}
+
+	[Fact]
+	public void FlatBarsWithAHiddenGradientOutlineDraw()
+	{
+		var C = new Chart(false);
+		var B = C.Add(new TRtBars(C.Form));
+		B.Line.Gradient.Visible = true;
+		B.Line.Visible = false;
+		Assert.True(C.Drawn(B) > 100);
+	}
 }

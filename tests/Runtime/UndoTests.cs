@@ -180,4 +180,36 @@ public class UndoTests
 		Assert.Equal(1, Undone);
 		Assert.Equal("First", Undo.RedoList[0]);
 	}
+
+	[Fact]
+	public void OversizedStepCountsStopAtTheFirstAndLastStep()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		C.Graph.Caption = "A";
+		C.Graph.Caption = "B";
+		Undo.Undo(5);
+		Assert.Equal("", C.Graph.Caption);
+		Undo.Redo(5);
+		Assert.Equal("B", C.Graph.Caption);
+		Undo.Undo();
+		Assert.Equal("A", C.Graph.Caption);
+		Undo.Undo(5);
+		C.Graph.Caption = "C";
+		Undo.Undo();
+		Assert.Equal("", C.Graph.Caption);
+	}
+
+	[Fact]
+	public void FailedRedoLeavesTheStackRecording()
+	{
+		var C = WithUndo(out TRtUndoStack Undo);
+		TComponentHelper.set_Name(C.Form, "RedoForm");
+		TComponentHelper.set_Name(C.Line, "Line1");
+		C.Line.Visible = false;
+		Undo.Undo();
+		C.Line.Free();
+		Undo.Redo();
+		C.Graph.Caption = "A";
+		Assert.True(Undo.CanUndo);
+	}
 }

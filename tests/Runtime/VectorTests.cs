@@ -150,4 +150,27 @@ public class VectorTests
 		P.Count = 0;
 		Assert.Equal(0, P.Count);
 	}
+
+	[Fact]
+	public void DeletingAValueKeepsTheOutliersOnTheirValues()
+	{
+		var C = new Chart();
+		C.Y.AddOutlier(20);
+		C.Y.AddOutlier(10);
+		C.Y.Delete(5);
+		Assert.Equal(39.0, C.Y.Maximum);
+		Assert.True(C.Y.IsOutlier(9));
+	}
+
+	[Fact]
+	public void RefilledVectorIsAscendingAgain()
+	{
+		var C = new Chart();
+		TRtDoubleVector V = C.Vector(I => -I);
+		Assert.False(V.OnlyAscending);
+		V.Clear();
+		V.Add(1);
+		V.Add(2);
+		Assert.True(V.OnlyAscending);
+	}
 }

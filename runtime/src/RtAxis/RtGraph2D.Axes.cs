@@ -100,6 +100,7 @@ namespace RtAxis {
 						mOldRubrixChanged = ((TStringList) FRubrics).OnChange;
 						mOldRubrixChanging = ((TStringList) FRubrics).OnChanging;
 						((TStringList) FRubrics).OnChange = (new TNotifyEvent(RubricsChanged));
+						((TStringList) FRubrics).OnChanging = (new TNotifyEvent(RubricsChanging));
 					}
 				}
 				Modified();

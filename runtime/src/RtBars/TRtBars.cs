@@ -942,7 +942,10 @@ namespace RtBars
                 FBottomRight.Free();
                 FFont.Free();
                 FLabels.Free();
-                FCaptions.Free();
+                if (FOwnsCaptions)
+                {
+                    FCaptions.Free();
+                }
                 FDataLink.Free();
                 base.Dispose();
                 Disposed_ = true;
@@ -952,8 +955,8 @@ namespace RtBars
         /// <summary>
         /// This computes one rectangle per bar: FPoints holds the top-left corner, FBottomRight
         /// holds the opposite corner, and FPointIndex holds the data index. It also computes the 3D
-        /// depths, the label font size and one label record per bar. The lists are rebuilt only
-        /// when the previous pass produced no points.
+        /// depths, the label font size and one label record per bar. The lists are rebuilt on
+        /// every pass.
         /// </summary>
         public override void CalculatePoints()
         {
@@ -973,12 +976,9 @@ namespace RtBars
 
             System.Drawing.Graphics LabelGraphics;
 
-            if (FLastPointsCount == 0)
-            {
-                FPoints.Clear();
-                FBottomRight.Clear();
-                FPointIndex.Clear();
-            }
+            FPoints.Clear();
+            FBottomRight.Clear();
+            FPointIndex.Clear();
 
             if (FCount > 0 && XData.Count > 0 && YData.Count > 0)
             {
@@ -1517,11 +1517,11 @@ namespace RtBars
                     {
                         if (XAxis.Twisted)
                         {
-                            AxisStart = (float)((FXStart - XAxis.Start) * XAxis.NormalizeConst);
+                            AxisStart = (float)((FXStart - XAxis.Start) / XAxis.NormalizeConst);
                         }
                         else
                         {
-                            AxisStart = (float)((XAxis.Stop - FXStop) * XAxis.NormalizeConst);
+                            AxisStart = (float)((XAxis.Stop - FXStop) / XAxis.NormalizeConst);
                         }
 
                         Result = Result - AxisStart;
@@ -2100,7 +2100,7 @@ namespace RtBars
 
                                     if (Bar.Line.Gradient.Visible && Bar.FBarStyle == TRtBarStyle.Flat)
                                     {
-                                        TObjectHelper.Free(Pen);
+                                        TObjectHelper.Free(PenEvArg.Pen);
                                     }
                                 }
                             }
@@ -2319,7 +2319,7 @@ namespace RtBars
 
             // The last child of the node is expected to be Database or Captions, as written by
             // WriteToInner. Any other last child is read as a caption list.
-            Child = Child.GetChildNodes().Last();
+            Child = Node.GetChildNodes().Last();
 
             if (string.CompareOrdinal(Child.GetNodeName(), "Database") == 0)
             {

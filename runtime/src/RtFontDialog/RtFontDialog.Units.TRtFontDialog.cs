@@ -109,18 +109,15 @@ namespace RtFontDialog
 				OldHelpFile = Borland.Vcl.Units.Forms.Application.HelpFile;
 				Borland.Vcl.Units.Forms.Application.HelpFile = this.FHelpFile;
 			}
-			// Only keyword help type does anything here; a keyword is used when present, otherwise
-			// the numeric help context.
-			if ((this.FHelpType == THelpType.htKeyword))
+			// Keyword help type uses the keyword when present; otherwise the numeric help context
+			// is shown.
+			if ((this.FHelpType == THelpType.htKeyword) && !string.IsNullOrEmpty(this.FHelpKeyword))
 			{
-				if (!string.IsNullOrEmpty(this.FHelpKeyword))
-				{
-					Borland.Vcl.Units.Forms.Application.HelpJump(this.FHelpKeyword);
-				}
-				else
-				{
-					Borland.Vcl.Units.Forms.Application.HelpContext(this.FHelpContext);
-				}
+				Borland.Vcl.Units.Forms.Application.HelpJump(this.FHelpKeyword);
+			}
+			else
+			{
+				Borland.Vcl.Units.Forms.Application.HelpContext(this.FHelpContext);
 			}
 			// Restoring is guarded by the same test as the swap above, so the application's help
 			// file is only written back when it was actually changed.

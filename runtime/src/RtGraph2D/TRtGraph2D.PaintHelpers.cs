@@ -49,9 +49,9 @@ namespace RtGraph2D
 							else
 							{
 								if (axis.Start > axis.ValuesStart)
-									bottom = (float)(double)(Self.FDrawingArea.Y + Self.FDrawingArea.Height);
-								if (axis.Stop < axis.ValuesStop)
 									top = (float)(double)(Self.FDrawingArea.Y);
+								if (axis.Stop < axis.ValuesStop)
+									bottom = (float)(double)(Self.FDrawingArea.Y + Self.FDrawingArea.Height);
 							}
 						}
 						else

@@ -788,15 +788,15 @@ namespace RtGraph2D
                         }
                         else
                         {
-                            // Vertical twisted axis. Start is drawn at the top, yet this clips the
-                            // bottom as the untwisted case does.
+                            // Vertical twisted axis. Start is drawn at the top, so values below it
+                            // clip the top edge and values above Stop clip the bottom.
                             if (axis.Start > axis.ValuesStart)
                             {
-                                ClipBottom = EnsureFinite(Self.FDrawingArea.Y + Self.FDrawingArea.Height);
+                                ClipTop = Self.FDrawingArea.Y;
                             }
                             if (axis.Stop < axis.ValuesStop)
                             {
-                                ClipTop = Self.FDrawingArea.Y;
+                                ClipBottom = EnsureFinite(Self.FDrawingArea.Y + Self.FDrawingArea.Height);
                             }
                         }
                     }

@@ -37,10 +37,10 @@ namespace RtPointSymbolsList
 		internal void SetPointSymbol(RtDrawing.TRtPointSymbol Value)
 		{
 			// The symbol value doubles as the list index, so it is compared with ItemIndex; when
-			// they already match the call returns without changes.
+			// they already match only the stored symbol is taken.
+			FPointSymbol = Value;
 			if ((int) Value != ItemIndex)
 			{
-				FPointSymbol = Value;
 				// Setting ItemIndex moves the selection so the outline follows the new symbol.
 				ItemIndex = (int) Value;
 				Invalidate();

@@ -538,8 +538,8 @@ namespace RtTuneColors
 				} while (x != 200);
 			}
 			else {
-				// Hue is overwritten from the sampled pixel, but HEdit and HueTrack are not
-				// reassigned.
+				// The square shows the current hue, so only saturation, lightness and RGB are taken
+				// from the sampled pixel.
 				FSetting = true;
 				X = MouseX;
 				Y = MouseY;
@@ -547,7 +547,6 @@ namespace RtTuneColors
 				FCurrentR = RtGDI.Units.RtGDI.GetR(PixelColor);
 				FCurrentG = RtGDI.Units.RtGDI.GetG(PixelColor);
 				FCurrentB = RtGDI.Units.RtGDI.GetB(PixelColor);
-				FCurrentHue = RtGDI.Units.RtGDI.GetHue(PixelColor);
 				FCurrentSaturation = RtGDI.Units.RtGDI.GetSaturation(PixelColor);
 				FCurrentLuminance = RtGDI.Units.RtGDI.GetBrightness(PixelColor);
 				SEdit.Value = ((double)(Math.Round(FCurrentSaturation * 100.0)));

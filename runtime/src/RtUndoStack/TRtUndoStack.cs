@@ -887,7 +887,11 @@ namespace RtUndoStack {
                     // 1. Entries run from 2 to 6, newest first.
                     int P1 = FUndoGroupIdx - ToIndex;
                     if (P1 < 0)
+                    {
+                        // An oversized ToIndex is clipped to the oldest group.
+                        ToIndex = FUndoGroupIdx;
                         P1 = 0;
+                    }
                     P1 = FUndoGroupPositions[P1];
                     int P2;
                     if (FUndoGroupIdx == (UndoCount - 1))
@@ -897,8 +901,6 @@ namespace RtUndoStack {
                     
                     for (int I2 = P2; I2 >= P1; I2--)
                         UndoAt(FUndoPositions[I2]);
-                    // This is not clipped the way P1 is, so an oversized ToIndex leaves the index
-                    // below -1.
                     FUndoGroupIdx = FUndoGroupIdx - ToIndex - 1;
                     FCurrentUndoIdx = P1 - 1;
                 }
@@ -917,28 +919,38 @@ namespace RtUndoStack {
             if (FEnabled && CanRedo)
             {
                 FRestoring = true;
-                // Same range computation as Undo, applied to the redo lists. Each redone group
-                // moves the undo group index forward by one.
-                int P1 = FRedoGroupIdx - ToIndex;
-                if (P1 < 0)
-                    P1 = 0;
-                P1 = FRedoGroupPositions[P1];
-                int P2;
-                if (FRedoGroupIdx == (RedoCount - 1))
-                    P2 = FRedoPositions.Count - 1;
-                else
-                    P2 = FRedoGroupPositions[FRedoGroupIdx + 1] - 1;
-                for (int I2 = P2; I2 >= P1; I2--)
-                    RedoAt(FRedoPositions[I2]);
-                FRedoGroupIdx = FRedoGroupIdx - ToIndex - 1;
-                FCurrentRedoIdx = P1 - 1;
-                // The undo entries are still in the undo stream, so redo only moves the index
-                // forward again.
-                FUndoGroupIdx = FUndoGroupIdx + ToIndex + 1;
-                if (FUndoGroupIdx == (UndoCount - 1))
-                    FCurrentUndoIdx = FUndoPositions.Count - 1;
-                else
-                    FCurrentUndoIdx = FUndoGroupPositions[FUndoGroupIdx + 1] - 1;
+                try
+                {
+                    // Same range computation as Undo, applied to the redo lists. Each redone group
+                    // moves the undo group index forward by one.
+                    int P1 = FRedoGroupIdx - ToIndex;
+                    if (P1 < 0)
+                    {
+                        ToIndex = FRedoGroupIdx;
+                        P1 = 0;
+                    }
+                    P1 = FRedoGroupPositions[P1];
+                    int P2;
+                    if (FRedoGroupIdx == (RedoCount - 1))
+                        P2 = FRedoPositions.Count - 1;
+                    else
+                        P2 = FRedoGroupPositions[FRedoGroupIdx + 1] - 1;
+                    for (int I2 = P2; I2 >= P1; I2--)
+                        RedoAt(FRedoPositions[I2]);
+                    FRedoGroupIdx = FRedoGroupIdx - ToIndex - 1;
+                    FCurrentRedoIdx = P1 - 1;
+                    // The undo entries are still in the undo stream, so redo only moves the index
+                    // forward again.
+                    FUndoGroupIdx = FUndoGroupIdx + ToIndex + 1;
+                    if (FUndoGroupIdx == (UndoCount - 1))
+                        FCurrentUndoIdx = FUndoPositions.Count - 1;
+                    else
+                        FCurrentUndoIdx = FUndoGroupPositions[FUndoGroupIdx + 1] - 1;
+                }
+                catch (Exception)
+                {
+                    Clear();
+                }
                 FRestoring = false;
                 if (mRedo != null)
                     mRedo(this);

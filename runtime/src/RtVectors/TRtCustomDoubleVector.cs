@@ -358,6 +358,7 @@ namespace RtVectors {
 		/// </summary>
 		internal void ResetRanges() {
 			FLastCount = 0;
+			FOnlyAscending = true;
 			FMinimum = Borland.Vcl.Units.Math.MaxDouble;
 			checked {FMaximum = -Borland.Vcl.Units.Math.MaxDouble;}
 			FMinimumIncludingOutliers = Borland.Vcl.Units.Math.MaxDouble;
@@ -520,22 +521,22 @@ namespace RtVectors {
 		public void Delete(int Idx) {
 			if (Idx < FCount)
 			{
-				int a, b, i;
+				int a, b;
 				if (FAnyOutliers)
 				{
 					a = 0; b = (FOutliers.Count - 1);
 					if (b >= a) { b = b + 1; do {
-						// Removes the outlier entry for Idx. Entries stored after it in the
-						// outlier list are lowered by one, matching the shift of the data below.
+						// Removes the outlier entry for Idx. Entries for later indices are
+						// lowered by one, matching the shift of the data below.
 						if (FOutliers[a] == Idx)
 						{
 							FOutliers.Delete(a);
-							i = a;
-							a = FOutliers.Count - 1;
-							if (a >= i) { a = a + 1; do {
-								FOutliers.Values[i] = FOutliers.Values[i] - 1;
-								} while (++i != a); }
-							break;
+							a--;
+							b--;
+						}
+						else if (FOutliers[a] > Idx)
+						{
+							FOutliers.Values[a] = FOutliers.Values[a] - 1;
 						}
 					
 						} while (++a != b); }

@@ -127,7 +127,7 @@ namespace RtDateTime.Units
 				text = text + SysUtils.IntToStr(toMinutes) + ":";
 			}
 			// Pads the seconds to two digits once a minute or hour field precedes them, e.g. 65
-			// seconds with sfMins gives "01:05".
+			// seconds with Minute gives "01:05".
 			if (rest < 9.999999 && !string.IsNullOrEmpty(text))
 			{
 				text += "0";

@@ -280,6 +280,7 @@ public static string StringFromStream(
   L = default(int);
   Stream.Read(ref L, 4);
   if (L > 0) {
+    B = new byte[L];
     Stream.Read(ref B, L);
     result = Borland.Delphi.Units.System.AnsiEncoding.GetString(B);
   }
